@@ -1,0 +1,164 @@
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace OBDENOR.Common.WinAPIRapper
+{
+    /// <summary>
+    /// Shows the select folder dialog
+    /// </summary>
+    public class SelectFolderDialog
+    {
+        #region Windows API
+
+        /// <summary>
+        /// Field order and types must match what SHBrowseForFolder reads, because it is passed by
+        /// reference and marshalled field by field.
+        /// </summary>
+        private struct BrowseInfo
+        {
+            public int hOwner;
+            public int pidlRoot;
+            public string pszDisplayName;
+            public string lpszTitle;
+            public int ulFlags;
+            /// <summary>
+            /// The dialog calls this delegate back while it is open, so the delegate must stay
+            /// alive until SHBrowseForFolder returns.
+            /// </summary>
+            public FARPROC lpfn;
+            public int lParam;
+            public int iImage;
+        };
+
+        [DllImport( "shell32.dll", EntryPoint = "SHBrowseForFolder", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        extern static int SHBrowseForFolder( ref BrowseInfo lpBrowseInfo );
+
+        [DllImport( "shell32.dll", EntryPoint = "SHGetPathFromIDList", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        extern static int SHGetPathFromIDList( int pidl, StringBuilder pszPath );
+
+        /// <summary>
+        /// Imported by ordinal 28, so the export is looked up by number and not by name.
+        /// </summary>
+        [DllImport( "shell32.dll", EntryPoint = "#28", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        extern static int SHGetIDListFromPath( ref byte path, ref int pidl, ref int attr );
+
+        [DllImport( "ole32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        extern static void CoTaskMemFree( int pv );
+
+        [DllImport( "user32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        extern static int SendMessage( int hwnd, int wMsg, int wParam, int lParam );
+
+        [DllImport( "kernel32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        extern static int LocalAlloc( int uFlags, int uBytes );
+
+        [DllImport( "kernel32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        extern static int LocalFree( int hMem );
+
+        #endregion
+
+        #region Private internal member
+
+        /// <summary>
+        /// Signature of the callback the dialog invokes, with the message in uMsg.
+        /// </summary>
+        private delegate void FARPROC( int hwnd, int uMsg, int lParam, int lpData );
+
+        private class SelectFolderSub
+        {
+            private string path;
+            public string DefaultPath
+            {
+                get
+                {
+                    string tmpPath = path;
+                    return tmpPath;
+                }
+                set
+                {
+                    path = value;
+                }
+            }
+
+            /// <summary>
+            /// Runs inside the dialog's message loop; only the initialization message is handled,
+            /// so the default folder is selected once when the dialog opens.
+            /// </summary>
+            public void BrowseCallbackProc( int hwnd, int uMsg, int lParam, int lpData )
+            {
+                if( uMsg == BFFM_INITIALIZED )
+                {
+                    int tmp1 = 0;
+                    int tmp2 = 0;
+                    // The path is passed as UTF-16 bytes with an explicit terminator, so the
+                    // native side sees a null-terminated wide string.
+                    byte[] data = Encoding.Unicode.GetBytes( path + "\0" );
+                    SHGetIDListFromPath( ref data[ 0 ], ref tmp1, ref tmp2 );
+                    SendMessage( hwnd, BFFM_SETSELECTIONA, 0, tmp1 );
+                    // The ID list from the lookup is released right after the selection message
+                    // that uses it.
+                    CoTaskMemFree( tmp1 );
+                }
+            }
+        }
+
+        #endregion
+
+        #region Constants
+
+        private const int MAX_PATH = 260;
+
+        private const int WM_USER = 0x400;
+        private const int BFFM_INITIALIZED = 1;
+        private const int BFFM_SETSTATUSTEXTA = ( WM_USER + 100 );
+        private const int BFFM_ENABLEOK = ( WM_USER + 101 );
+        private const int BFFM_SETSELECTIONA = ( WM_USER + 102 );
+        private const int LMEM_FIXED = 0;
+        private const int LMEM_ZEROINIT = 0x40;
+        private const int LPTR = ( LMEM_FIXED + LMEM_ZEROINIT );
+
+        #endregion
+
+        /// <summary>
+        /// Shows the select folder dialog and returns the selected path.
+        /// </summary>
+        /// <param name="hOwner">Owner windows handle.</param>
+        /// <param name="prompt">The prompt string.</param>
+        /// <param name="defaultPath">The default path string.</param>
+        /// <param name="brwFlag">The flags for the select folder dialog.</param>
+        /// <returns> Returns the selected path or string.Empty when cancelled. </returns>
+        public string Show( int hOwner, string prompt, string defaultPath, BrowseInfoFlags brwFlag )
+        {
+            // The default path sits on a helper object so the callback can read it while the
+            // dialog runs.
+            SelectFolderSub sub = new SelectFolderSub();
+            sub.DefaultPath = defaultPath;
+            FARPROC cbk = new FARPROC( sub.BrowseCallbackProc );
+
+            BrowseInfo tmp = new BrowseInfo();
+            tmp.hOwner = hOwner;
+            tmp.pidlRoot = 0;
+            tmp.lpszTitle = prompt;
+            tmp.ulFlags = ( int ) brwFlag;
+            tmp.lpfn = cbk;
+            int bInfo = SHBrowseForFolder( ref tmp );
+
+            // Stays empty unless a path is both returned and converted, so cancel yields
+            // string.Empty.
+            string tmpPath = string.Empty;
+            if( bInfo >= 0 )
+            {
+                // Buffer sized to MAX_PATH, 260 characters, for the path text the call writes.
+                StringBuilder path = new StringBuilder( MAX_PATH );
+                if( SHGetPathFromIDList( bInfo, path ) >= 0 )
+                {
+                    tmpPath = path.ToString();
+                }
+                // The ID list returned by the dialog is freed whether or not the path conversion
+                // succeeded.
+                CoTaskMemFree( bInfo );
+            }
+
+            return tmpPath;
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+
+namespace VenusViewer
+{
+    /// <summary>
+    /// Owns one native AnsiString through pString. Dispose frees it and sets the pointer to null,
+    /// so a second Dispose does nothing.
+    /// </summary>
+    public class VVL_AnsiString : System.IDisposable
+    {
+        // C++에서 사용할 포인터
+        unsafe public AnsiString* pString;
+
+        unsafe private void deletedA()
+        {
+            // 이 코드는 삭제하지 마십시오.
+            AnsiString* localPtr0;
+            // Read the field once so that the null test and the release both act on the same
+            // pointer.
+            AnsiString* localPtr1 = pString;
+
+            if (localPtr1 != null)
+            {
+                localPtr0 = localPtr1;
+
+                // Module1.ctp runs before Module1.delete. The object has to be torn down while its
+                // memory is still valid.
+                Module1.ctp(localPtr0);
+
+                Module1.delete(localPtr0);
+                // Setting the field to null stops later calls from freeing the same block twice.
+                pString = (AnsiString*)0;
+            }
+        }
+
+        unsafe private void deletedB()
+        {
+            AnsiString* localPtr0;
+            AnsiString* localPtr1 = pString;
+
+            if (localPtr1 != null)
+            {
+                localPtr0 = localPtr1;
+
+                Module1.ctp(localPtr0);
+
+                Module1.delete(localPtr0);
+                pString = (AnsiString*)0;
+            }
+        }
+ 
+        /// <summary>
+        /// Length in bytes up to the first NUL. This is not the capacity.
+        /// </summary>
+        unsafe public uint nSize
+        {
+            get
+            {
+                sbyte* localPtr0;
+                AnsiString* localPtr1 = pString;
+                // When the int at byte 20 is 16 or more, the text is on the heap and the first
+                // field holds a pointer to it. Below 16 the characters sit inline at the start of
+                // the object. For example, 15 means inline and 16 means heap.
+                if ((uint)*(int*) ((void*)((int)localPtr1 + 20)) >= (uint)(16))
+                {
+                    localPtr0 = (sbyte*)(*(int*) localPtr1);
+                }
+                else
+                {
+                    localPtr0 = (sbyte*)localPtr1;
+                }
+
+                sbyte* localPtr2 = localPtr0;
+                // An empty string returns 0 here, since the end pointer equals the start.
+                if (*localPtr0 != '\0')
+                {
+                    do
+                    {
+                        localPtr2 = localPtr2 + 1;
+                    }
+                    while (*localPtr2 != '\0');
+                    return (uint)(int)localPtr2 - (uint)(int)localPtr0;
+                }
+
+                return (uint)(int)localPtr2 - (uint)(int)localPtr0;
+            }
+        }
+
+
+        // 다음 코드는 C++/CLI 코드를 사용하자마자 Visual Studio에 의해 생기는 코드입니다.
+        // 즉 Dispose() 오버라이드 기능을 각 클래스가 가지도록 하기 위해 기본적으로
+        // 생성하는 코드입니다.
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            // Both branches release the same way, so a finalizer path and an explicit Dispose free
+            // the native string identically.
+            if (A_0)
+            {
+                deletedA();
+            }
+            else
+            {
+                deletedB();
+            }
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,124 @@
+using System;
+
+namespace VenusViewer
+{
+    /// <summary>
+    /// Native list of 3D lines; the header is freed with delete and the buffer with free.
+    /// </summary>
+    public class VVL_DLINE3s : IDisposable
+    {
+        public unsafe VBsafeVC16Mod.VBsafeVC16List* pList = null;
+
+        /// <summary>
+        /// The buffer is freed before the header that holds its pointer.
+        /// </summary>
+        unsafe private void GARBAGE()
+        {
+            if (pList != null)
+            {
+                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+
+                // Zeroed first so the header never describes freed memory.
+                pL->cb = 0;
+                pL->nCount = 0;
+
+                if (pL->pData != null)
+                {
+                    Module1.free(pL->pData);
+                    pL->pData = null;
+                }
+                Module1.delete( pList);
+                pList = null;
+            }
+        }
+
+        unsafe private void UseDispose()
+        {
+            if (pList != null)
+            {
+                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+
+                pL->cb = 0;
+                pL->nCount = 0;
+
+                if (pL->pData != null)
+                {
+                    Module1.free(pL->pData);
+                    pL->pData = null;
+                }
+                Module1.delete( pList);
+
+                pList = null;
+            }
+        }
+
+        /// <summary>
+        /// Appends vVal's native line; vVal must not be null, since its pLine is read without a
+        /// check.
+        /// </summary>
+        unsafe public int Add( VVL_DLINE3 vVal)
+        {
+            if (pList != null)
+            {
+                Module1.ddz(pList, vVal.pLine);
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Drops the items but keeps the header for later Adds.
+        /// </summary>
+        unsafe public int Clear()
+        {
+            if (pList != null)
+            {
+                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+
+                pL->cb = 0;
+                pL->nCount = 0;
+
+                if (pL->pData != null)
+                {
+                    Module1.free(pL->pData);
+                    pL->pData = null;
+                }
+            }
+            return 0;
+        }
+
+        unsafe public uint nCount
+        {
+            get
+            {
+                if (pList != null)
+                {
+                    VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+
+                    return pL->nCount;
+                }
+                return 0;
+            }
+        }
+
+        //---------------------------------------
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Disposing)
+        {
+            // Both branches free the same memory; the early return prevents a second release.
+            if (_Disposing)
+            {
+                GARBAGE();
+                return;
+            }
+            UseDispose();
+        }
+        //---------------------------------------------------------
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,103 @@
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace VenusViewer
+{
+    /// <summary>
+    /// Owns one native TStringList through pStringList. Dispose frees it once and then sets the
+    /// pointer to null.
+    /// </summary>
+    public class VVL_TStringList : System.IDisposable
+    {
+        // C++에서 사용할 포인터
+        unsafe public TStringList* pStringList;
+
+        unsafe private void deletedA()
+        {
+            // 이 코드는 삭제하지 마십시오.
+            TStringList* localPtr0;
+            TStringList* localPtr1 = pStringList;
+
+            if (localPtr1 != null)
+            {
+                localPtr0 = localPtr1;
+
+                // Module1.czk runs on the list before Module1.delete releases its memory. Keep
+                // that order.
+                Module1.czk(localPtr0);
+
+                Module1.delete(localPtr0);
+                pStringList = (TStringList*)0;
+            }
+        }
+        unsafe private void deletedB()
+        {
+            TStringList* localPtr0;
+            TStringList* localPtr1 = pStringList;
+
+            if (localPtr1 != null)
+            {
+                localPtr0 = localPtr1;
+
+                Module1.czk(localPtr0);
+
+                Module1.delete(localPtr0);
+                pStringList = (TStringList*)0;
+            }
+        }
+        /// <summary>
+        /// Does nothing when the native list is already freed. Always returns 0, so the caller
+        /// cannot tell a sort from a skipped call.
+        /// </summary>
+        unsafe public int Sort()
+        {
+            TStringList* localPtr0 = pStringList;
+            
+            if (localPtr0 != null)
+            {
+                Module1.dko(localPtr0);
+            }
+
+            return 0;
+        }
+        
+        /// <summary>
+        /// Indexes go to the native list without any range check. Always returns 0.
+        /// </summary>
+        unsafe public int Move(int nFrom, int nTo)
+        {
+            TStringList* localPtr0 = pStringList;
+
+            if (localPtr0 != null)
+            {
+                Module1.dkn(localPtr0, nFrom, nTo);
+            }
+
+            return 0;
+        }
+        // 다음 코드는 C++/CLI 코드를 사용하자마자 Visual Studio에 의해 생기는 코드입니다.
+        // 즉 Dispose() 오버라이드 기능을 각 클래스가 가지도록 하기 위해 기본적으로
+        // 생성하는 코드입니다.
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                deletedA();
+            }
+            else
+            {
+                deletedB();
+            }
+        }
+        /// <summary>
+        /// Suppresses finalization because the native list has already been released here.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,112 @@
+using System;
+
+namespace VenusViewer
+{
+    //---------------------------------------------------------
+    public class VVL_ULONGs : IDisposable
+    {
+        /// <summary>
+        /// Native list of unsigned integers with the same ownership as VVL_LONGs: header via
+        /// delete, buffer via free.
+        /// </summary>
+        public unsafe VBsafeVC16Mod.VBsafeVC16List* pList =null;
+
+        /// <summary>
+        /// The buffer is freed before the header that points to it.
+        /// </summary>
+        unsafe private void GARBAGE()
+        {
+            if (pList != null)
+            {
+                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+
+                // Zeroed first so the header never describes freed memory.
+                pL->cb = 0;
+                pL->nCount = 0;
+
+                if (pL->pData != null)
+                {
+                    Module1.free(pL->pData);
+                    pL->pData = null;
+                }
+                Module1.delete( pList);
+                pList = null;
+            }
+        }
+
+        unsafe private void UseDispose()
+        {
+            if (pList != null)
+            {
+                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+
+                pL->cb = 0;
+                pL->nCount = 0;
+
+                if (pL->pData != null)
+                {
+                    Module1.free(pL->pData);
+                    pL->pData = null;
+                }
+                Module1.delete( pList);
+
+                pList = null;
+            }
+        }
+
+        //-----------------------------------------------------------
+
+        unsafe public int Clear()
+        {
+            if (pList != null)
+            {
+                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+
+                pL->cb = 0;
+                pL->nCount = 0;
+
+                if (pL->pData != null)
+                {
+                    Module1.free(pL->pData);
+                    pL->pData = null;
+                }
+            }
+            return 0;
+        }
+
+        unsafe public uint nCount
+        {
+            get
+            {
+                if (pList != null)
+                {
+                    VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                    return pL->nCount;
+                }
+                // A disposed or unset list reports zero items.
+                return 0;
+            }
+        }
+
+        //-----------------------------------------------------------
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Disposing)
+        {
+            // Both branches free the same memory; the early return stops a double release.
+            if (_Disposing)
+            {
+                GARBAGE();
+                return;
+            }
+            UseDispose();
+        }
+        //---------------------------------------------------------
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace OBDENOR.Common.MeshCreator
+{
+    /// <summary>
+    /// Flags, so one line may carry several roles at once, for example a hole line that is also a
+    /// face outline.
+    /// </summary>
+    [Flags]
+    public enum McLineTypes : byte
+    {
+        Empty = 0,
+        FaceMemberOutwardLine = 0x01,
+        FaceOutwardLine = 0x02,
+        HoleLine = 0x04,
+    } 
+}
