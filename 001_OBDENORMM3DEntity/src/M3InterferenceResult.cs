@@ -1,6 +1,5 @@
 using System;
 
-using OBDENOR.Modeler.Entity;
 
 namespace OBDENOR.MM3D.Entity
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using OBDENOR.Modeler.Entity;
 using System.Xml.Serialization;
 using System.ComponentModel;
 

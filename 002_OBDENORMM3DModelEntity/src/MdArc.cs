@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using OBDENOR.Math;
 
 namespace OBDENOR.MM3D.Model.Entity
 {

@@ -14,10 +14,10 @@ namespace OBDENOR.MM3D.Model.Entity
         private string targetGroupName;
 
         /// <summary>
-        /// Defaults to a Begin face and a Combined attach type, with empty strings for both texts.
+        /// Defaults to an Empty face and an Empty attach type, with empty strings for both texts.
         /// </summary>
         public MdAttach()
-            : this(FaceType.Begin, String.Empty, AttachType.Combined, string.Empty)
+            : this(FaceType.Empty, String.Empty, AttachType.Empty, string.Empty)
         { }
 
         public MdAttach(FaceType faceType, string area, AttachType attachType, string targetGroupName)

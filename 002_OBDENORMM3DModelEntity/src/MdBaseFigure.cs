@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using OBDENOR.Common.Entity.Geometry;
 using OBDENOR.Common;
 using System.Xml.Serialization;
 

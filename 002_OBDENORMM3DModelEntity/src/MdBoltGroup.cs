@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using OBDENOR.Math;
 
 namespace OBDENOR.MM3D.Model.Entity
 {

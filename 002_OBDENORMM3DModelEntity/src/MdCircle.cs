@@ -2,7 +2,6 @@ namespace OBDENOR.MM3D.Model.Entity
 {
     using System;
     using System.Xml.Serialization;
-    using OBDENOR.MMCommon.Math3D;
 
     /// <summary>
     /// 円要素(MdElement)

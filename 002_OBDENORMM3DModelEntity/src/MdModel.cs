@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using OBDENOR.Common.Entity.Extra;
 using OBDENOR.Common;
-using OBDENOR.Common.Data;
 
 namespace OBDENOR.MM3D.Model.Entity
 {

@@ -12,10 +12,10 @@ namespace OBDENOR.MM3D.Model.Entity
         private MdLocation location;
 
         /// <summary>
-        /// Defaults to StageType.Auto.
+        /// Defaults to StageType.Empty.
         /// </summary>
         public MdModelInfo()
-            : this(StageType.Auto)
+            : this(StageType.Empty)
         { this.location = new MdLocation(); }
 
 

@@ -4,7 +4,6 @@ using OBDENOR.Common;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using OBDENOR.Common.Mathematics;
-using OBDENOR.Common.Entity.Geometry;
 
 namespace OBDENOR.MM3D.Model.Entity
 {

@@ -1,5 +1,4 @@
 using System;
-using OBDENOR.Common.Core;
 
 namespace OBDENOR.Common.Mathematics
 {

@@ -731,7 +731,7 @@ namespace OBDENOR.Common.Mathematics {
 			C2line line2 = new C2line(startCoord2X, startCoord2Y, endCoord2X, endCoord2Y);
 
 			// 直線と直線の交点座標の取得
-			int cond = line1.LineCrss(line2, ref crsCoord, ref condition1, ref condition2);
+			int cond = line1.LineCrss(line2, out crsCoord, out condition1, out condition2);
 
 			OBDENORCoord2D crsOBDENORCoord = OBDENORCoord2D.Empty;
 			// Only return code 0 from LineCrss yields a point.
@@ -1502,10 +1502,10 @@ namespace OBDENOR.Common.Mathematics {
 			if (isEndless)	{
 				// isEndless selects between the two C3face routines. Only return codes 0, 3 and 4
 				// are taken as a usable point; any other code yields Empty.
-				cond = face.TcMenx(lineStart, lineEnd, ref crssCoord);
+				cond = face.TcMenx(lineStart, lineEnd, out crssCoord);
 			}
 			else	{
-				cond = face.TcMenx2(lineStart, lineEnd, ref crssCoord);
+				cond = face.TcMenx2(lineStart, lineEnd, out crssCoord);
 			}
 
 			// 交点
@@ -2010,7 +2010,7 @@ namespace OBDENOR.Common.Mathematics {
 			int condition1 = 0, condition2 = 0;
 			// Only return code 0 from LineCrss yields a centre; otherwise, for example with
 			// collinear points, Empty is returned.
-			int res = line1.LineCrss(line2, ref crsscoord1, ref condition1, ref condition2);
+			int res = line1.LineCrss(line2, out crsscoord1, out condition1, out condition2);
 
 			// 返却座標
 			OBDENORCoord2D retCoord = OBDENORCoord2D.Empty;

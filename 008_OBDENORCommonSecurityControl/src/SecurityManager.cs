@@ -181,14 +181,14 @@ namespace OBDENOR.Common.Security.Control
         {
             //先檢查檔案是否存在
             bool fileExist = File.Exists(filePath);
-            if (!fileExist) return SecurityCheckResultType.SecurityError;
+            if (!fileExist) return SecurityCheckResultType.UserEntryError;
 
             SecurityInfo certainSecurityInfo = GetSecurityInfo(filePath);
 
-            SecurityCheckResultType result = SecurityCheckResultType.SecurityError;
+            SecurityCheckResultType result = SecurityCheckResultType.UserEntryError;
             //檢查Server
-            bool isCheckServer = certainSecurityInfo.CheckType.Equals(SecurityCheckType.IPAndMAC) ||
-                                 certainSecurityInfo.CheckType.Equals(SecurityCheckType.IP);
+            bool isCheckServer = certainSecurityInfo.CheckType.Equals(SecurityCheckType.Server) ||
+                                 certainSecurityInfo.CheckType.Equals(SecurityCheckType.ServerWide);
             if (isCheckServer)
             {
                 foreach (ServerMachineInfo serverInfo in certainSecurityInfo.Servers)
@@ -196,7 +196,7 @@ namespace OBDENOR.Common.Security.Control
                     IPAddress serverIPAddress = IPAddress.Parse(serverInfo.IPAddress);
                     string serverMacAddress = string.Empty;
 
-                    if (certainSecurityInfo.CheckType.Equals(SecurityCheckType.IPAndMAC))
+                    if (certainSecurityInfo.CheckType.Equals(SecurityCheckType.Server))
                         serverMacAddress = AdapterManager.GetAdapterAddress(serverIPAddress);
                     else
                         serverMacAddress = AdapterManager.GetAdapterAddress2(serverIPAddress);
@@ -217,7 +217,7 @@ namespace OBDENOR.Common.Security.Control
             }
             else
             {
-                bool isCheckLocal = !certainSecurityInfo.CheckType.Equals(SecurityCheckType.USB);
+                bool isCheckLocal = !certainSecurityInfo.CheckType.Equals(SecurityCheckType.USBSerialNumber);
                 if (isCheckLocal)
                 {
                     string[] localMacAdds = AdapterManager.GetLocalAdapterAddresses();
@@ -241,7 +241,7 @@ namespace OBDENOR.Common.Security.Control
                 else
                 {
                     //檢查USB SerialNo
-                    bool isCheckUSB = certainSecurityInfo.CheckType.Equals(SecurityCheckType.USB);
+                    bool isCheckUSB = certainSecurityInfo.CheckType.Equals(SecurityCheckType.USBSerialNumber);
                     if (isCheckUSB)
                     {
                         List<string> usbs = new List<string>();
@@ -288,7 +288,7 @@ namespace OBDENOR.Common.Security.Control
             DateTime limit = CodeConverter.GetLimit(certainSecurityInfo.LimitCode, macCodesArr);
             //沒有符合規格
             if (limit.CompareTo(DateTime.Now)<0)
-                result = SecurityCheckResultType.ExpiredError;
+                result = SecurityCheckResultType.UseLimitError;
             //檢查版本
             if (checkVerNo)
             {
@@ -298,7 +298,7 @@ namespace OBDENOR.Common.Security.Control
                 Version curNoVer = cerName.Version;
                 //沒有符合規格
                 if (major != 0 && curNoVer.Major > major)
-                    result = SecurityCheckResultType.MajorNoError;
+                    result = SecurityCheckResultType.UseVersionError;
             }
 
             long appLevel = CodeConverter.GetAppLevel(certainSecurityInfo.AppLevelCode, macCodesArr);

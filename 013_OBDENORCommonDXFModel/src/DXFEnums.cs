@@ -9,6 +9,7 @@ namespace OBDENOR.Common.DXF.Model
     {
         AC1009 = 0,
         AC1018 = 1,
+        AC1014 = 2,
     }
 
     [Flags]

@@ -13,5 +13,8 @@ namespace OBDENOR.Common.MeshCreator
         FaceMemberOutwardLine = 0x01,
         FaceOutwardLine = 0x02,
         HoleLine = 0x04,
+        Point = 0x08,
+        PlateSide = 0x10,
+        FaceMemberOutwardLine_OnlyFace = FaceMemberOutwardLine | PlateSide,
     } 
 }

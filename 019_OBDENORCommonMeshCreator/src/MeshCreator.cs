@@ -104,7 +104,7 @@ namespace OBDENOR.Common.MeshCreator
                 OBDENORVector3D vect1 = IxvaBexBase.GetVectorOfTwoPoint(centerCoord, startCoord);
                 OBDENORVector3D vect2 = IxvaBexBase.GetVectorOfTwoPoint(centerCoord, endCoord);
                 double resultAngle = IxvaBexBase.GetAngleOfTwoVector(vect1, vect2, vectV,
-                    AngleRangeType.Range_0_360);
+                    AngleRangeType.ZeroTo2PI);
 
                 // Arc segment count is chosen to keep roughly the circle's step angle, never below
                 // 2. Example: sepCount 36 gives a 10 degree step, so a 95 degree arc gets
