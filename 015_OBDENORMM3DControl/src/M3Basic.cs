@@ -648,6 +648,10 @@ namespace OBDENOR.MM3D.Control {
       int iTopID = tList[id].topNode;
       return tList[iTopID].iSeq;
     }
+    // getID: a path below the top node
+    public int getID(string cv) {
+      return getID(cv, 0);
+    }
     // getID
     public int getID(string cv, int id) {
       int it;

@@ -106,7 +106,7 @@ namespace OBDENOR.MM3D.Control
             SetProcessProgress(
                 "", "",
                 progressStep, progressMaxStep,
-                ProcessProgressType.Reset);
+                ProcessProgressType.Start);
 
             M3LayerGroup layerGroup = GetActiveLayerGroup(inputData.LayerData);
             M3LayerSet layerSet = GetActiveLayerSet(layerGroup);
@@ -117,7 +117,7 @@ namespace OBDENOR.MM3D.Control
             SetProcessProgress(
                     "", "",
                     ++progressStep, progressMaxStep,
-                    ProcessProgressType.Message);
+                    ProcessProgressType.Change);
 
             // エラー部材名
             List<string> errorMembers = new List<string>();
@@ -144,12 +144,12 @@ namespace OBDENOR.MM3D.Control
 
                                 McFace3D[] faces = CreateFacesOfMember(
                                     member,
-                                    M3OutputType.Solid,
-                                    M3BoltOutputType.OnlyHole,
-                                    M3RectHoleOutputType.OnlyHole);
-                                // Only the front face of the solid is used for outline, hole and
-                                // mesh geometry.
-                                McFace3D surface = faces[(int)M3FaceSideType.Front];
+                                    M3OutputType.FrontBackFace,
+                                    M3BoltOutputType.Hole,
+                                    M3RectHoleOutputType.RectHole);
+                                // Only the front face of the solid (index 0: front, 1: back,
+                                // 2: mold) is used for outline, hole and mesh geometry.
+                                McFace3D surface = faces[0];
 
                                 MiElement[][] meshesElements = GetMeshesOutwardElements(surface, arcAndCircleElements);
                                 MiElement[][] holesElements = GetHolesOutwardElements(surface, arcAndCircleElements);
@@ -295,7 +295,7 @@ namespace OBDENOR.MM3D.Control
                 SetProcessProgress(
                     "", "",
                     ++progressStep, progressMaxStep,
-                    ProcessProgressType.Message);
+                    ProcessProgressType.Change);
             }
 
             SaveData(sortedLines.ToArray(), inputData.BcosOutputData.OutputFilePathName);
@@ -303,7 +303,7 @@ namespace OBDENOR.MM3D.Control
             SetProcessProgress(
                 "", "",
                 ++progressStep, progressMaxStep,
-                ProcessProgressType.Message);
+                ProcessProgressType.Change);
 
             // Remaining progress steps are reported one by one until the maximum.
             for (int outputIndex = (progressStep + 1); outputIndex < progressMaxStep; ++outputIndex)
@@ -311,13 +311,13 @@ namespace OBDENOR.MM3D.Control
                 SetProcessProgress(
                     "", "",
                     outputIndex, progressMaxStep,
-                    ProcessProgressType.Message);
+                    ProcessProgressType.Change);
             }
 
             SetProcessProgress(
                 "", "",
                 0, progressMaxStep,
-                ProcessProgressType.Finished);
+                ProcessProgressType.End);
 
             // Both messages stay empty when no member failed.
             string[] msgs = new string[] { string.Empty, string.Empty };

@@ -27,12 +27,12 @@ namespace OBDENOR.MM3D.Control
         {
             this.stageNumberTable = new Dictionary<StageType, int>();
 
-            this.stageNumberTable.Add(StageType.Common, -1);
-            this.stageNumberTable.Add(StageType.Stage01, 1);
-            this.stageNumberTable.Add(StageType.Stage02, 2);
-            this.stageNumberTable.Add(StageType.Stage03, 3);
-            this.stageNumberTable.Add(StageType.Stage04, 4);
-            this.stageNumberTable.Add(StageType.Stage05, 5);
+            this.stageNumberTable.Add(StageType.Empty, -1);
+            this.stageNumberTable.Add(StageType.Assembly, 1);
+            this.stageNumberTable.Add(StageType.Erection, 2);
+            this.stageNumberTable.Add(StageType.Complete, 3);
+            this.stageNumberTable.Add(StageType.RotationErection, 4);
+            this.stageNumberTable.Add(StageType.RotationComplete, 5);
         }
 
         #endregion
@@ -55,7 +55,7 @@ namespace OBDENOR.MM3D.Control
             // The progress maximum is the member count plus 5. Unused steps are filled in at the
             // end so the bar always reaches the maximum.
             int max = inputData.Members.Count + 5;
-            this.SetProcessProgress(string.Empty, string.Empty, 0, max, ProcessProgressType.Initialize);
+            this.SetProcessProgress(string.Empty, string.Empty, 0, max, ProcessProgressType.Start);
 
             Dictionary<string, List<MdMember>> membersDic = new Dictionary<string, List<MdMember>>();
             List<string> connectFullNames = new List<string>();
@@ -104,7 +104,7 @@ namespace OBDENOR.MM3D.Control
                 continue;
             }
 
-            this.SetProcessProgress(string.Empty, string.Empty, ++value, max, ProcessProgressType.Execute);
+            this.SetProcessProgress(string.Empty, string.Empty, ++value, max, ProcessProgressType.Change);
 
             List<string> errorMemberPathNames = new List<string>();
             List<MemberCenterOfGravityInfo> infos = new List<MemberCenterOfGravityInfo>();
@@ -128,8 +128,8 @@ namespace OBDENOR.MM3D.Control
                     try
                     {
                         McFace3D[] faces = this.CreateFacesOfMember(
-                            member, M3OutputType.Detail,
-                            M3BoltOutputType.Detail, M3RectHoleOutputType.Detail);
+                            member, M3OutputType.MoldFace,
+                            M3BoltOutputType.Hole, M3RectHoleOutputType.RectHole);
                         MeshCreator mc3d = new MeshCreator();
                         McMesh3D[] meshes = mc3d.CreateMeshes(faces[2], true, false);
 
@@ -261,7 +261,7 @@ namespace OBDENOR.MM3D.Control
                     }
                     finally
                     {
-                        this.SetProcessProgress(string.Empty, string.Empty, ++value, max, ProcessProgressType.Execute);
+                        this.SetProcessProgress(string.Empty, string.Empty, ++value, max, ProcessProgressType.Change);
                     }
                 }
                 // A group with any failed member is left out of the output entirely, so no partial
@@ -286,7 +286,7 @@ namespace OBDENOR.MM3D.Control
                 // Code page 932 is used for the output file.
                 sw2 = new StreamWriter(fs, Encoding.GetEncoding(932));
 
-                // The first line is the stage number from the table. It is -1 for Common or when
+                // The first line is the stage number from the table. It is -1 for Empty or when
                 // there is no model info or stage mapping.
                 int i = -1;
                 if (null != inputData.ModelInfo
@@ -314,15 +314,15 @@ namespace OBDENOR.MM3D.Control
                     GC.Collect();
                 }
             }
-            this.SetProcessProgress(string.Empty, string.Empty, ++value, max, ProcessProgressType.Execute);
+            this.SetProcessProgress(string.Empty, string.Empty, ++value, max, ProcessProgressType.Change);
             // This advances the remaining progress steps up to the maximum. Filtered-out or
             // grouped members consumed no steps of their own.
             for (int i = value + 1; i < max; i++)
             {
-                this.SetProcessProgress(string.Empty, string.Empty, i, max, ProcessProgressType.Execute);
+                this.SetProcessProgress(string.Empty, string.Empty, i, max, ProcessProgressType.Change);
             }
 
-            this.SetProcessProgress(string.Empty, string.Empty, 0, max, ProcessProgressType.Finalize);
+            this.SetProcessProgress(string.Empty, string.Empty, 0, max, ProcessProgressType.End);
 
 			string[] result = new string[] { string.Empty, string.Empty };
             if (!errorMemberPathNames.Count.Equals(0))

@@ -8,7 +8,6 @@ using System.Linq;
 using OBDENOR.MM3D.Entity;
 using OBDENOR.MM3D.Model.Entity;
 using OBDENOR.MM3D.Venus.Entity;
-using OBDENOR.MM3D.Database;
 
 using OBDENOR.Common.Mathematics;
 using OBDENOR.Common.MeshCreator;
@@ -233,7 +232,7 @@ namespace OBDENOR.MM3D.Control{
             M3RectHoleOutputType        rectHoleOutputType  = inputData.DxfOutputData.RectHoleOutputType;
 
             // プログレス設定
-            this.SetProcessProgress( "", "", 0, processMaximum, ProcessProgressType.Minimum );
+            this.SetProcessProgress( "", "", 0, processMaximum, ProcessProgressType.Start );
 
             // 出力レイヤーを取得
             M3LayerGroup    outputLayerGroup    = this.GetActiveLayerGroup( inputData.LayerData );
@@ -252,7 +251,7 @@ namespace OBDENOR.MM3D.Control{
             dxfModel.TablesSection.VPortTable.Viewports.Add( dxfVPort );
 
             // プログレス設定
-            this.SetProcessProgress( "", "", ++pCount, processMaximum, ProcessProgressType.Current );
+            this.SetProcessProgress( "", "", ++pCount, processMaximum, ProcessProgressType.Change );
 
             // 使用レイヤー
             List<M3Layer>   layers      = new List<M3Layer>();
@@ -267,7 +266,7 @@ namespace OBDENOR.MM3D.Control{
             foreach ( MdMemberBase member in inputData.Members ) {
                 if ( !inputData.OutputAreaData.OutputMemberFullNames.Contains( member.FullName ) ) {
                     // プログレス設定
-                    this.SetProcessProgress( "", "", ++pCount, processMaximum, ProcessProgressType.Current );
+                    this.SetProcessProgress( "", "", ++pCount, processMaximum, ProcessProgressType.Change );
                     continue;
                 }
 
@@ -320,7 +319,7 @@ namespace OBDENOR.MM3D.Control{
                         }
 
                         // 模型
-                        if ( outputType.Equals( M3OutputType.Envelope ) || outputType.Equals( M3OutputType.Quarter ) || outputType.Equals( M3OutputType.BoundaryElements ) ) {
+                        if ( outputType.Equals( M3OutputType.MoldFace ) || outputType.Equals( M3OutputType.FrontBackFace ) || outputType.Equals( M3OutputType.AllFace ) ) {
                             // メッシュ作成
                             McMesh3D[] meshes = this.CreateMeshesOfMember( mdMember, outputType, boltOutputType, rectHoleOutputType );
 
@@ -332,7 +331,7 @@ namespace OBDENOR.MM3D.Control{
                             }
 
                         // アウトライン
-                        } else if ( outputType.Equals( M3OutputType.OutLinesOnly ) || outputType.Equals( M3OutputType.OutLinesSketchy ) || outputType.Equals( M3OutputType.OutLinesFineDitail ) ) {
+                        } else if ( outputType.Equals( M3OutputType.MoldLine ) || outputType.Equals( M3OutputType.FrontBackLine ) || outputType.Equals( M3OutputType.AllLine ) ) {
                             // アウトライン作成
                             McLine3D[] lines = this.CreateOutLinesOfMember( mdMember, outputType, boltOutputType, rectHoleOutputType );
 
@@ -345,7 +344,7 @@ namespace OBDENOR.MM3D.Control{
                         }
                       
                         // ボルト線をいれる
-                        if ( !boltOutputType.Equals( M3BoltOutputType.None ) ) {
+                        if ( !boltOutputType.Equals( M3BoltOutputType.Empty ) ) {
                             foreach ( MdBoltGroup boltGroup in mdMember.BoltGroups ) {
                                 // Front, back and mold points are indexed by PointID. Each hole's
                                 // CenterPointID must exist in all three sets, otherwise the lookup
@@ -367,7 +366,7 @@ namespace OBDENOR.MM3D.Control{
                                 List<MdBoltHole> boltHoles = boltGroup.BoltHoles;
 
                                 // 矩形
-                                if ( rectHoleOutputType.Equals( M3RectHoleOutputType.SplitPloys ) ) {
+                                if ( rectHoleOutputType.Equals( M3RectHoleOutputType.RectHole ) ) {
                                     // 分割ボルト孔群
                                     MdBoltHole[][] divBoltHolesGroup = this.GetDivideBoltHoles( boltGroup );
 
@@ -442,11 +441,11 @@ namespace OBDENOR.MM3D.Control{
                         McMesh3D[] meshes = this.CreateMeshesOfPipeMember( mdPipeMember );
 
                         // アウトライン
-                        if ( outputType.Equals( M3OutputType.OutLinesOnly ) || outputType.Equals( M3OutputType.OutLinesSketchy ) || outputType.Equals( M3OutputType.OutLinesFineDitail ) ) {
+                        if ( outputType.Equals( M3OutputType.MoldLine ) || outputType.Equals( M3OutputType.FrontBackLine ) || outputType.Equals( M3OutputType.AllLine ) ) {
                             foreach ( McMesh3D mesh in meshes ) {
                                 foreach ( McLine3D line in mesh.Lines ) {
                                     // パイプ稜線のみ出力
-                                    if ( ( line.LineType & McLineType.PipeEdgeLine ).Equals( McLineType.PipeEdgeLine ) ) {
+                                    if ( ( line.LineType & McLineTypes.FaceOutwardLine ).Equals( McLineTypes.FaceOutwardLine ) ) {
                                         DXFLine dxfLine = this.CreateDXFLine( line, newLayer.LayerName );
 
                                         // DXFに追加
@@ -456,7 +455,7 @@ namespace OBDENOR.MM3D.Control{
                             }
 
                         // 模型
-                        } else if ( outputType.Equals( M3OutputType.Envelope ) || outputType.Equals( M3OutputType.Quarter ) || outputType.Equals( M3OutputType.BoundaryElements ) ) {
+                        } else if ( outputType.Equals( M3OutputType.MoldFace ) || outputType.Equals( M3OutputType.FrontBackFace ) || outputType.Equals( M3OutputType.AllFace ) ) {
                             foreach ( McMesh3D mesh in meshes ) {
                                 DXF3DFace dxf3DFace = this.CreateDXF3DFace( mesh, newLayer.LayerName );
 
@@ -561,7 +560,7 @@ namespace OBDENOR.MM3D.Control{
 
 
                         // アウトライン
-                        if ( outputType.Equals( M3OutputType.OutLinesOnly ) || outputType.Equals( M3OutputType.OutLinesSketchy ) || outputType.Equals( M3OutputType.OutLinesFineDitail ) ) {
+                        if ( outputType.Equals( M3OutputType.MoldLine ) || outputType.Equals( M3OutputType.FrontBackLine ) || outputType.Equals( M3OutputType.AllLine ) ) {
                             // メッシュ作成
                             McMesh3D[] mBars = this.CreateMeshesOfBarMember( mdPipe );
 
@@ -580,11 +579,11 @@ namespace OBDENOR.MM3D.Control{
                             McMesh3D[] meshes = this.CreateMeshesOfPipeMember( mdPipe );
 
                             // アウトライン
-                            if ( outputType.Equals( M3OutputType.OutLinesOnly ) || outputType.Equals( M3OutputType.OutLinesSketchy ) || outputType.Equals( M3OutputType.OutLinesFineDitail ) ) {
+                            if ( outputType.Equals( M3OutputType.MoldLine ) || outputType.Equals( M3OutputType.FrontBackLine ) || outputType.Equals( M3OutputType.AllLine ) ) {
                                 foreach ( McMesh3D mesh in meshes ) {
                                     foreach ( McLine3D line in mesh.Lines ) {
                                         // パイプ稜線のみ出力
-                                        if ( ( line.LineType & McLineType.PipeEdgeLine ).Equals( McLineType.PipeEdgeLine ) ) {
+                                        if ( ( line.LineType & McLineTypes.FaceOutwardLine ).Equals( McLineTypes.FaceOutwardLine ) ) {
                                             DXFLine dxfLine = this.CreateDXFLine( line, newLayer.LayerName ); 
 
                                             // DXFに追加
@@ -594,7 +593,7 @@ namespace OBDENOR.MM3D.Control{
                                 }
 
                             // 模型
-                            } else if ( outputType.Equals( M3OutputType.Envelope ) || outputType.Equals( M3OutputType.Quarter ) || outputType.Equals( M3OutputType.BoundaryElements ) ) {
+                            } else if ( outputType.Equals( M3OutputType.MoldFace ) || outputType.Equals( M3OutputType.FrontBackFace ) || outputType.Equals( M3OutputType.AllFace ) ) {
                                 foreach ( McMesh3D mesh in meshes ) {
                                     DXF3DFace dxf3DFace = this.CreateDXF3DFace( mesh, newLayer.LayerName );
 
@@ -685,7 +684,7 @@ namespace OBDENOR.MM3D.Control{
                         }
 
                         // アウトライン
-                        if ( outputType.Equals( M3OutputType.OutLinesOnly ) || outputType.Equals( M3OutputType.OutLinesSketchy ) || outputType.Equals( M3OutputType.OutLinesFineDitail ) ) {
+                        if ( outputType.Equals( M3OutputType.MoldLine ) || outputType.Equals( M3OutputType.FrontBackLine ) || outputType.Equals( M3OutputType.AllLine ) ) {
                             // メッシュ作成
                             McMesh3D[] mBars = this.CreateMeshesOfBarMember( mdPipe );
 
@@ -704,11 +703,11 @@ namespace OBDENOR.MM3D.Control{
                             McMesh3D[] meshes = this.CreateMeshesOfPipeMember( mdPipe );
 
                             // アウトライン
-                            if ( outputType.Equals( M3OutputType.OutLinesOnly ) || outputType.Equals( M3OutputType.OutLinesSketchy ) || outputType.Equals( M3OutputType.OutLinesFineDitail ) ) {
+                            if ( outputType.Equals( M3OutputType.MoldLine ) || outputType.Equals( M3OutputType.FrontBackLine ) || outputType.Equals( M3OutputType.AllLine ) ) {
                                 foreach ( McMesh3D mesh in meshes ) {
                                     foreach ( McLine3D line in mesh.Lines ) {
                                         // パイプ稜線のみ出力
-                                        if ( ( line.LineType & McLineType.PipeEdgeLine ).Equals( McLineType.PipeEdgeLine ) ) {
+                                        if ( ( line.LineType & McLineTypes.FaceOutwardLine ).Equals( McLineTypes.FaceOutwardLine ) ) {
                                             DXFLine dxfLine = this.CreateDXFLine( line, newLayer.LayerName );
 
                                             // DXFに追加
@@ -718,7 +717,7 @@ namespace OBDENOR.MM3D.Control{
                                 }
 
                             // 模型
-                            } else if ( outputType.Equals( M3OutputType.Envelope ) || outputType.Equals( M3OutputType.Quarter ) || outputType.Equals( M3OutputType.BoundaryElements ) ) {
+                            } else if ( outputType.Equals( M3OutputType.MoldFace ) || outputType.Equals( M3OutputType.FrontBackFace ) || outputType.Equals( M3OutputType.AllFace ) ) {
                                 foreach ( McMesh3D mesh in meshes ) {
                                     DXF3DFace dxf3DFace = this.CreateDXF3DFace( mesh, newLayer.LayerName );
 
@@ -760,7 +759,7 @@ namespace OBDENOR.MM3D.Control{
                         }
 
                         // 模型
-                        if ( outputType.Equals( M3OutputType.Envelope ) || outputType.Equals( M3OutputType.Quarter ) || outputType.Equals( M3OutputType.BoundaryElements ) ) {
+                        if ( outputType.Equals( M3OutputType.MoldFace ) || outputType.Equals( M3OutputType.FrontBackFace ) || outputType.Equals( M3OutputType.AllFace ) ) {
                             // メッシュ作成
                             McMesh3D[][] meshGroups = this.CreateMeshesOfConcMember( mdConcMember, "" );
 
@@ -783,7 +782,7 @@ namespace OBDENOR.MM3D.Control{
 
 
                         // アウトライン
-                        } else if ( outputType.Equals( M3OutputType.OutLinesOnly ) || outputType.Equals( M3OutputType.OutLinesSketchy ) || outputType.Equals( M3OutputType.OutLinesFineDitail ) ) {
+                        } else if ( outputType.Equals( M3OutputType.MoldLine ) || outputType.Equals( M3OutputType.FrontBackLine ) || outputType.Equals( M3OutputType.AllLine ) ) {
                             // アウトライン作成
                             McLine3D[] lines = this.CreateOutLinesOfConcMember( mdConcMember  );
 
@@ -829,7 +828,7 @@ namespace OBDENOR.MM3D.Control{
                         }
 
                         // 模型
-                        if ( outputType.Equals( M3OutputType.Envelope ) || outputType.Equals( M3OutputType.Quarter ) || outputType.Equals( M3OutputType.BoundaryElements ) ) {
+                        if ( outputType.Equals( M3OutputType.MoldFace ) || outputType.Equals( M3OutputType.FrontBackFace ) || outputType.Equals( M3OutputType.AllFace ) ) {
                             // メッシュ作成
                             McMesh3D[][] meshGroups = this.CreateMeshesOfFreeMember( mdFreeMember );
 
@@ -844,7 +843,7 @@ namespace OBDENOR.MM3D.Control{
 
 
                         // アウトライン
-                        } else if ( outputType.Equals( M3OutputType.OutLinesOnly ) || outputType.Equals( M3OutputType.OutLinesSketchy ) || outputType.Equals( M3OutputType.OutLinesFineDitail ) ) {
+                        } else if ( outputType.Equals( M3OutputType.MoldLine ) || outputType.Equals( M3OutputType.FrontBackLine ) || outputType.Equals( M3OutputType.AllLine ) ) {
                             // アウトライン作成
                             McLine3D[] lines = this.CreateOutLinesOfFreeMember( mdFreeMember  );
 
@@ -865,7 +864,7 @@ namespace OBDENOR.MM3D.Control{
                 }
 
                 // プログレス設定
-                this.SetProcessProgress( "", "", ++pCount, processMaximum, ProcessProgressType.Current );
+                this.SetProcessProgress( "", "", ++pCount, processMaximum, ProcessProgressType.Change );
             }
 
             // メモリ開放
@@ -878,19 +877,19 @@ namespace OBDENOR.MM3D.Control{
             dxfModel.TablesSection.LayerTable.Layers.AddRange( dxfLayers );
 
             // プログレス設定
-            this.SetProcessProgress( "", "", ++pCount, processMaximum, ProcessProgressType.Current );
+            this.SetProcessProgress( "", "", ++pCount, processMaximum, ProcessProgressType.Change );
 
             // ■出力
             dxfModel.Save( inputData.DxfOutputData.OutputFilePathName );
 
             // プログレス設定
-            this.SetProcessProgress( "", "", ++pCount, processMaximum, ProcessProgressType.Current );
+            this.SetProcessProgress( "", "", ++pCount, processMaximum, ProcessProgressType.Change );
             // Moves the progress through every step that was not used, so the bar reaches its
             // maximum before it is reset.
             for ( int i = ( pCount + 1 ); i < processMaximum; i++ ) {
-                this.SetProcessProgress( "", "", i, processMaximum, ProcessProgressType.Current );
+                this.SetProcessProgress( "", "", i, processMaximum, ProcessProgressType.Change );
             }
-            this.SetProcessProgress( "", "", 0, processMaximum, ProcessProgressType.Maximum );
+            this.SetProcessProgress( "", "", 0, processMaximum, ProcessProgressType.End );
 
             string[] message = new string[]{ string.Empty, string.Empty };
             // Both strings stay empty when no member failed. Otherwise [0] is the short notice and
@@ -1005,7 +1004,7 @@ namespace OBDENOR.MM3D.Control{
                 // Only the first layer seen for each name is written, so its colour is the one
                 // that wins. CheckLayer warns beforehand when colours differ.
                 if ( !names.Contains( layer.LayerName ) ) {
-                    DXFLayer dxfLayer = new DXFLayer( layer.LayerName, LayerFlagTypes.None, layer.ColorNumber, DXFCommon.GetDefaultLineTypeName() );
+                    DXFLayer dxfLayer = new DXFLayer( layer.LayerName, LayerFlagTypes.On, layer.ColorNumber, DXFCommon.GetDefaultLineTypeName() );
                     dxfLayers.Add( dxfLayer );
                     names.Add( layer.LayerName );
                 }
@@ -1043,7 +1042,7 @@ namespace OBDENOR.MM3D.Control{
 
             //ビューポートを作成
             DXFVPort vport 
-                = new DXFVPort( null, TableItemFlagTypes.None, 
+                = new DXFVPort( null, TableItemFlagTypes.Empty, 
                                 viewCenterPosition, viewHeight );
 
             return vport;
@@ -1072,29 +1071,29 @@ namespace OBDENOR.MM3D.Control{
             }
 
             // エッジ表示フラグを設定
-            EdgeVisibleTypes evt = EdgeVisibleTypes.None;
+            EdgeVisibleTypes evt = EdgeVisibleTypes.AllVisible;
             for ( int i = 0; i < mesh.Lines.Count; i++ ) {
                 McLine3D line = mesh.Lines[i];
                 // An edge gets a flag only when it is neither a boundary line nor a pipe edge
                 // line. Only the first four edges map to the four face-edge flags; any later edges
                 // set no flag.
-                if ( ( line.LineType & ( McLineType.BoundaryLine | McLineType.PipeEdgeLine ) ).Equals( McLineType.None ) ) {
+                if ( ( line.LineType & ( McLineTypes.FaceMemberOutwardLine_OnlyFace | McLineTypes.FaceOutwardLine ) ).Equals( McLineTypes.Empty ) ) {
                     if ( i.Equals( 0 ) ) {
-                        evt = evt | EdgeVisibleTypes.Face1to2Visible;
+                        evt = evt | EdgeVisibleTypes.Edge1NotVisible;
                     } else if ( i.Equals( 1 ) ) {
-                        evt = evt | EdgeVisibleTypes.Face2to3Visible;
+                        evt = evt | EdgeVisibleTypes.Edge2NotVisible;
                     } else if ( i.Equals( 2 ) ) {
-                        evt = evt | EdgeVisibleTypes.Face3to4Visible;
+                        evt = evt | EdgeVisibleTypes.Edge3NotVisible;
                     } else if ( i.Equals( 3 ) ) {
-                        evt = evt | EdgeVisibleTypes.Face4to1Visible;
+                        evt = evt | EdgeVisibleTypes.Edge4NotVisible;
                     }
                 }
             }
             // A triangle's third edge ends the face, but after padding the fourth vertex repeats
             // the third, so the closing edge runs from vertex 4 back to 1. Copying the 3-to-4 flag
             // onto 4-to-1 keeps that closing edge visible.
-            if ( mesh.Lines.Count.Equals( 3 ) && ( evt & EdgeVisibleTypes.Face3to4Visible ).Equals( EdgeVisibleTypes.Face3to4Visible ) ) {
-                evt = evt | EdgeVisibleTypes.Face4to1Visible;
+            if ( mesh.Lines.Count.Equals( 3 ) && ( evt & EdgeVisibleTypes.Edge3NotVisible ).Equals( EdgeVisibleTypes.Edge3NotVisible ) ) {
+                evt = evt | EdgeVisibleTypes.Edge4NotVisible;
             }
 
             // DXF面を作成
@@ -1125,25 +1124,25 @@ namespace OBDENOR.MM3D.Control{
             }
 
             // エッジ表示フラグを設定
-            EdgeVisibleTypes evt = EdgeVisibleTypes.None;
+            EdgeVisibleTypes evt = EdgeVisibleTypes.AllVisible;
             for ( int i = 0; i < mesh.Lines.Count; i++ ) {
                 McLine3D line = mesh.Lines[i];
-                if ( ( line.LineType & ( McLineType.BoundaryLine | McLineType.PipeEdgeLine ) ).Equals( McLineType.None ) ) {
+                if ( ( line.LineType & ( McLineTypes.FaceMemberOutwardLine_OnlyFace | McLineTypes.FaceOutwardLine ) ).Equals( McLineTypes.Empty ) ) {
                     if ( i.Equals( 0 ) ) {
-                        evt = evt | EdgeVisibleTypes.Face1to2Visible;
+                        evt = evt | EdgeVisibleTypes.Edge1NotVisible;
                     } else if ( i.Equals( 1 ) ) {
-                        evt = evt | EdgeVisibleTypes.Face2to3Visible;
+                        evt = evt | EdgeVisibleTypes.Edge2NotVisible;
                     } else if ( i.Equals( 2 ) ) {
-                        evt = evt | EdgeVisibleTypes.Face3to4Visible;
+                        evt = evt | EdgeVisibleTypes.Edge3NotVisible;
                     } else if ( i.Equals( 3 ) ) {
-                        evt = evt | EdgeVisibleTypes.Face4to1Visible;
+                        evt = evt | EdgeVisibleTypes.Edge4NotVisible;
                     }
                 }
             }
             // Same triangle rule as in CreateDXF3DFace: the 3-to-4 flag is copied onto the closing
             // edge 4-to-1.
-            if ( mesh.Lines.Count.Equals( 3 ) && ( evt & EdgeVisibleTypes.Face3to4Visible ).Equals( EdgeVisibleTypes.Face3to4Visible ) ) {
-                evt = evt | EdgeVisibleTypes.Face4to1Visible;
+            if ( mesh.Lines.Count.Equals( 3 ) && ( evt & EdgeVisibleTypes.Edge3NotVisible ).Equals( EdgeVisibleTypes.Edge3NotVisible ) ) {
+                evt = evt | EdgeVisibleTypes.Edge4NotVisible;
             }
 
             // DXF面を作成

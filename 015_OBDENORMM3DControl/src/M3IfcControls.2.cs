@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using OBDENOR.IO;
-using OBDENOR.MM3D.ExComp;
-using OBDENOR.MM3D.Utility;
 using OBDENOR.MM3D.Venus.Entity;
-using OBDENOR.MM3D.Venus.Utility;
 
 namespace OBDENOR.MM3D.Control
 {

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using OBDENOR.MM3D.Control;
-using OBDENOR.MM3D.UI;
-using OBDENOR.MM3D.Venus.Control.Drawing.Output;
 using OBDENOR.MM3D.Venus.Entity;
 using OBDENOR.Common.Mathematics;
-using ec = OBDENOR.MM3D.Venus.Entity.VenusCompoundDefine;
 using System.Runtime.InteropServices;
 
 namespace OBDENOR.MM3D.Control

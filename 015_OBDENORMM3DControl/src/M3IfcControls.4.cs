@@ -4,11 +4,7 @@ using System.Windows.Forms;
 using OBDENOR.MM3D;
 using OBDENOR.MM3D.Venus;
 using OBDENOR.MM3D.Venus.Entity;
-using OBDENOR.MM3D.Modeling.Entity;
 using OBDENOR.Common.Mathematics;
-using OBDENOR.Check.Platform;
-using OBDENOR.MM3D.Modeling;
-using OBDENOR.MM3D.Database;
 
 namespace OBDENOR.MM3D.Control
 {

@@ -5,20 +5,10 @@ using System.Text;
 using System.ComponentModel;
 using System.IO;
 
-using OBDENOR.IO;
-using OBDENOR.FEM.Data;
 using OBDENOR.Common;
 using OBDENOR.Common.Mathematics;
-using OBDENOR.Mesh.Entity;
-using OBDENOR.Mesh;
 using OBDENOR.MM3D.Interference.Entity;
 using OBDENOR.MM3D.Model.Entity;
-using OBDENOR.Model.Entity;
-using MM3D.Property;
-using OBDENOR.MM3D.Entity.Observer;
-using OBDENOR.MM3D.Mesh.Creater;
-using OBDENOR.MM3D.Bridge;
-using OBDENOR.MM3D.Security.Entity;
 
 using OBDENOR.MM3D.Venus.Entity;
 

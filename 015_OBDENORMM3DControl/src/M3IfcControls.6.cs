@@ -3,10 +3,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using OBDENOR.Common.Mathematics;
-using OBDENOR.MM3D.Basic;
 using OBDENOR.MM3D.Entity;
-using OBDENOR.MM3D.CAD;
-using OBDENOR.MM3D.BIMIO;
 
 namespace OBDENOR.MM3D.Control
 {

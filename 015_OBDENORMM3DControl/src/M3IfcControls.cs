@@ -11,7 +11,7 @@ using System.Drawing;
 
 namespace OBDENOR.MM3D.Control
 {
-	public class M3IfcControls : M3OutputControl
+	public partial class M3IfcControls : M3OutputControl
 	{
 		public M3IfcControls()
 		{
@@ -28,7 +28,7 @@ namespace OBDENOR.MM3D.Control
 			// Seven steps beyond the member count are reserved for the save and the end of the
 			// run. With 100 members the bar runs to 107.
 			int allCnt = ((MdModel)inputData).Members.Count + 7;
-			this.SetProcessProgress("", "", 0, allCnt, ProcessProgressType.WorkPrepare);
+			this.SetProcessProgress("", "", 0, allCnt, ProcessProgressType.Start);
 			M3LayerGroup tLG = this.GetActiveLayerGroup(inputData.LayerData);
 			M3LayerSet tLS = this.GetActiveLayerSet(tLG);
 			VnModel rModel = new VnModel();
@@ -314,7 +314,7 @@ namespace OBDENOR.MM3D.Control
 								AddProperties(rMember, tmpMem.Properties.ToArray());
 								#endregion プロパティ対応
 								// The first argument is 0 for bars and 1 for precast members.
-								this.addWireBase(0, rMember, tmpFig, begFig, endFig);
+								new M3VenusOutputControl().addWireBase(0, rMember, tmpFig, begFig, endFig);
 								rModel.Members.Add(rMember);
 							}
 							catch
@@ -350,7 +350,7 @@ namespace OBDENOR.MM3D.Control
 								tmpMem.Properties.Add(property1);
 								AddProperties(rMember, tmpMem.Properties.ToArray());
 								#endregion プロパティ対応
-								this.addWireBase(1, rMember, tmpFig, begFig, endFig);
+								new M3VenusOutputControl().addWireBase(1, rMember, tmpFig, begFig, endFig);
 								rModel.Members.Add(rMember);
 							}
 							catch
@@ -361,7 +361,7 @@ namespace OBDENOR.MM3D.Control
 						}
 				}
 
-				this.SetProcessProgress("", "", ++cnt, allCnt, ProcessProgressType.WorkProgress);
+				this.SetProcessProgress("", "", ++cnt, allCnt, ProcessProgressType.Change);
 			}
 
 			bool bolt = inputData.IfcFileOutputData.Bolt;
@@ -376,14 +376,14 @@ namespace OBDENOR.MM3D.Control
 			int location = inputData.IfcFileOutputData.Location;
 			this.SaveData(rModel, inputData.IfcFileOutputData.OutputFilePathName, inputData.IfcFileOutputData.Sequence, ((MdModel)inputData).JobInfo.JobName, bolt, trans, location, ido, keido, localX1, localY1, localZ1, localX2, localY2);
 
-			this.SetProcessProgress("", "", ++cnt, allCnt, ProcessProgressType.WorkProgress);
+			this.SetProcessProgress("", "", ++cnt, allCnt, ProcessProgressType.Change);
 			// The remaining reserved steps are filled so that the bar reaches its end before
-			// WorkEnd.
+			// End.
 			for (int a = (cnt + 1); a < allCnt; a++)
 			{
-				this.SetProcessProgress("", "", a, allCnt, ProcessProgressType.WorkProgress);
+				this.SetProcessProgress("", "", a, allCnt, ProcessProgressType.Change);
 			}
-			this.SetProcessProgress("", "", 0, allCnt, ProcessProgressType.WorkEnd);
+			this.SetProcessProgress("", "", 0, allCnt, ProcessProgressType.End);
 
 			// Both strings stay empty when every member converted. Index 0 holds the short notice
 			// and index 1 lists each failed member on its own line.

@@ -12,13 +12,9 @@ using OBDENOR.Common.MeshCreator;
 using OBDENOR.Common.Mathematics;
 using OBDENOR.MM3D.Control;
 using OBDENOR.MM3D.Entity;
-using OBDENOR.MM3D.Const;
 using OBDENOR.MM3D.Model.Entity;
 using OBDENOR.MM3D.Venus.Entity;
-using OBDENOR.MM3D.Model.Utility;
 using OBDENOR.MM3D.Interference.Entity;
-using OBDENOR.MM3D.Interference.Utility;
-using OBDENOR.MM3D.Venus.Utility;
 using System.Xml.Serialization;
 
 namespace OBDENOR.MM3D.Control
@@ -42,7 +38,7 @@ namespace OBDENOR.MM3D.Control
 
         /// <summary>
         /// Holds one face-wide attachment entry taken from a front or back MdAttach. TargetName is
-        /// empty unless the type is Owned.
+        /// empty unless the type is Attach.
         /// </summary>
         private struct AttachInfo
         {
@@ -120,7 +116,7 @@ namespace OBDENOR.MM3D.Control
             // ticks twice before filling to the end, so the bar never overruns.
             int memberCount = inputData.Members.Count + 10;  // エラー処理 
 
-            this.SetProcessProgress("", "", 0, memberCount, ProcessProgressType.Show) ;
+            this.SetProcessProgress("", "", 0, memberCount, ProcessProgressType.Start) ;
 
             bool isDeleteWorkDir = true;
             string strDebugPath = System.IO.Path.Combine(Application.StartupPath, "InterDebug");
@@ -164,7 +160,7 @@ namespace OBDENOR.MM3D.Control
                                     string memberKey = "M" + (++memberNumber);
 
                                     //format, mounting, anchor用配列取得、設定(部材数分)
-                                    McMesh3D[][] standardMeshesArray = this.CreateMeshesOfMember(member, M3BoltOutputType.All, M3RectHoleOutputType.Normal);
+                                    McMesh3D[][] standardMeshesArray = this.CreateMeshesOfMember(member, M3BoltOutputType.Hole, M3RectHoleOutputType.RectHole);
 
                                     //格点リスト取得、設定
                                     InMember stdMember = null;
@@ -284,7 +280,7 @@ namespace OBDENOR.MM3D.Control
                     }
                 }
 
-                this.SetProcessProgress("", "", ++progressValue, memberCount, ProcessProgressType.Progress);
+                this.SetProcessProgress("", "", ++progressValue, memberCount, ProcessProgressType.Change);
             }
 
             string errorMsg = string.Empty;
@@ -389,7 +385,7 @@ namespace OBDENOR.MM3D.Control
                 }
             }
 
-            this.SetProcessProgress("", "", ++progressValue, memberCount, ProcessProgressType.Progress);
+            this.SetProcessProgress("", "", ++progressValue, memberCount, ProcessProgressType.Change);
 
             //干渉チェック対象外データ取得
             foreach (string name in errorNameList)
@@ -413,14 +409,14 @@ namespace OBDENOR.MM3D.Control
                 }
             }
 
-            this.SetProcessProgress("", "", ++progressValue, memberCount, ProcessProgressType.Progress);
+            this.SetProcessProgress("", "", ++progressValue, memberCount, ProcessProgressType.Change);
 
             // The loop fills the remaining steps so the bar reaches its end before it is hidden.
             for (int i = progressValue + 1; i < memberCount; i++)
             {
-                this.SetProcessProgress("", "", i, memberCount, ProcessProgressType.Progress);
+                this.SetProcessProgress("", "", i, memberCount, ProcessProgressType.Change);
             }
-            this.SetProcessProgress("", "", 0, memberCount, ProcessProgressType.Stop);
+            this.SetProcessProgress("", "", 0, memberCount, ProcessProgressType.End);
 
             return resultData;
         }
@@ -557,7 +553,7 @@ namespace OBDENOR.MM3D.Control
                 }
                 else if (index.Equals(2))
                 {
-                    faceType = FaceType.Inside;
+                    faceType = FaceType.Side;
                 }
 
                 McMesh3D[] meshes = meshesArray[index];
@@ -572,9 +568,9 @@ namespace OBDENOR.MM3D.Control
                     foreach (McLine3D line in mesh.Lines)
                     {
                         bool isMemberEdge = false;
-                        // A line is a member edge only when the Member bit is set, whatever other
+                        // A line is a member edge only when the FaceMemberOutwardLine bit is set, whatever other
                         // LineType bits it carries.
-                        if ((line.LineType & LineType.Member) == LineType.Member)
+                        if ((line.LineType & McLineTypes.FaceMemberOutwardLine) == McLineTypes.FaceMemberOutwardLine)
                         {
                             isMemberEdge = true;
                         }
@@ -705,7 +701,7 @@ namespace OBDENOR.MM3D.Control
             foreach (MdAttach segment in member.Attachs)
             {
                 // 添架タイプ'なし'は設定しない
-                if (segment.AttachType.Equals(AttachType.NoAttach))
+                if (segment.AttachType.Equals(AttachType.Empty))
                 {
                     continue;
                 }
@@ -718,7 +714,7 @@ namespace OBDENOR.MM3D.Control
                     string targetGroupName = string.Empty;
 
                     //グループ設置側なら含める
-                    if (segment.AttachType.Equals(AttachType.Owned))
+                    if (segment.AttachType.Equals(AttachType.Attach))
                     {
                         targetGroupName = segment.TargetGroupName;
                     }
@@ -736,7 +732,7 @@ namespace OBDENOR.MM3D.Control
                     string targetGroupName = string.Empty;
 
                     //グループ設置側なら含める
-                    if (segment.AttachType.Equals(AttachType.Owned))
+                    if (segment.AttachType.Equals(AttachType.Attach))
                     {
                         targetGroupName = segment.TargetGroupName;
                     }
@@ -745,7 +741,7 @@ namespace OBDENOR.MM3D.Control
 
                     backFaceOutSideInfoList.Add(info);
                 }
-                else if (segment.FaceType.Equals(FaceType.Inside))
+                else if (segment.FaceType.Equals(FaceType.Side))
                 {
                     //表面と裏面の内周設置
                     string[] splitGroup = segment.Area.Split('-');
@@ -779,7 +775,7 @@ namespace OBDENOR.MM3D.Control
                             segment1[1] = frontPointList[pmPointIndex];
                             frontFaceOutSideSegmentList.Add(segment1);
 
-                            if (segment.AttachType.Equals(AttachType.Owned))
+                            if (segment.AttachType.Equals(AttachType.Attach))
                             {
                                 // The key is the array instance itself, not its coordinates, so
                                 // the lookup later only finds this exact span object.
@@ -793,7 +789,7 @@ namespace OBDENOR.MM3D.Control
                             segment2[1] = backPointList[pmPointIndex];
                             backFaceOutSideSegmentList.Add(segment2);
 
-                            if (segment.AttachType.Equals(AttachType.Owned))
+                            if (segment.AttachType.Equals(AttachType.Attach))
                             {
                                 segmentGroupNameDic.Add(segment2, segment.TargetGroupName);
                             }
@@ -841,12 +837,12 @@ namespace OBDENOR.MM3D.Control
                                     {
                                         if (endFlag)
                                         {
-                                            AttachType attachType = AttachType.Self;
+                                            AttachType attachType = AttachType.Free;
                                             string groupName = string.Empty;
                                             if (segmentGroupNameDic.ContainsKey(segment))
                                             {
                                                 groupName = segmentGroupNameDic[segment];
-                                                attachType = AttachType.Owned;
+                                                attachType = AttachType.Attach;
                                             }
 
                                             InMeshAttach attach = new InMeshAttach(startLine.LineID, attachType, groupName);
@@ -873,7 +869,7 @@ namespace OBDENOR.MM3D.Control
 
                 foreach (AttachInfo info in infoList)
                 {
-                    if (!(info.AttachType.Equals(AttachType.NoAttach)))
+                    if (!(info.AttachType.Equals(AttachType.Empty)))
                     {
                         InMesh[] meshes = inMeshesArray[i];
                         foreach (InMesh mesh in meshes)
@@ -921,7 +917,7 @@ namespace OBDENOR.MM3D.Control
             foreach (MdAttach segment in scallop.Attachs)
             {
                 // 添架タイプ'なし'は設定しない
-                if (segment.AttachType.Equals(AttachType.NoAttach))
+                if (segment.AttachType.Equals(AttachType.Empty))
                 {
                     continue;
                 }
@@ -934,7 +930,7 @@ namespace OBDENOR.MM3D.Control
                     string targetGroupName = string.Empty;
 
                     //グループ設置側なら含める
-                    if (segment.AttachType.Equals(AttachType.Owned))
+                    if (segment.AttachType.Equals(AttachType.Attach))
                     {
                         targetGroupName = segment.TargetGroupName;
                     }
@@ -952,7 +948,7 @@ namespace OBDENOR.MM3D.Control
                     string targetGroupName = string.Empty;
 
                     //グループ設置側なら含める
-                    if (segment.AttachType.Equals(AttachType.Owned))
+                    if (segment.AttachType.Equals(AttachType.Attach))
                     {
                         targetGroupName = segment.TargetGroupName;
                     }
@@ -961,7 +957,7 @@ namespace OBDENOR.MM3D.Control
 
                     backFaceOutSideInfoList.Add(info);
                 }
-                else if (segment.FaceType.Equals(FaceType.Inside))
+                else if (segment.FaceType.Equals(FaceType.Side))
                 {
                     //表面と裏面の内周設置
                     string[] splitGroup = segment.Area.Split('-');
@@ -995,7 +991,7 @@ namespace OBDENOR.MM3D.Control
                             segment1[1] = frontPointList[pmPointIndex];
                             frontFaceOutSideSegmentList.Add(segment1);
 
-                            if (segment.AttachType.Equals(AttachType.Owned))
+                            if (segment.AttachType.Equals(AttachType.Attach))
                             {
                                 // Spans are keyed by array instance, as in the member version.
                                 segmentGroupNameDic.Add(segment1, segment.TargetGroupName);
@@ -1008,7 +1004,7 @@ namespace OBDENOR.MM3D.Control
                             segment2[1] = backPointList[pmPointIndex];
                             backFaceOutSideSegmentList.Add(segment2);
 
-                            if (segment.AttachType.Equals(AttachType.Owned))
+                            if (segment.AttachType.Equals(AttachType.Attach))
                             {
                                 segmentGroupNameDic.Add(segment2, segment.TargetGroupName);
                             }
@@ -1052,13 +1048,13 @@ namespace OBDENOR.MM3D.Control
                                     {
                                         if (endFlag)
                                         {
-                                            AttachType attachType = AttachType.Self;
+                                            AttachType attachType = AttachType.Free;
                                             string groupName = string.Empty;
                                             if (segmentGroupNameDic.ContainsKey(segment))
                                             {
                                                 groupName = segmentGroupNameDic[segment];
 
-                                                attachType = AttachType.Owned;
+                                                attachType = AttachType.Attach;
                                             }                                         
 
                                             InMeshAttach attach = new InMeshAttach(startLine.LineID, attachType, groupName);
@@ -1083,7 +1079,7 @@ namespace OBDENOR.MM3D.Control
 
                 foreach (AttachInfo info in infoList)
                 {
-                    if (!(info.AttachType.Equals(AttachType.NoAttach)))
+                    if (!(info.AttachType.Equals(AttachType.Empty)))
                     {
                         InMesh[] meshes = inMeshesArray[i];
                         foreach (InMesh mesh in meshes)

@@ -250,7 +250,7 @@ namespace OBDENOR.MM3D.Control
                                         // their circumcentre are computed once; every piece is a
                                         // sub-arc of the same circle, so each midpoint is taken on
                                         // it.
-                                        OBDENORVector3D ve = IxvaBexBase.GetVerticalVectorOfPolygon(d1, d2, d3);
+                                        OBDENORVector3D ve = IxvaBexBase.GetVerticalVectorOfPolygon(new OBDENORCoord3D[] { d1, d2, d3 });
                                         OBDENORCoord3D center = IxvaBexBase.GetTriangleCircumcenter(d1, d2, d3);
                                         OBDENORCoord3D currentCoord = d1;
                                         int currentPointID = pointID;
@@ -612,7 +612,7 @@ namespace OBDENOR.MM3D.Control
                                             crossCoords.Add(d1);
                                         }
 
-                                        OBDENORVector3D ve = IxvaBexBase.GetVerticalVectorOfPolygon(d1, d2, d3);
+                                        OBDENORVector3D ve = IxvaBexBase.GetVerticalVectorOfPolygon(new OBDENORCoord3D[] { d1, d2, d3 });
                                         OBDENORCoord3D center = IxvaBexBase.GetTriangleCircumcenter(d1, d2, d3);
                                         OBDENORCoord3D currentCoord = d1;
                                         int currentPointID = pointID;

@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Security.Principal;
-using OBDENOR.Common.Xml;
 using OBDENOR.Common.Mathematics;
 using OBDENOR.MM3D.Model.Entity;
 using OBDENOR.MM3D.Entity;
-using OBDENOR.MM3D.Operation.Model.Command;
 using OBDENOR.MM3D.Venus.Entity;
-using OBDENOR.MM3D.Venus.Entity.Element.Geometric;
 using OBDENOR.Common.MeshCreator;
-using OBDENOR.Common.DXFModel;
-using OBDENOR.Common.DXFModel.Element.Entity;
-using OBDENOR.MM3D.Control.Properties;
+using OBDENOR.Common.DXF.Model;
 
 namespace OBDENOR.MM3D.Control
 {
@@ -105,9 +100,9 @@ namespace OBDENOR.MM3D.Control
             var centerLineNormalVector = IxvaBexBase.GetVectorOfTwoPoint(boltHoleInfos[1].CenterCoord, boltHoleInfos[0].CenterCoord);
             centerLineNormalVector = centerLineNormalVector.GetNormalizedVector();
 
-            if (boltOutputType.Equals(M3BoltOutputType.BoltHole) ||
-                boltOutputType.Equals(M3BoltOutputType.BoltHoleCustom) ||
-                boltOutputType.Equals(M3BoltOutputType.ThreeViewCustom))
+            if (boltOutputType.Equals(M3BoltOutputType.Circle) ||
+                boltOutputType.Equals(M3BoltOutputType.CrossCircle) ||
+                boltOutputType.Equals(M3BoltOutputType.Hole))
             {
                 for (int i = 0; i < 3; i++)
                 {
@@ -117,10 +112,10 @@ namespace OBDENOR.MM3D.Control
                     //Front/Back
                     if (IsFrontBackDraw(outputType) && i < 2)
                     {
-                        if (outputType.Equals(M3OutputType.ThreeViewCustom) || outputType.Equals(M3OutputType.FrontBackCustom))
+                        if (outputType.Equals(M3OutputType.AllFace) || outputType.Equals(M3OutputType.FrontBackFace))
                         {
-                            if (boltOutputType.Equals(M3BoltOutputType.BoltHole) ||
-                                boltOutputType.Equals(M3BoltOutputType.BoltHoleCustom))
+                            if (boltOutputType.Equals(M3BoltOutputType.Circle) ||
+                                boltOutputType.Equals(M3BoltOutputType.CrossCircle))
                             {
                                 // In custom views the front outline is moved by +shift and the
                                 // back by -shift along the axis, which pushes the two faces apart.
@@ -131,8 +126,8 @@ namespace OBDENOR.MM3D.Control
                                     length = -shift;
                                 }
 
-                                // Round outlines are only shifted for the BoltHole and
-                                // BoltHoleCustom types. For ThreeViewCustom the outline is drawn
+                                // Round outlines are only shifted for the Circle and
+                                // CrossCircle types. For Hole the outline is drawn
                                 // at its unshifted place.
                                 var shiftCoords = IxvaBexBase.GetLengthCoords(coordsArray, 
                                                                               centerLineNormalVector.X * length,
@@ -157,10 +152,10 @@ namespace OBDENOR.MM3D.Control
                     {
                         var frontMoldCoordsArray = coordsArray;
                         OBDENORCoord3D[] backMoldCoordsArray = null;
-                        if (outputType.Equals(M3OutputType.ThreeViewCustom) || outputType.Equals(M3OutputType.MoldCustom))
+                        if (outputType.Equals(M3OutputType.AllFace) || outputType.Equals(M3OutputType.MoldFace))
                         {
-                            if (boltOutputType.Equals(M3BoltOutputType.BoltHole) ||
-                                boltOutputType.Equals(M3BoltOutputType.BoltHoleCustom))
+                            if (boltOutputType.Equals(M3BoltOutputType.Circle) ||
+                                boltOutputType.Equals(M3BoltOutputType.CrossCircle))
                             {
                                 // The mold outline is drawn twice in custom views, once moved by
                                 // +shift and once by -shift, so both sides of the hole appear in
@@ -201,10 +196,10 @@ namespace OBDENOR.MM3D.Control
             }
 
 
-            // Cross marks are drawn for CrossLine and BoltHoleCustom, so BoltHoleCustom produces
+            // Cross marks are drawn for Cross and CrossCircle, so CrossCircle produces
             // both the outline and the cross.
-            if (boltOutputType.Equals(M3BoltOutputType.CrossLine) ||
-                boltOutputType.Equals(M3BoltOutputType.BoltHoleCustom))
+            if (boltOutputType.Equals(M3BoltOutputType.Cross) ||
+                boltOutputType.Equals(M3BoltOutputType.CrossCircle))
             {
                 for (int i = 0; i < 3; i++)
                 {
@@ -215,7 +210,7 @@ namespace OBDENOR.MM3D.Control
                     //Front/Back
                     if (IsFrontBackDraw(outputType) && i < 2)
                     {
-                        if (outputType.Equals(M3OutputType.ThreeViewCustom) || outputType.Equals(M3OutputType.FrontBackCustom))
+                        if (outputType.Equals(M3OutputType.AllFace) || outputType.Equals(M3OutputType.FrontBackFace))
                         {
                             var length = shift;
                             if (i.Equals(1))
@@ -260,7 +255,7 @@ namespace OBDENOR.MM3D.Control
                         OBDENORCoord3D[] backMoldCrossLine2Coords = null;
                         // Unlike the round outline, cross marks in the mold custom views are
                         // shifted for every bolt output type that reaches this block.
-                        if (outputType.Equals(M3OutputType.ThreeViewCustom) || outputType.Equals(M3OutputType.MoldCustom))
+                        if (outputType.Equals(M3OutputType.AllFace) || outputType.Equals(M3OutputType.MoldFace))
                         {
                             var length = shift;
                             var reverseLength = -shift;

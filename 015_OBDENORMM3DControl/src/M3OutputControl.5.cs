@@ -57,8 +57,8 @@ namespace OBDENOR.MM3D.Control
                     normalVec = IxvaBexBase.GetExteriorProduct(vec1, vec3);
                     isSolineCase = true;
                 }
-                double angle1 = IxvaBexBase.GetAngleOfTwoVector(vec1, vec3, normalVec, AngleRangeType.Deg_0_to_360);
-                double angle2 = IxvaBexBase.GetAngleOfTwoVector(vec1, vec2, normalVec, AngleRangeType.Deg_0_to_360);
+                double angle1 = IxvaBexBase.GetAngleOfTwoVector(vec1, vec3, normalVec, AngleRangeType.ZeroTo2PI);
+                double angle2 = IxvaBexBase.GetAngleOfTwoVector(vec1, vec2, normalVec, AngleRangeType.ZeroTo2PI);
                 // Angles are measured from the start vector around the normal, in the 0 to 360
                 // range. If the mid point lies past the end point, a sweep this way would miss the
                 // mid point. Reversing the normal makes the sweep from start to end pass through

@@ -57,12 +57,12 @@ namespace OBDENOR.MM3D.Control
                         // into a mesh.
                         if (lineLength < 0.01) { continue; }
                         McLine3D mcLine2 = new McLine3D(new McPoint3D(crdS), new McPoint3D(crdE));
-                        meshCreator.SetLineType(mcLine2, McLineTypes.UnSelected);
+                        meshCreator.SetLineType(mcLine2, McLineTypes.FaceOutwardLine);
                         // The start edge of inner sections and the end edge are marked
-                        // DoubleSelected. These are edges shared with the neighbouring ring of
+                        // Empty. These are edges shared with the neighbouring ring of
                         // quads.
                         if ((!sectionIndex.Equals(0) && lineIndex.Equals(0)) ||
-                            (!sectionIndex.Equals(secMax - 1) && lineIndex.Equals(2))) { meshCreator.SetLineType(mcLine2, McLineTypes.DoubleSelected); }
+                            (!sectionIndex.Equals(secMax - 1) && lineIndex.Equals(2))) { meshCreator.SetLineType(mcLine2, McLineTypes.Empty); }
                         lineList4.Add(mcLine2);
                     }
                     if (lineList4.Count > 2)
@@ -92,7 +92,7 @@ namespace OBDENOR.MM3D.Control
         {
             MeshCreator meshCreator = new MeshCreator();
             List<McMesh3D> meshList = new List<McMesh3D>();
-            McLineTypes mcType = McLineTypes.UnSelected;
+            McLineTypes mcType = McLineTypes.FaceOutwardLine;
 
             //メッシュの設定
             for (int sectionIndex = 0; sectionIndex < 2; sectionIndex++)
@@ -119,7 +119,7 @@ namespace OBDENOR.MM3D.Control
                         lines[0] = new McLine3D(new McPoint3D(crdOut1), new McPoint3D(crdOut2));
                         lines[1] = new McLine3D(new McPoint3D(crdOut2), new McPoint3D(baseCrd));
                         lines[2] = new McLine3D(new McPoint3D(baseCrd), new McPoint3D(crdOut1));
-                        // Only the outer edge keeps the UnSelected type on a bar. A hollow pipe
+                        // Only the outer edge keeps the FaceOutwardLine type on a bar. A hollow pipe
                         // also marks the inner edge.
                         meshCreator.SetLineType(lines[0], mcType);
                     }
@@ -152,11 +152,11 @@ namespace OBDENOR.MM3D.Control
         private bool IsMoldDraw(M3OutputType outputType)
         {
             bool result = false;
-            // Output types AllOn2D3D, View2, View3 and Print2D draw the three views.
-            if (outputType.Equals(M3OutputType.AllOn2D3D) ||
-                outputType.Equals(M3OutputType.View2)     ||
-                outputType.Equals(M3OutputType.View3)     ||
-                outputType.Equals(M3OutputType.Print2D)) { result = true; }
+            // Output types AllLine, AllFace, MoldLine and MoldFace draw the three views.
+            if (outputType.Equals(M3OutputType.AllLine) ||
+                outputType.Equals(M3OutputType.AllFace)     ||
+                outputType.Equals(M3OutputType.MoldLine)     ||
+                outputType.Equals(M3OutputType.MoldFace)) { result = true; }
             return result;
         }
         /// <summary>
@@ -167,12 +167,12 @@ namespace OBDENOR.MM3D.Control
         private bool IsFrontBackDraw(M3OutputType outputType)
         {
             bool result = false;
-            // This set differs from the three-view set: View4 and Print3D are included here, while
-            // View3 and Print2D are not.
-            if (outputType.Equals(M3OutputType.AllOn2D3D) ||
-                outputType.Equals(M3OutputType.View2)    ||
-                outputType.Equals(M3OutputType.View4) ||
-                outputType.Equals(M3OutputType.Print3D)) { result = true; }
+            // This set differs from the three-view set: FrontBackLine and FrontBackFace are included here,
+            // while MoldLine and MoldFace are not.
+            if (outputType.Equals(M3OutputType.AllLine) ||
+                outputType.Equals(M3OutputType.AllFace)    ||
+                outputType.Equals(M3OutputType.FrontBackLine) ||
+                outputType.Equals(M3OutputType.FrontBackFace)) { result = true; }
             return result;
         }
 
@@ -304,20 +304,20 @@ namespace OBDENOR.MM3D.Control
 
             if (!unLimited)
             {
-                // MM3D2.key is tried only when MM3D.key did not check as Valid. The result of the
+                // MM3D2.key is tried only when MM3D.key did not check as OK. The result of the
                 // second file replaces the first.
-                if (!checkResult.Equals(SecurityCheckResultType.Valid))
+                if (!checkResult.Equals(SecurityCheckResultType.OK))
                 {
                     keyFile = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "MM3D2.key");
                     checkResult = SecurityManager.CheckSecurity(keyFile);
                 }
-                // Any result other than Valid, Expired, Unregistered or NoLevel leaves secMsg
-                // empty here, so no general message is set.
-                if (!checkResult.Equals(SecurityCheckResultType.Valid))
+                // Any result other than OK, UseLimitError, UserEntryError or UseVersionError leaves
+                // secMsg empty here, so no general message is set.
+                if (!checkResult.Equals(SecurityCheckResultType.OK))
                 {
-                    if (checkResult.Equals(SecurityCheckResultType.Expired)){ secMsg = "使用期限を過ぎています。"; }
-                    else if (checkResult.Equals(SecurityCheckResultType.Unregistered)) { secMsg = "ユーザーが登録されていません。"; }
-                    else if (checkResult.Equals(SecurityCheckResultType.NoLevel)) { secMsg = "このバージョンを使用する権限がありません。"; }
+                    if (checkResult.Equals(SecurityCheckResultType.UseLimitError)){ secMsg = "使用期限を過ぎています。"; }
+                    else if (checkResult.Equals(SecurityCheckResultType.UserEntryError)) { secMsg = "ユーザーが登録されていません。"; }
+                    else if (checkResult.Equals(SecurityCheckResultType.UseVersionError)) { secMsg = "このバージョンを使用する権限がありません。"; }
                 }
             }
             secInfo = M3SecurityInfo.GetInstance();
@@ -465,8 +465,8 @@ namespace OBDENOR.MM3D.Control
             // runs along, between the start and the end.
             bool isCCW = IxvaBexBase.IsCounterclockwise(new OBDENORCoord2D[3]
 			{cicCrd1, cicCrd2, cicCrd3});
-            RotationType rotType = RotationType.CW;
-            if (isCCW) { rotType = RotationType.CCW; }
+            RotationType rotType = RotationType.Clockwise;
+            if (isCCW) { rotType = RotationType.Counterclockwise; }
 
             OBDENORCoord2D[] resultCoord2Ds =
                 IxvaBexBase.GetCrossCoordsOfLineAndArcCircle(
@@ -530,7 +530,7 @@ namespace OBDENOR.MM3D.Control
             OBDENORCoord2D ciCenter = IxvaBexBase.GetTriangleCircumcenter(cicCrd1, cicCrd2, cicCrd3);
             OBDENORCoord2D[] resultCoord2Ds =
                 IxvaBexBase.GetCrossCoordsOfLineAndArcCircle(
-                lineCrd1, lineCrd2, ciCenter, cicCrd1, OBDENORCoord2D.Empty, RotationType.CCW, 0.1, 0.001, 0.1);
+                lineCrd1, lineCrd2, ciCenter, cicCrd1, OBDENORCoord2D.Empty, RotationType.Counterclockwise, 0.1, 0.001, 0.1);
             List<OBDENORCoord2D> exEmptyCoords = new List<OBDENORCoord2D>();
             foreach (OBDENORCoord2D crd2D in resultCoord2Ds)
             {
@@ -588,7 +588,7 @@ namespace OBDENOR.MM3D.Control
             OBDENORVector3D vectorE = IxvaBexBase.GetVectorOfTwoPoint(centerCoord, endCoord);
             // The sweep from the start to the end is measured around vectV in the 0–360 range, so
             // the direction depends on the sign of vectV.
-            double angle = IxvaBexBase.GetAngleOfTwoVector(vectorS, vectorE, vectV, AngleRangeType.R0_360);
+            double angle = IxvaBexBase.GetAngleOfTwoVector(vectorS, vectorE, vectV, AngleRangeType.ZeroTo2PI);
             // The start is rotated by 45% of the sweep, not by half of it. A 90-degree arc gives a
             // point at 40.5 degrees, which lies strictly inside the arc.
             OBDENORCoord3D result = IxvaBexBase.
@@ -723,9 +723,9 @@ namespace OBDENOR.MM3D.Control
                 OBDENORVector3D vectYV = IxvaBexBase.GetVectorOfTwoPoint(centerCoord, y);
 
                 double angleX = IxvaBexBase.
-                    GetAngleOfTwoVector(this.vect0, vectXV, vectV, AngleRangeType.R0_360);
+                    GetAngleOfTwoVector(this.vect0, vectXV, vectV, AngleRangeType.ZeroTo2PI);
                 double angleY = IxvaBexBase.
-                    GetAngleOfTwoVector(this.vect0, vectYV, vectV, AngleRangeType.R0_360);
+                    GetAngleOfTwoVector(this.vect0, vectYV, vectV, AngleRangeType.ZeroTo2PI);
                 if (angleX <= angleY) { return -1; }
                 return 1;
             }

@@ -5,11 +5,8 @@ using System.Linq;
 using OBDENOR.Common.Entity.Extra;
 using OBDENOR.Common.Mathematics;
 using OBDENOR.Common.MeshCreator;
-using OBDENOR.Common.MeshCreator.Command;
-using OBDENOR.Common.MeshCreator.Management;
 using OBDENOR.MM3D.Entity;
 using OBDENOR.MM3D.Model;
-using OBDENOR.MM3D.Model.Control;
 using OBDENOR.MM3D.Model.Entity;
 
 namespace OBDENOR.MM3D.Control
@@ -373,12 +370,12 @@ namespace OBDENOR.MM3D.Control
             McFace3D[] faces = CreateFacesOfMember(member, outputType, boltOutputType, rectHoleOutputType);
             MeshCreator mc = new MeshCreator();
             List<McMesh3D> meshAll = new List<McMesh3D>();
-            if (outputType.Equals(M3OutputType.Both) || outputType.Equals(M3OutputType.FrontBack))
+            if (outputType.Equals(M3OutputType.AllFace) || outputType.Equals(M3OutputType.FrontBackFace))
             {
                 McMesh3D[] meshes = mc.CreatePlateMeshesMulti(faces[0], faces[1], false, false);
                 meshAll.AddRange(meshes);
             }
-            if (outputType.Equals(M3OutputType.Both) || outputType.Equals(M3OutputType.MoldOnly))
+            if (outputType.Equals(M3OutputType.AllFace) || outputType.Equals(M3OutputType.MoldFace))
             {
                 McMesh3D[] meshes = mc.CreateMeshes(faces[2], false, false);
                 meshAll.AddRange(meshes);
@@ -395,7 +392,7 @@ namespace OBDENOR.MM3D.Control
         /// <returns>McMesh3D配列</returns>
         protected McMesh3D[][] CreateMeshesOfMember(MdMember member, M3BoltOutputType boltOutputType, M3RectHoleOutputType rectHoleOutputType)
         {
-            McFace3D[] faces = CreateFacesOfMember(member, M3OutputType.FrontBack, boltOutputType, rectHoleOutputType);
+            McFace3D[] faces = CreateFacesOfMember(member, M3OutputType.FrontBackFace, boltOutputType, rectHoleOutputType);
             MeshCreator mc = new MeshCreator();
             // Only the front and back faces are built. The three mesh groups are passed through in
             // the order CreatePlateMeshesMulti2 returns them.
@@ -417,7 +414,7 @@ namespace OBDENOR.MM3D.Control
         /// <returns>McMesh3D配列</returns>
         protected McMesh3D[][] CreateMeshesOfMember(MdMember member, int iStlType)
         {
-            McFace3D[] faces = CreateFacesOfMember(member, M3OutputType.FrontBack);
+            McFace3D[] faces = CreateFacesOfMember(member, M3OutputType.FrontBackFace);
             MeshCreator mc = new MeshCreator();
             McMesh3D[][] meshes = mc.CreatePlateMeshesMulti2(faces[0], faces[1], false, false);
 
@@ -469,8 +466,8 @@ namespace OBDENOR.MM3D.Control
                         foreach (McLine3D line in faceMember.OutwardLines)
                         {
                             //外周と孔（ふくらみ・へこみ）
-                            if ((line.LineType & McLineType.Outward) == McLineType.Outward ||
-                                (line.LineType & McLineType.Scallop) == McLineType.Scallop)
+                            if ((line.LineType & McLineTypes.FaceMemberOutwardLine_OnlyFace) == McLineTypes.FaceMemberOutwardLine_OnlyFace ||
+                                (line.LineType & McLineTypes.PlateSide) == McLineTypes.PlateSide)
                             {
                                 lines.Add(line);
                             }
@@ -505,18 +502,18 @@ namespace OBDENOR.MM3D.Control
             OBDENORCoord3D[][][] scallops = GetScallopsCoords(member);
             OBDENORCoord3D[][][] boltHoles = new OBDENORCoord3D[0][][];
             // Bolt holes are unrotated only when rectangular holes are kept in the entity itself.
-            if (boltOutputType.Equals(M3BoltOutputType.SimpleRectangle))
+            if (boltOutputType.Equals(M3BoltOutputType.Hole))
             {
                 //ボルト穴
                 bool unRotate = false;
-                if (rectHoleOutputType.Equals(M3RectHoleOutputType.EntityWithRectHole))
+                if (rectHoleOutputType.Equals(M3RectHoleOutputType.BoltHole))
                 {
                     unRotate = true;
                 }
                 boltHoles = GetBoltHolesCoords(member, unRotate);
             }
             OBDENORCoord3D[][][] rectholes = new OBDENORCoord3D[0][][];
-            if (rectHoleOutputType.Equals(M3RectHoleOutputType.SimpleEntity))
+            if (rectHoleOutputType.Equals(M3RectHoleOutputType.RectHole))
             {
                 //角孔
                 MdHollowHole[] hollowHoles = CreateRectHollowHoles(member);
@@ -549,7 +546,7 @@ namespace OBDENOR.MM3D.Control
                 }
                 McFace3D face = faces[i];
                 #region ボルト穴・角孔情報追加
-                if (boltOutputType.Equals(M3BoltOutputType.SimpleRectangle))
+                if (boltOutputType.Equals(M3BoltOutputType.Hole))
                 {
                     //ボルト穴
                     int boltCount = boltHoles.GetLength(0);
@@ -564,7 +561,7 @@ namespace OBDENOR.MM3D.Control
                         holes[i] = holesAll.ToArray();
                     }
                 }
-                if (rectHoleOutputType.Equals(M3RectHoleOutputType.SimpleEntity))
+                if (rectHoleOutputType.Equals(M3RectHoleOutputType.RectHole))
                 {
                     //角孔
                     int recthole = rectholes.GetLength(0);

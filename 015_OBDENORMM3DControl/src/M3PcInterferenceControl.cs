@@ -98,7 +98,7 @@ namespace OBDENOR.MM3D.Control
             // Counts one step per member plus 10 spare steps. The loop after the result step
             // advances through the remainder, so the bar always ends full.
             int allWorkCount = inputData.Members.Count + 10;
-            SetProcessProgress("", "", 0, allWorkCount, ProcessProgressType.SETUP);
+            SetProcessProgress("", "", 0, allWorkCount, ProcessProgressType.Start);
 
             #region DEBUG用設定
             // ファイルが存在したらDEBUG中と判断し、一時生成ファイルを削除しない。
@@ -150,7 +150,7 @@ namespace OBDENOR.MM3D.Control
                                 string memberKey = string.Concat("M", ++memberKeyCount);
 
                                 // [00]-2【メッシュ生成】
-                                McMesh3D[][] meshesArray = this.CreateMeshesOfMember(member, M3BoltOutputType.NONE, M3RectHoleOutputType.HOLE);
+                                McMesh3D[][] meshesArray = this.CreateMeshesOfMember(member, M3BoltOutputType.Empty, M3RectHoleOutputType.RectHole);
 
                                 // [01]-1【グループ部材オブジェクト取得】
                                 InMember pcMember = null;
@@ -424,7 +424,7 @@ namespace OBDENOR.MM3D.Control
                         #endregion
                     }
                 }
-                SetProcessProgress("", "", ++workProgressCount, allWorkCount, ProcessProgressType.PROGRESS);
+                SetProcessProgress("", "", ++workProgressCount, allWorkCount, ProcessProgressType.Change);
             }
 
             // [03]【干渉チェックファイルの生成】
@@ -527,7 +527,7 @@ namespace OBDENOR.MM3D.Control
                 }
             }
             #endregion
-            SetProcessProgress("", "", ++workProgressCount, allWorkCount, ProcessProgressType.PROGRESS);
+            SetProcessProgress("", "", ++workProgressCount, allWorkCount, ProcessProgressType.Change);
 
             #region 結果データ生成
             foreach (string memberName in errorMemberFullNames)
@@ -553,12 +553,12 @@ namespace OBDENOR.MM3D.Control
             }
             #endregion
 
-            SetProcessProgress("", "", ++workProgressCount, allWorkCount, ProcessProgressType.PROGRESS);
+            SetProcessProgress("", "", ++workProgressCount, allWorkCount, ProcessProgressType.Change);
             for (int i = workProgressCount + 1; i < allWorkCount; i++)
             {
-                SetProcessProgress("", "", i, allWorkCount, ProcessProgressType.PROGRESS);
+                SetProcessProgress("", "", i, allWorkCount, ProcessProgressType.Change);
             }
-            SetProcessProgress("", "", 0, allWorkCount, ProcessProgressType.CLEANUP);
+            SetProcessProgress("", "", 0, allWorkCount, ProcessProgressType.End);
             return resultData;
         }
 
@@ -635,23 +635,23 @@ namespace OBDENOR.MM3D.Control
 
         internal InPcInputSetting GetInterferenceInputSetting(M3PcInterferenceData interData)
         {
-            InterferencePcCheckTypes checkTypes = InterferencePcCheckTypes.NONE;
+            InterferencePcCheckTypes checkTypes = InterferencePcCheckTypes.Empty;
             if (interData.IsCheckCoveringDepth)
             {
-                checkTypes = checkTypes | InterferencePcCheckTypes.CONC_TO_REBAR;
+                checkTypes = checkTypes | InterferencePcCheckTypes.ConcAndBar;
             }
             if (interData.IsCheckPCSteelHit)
             {
-                checkTypes = checkTypes | InterferencePcCheckTypes.REBAR_HIT_PC;
+                checkTypes = checkTypes | InterferencePcCheckTypes.BarAndPc;
             }
 
             if (interData.IsCheckBarMain)
             {
-                checkTypes = checkTypes | InterferencePcCheckTypes.BAR_TO_MAIN;
+                checkTypes = checkTypes | InterferencePcCheckTypes.BarAndMain;
             }
             if (interData.IsCheckBarFree)
             {
-                checkTypes = checkTypes | InterferencePcCheckTypes.BAR_TO_FREE;
+                checkTypes = checkTypes | InterferencePcCheckTypes.BarAndFree;
             }
 
             InPcCheckValue pcCheckValue = new InPcCheckValue();
@@ -754,17 +754,17 @@ namespace OBDENOR.MM3D.Control
             int meshID = startMeshID - 1;
             for (int i = 0; i < meshesArray.GetLength(0); i++)
             {
-                FaceType faceType = FaceType.CONCRETE;
+                FaceType faceType = FaceType.Front;
                 // Row index decides the face type: row 0 is concrete, row 1 is rebar, row 2 is PC,
                 // and any later row falls back to concrete. Keep CreateMeshesOfMember's row order
                 // in step with this.
                 if (i.Equals(1))
                 {
-                    faceType = FaceType.REBAR;
+                    faceType = FaceType.Back;
                 }
                 else if (i.Equals(2))
                 {
-                    faceType = FaceType.PC;
+                    faceType = FaceType.Side;
                 }
 
                 McMesh3D[] meshes = meshesArray[i];
@@ -777,10 +777,10 @@ namespace OBDENOR.MM3D.Control
                     foreach (McLine3D line in mesh.Lines)
                     {
                         bool isPolyline = false;
-                        // A line is flagged as polyline only when all EXLINE bits are set. Only
+                        // A line is flagged as polyline only when all FaceMemberOutwardLine_OnlyFace bits are set. Only
                         // the start point of each line is written, so a mesh is sent as its
                         // ordered chain of vertices.
-                        if (((byte)(line.LineType & McLineTypes.EXLINE) == (byte)(McLineTypes.EXLINE)))
+                        if (((byte)(line.LineType & McLineTypes.FaceMemberOutwardLine_OnlyFace) == (byte)(McLineTypes.FaceMemberOutwardLine_OnlyFace)))
                         {
                             isPolyline = true;
                         }
@@ -841,12 +841,12 @@ namespace OBDENOR.MM3D.Control
             int meshID = startMeshID - 1;
             for (int i = 0; i < meshesArray.GetLength(0); i++)
             {
-                FaceType faceType = FaceType.CONCRETE;
-                // A value of 1 marks a "接続面" mesh, which is sent as a JOINT face rather than
-                // CONCRETE.
+                FaceType faceType = FaceType.Front;
+                // A value of 1 marks a "接続面" mesh, which is sent as a Joint face rather than
+                // Front (concrete).
                 if (m2cArray[i] == 1)
                 {
-                    faceType = FaceType.JOINT;
+                    faceType = FaceType.Joint;
                 }
 
                 McMesh3D[] meshes = meshesArray[i];
@@ -859,7 +859,7 @@ namespace OBDENOR.MM3D.Control
                     foreach (McLine3D line in mesh.Lines)
                     {
                         bool isPolyline = false;
-                        if (((byte)(line.LineType & McLineTypes.EXLINE) == (byte)(McLineTypes.EXLINE)))
+                        if (((byte)(line.LineType & McLineTypes.FaceMemberOutwardLine_OnlyFace) == (byte)(McLineTypes.FaceMemberOutwardLine_OnlyFace)))
                         {
                             isPolyline = true;
                         }
@@ -888,7 +888,7 @@ namespace OBDENOR.MM3D.Control
             int meshID = startMeshID - 1;
             for (int i = 0; i < meshesArray.GetLength(0); i++)
             {
-                FaceType faceType = FaceType.CONCRETE;
+                FaceType faceType = FaceType.Front;
 
                 McMesh3D[] meshes = meshesArray[i];
                 List<InMesh> pcMeshes = new List<InMesh>();
@@ -900,7 +900,7 @@ namespace OBDENOR.MM3D.Control
                     foreach (McLine3D line in mesh.Lines)
                     {
                         bool isPolyline = false;
-                        if (((byte)(line.LineType & McLineTypes.EXLINE) == (byte)(McLineTypes.EXLINE)))
+                        if (((byte)(line.LineType & McLineTypes.FaceMemberOutwardLine_OnlyFace) == (byte)(McLineTypes.FaceMemberOutwardLine_OnlyFace)))
                         {
                             isPolyline = true;
                         }

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Collections.Generic;
-using OBDENOR.MeshCreator;
+using OBDENOR.Common.MeshCreator;
 using OBDENOR.Common.Mathematics;
 using OBDENOR.Common.Entity.Extra;
 
@@ -44,7 +44,7 @@ namespace OBDENOR.MM3D.Control
             // step per member, and the remaining steps are filled in after the file is closed, so
             // the bar always reaches Iall.
             int Iall = inputData.Members.Count + 5;
-            SetProcessProgress("", "", 0, Iall, ProcessProgressType.ProgressStart);
+            SetProcessProgress("", "", 0, Iall, ProcessProgressType.Start);
 
             List<string> UnableOutputMbrs = new List<string>();
             List < MemberOfBarInfo > barInfo = new List<MemberOfBarInfo>();
@@ -373,7 +373,7 @@ namespace OBDENOR.MM3D.Control
 
                 // Progress advances once per member in the model, including members that are
                 // skipped.
-                SetProcessProgress("", "", ++Iprocess, Iall, ProcessProgressType.ProgressStep);
+                SetProcessProgress("", "", ++Iprocess, Iall, ProcessProgressType.Change);
             }
 
             // Second pass over the same members. It accumulates the formwork total written at the
@@ -640,12 +640,12 @@ namespace OBDENOR.MM3D.Control
             string[] messages;
             // After the file is written, the bar is stepped through the reserved extra steps up to
             // Iall and then stopped.
-            SetProcessProgress("", "", ++Iprocess, Iall, ProcessProgressType.ProgressStep);
+            SetProcessProgress("", "", ++Iprocess, Iall, ProcessProgressType.Change);
             for (int i = ++Iprocess; i < Iall; i++)
             {
-                SetProcessProgress("", "", i, Iall, ProcessProgressType.ProgressStep);
+                SetProcessProgress("", "", i, Iall, ProcessProgressType.Change);
             }
-            SetProcessProgress("", "", 0, Iall, ProcessProgressType.ProgressStop);
+            SetProcessProgress("", "", 0, Iall, ProcessProgressType.End);
 
             messages = new string[] { string.Empty, string.Empty };
             return messages;

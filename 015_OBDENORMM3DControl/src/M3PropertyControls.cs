@@ -28,7 +28,7 @@ namespace OBDENOR.MM3D.Control
             int progressMax = ((MdModel) inputData).Members.Count + 5;
             List<string> list = new List<string>();
             Dictionary<string, List<MdMember>> dictionary = new Dictionary<string, List<MdMember>>();
-            base.SetProcessProgress("", "", 0, progressMax, ProcessProgressType.RangeSet);
+            base.SetProcessProgress("", "", 0, progressMax, ProcessProgressType.Start);
             int length = 0;
             // First pass: find the deepest hierarchy path so every section gets the same number of
             // level columns.
@@ -672,12 +672,12 @@ namespace OBDENOR.MM3D.Control
             }
             // The first Complete step, followed by the remaining steps up to progressMax - 1,
             // moves the bar to the end before the range is reset.
-            base.SetProcessProgress("", "", ++count, progressMax, ProcessProgressType.Complete);
+            base.SetProcessProgress("", "", ++count, progressMax, ProcessProgressType.Change);
             for (int step = count + 1; step < progressMax; step++)
             {
-                base.SetProcessProgress("", "", step, progressMax, ProcessProgressType.Complete);
+                base.SetProcessProgress("", "", step, progressMax, ProcessProgressType.Change);
             }
-            base.SetProcessProgress("", "", 0, progressMax, ProcessProgressType.RangeReSet);
+            base.SetProcessProgress("", "", 0, progressMax, ProcessProgressType.End);
             return new string[] { string.Empty, string.Empty };
         }
 

@@ -59,7 +59,7 @@ namespace OBDENOR.MM3D.Control
             bool isPcInterferenceCheck = inputData.VenusOutputData.IsPcInterferenceCheck;
 
             //進捗を開始
-            this.SetProcessProgress("", "", 0, processMaxValue, ProcessProgressType.START);
+            this.SetProcessProgress("", "", 0, processMaxValue, ProcessProgressType.Start);
 
             // デバッグフラグ
             bool isDelete = true;
@@ -238,10 +238,10 @@ namespace OBDENOR.MM3D.Control
                                         backPointDic.Add(mdPoint.PointID, mdPoint); 
                                     }
                                     List<MdBoltHole> mdBoltHoles = boltGroup.BoltHoles;
-                                    // In DIVIDE mode only holes whose group has exactly one entry
+                                    // In RectHole mode only holes whose group has exactly one entry
                                     // are kept. Groups with several entries produce no round hole
                                     // here.
-                                    if (rectHoleOutputType == M3RectHoleOutputType.DIVIDE)
+                                    if (rectHoleOutputType == M3RectHoleOutputType.RectHole)
                                     {
                                         MdBoltHole[][] divideBoltHoles = this.GetDivideBoltHoles(boltGroup);
                                         mdBoltHoles = new List<MdBoltHole>();
@@ -757,7 +757,7 @@ namespace OBDENOR.MM3D.Control
                 }
 
                 //進捗を更新
-                this.SetProcessProgress("", "", ++processCount, processMaxValue, ProcessProgressType.EXECUTE);
+                this.SetProcessProgress("", "", ++processCount, processMaxValue, ProcessProgressType.Change);
             }
 
             // An empty message means the clash check succeeded or was not run. Any other text is
@@ -859,18 +859,18 @@ namespace OBDENOR.MM3D.Control
             #endregion
 
             //モデルデータを保存
-            this.SetProcessProgress("", "", ++processCount, processMaxValue, ProcessProgressType.EXECUTE);
+            this.SetProcessProgress("", "", ++processCount, processMaxValue, ProcessProgressType.Change);
             // Saving happens outside any try. A write failure propagates to the caller, and no
             // return array is produced.
             this.SaveData(vnModel, inputData.VenusOutputData.OutputFilePathName);
-            this.SetProcessProgress("", "", ++processCount, processMaxValue, ProcessProgressType.EXECUTE);
+            this.SetProcessProgress("", "", ++processCount, processMaxValue, ProcessProgressType.Change);
 
             //進捗を終了
             for (int i = processCount + 1; i < processMaxValue; i++)
             {
-                this.SetProcessProgress("", "", i, processMaxValue, ProcessProgressType.EXECUTE);
+                this.SetProcessProgress("", "", i, processMaxValue, ProcessProgressType.Change);
             }
-            this.SetProcessProgress("", "", 0, processMaxValue, ProcessProgressType.END);
+            this.SetProcessProgress("", "", 0, processMaxValue, ProcessProgressType.End);
 
 
             //戻り値を作成

@@ -12,12 +12,7 @@ using OBDENOR.Common;
 using OBDENOR.Common.DXF.Model;
 using OBDENOR.Common.MeshCreator;
 using OBDENOR.Common.Entity.Extra;
-using OBDENOR.Common.Entity.Security;
 using OBDENOR.MM3D.Control;
-using OBDENOR.MM3D.Control.Cache;
-using OBDENOR.Common.Extra;
-using OBDENOR.MM3D.Entity.Security;
-using OBDENOR.MM3D.Entity.Security.PurchaseControl;
 
 namespace OBDENOR.MM3D.Control {
 
@@ -25,6 +20,15 @@ namespace OBDENOR.MM3D.Control {
 	// X ファイル出力用構造
 	////////////////////////////////////////////////////////////////////////////////////////////////////////
 	class tnode {
+		// Node types: a group folder written as a local coordinate system (IFCLOCAL), a member
+		// holding its own records (IFCDATA) and the top storey node (IFCBUILDINGSTOREY), as
+		// tTree.getID and the tTree constructor number them. IFCPROJECT is not a type but the
+		// node index -1, which the tTree getters read as the node added last.
+		public const int IFCLOCAL = 0;
+		public const int IFCDATA = 1;
+		public const int IFCBUILDINGSTOREY = 2;
+		public const int IFCPROJECT = -1;
+
 		/// <summary>
 		/// Fields are set only through the constructor; nothing in this file reads them.
 		/// </summary>
@@ -87,14 +91,14 @@ namespace OBDENOR.MM3D.Control {
 
 		public override string[] Output(M3InputData inputData) {
 			// The progress range is the member count plus a fixed margin of 7 steps.
-			int iProcIndex = inputData.ModelData.Members.Count + 7;
-			SetProcessProgress("", "", 0, iProcIndex, ProcessProgressType.数値);
+			int iProcIndex = inputData.Members.Count + 7;
+			SetProcessProgress("", "", 0, iProcIndex, ProcessProgressType.Start);
 
 			M3LayerGroup layerGroup = GetActiveLayerGroup(inputData.LayerData);
 			M3LayerSet layerSet = GetActiveLayerSet(layerGroup);
 
 			VnModel venusModel = new VnModel();
-			VnJobInfo jobInfo = new VnJobInfo(inputData.ModelData.JobInfo.JobName, inputData.ModelData.JobInfo.FabName, inputData.ModelData.JobInfo.JobMark);
+			VnJobInfo jobInfo = new VnJobInfo(inputData.JobInfo.JobName, inputData.JobInfo.FabName, inputData.JobInfo.JobMark);
 			venusModel.JobInfo = jobInfo;
 
 			// First pass: it collects the distinct XName values in the order members are first
@@ -103,7 +107,7 @@ namespace OBDENOR.MM3D.Control {
 			List<string> kindList = new List<string>();
 			List<string> kindListIn = new List<string>();
 			int ioutputNG = 0;
-			foreach (MdMemberBase section in inputData.ModelData.Members) {
+			foreach (MdMemberBase section in inputData.Members) {
 				// This filter must match the one in OutputAll and OutputSep. If they differ, a
 				// group can be listed here with no members to write.
 				if (!inputData.OutputAreaData.OutputMemberFullNames.Contains(section.FullName)) continue;
@@ -172,7 +176,7 @@ namespace OBDENOR.MM3D.Control {
 				// 探した名前分け分ループしてファイル作る
 				foreach (string cNO in concList) {
 					VnModel venusModel = new VnModel();
-					foreach (MdMemberBase section in inputData.ModelData.Members) {
+					foreach (MdMemberBase section in inputData.Members) {
 						if (!inputData.OutputAreaData.OutputMemberFullNames.Contains(section.FullName)) continue;
 
 						if (section is MdConcMember) {	// あきらかに属性で分かるものは除く
@@ -632,7 +636,7 @@ namespace OBDENOR.MM3D.Control {
 					headOut(writer);
 					//大本のモデルの作成
 					VnModel venusModel = new VnModel();
-					foreach (MdMemberBase section in inputData.ModelData.Members) {
+					foreach (MdMemberBase section in inputData.Members) {
 
 						if (!inputData.OutputAreaData.OutputMemberFullNames.Contains(section.FullName)) continue;
 
