@@ -26,7 +26,7 @@ namespace OBDENOR.MM3D.Interference.Entity
         /// 부착물 정보 생성자
         /// </summary>
         public InMeshAttach()
-            : this(0, AttachType.None, string.Empty)
+            : this(0, AttachType.Empty, string.Empty)
         { }
         /// <summary>
         /// 부착물 정보 생성자
