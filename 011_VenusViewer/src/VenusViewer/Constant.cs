@@ -199,6 +199,11 @@ namespace VenusViewer
         IMAGE   = 11        // 画像                         
     }
 	
+    /// <summary>   エンティティ小分類タイプ（値の意味は大分類ごとの VVL_ENTYTYPE_MNR_* による）  </summary>
+    public enum VVL_ENTYTYPE_MNR : int
+    {
+    }
+
     /// <summary>   エンティティ小分類タイプ　ボリューム </summary>
     public enum VVL_ENTYTYPE_MNR_VOLUME : int
     {

@@ -7,7 +7,7 @@ namespace VenusViewer
     /// </summary>
     public class VVL_DOUBLEs : IDisposable
     {
-        public unsafe VBsafeVC16Mod.VBsafeVC16List* pList = null;
+        public unsafe DOUBLEs* pList = null;
 
         /// <summary>
         /// The buffer is freed before the header that points to it.
@@ -16,7 +16,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DOUBLEs* pL = pList;
 
                 // Zeroed first so the header never describes freed memory.
                 pL->cb = 0;
@@ -36,7 +36,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DOUBLEs* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -58,7 +58,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DOUBLEs* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -78,7 +78,7 @@ namespace VenusViewer
             {
                 if (pList != null)
                 {
-                    VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                    DOUBLEs* pL = pList;
 
                     return pL->nCount;
                 }

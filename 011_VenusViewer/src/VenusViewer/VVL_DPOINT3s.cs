@@ -7,7 +7,7 @@ namespace VenusViewer
     /// </summary>
     public class VVL_DPOINT3s : IDisposable
     {
-        public unsafe VBsafeVC16Mod.VBsafeVC16List* pList = null;
+        public unsafe DPOINT3s* pList = null;
 
         /// <summary>
         /// The buffer is freed before the header that holds its pointer.
@@ -16,7 +16,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DPOINT3s* pL = pList;
 
                 // Zeroed first so the header never describes freed memory.
                 pL->cb = 0;
@@ -36,7 +36,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DPOINT3s* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -70,7 +70,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DPOINT3s* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -90,7 +90,7 @@ namespace VenusViewer
             {
                 if (pList != null)
                 {
-                    VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                    DPOINT3s* pL = pList;
 
                     return pL->nCount;
                 }

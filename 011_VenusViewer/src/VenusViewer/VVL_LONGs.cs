@@ -8,7 +8,7 @@ namespace VenusViewer
     /// </summary>
     public class VVL_LONGs : IDisposable
     {
-        public unsafe VBsafeVC16Mod.VBsafeVC16List* pList = null;
+        public unsafe LONGs* pList = null;
 
         /// <summary>
         /// The buffer is released before the header because pData is reached through the header.
@@ -17,7 +17,7 @@ namespace VenusViewer
         {
             if ( pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                LONGs* pL = pList;
 
                 // Count and byte size are zeroed first so the header never describes a freed
                 // buffer.
@@ -41,7 +41,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                LONGs* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -63,7 +63,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                LONGs* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -91,7 +91,7 @@ namespace VenusViewer
         [System.Runtime.CompilerServices.SpecialName]
         unsafe public VVL_LONGs op_Assign(VVL_LONGs vIn)
         {
-            VBsafeVC16Mod.VBsafeVC16List* pL2;
+            LONGs* pL2;
 
             if (this.pList == null)
             {
@@ -119,7 +119,7 @@ namespace VenusViewer
             {
                 if (pList != null)
                 {
-                    VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                    LONGs* pL = pList;
 
                     return pL->nCount;
                 }

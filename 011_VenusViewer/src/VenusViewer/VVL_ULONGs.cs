@@ -9,7 +9,7 @@ namespace VenusViewer
         /// Native list of unsigned integers with the same ownership as VVL_LONGs: header via
         /// delete, buffer via free.
         /// </summary>
-        public unsafe VBsafeVC16Mod.VBsafeVC16List* pList =null;
+        public unsafe ULONGs* pList =null;
 
         /// <summary>
         /// The buffer is freed before the header that points to it.
@@ -18,7 +18,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                ULONGs* pL = pList;
 
                 // Zeroed first so the header never describes freed memory.
                 pL->cb = 0;
@@ -38,7 +38,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                ULONGs* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -60,7 +60,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                ULONGs* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -80,7 +80,7 @@ namespace VenusViewer
             {
                 if (pList != null)
                 {
-                    VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                    ULONGs* pL = pList;
                     return pL->nCount;
                 }
                 // A disposed or unset list reports zero items.

@@ -1,0 +1,76 @@
+using System;
+
+namespace VenusViewer
+{
+    /// <summary>
+    /// 3次元線分（DLINE3）のメモリラッパー。生成時にネイティブ領域を確保し、Dispose で解放する。
+    /// </summary>
+    public class VVL_DLINE3 : IDisposable
+    {
+        // C++で使用するポインタ
+        public unsafe DLINE3* pLine;
+
+        unsafe public VVL_DLINE3()
+        {
+            pLine = (DLINE3*)Module1.@new((uint)sizeof(DLINE3));
+            *pLine = default(DLINE3);
+        }
+
+        unsafe public double x1
+        {
+            get { return pLine->x1; }
+            set { pLine->x1 = value; }
+        }
+
+        unsafe public double y1
+        {
+            get { return pLine->y1; }
+            set { pLine->y1 = value; }
+        }
+
+        unsafe public double z1
+        {
+            get { return pLine->z1; }
+            set { pLine->z1 = value; }
+        }
+
+        unsafe public double x2
+        {
+            get { return pLine->x2; }
+            set { pLine->x2 = value; }
+        }
+
+        unsafe public double y2
+        {
+            get { return pLine->y2; }
+            set { pLine->y2 = value; }
+        }
+
+        unsafe public double z2
+        {
+            get { return pLine->z2; }
+            set { pLine->z2 = value; }
+        }
+
+        unsafe private void GARBAGE()
+        {
+            if (pLine != null)
+            {
+                Module1.delete(pLine);
+                pLine = null;
+            }
+        }
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _Disposing)
+        {
+            GARBAGE();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
