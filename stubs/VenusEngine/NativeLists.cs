@@ -105,6 +105,7 @@ public unsafe struct hh
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public DPOINT2* pData { get { return (DPOINT2*)_pData; } set { _pData = (uint)value; } }
+    public DPOINT2* pList { get { return (DPOINT2*)_pData; } set { _pData = (uint)value; } }
 }
 
 /// <summary>整数の可変長配列（eu）</summary>

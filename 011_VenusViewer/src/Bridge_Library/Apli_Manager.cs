@@ -642,7 +642,7 @@ namespace Bridge_Library
         private void Init() { Init_a(); }
 
 
-        private void Term()
+        public static void Term()
         {
         }
         #endregion

@@ -131,7 +131,7 @@ namespace VenusViewer
 
             if (localPtr0 != null)
             {
-                VVL_GeometryData.GetBoundingBox(*(int*)(((uint)localPtr0)+172), *(int*)(((uint)localPtr0)+176), vBox.pBox);
+                VVL_GeometryData.GetBoundingBox(*(int*)(((uint)localPtr0)+172), (DPOINT3*)*(uint*)(((uint)localPtr0)+176), vBox.pBox);
             }
 
             return 0;
@@ -510,7 +510,7 @@ namespace VenusViewer
 
             if (localPtr0 != null)
             {
-                VVL_GeometryData.GetBoundingBox(*(int*)(((uint)localPtr0) + 172), *(int*)(((uint)localPtr0) + 176), vBox.pBox);
+                VVL_GeometryData.GetBoundingBox(*(int*)(((uint)localPtr0) + 172), (DPOINT3*)*(uint*)(((uint)localPtr0) + 176), vBox.pBox);
             }
 
             return 0;

@@ -1,0 +1,11 @@
+using System;
+
+namespace Bridge_Library
+{
+    partial class Apli_Init
+    {
+        private void InitDefault()
+        {
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+
+namespace Bridge_Library
+{
+    partial class Apli_MainView
+    {
+        public static unsafe void CorrectView_Fullscreen()
+        {
+        }
+
+        public static unsafe int SetFittingView_Ex(int nVport, int nMode, double dMargin, DBOX3 a3)
+        {
+            return 0;
+        }
+
+        public static unsafe int SetViewpoint(int nVport, DPOINT3 a1, DPOINT3 a2, DVECT3 a3)
+        {
+            return 0;
+        }
+
+        private void InitDefault()
+        {
+        }
+
+        public static unsafe int GetRendArea()
+        {
+            return -1;
+        }
+
+        public static unsafe int PlanViewCreate(int nPlanId)
+        {
+            return 0;
+        }
+
+        public static unsafe int RendAreaCreate()
+        {
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,144 @@
+using System;
+
+namespace Bridge_Library
+{
+    partial class Apli_Manager
+    {
+        private void Init_a()
+        {
+        }
+    }
+    partial class Apli_Measuring_2Dis
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int ReCreate(int nParentId, DPOINT3 a1, DPOINT3 a2, DPOINT3 a3, DLINE3 a4, DLINE3 a5, int nPick1st, int nPick2nd, int nSnapMode_1st, int nSnapMode_2nd, double dRadius1, double dRadius2)
+        {
+            return 0;
+        }
+
+        public static unsafe void Show()
+        {
+        }
+    }
+    partial class Apli_Measuring_Angle
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int ReCreate(int nParentId, DPOINT3* pIntPos1, DPOINT3* pFaceVtx1, DPOINT3* pFaceVtx2, DPOINT3* pFaceVtx3, DLINE3* pLinePos, DPOINT3 a6, DPOINT3 a7, DPOINT3 a8, DLINE3 a9, DVECT3 a10, double dAngle, int nPick1st, int nPick2nd, int nSnap)
+        {
+            return 0;
+        }
+
+        public static unsafe void Show()
+        {
+        }
+    }
+    partial class Apli_Plan
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int Initialize()
+        {
+            return 0;
+        }
+    }
+    partial class Apli_PropertyText
+    {
+        private void Init_a()
+        {
+        }
+    }
+    partial class Apli_Read_Batch
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int ShowErrorList(TStringList* pErrorList)
+        {
+            return 0;
+        }
+    }
+    partial class Apli_Reference_Env
+    {
+        public static unsafe int GetFolderPath(AnsiString* pFolderPath)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetUserSetting(int* pEnvSave, int* pMouseHelp, int* pTextSize, int* pLineSize, int* pSnapColor, int* pHeight, int* pWidth, AnsiString* pFilePath, AnsiString* pImagePath)
+        {
+            return -1;
+        }
+
+        private void Init_a()
+        {
+        }
+
+        public static unsafe void UserEnv_Save()
+        {
+        }
+    }
+    partial class Apli_RouteLine
+    {
+        public static unsafe int Get(TStringList* pList)
+        {
+            return -1;
+        }
+
+        private void Init_a()
+        {
+        }
+    }
+    partial class Apli_SerchTable
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int SerchNameFromMemberId(int nMemberId, AnsiString* pName)
+        {
+            return -1;
+        }
+    }
+    partial class Apli_Sprite
+    {
+        public static unsafe int Create(int nType, DPOINT3 a1, int bShowSprite, int bShowText, int nLength)
+        {
+            return 0;
+        }
+
+        private void Init_a()
+        {
+        }
+    }
+    partial class Apli_SystemData
+    {
+        private void Init_a()
+        {
+        }
+    }
+    partial class Apli_ViewManager
+    {
+        private void Init_a()
+        {
+        }
+    }
+    partial class Apli_ViewPointMark
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe void RefPoint_Create()
+        {
+        }
+    }
+}

@@ -1,0 +1,191 @@
+using System;
+
+namespace VenusViewer
+{
+    partial class VVL_GeometryData
+    {
+        public static unsafe int GetPartsObj_CurBBOX(int nEntyId, DBOX3* pBox)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetPartsObj_Info(int nPartsObjectId, DPOINT3* pPosR, DPOINT3* pPosA, DVECT3* pScale, DVECT3* pRotAngle, DVECT3* pRotAxis1, DVECT3* pRotAxis2, DVECT3* pRotAxis3)
+        {
+            return -1;
+        }
+
+        public static unsafe int ModLinePos_AbsY(int a0, float fHeight)
+        {
+            return 0;
+        }
+
+        public static unsafe int ModPartsObj_ReplacePath()
+        {
+            return 0;
+        }
+
+        public static unsafe int RecreatePartsObj(int nEntyId, int a1)
+        {
+            return 0;
+        }
+
+        public static unsafe int SetLineShowFlg(int axu, int axv)
+        {
+            return 0;
+        }
+
+        public static unsafe int CalcObjectAxis_All(DPOINT3* pBasePos, DVECT3* pBaseAxis, double dAngleGain, DPOINT3* pCurPos, DVECT3* pAxisU, DVECT3* pAxisV, DVECT3* pAxisN)
+        {
+            return -1;
+        }
+
+        public static unsafe int CalcObjectAxis(DVECT3 a0, DVECT3* pAxisU, DVECT3* pAxisV, DVECT3* pAxisN)
+        {
+            return -1;
+        }
+
+        public static unsafe int CreateText(int nSpaceId, sbyte* pText, int nWrd, DPOINT3 a3, DPOINT3 a4, double dScale, double dAngle, DPOINT3 a7, int nSize, int* pTextId)
+        {
+            return 0;
+        }
+
+        public static unsafe int CreateWindowLine(int nSpaceId, int nWidth, int nNumOfVtx, sbyte* pName, DPOINT2* pV, int* pLineId)
+        {
+            return 0;
+        }
+
+        public static unsafe int Get_SweepObject_Ex(int nEntyId, AnsiString* pName, AnsiString* pPath)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetBoundingBox(hg* pEntyIds, DBOX3* pBox)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetBoundingBox(int nEntyId, DBOX3* pBox)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetBoundingBox(int nEntyId, int nChildren, DBOX3* pBox)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetBoxLine(DBOX3 a0, bc* pLine)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetDispEnty_GeomData(int nEntyId, ViVtx3* pVtx)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetPartsObj_AllAttr(int nPartsObjID, hg* pUnitIds, hg* pColors, hg* pMaterials, hg* pTextures)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetPartsObj_BBOX_byID(int nPartsObjID, DBOX3* pBox)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetPartsObj_File(int nPartsObjID, AnsiString* pPath)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetPartsObj_NameFromUnitId(int nPartsObjID, int nUnitId, AnsiString* pUnitName)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetPoint(int nSpaceId, bc* pPnts)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetPolygonIndexFromLoopPnts(bc* pPnts, hg* pIdxs)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetSetObjectTrans(int a0, int nEntyId, DPOINT3* pPosR, DVECT3* pScale, double* pRotAngle, DVECT3* pRotAxis1, DVECT3* pRotAxis2, DVECT3* pRotAxis3)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetSprite(int nSpriteId, AnsiString* pSpritenStr, int* pShow, int* pTexture, int* pColor, int* pAlpha, int* pWrd, double* pWidth, double* pHeight, DPOINT3* pWinPos, DPOINT3* pVrdPos)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetTextInfo(int nTextId, int* pWrd, DPOINT3* pWinPos, DPOINT3* pVrdPos, int* pColor, AnsiString* pTxtDspStr)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetUnit_CurBBOX(int nPartsObjID, int nUnitID, DBOX3* pBox)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetWindowLine_Pos(int nLineId, hh* pPos)
+        {
+            return -1;
+        }
+
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int ModDispEnty_GeomData(int nEntyId, int nSubDir, sbyte* pCulling, sbyte* pTexCType, sbyte* pBillboard)
+        {
+            return 0;
+        }
+
+        public static unsafe int ModPartsObj_1Attr_Tex(int nPartsObjID, int nUnitID, int nTexture, int nBlendMode)
+        {
+            return 0;
+        }
+
+        public static unsafe int ModPartsObj_AllAttr_Tex(int nPartsObjID, int nTexture, int nBlendMode)
+        {
+            return 0;
+        }
+
+        public static unsafe int ModPointPos_Direct(int nSpaceId, int a1, DPOINT3* pPnts)
+        {
+            return 0;
+        }
+
+        public static unsafe int ModPointSize(int nPointId, int nSize)
+        {
+            return 0;
+        }
+
+        public static unsafe int ModTextPos(int nTextId, int nWrd, DPOINT3* pWinPos, DPOINT3* pVrdPos)
+        {
+            return 0;
+        }
+
+        public static unsafe int ModTextSize(int nTextId, int nSize)
+        {
+            return 0;
+        }
+
+        public static unsafe int ModWindowLine_Pos(int nLineId, int nNumOfVtx, DPOINT2* pPos)
+        {
+            return 0;
+        }
+
+        public static unsafe int SetTextShowFlg(int nTextId, int nShowFlg)
+        {
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+
+namespace VenusViewer
+{
+    partial class VVL_Image
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int CreateEdge(int nRendId, int nTempDataSpaceId, int nEdgeColor, hg* pEdgeIds)
+        {
+            return 0;
+        }
+
+        public static unsafe int DeleteEdge(hg* pEdgeIds)
+        {
+            return 0;
+        }
+
+        public static unsafe int ExportFrendData(AnsiString* pSavePath, AnsiString* pSaveName)
+        {
+            return 0;
+        }
+
+        public static unsafe int SaveAlphaImageData(int nWid, int nHgt, sbyte* pImage, sbyte* pImageAlpha, sbyte* pPath)
+        {
+            return 0;
+        }
+
+        public static unsafe int SaveImageData(int nWid, int nHgt, sbyte* pImage, sbyte* pPath)
+        {
+            return 0;
+        }
+    }
+}

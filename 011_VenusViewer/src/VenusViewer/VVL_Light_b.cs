@@ -1,0 +1,16 @@
+using System;
+
+namespace VenusViewer
+{
+    partial class VVL_Light
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int GetPlanViewLightNo(hg* pLightNos)
+        {
+            return -1;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace VenusViewer
+{
+    partial class VVL_Link
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int GetLinkFrom(int nLinkToId, hg* pLinkFromIds)
+        {
+            return -1;
+        }
+    }
+}

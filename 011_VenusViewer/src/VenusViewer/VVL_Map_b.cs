@@ -1,0 +1,40 @@
+using System;
+
+namespace VenusViewer
+{
+    partial class VVL_Map
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe void ClearOctreeMap()
+        {
+        }
+
+        public static unsafe int GetDepthMap(int a0, int nVport, int* pWid, int* pHgt, bb* pDepthMap)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetEntyIdMap_Ex(int a0, int nVport, int* pWid, int* pHgt, hg* pEntyIdMap)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetEntyIdMap(int a0, int nVport, int* pWid, int* pHgt, hg* pEntyIdMap)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetFaceIndexMap(int a0, int nVport, int* pWid, int* pHgt, ba* pFaceIndexMap)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetOctreeMapInfo(int* pMaxLevel, int* pTotalEntyCount, int nInLevel, int* pCellCount, int nInCellNo, int* pEntyCount, DBOX3* pInBoxBase, DBOX3* pOutBoxCell)
+        {
+            return -1;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace VenusViewer
+{
+    partial class VVL_Math
+    {
+        private void Init_a()
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace VenusViewer
+{
+    partial class VVL_Quaternion
+    {
+        public static unsafe int FromDirection(DVECT3 a0, double* quat)
+        {
+            return 0;
+        }
+
+        private void Init_a()
+        {
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+
+namespace VenusViewer
+{
+    partial class VVL_ReadData_XML_Bridge
+    {
+        public static unsafe int GetBoltLens(int a0, TStringList* pBoltList)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetData(int a0, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetInspectImagePropertyData(AnsiString* pText)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetInspectListPropertyAlignmentData(AnsiString* pText)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetInspectListPropertyData(AnsiString* pText)
+        {
+            return -1;
+        }
+
+        public static unsafe int ModData(int a0, AnsiString* a1, AnsiString* a2, AnsiString* a3, DBOX3* pBox)
+        {
+            return 0;
+        }
+
+        public static unsafe int FileRead(int nSpaceId, int nRouteLineSpaceId, int nInspectSpaceId, sbyte* path)
+        {
+            return 0;
+        }
+
+        public static unsafe int GetBoltData(int nEntyId, int* pBoltCnt, bc* boltLen, bc* boltPnt1, bc* boltPnt2)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetMemberData(int nEntyId, int* pType, int* pMemberId, AnsiString* key, AnsiString* name, AnsiString* properties, uint* pR, uint* pG, uint* pB)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetMemberHitCheckData(int nEntyId, int nIndex, int* pCheck, int* pHitType, hg* checks, hg* hitTypes)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetMemberHitData(int nEntyId, int nSerchMode, int* pHit, int* pNear, hg* selfIds, hg* targetIds, hg* hitTypes, hg* lengths, bc* hitPnts, TStringList* targetKeys)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetRouteLineData(int nEntyId, AnsiString* pName)
+        {
+            return -1;
+        }
+
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int ModMemberHitData(int nEntyId, int nIndex, DPOINT3 a2)
+        {
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+
+namespace VenusViewer
+{
+    partial class VVL_Texture
+    {
+        public static unsafe int ClearTextureData_ByTextureIds(hg* pTextureIds)
+        {
+            return 0;
+        }
+
+        public static unsafe int GetInfo(int nIndex, AnsiString* outName, AnsiString* outPath)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetTextureVertex(int nEntyId, int nCntV, DPOINT3* a2, int nCntIdx, uint* vtxIdx, be* texVtx)
+        {
+            return -1;
+        }
+
+        private void Init_a()
+        {
+        }
+    }
+}

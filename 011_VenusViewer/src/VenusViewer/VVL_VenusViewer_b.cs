@@ -1,0 +1,165 @@
+using System;
+
+namespace VenusViewer
+{
+    partial class VVL_Color
+    {
+        public static unsafe int GetVertexColor(int nType, int nColor1, int nColor2, int a3, DPOINT3* a4, hg* pColorRGB)
+        {
+            return -1;
+        }
+
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int SetVertexColor(int nEntyId, hg* pColorRGB)
+        {
+            return 0;
+        }
+    }
+    partial class VVL_Entity
+    {
+        public static unsafe int DelEntity(int id)
+        {
+            return 0;
+        }
+
+        public static unsafe int GetChildren(int a0, hg* pEntyIds)
+        {
+            return -1;
+        }
+
+        public static unsafe int NoShow(int nEntyId)
+        {
+            return 0;
+        }
+
+        public static unsafe int SetColMatTex(int nEntyId, int* bqx, int* bqw, int* bqz)
+        {
+            return 0;
+        }
+
+        public static unsafe int Show(int nEntyId)
+        {
+            return 0;
+        }
+
+        public static unsafe int GetElmType(int nEntyId, AnsiString* pName)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetEntyName(int nEntyId, AnsiString* pName)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetEntyTypeName(sbyte nEntyType, AnsiString* pName)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetEntyUserName(int nEntyId, AnsiString* pName)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetGroupName(int nEntyId, AnsiString* pName)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetInfo(int nEntyId, AnsiString* pInfo)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetSpaceName(int nSpaceId, AnsiString* pSpaceName)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetTexture(int nEntyId, float* pScaleW, float* pScaleH, float* pOffsetW, float* pOffsetH, float* pAngle, int* pRepeatFlg, int* pBlendMode)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetType(int nEntyId, int* pType, int* pMajor, int* pMinor)
+        {
+            return -1;
+        }
+
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int IsGroupName(int nEntyId, AnsiString* pName)
+        {
+            return -1;
+        }
+
+        public static unsafe int ModDimPlane(int nEntyId, sbyte nPlane)
+        {
+            return 0;
+        }
+
+        public static unsafe int SetGroupBox(int nEntyId, int a1, DBOX3 tBox)
+        {
+            return 0;
+        }
+
+        public static unsafe int SetTexture(int nEntyId, float* pScaleW, float* pScaleH, float* pOffsetW, float* pOffsetH, float* pAngle, int* pRepeatFlg, int* pBlendMode)
+        {
+            return 0;
+        }
+    }
+    partial class VVL_EnvFile
+    {
+        public static unsafe void SystemEnvLoad()
+        {
+        }
+
+        private void Init_a()
+        {
+        }
+    }
+    partial class VVL_File
+    {
+        private void Init_a()
+        {
+        }
+    }
+    partial class VVL_FileRead
+    {
+        private void Init_a()
+        {
+        }
+    }
+    partial class VVL_Folder
+    {
+        public static unsafe int GetProgramFilesPath(AnsiString* pPath)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetSystemEnvPath(int ePathType, AnsiString* pPath)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetTemporaryPath(AnsiString* pPath)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetUserPath(AnsiString* pPath)
+        {
+            return -1;
+        }
+
+        private void Init_a()
+        {
+        }
+    }
+}

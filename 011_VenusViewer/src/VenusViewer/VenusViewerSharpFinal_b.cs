@@ -1,0 +1,63 @@
+using System;
+
+namespace VenusViewer
+{
+    partial class VVL_AnimationMaterial
+    {
+        private void Init_a()
+        {
+        }
+    }
+    partial class VVL_Application
+    {
+        private void Init_a()
+        {
+        }
+    }
+    partial class VVL_ClearMaterial
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe void SetValue(double a0)
+        {
+        }
+    }
+    partial class VVL_Clipping
+    {
+        private void Init_a()
+        {
+        }
+
+        public static unsafe int Get(int a0, int nVport, int nClipNo, VVL_DOUBLEs nPlane)
+        {
+            return -1;
+        }
+
+        public static unsafe int Set(int a0, int nVport, int nClipNo, DVECT3 dir, DPOINT3 pos)
+        {
+            return 0;
+        }
+
+        public static unsafe int CalcPlane(DVECT3 a0, DPOINT3 a1, double* pPlane)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetClipPolygonNote(int nEntyId, AnsiString* pName, int* pOriginId, int* pParam1)
+        {
+            return -1;
+        }
+
+        public static unsafe int GetPolygonByClipPlane(int nRendId, int nVport, int nTargetSpaceId, int nTempSpaceId, int bLine, hg* pPolygonIds)
+        {
+            return -1;
+        }
+
+        public static unsafe int ModClipPolygonNote(int nEntyId, AnsiString* localPtr0, int* pOriginId, int* pParam1)
+        {
+            return 0;
+        }
+    }
+}
