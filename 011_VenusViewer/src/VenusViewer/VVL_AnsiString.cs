@@ -14,6 +14,16 @@ namespace VenusViewer
         // C++에서 사용할 포인터
         unsafe public AnsiString* pString;
 
+        /// <summary>
+        /// Allocates the native string as an empty inline string.
+        /// </summary>
+        unsafe public VVL_AnsiString()
+        {
+            pString = (AnsiString*)Module1.@new((uint)sizeof(AnsiString));
+            sbyte empty = 0;
+            Module1.ConstructFromCString((std.cw*)pString, &empty);
+        }
+
         unsafe private void deletedA()
         {
             // 이 코드는 삭제하지 마십시오.

@@ -10,6 +10,14 @@ namespace VenusViewer
         public unsafe DLINE2s* pList = null;
 
         /// <summary>
+        /// Allocates the empty native list (capacity, count and data all zero).
+        /// </summary>
+        unsafe public VVL_DLINE2s()
+        {
+            pList = (DLINE2s*)Module1.@new((uint)sizeof(DLINE2s));
+        }
+
+        /// <summary>
         /// The buffer is freed before the header that holds its pointer.
         /// </summary>
         unsafe private void GARBAGE()

@@ -10,6 +10,14 @@ namespace VenusViewer
         public unsafe DOUBLEs* pList = null;
 
         /// <summary>
+        /// Allocates the empty native list (capacity, count and data all zero).
+        /// </summary>
+        unsafe public VVL_DOUBLEs()
+        {
+            pList = (DOUBLEs*)Module1.@new((uint)sizeof(DOUBLEs));
+        }
+
+        /// <summary>
         /// The buffer is freed before the header that points to it.
         /// </summary>
         unsafe private void GARBAGE()

@@ -10,6 +10,14 @@ namespace VenusViewer
         public unsafe DVECT3s* pList = null;
 
         /// <summary>
+        /// Allocates the empty native list (capacity, count and data all zero).
+        /// </summary>
+        unsafe public VVL_DVECT3s()
+        {
+            pList = (DVECT3s*)Module1.@new((uint)sizeof(DVECT3s));
+        }
+
+        /// <summary>
         /// The buffer is freed before the header that holds its pointer.
         /// </summary>
         unsafe private void GARBAGE()

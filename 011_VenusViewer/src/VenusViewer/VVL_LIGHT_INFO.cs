@@ -12,6 +12,14 @@ namespace VenusViewer
         public unsafe VD_LIGHT_NOTE_V2* pLight = null;
 
         /// <summary>
+        /// Allocates the native light record (freed by Dispose).
+        /// </summary>
+        public unsafe VVL_LIGHT_INFO()
+        {
+            pLight = (VD_LIGHT_NOTE_V2*)Module1.@new((uint)sizeof(VD_LIGHT_NOTE_V2));
+        }
+
+        /// <summary>
         /// Frees the record once and nulls the pointer, so a second call does nothing.
         /// </summary>
         unsafe private void GARBAGE()

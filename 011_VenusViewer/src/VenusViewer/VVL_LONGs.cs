@@ -11,6 +11,14 @@ namespace VenusViewer
         public unsafe LONGs* pList = null;
 
         /// <summary>
+        /// Allocates the empty native list (capacity, count and data all zero).
+        /// </summary>
+        unsafe public VVL_LONGs()
+        {
+            pList = (LONGs*)Module1.@new((uint)sizeof(LONGs));
+        }
+
+        /// <summary>
         /// The buffer is released before the header because pData is reached through the header.
         /// </summary>
         unsafe private void GARBAGE()

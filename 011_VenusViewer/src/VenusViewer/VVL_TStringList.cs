@@ -13,6 +13,14 @@ namespace VenusViewer
         // C++에서 사용할 포인터
         unsafe public TStringList* pStringList;
 
+        /// <summary>
+        /// Allocates the empty native list.
+        /// </summary>
+        unsafe public VVL_TStringList()
+        {
+            pStringList = (TStringList*)Module1.@new((uint)sizeof(TStringList));
+        }
+
         unsafe private void deletedA()
         {
             // 이 코드는 삭제하지 마십시오.

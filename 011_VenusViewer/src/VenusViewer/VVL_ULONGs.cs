@@ -12,6 +12,14 @@ namespace VenusViewer
         public unsafe ULONGs* pList =null;
 
         /// <summary>
+        /// Allocates the empty native list (capacity, count and data all zero).
+        /// </summary>
+        unsafe public VVL_ULONGs()
+        {
+            pList = (ULONGs*)Module1.@new((uint)sizeof(ULONGs));
+        }
+
+        /// <summary>
         /// The buffer is freed before the header that points to it.
         /// </summary>
         unsafe private void GARBAGE()

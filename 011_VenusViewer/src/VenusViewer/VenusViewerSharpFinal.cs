@@ -12,6 +12,14 @@ namespace VenusViewer
         unsafe public ViVtx3* pVtx;
 
         /// <summary>
+        /// Allocates the native block with empty lists (freed by Dispose).
+        /// </summary>
+        unsafe public VVL_ViVtx3()
+        {
+            pVtx = (ViVtx3*)Module1.@new((uint)sizeof(ViVtx3));
+        }
+
+        /// <summary>
         /// Module1.dxn runs before the block is freed. The field is then set to null so a repeated
         /// Dispose cannot free it twice.
         /// </summary>
@@ -217,6 +225,14 @@ namespace VenusViewer
     {
         // C++에서 사용할 포인터
         unsafe public ViPolygon3* pVtx;
+
+        /// <summary>
+        /// Allocates the native block with empty lists (freed by Dispose).
+        /// </summary>
+        unsafe public VVL_ViPolygon3()
+        {
+            pVtx = (ViPolygon3*)Module1.@new((uint)sizeof(ViPolygon3));
+        }
 
         unsafe private void deletedA()
         {
@@ -586,6 +602,14 @@ namespace VenusViewer
     {
         // C++에서 사용할 포인터
         unsafe public ViPartsMdl* pPartsMdl;
+
+        /// <summary>
+        /// Allocates the native block with empty lists (freed by Dispose).
+        /// </summary>
+        unsafe public VVL_ViPartsMdl()
+        {
+            pPartsMdl = (ViPartsMdl*)Module1.@new((uint)sizeof(ViPartsMdl));
+        }
 
         unsafe private void deletedA()
         {

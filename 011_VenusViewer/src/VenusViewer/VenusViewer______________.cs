@@ -12,6 +12,14 @@ namespace VenusViewer
         public unsafe DBOX3* pBox;
 
         /// <summary>
+        /// ネイティブ領域を確保する（Dispose で解放）
+        /// </summary>
+        public unsafe VVL_DBOX3()
+        {
+            pBox = (DBOX3*)Module1.@new((uint)sizeof(DBOX3));
+        }
+
+        /// <summary>
         /// The pointer is cleared after freeing, so a second Dispose does not free the same block
         /// twice.
         /// </summary>
@@ -340,6 +348,14 @@ namespace VenusViewer
     public class VVL_VI_LAYER : IDisposable
     {
         public unsafe VI_LAYER* pLayer;
+
+        /// <summary>
+        /// ネイティブ領域を確保する（Dispose で解放）
+        /// </summary>
+        public unsafe VVL_VI_LAYER()
+        {
+            pLayer = (VI_LAYER*)Module1.@new((uint)sizeof(VI_LAYER));
+        }
         private unsafe void DisposeMemory()
         {
             if (pLayer != null)
@@ -393,6 +409,14 @@ namespace VenusViewer
     public class VVL_VI_LAYER_COND : IDisposable
     {
         public unsafe VG_LAYER_COND* pCond;
+
+        /// <summary>
+        /// ネイティブ領域を確保する（Dispose で解放）
+        /// </summary>
+        public unsafe VVL_VI_LAYER_COND()
+        {
+            pCond = (VG_LAYER_COND*)Module1.@new((uint)sizeof(VG_LAYER_COND));
+        }
 
         private unsafe void DisposeMemory()
         {
@@ -452,6 +476,14 @@ namespace VenusViewer
     public class VVL_VI_DIRECT_ATTR : IDisposable
     {
         public unsafe VI_DIRECT_ATTR* pAttr;
+
+        /// <summary>
+        /// ネイティブ領域を確保する（Dispose で解放）
+        /// </summary>
+        public unsafe VVL_VI_DIRECT_ATTR()
+        {
+            pAttr = (VI_DIRECT_ATTR*)Module1.@new((uint)sizeof(VI_DIRECT_ATTR));
+        }
 
         private unsafe void DisposeMemory()
         {
@@ -692,6 +724,14 @@ namespace VenusViewer
     public class VVL_RGBA : IDisposable
     {
         public unsafe VB_RGBA* pVal;
+
+        /// <summary>
+        /// ネイティブ領域を確保する（Dispose で解放）
+        /// </summary>
+        public unsafe VVL_RGBA()
+        {
+            pVal = (VB_RGBA*)Module1.@new((uint)sizeof(VB_RGBA));
+        }
 
         private unsafe void DisposeMemory()
         {
