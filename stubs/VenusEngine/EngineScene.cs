@@ -253,6 +253,15 @@ internal partial class Module1
         return 0;
     }
 
+    /// <summary>
+    /// The engine's licence key (for VVL_Initialize.SetSecurityKey). No key exists for the
+    /// stand-in and none is made: every key is refused.
+    /// </summary>
+    internal static unsafe int VI_SetSecurityKey(sbyte* pKey)
+    {
+        return -1;
+    }
+
     /// <summary>Ends the engine: everything it kept is forgotten.</summary>
     internal static int VI_Term()
     {

@@ -9,12 +9,12 @@ namespace Bridge_Library
             return -1;
         }
 
-        public static unsafe int ModModelInfo_ByEntyId(int nEntyId, int bDelete, sbyte nModFlg, DPOINT3 a3, DVECT3 a4, DVECT3 a5)
+        public static unsafe int ModModelInfo_ByEntyId(int nEntyId, int bDelete, sbyte nModFlg, DPOINT3 tPos, DVECT3 tScale, DVECT3 tRot)
         {
             return 0;
         }
 
-        public static unsafe int ModModelNaviLine(DPOINT3 a0, DVECT3 a1, DVECT3 a2, DBOX3 a3, int bText)
+        public static unsafe int ModModelNaviLine(DPOINT3 tPos, DVECT3 tScale, DVECT3 tRot, DBOX3 tBox, int bText)
         {
             return 0;
         }

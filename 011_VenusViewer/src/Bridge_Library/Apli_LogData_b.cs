@@ -4,7 +4,7 @@ namespace Bridge_Library
 {
     partial class Apli_LogData
     {
-        public static unsafe int Create_PosModel(int nEntyId, DPOINT3 a1, DVECT3 a2, hg* pEntyIds)
+        public static unsafe int Create_PosModel(int nEntyId, DPOINT3 tPos, DVECT3 tVec, hg* pEntyIds)
         {
             return 0;
         }
@@ -59,7 +59,7 @@ namespace Bridge_Library
             return 0;
         }
 
-        public static unsafe int SetBoxClipInfo(int nEntyId, DVECT3 a1, DPOINT3 a2)
+        public static unsafe int SetBoxClipInfo(int nEntyId, DVECT3 tVec, DPOINT3 tBoxSize)
         {
             return 0;
         }
@@ -74,7 +74,7 @@ namespace Bridge_Library
             return 0;
         }
 
-        public static unsafe int SetViewPointData(int nEntyId, DPOINT3 a1, DPOINT3 a2, DVECT3 a3, int nInversion)
+        public static unsafe int SetViewPointData(int nEntyId, DPOINT3 tV, DPOINT3 tRef, DVECT3 tUp, int nInversion)
         {
             return 0;
         }

@@ -8,12 +8,12 @@ namespace Bridge_Library
         {
         }
 
-        public static unsafe int SetFittingView_Ex(int nVport, int nMode, double dMargin, DBOX3 a3)
+        public static unsafe int SetFittingView_Ex(int nVport, int nMode, double dMargin, DBOX3 tMinMax)
         {
             return 0;
         }
 
-        public static unsafe int SetViewpoint(int nVport, DPOINT3 a1, DPOINT3 a2, DVECT3 a3)
+        public static unsafe int SetViewpoint(int nVport, DPOINT3 tV, DPOINT3 tRef, DVECT3 tUp)
         {
             return 0;
         }

@@ -14,7 +14,7 @@ namespace Bridge_Library
         {
         }
 
-        public static unsafe int ReCreate(int nParentId, DPOINT3 a1, DPOINT3 a2, DPOINT3 a3, DLINE3 a4, DLINE3 a5, int nPick1st, int nPick2nd, int nSnapMode_1st, int nSnapMode_2nd, double dRadius1, double dRadius2)
+        public static unsafe int ReCreate(int nParentId, DPOINT3 tV1st, DPOINT3 tV2nd, DPOINT3 tV3rd, DLINE3 tV1srLine, DLINE3 tV2ndLine, int nPick1st, int nPick2nd, int nSnapMode_1st, int nSnapMode_2nd, double dRadius1, double dRadius2)
         {
             return 0;
         }
@@ -29,7 +29,7 @@ namespace Bridge_Library
         {
         }
 
-        public static unsafe int ReCreate(int nParentId, DPOINT3* pIntPos1, DPOINT3* pFaceVtx1, DPOINT3* pFaceVtx2, DPOINT3* pFaceVtx3, DLINE3* pLinePos, DPOINT3 a6, DPOINT3 a7, DPOINT3 a8, DLINE3 a9, DVECT3 a10, double dAngle, int nPick1st, int nPick2nd, int nSnap)
+        public static unsafe int ReCreate(int nParentId, DPOINT3* pIntPos1, DPOINT3* pFaceVtx1, DPOINT3* pFaceVtx2, DPOINT3* pFaceVtx3, DLINE3* pLinePos, DPOINT3 tV1st, DPOINT3 tV2nd, DPOINT3 tV3rd, DLINE3 tLine, DVECT3 tIntVec, double dAngle, int nPick1st, int nPick2nd, int nSnap)
         {
             return 0;
         }
@@ -110,7 +110,7 @@ namespace Bridge_Library
     }
     partial class Apli_Sprite
     {
-        public static unsafe int Create(int nType, DPOINT3 a1, int bShowSprite, int bShowText, int nLength)
+        public static unsafe int Create(int nType, DPOINT3 tWrdPos, int bShowSprite, int bShowText, int nLength)
         {
             return 0;
         }

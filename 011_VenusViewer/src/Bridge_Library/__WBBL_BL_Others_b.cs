@@ -67,7 +67,7 @@ namespace Bridge_Library
         {
         }
 
-        public static unsafe int Set(int a0)
+        public static unsafe int Set(int nAxm)
         {
             return 0;
         }

@@ -14,7 +14,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int ModLinePos_AbsY(int a0, float fHeight)
+        public static unsafe int ModLinePos_AbsY(int nAxu, float fHeight)
         {
             return 0;
         }
@@ -39,12 +39,12 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int CalcObjectAxis(DVECT3 a0, DVECT3* pAxisU, DVECT3* pAxisV, DVECT3* pAxisN)
+        public static unsafe int CalcObjectAxis(DVECT3 tAngleGain, DVECT3* pAxisU, DVECT3* pAxisV, DVECT3* pAxisN)
         {
             return -1;
         }
 
-        public static unsafe int CreateText(int nSpaceId, sbyte* pText, int nWrd, DPOINT3 a3, DPOINT3 a4, double dScale, double dAngle, DPOINT3 a7, int nSize, int* pTextId)
+        public static unsafe int CreateText(int nSpaceId, sbyte* pText, int nWrd, DPOINT3 tWinPos, DPOINT3 tWrdPos, double dScale, double dAngle, DPOINT3 tOffset, int nSize, int* pTextId)
         {
             return 0;
         }
@@ -74,7 +74,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetBoxLine(DBOX3 a0, bc* pLine)
+        public static unsafe int GetBoxLine(DBOX3 tBox, bc* pLine)
         {
             return -1;
         }

@@ -12,10 +12,5 @@ namespace VenusViewer
         {
             return 0;
         }
-
-        public static unsafe int SetLayer(int nEntyId, int nSubDir, VI_LAYER a2)
-        {
-            return 0;
-        }
     }
 }

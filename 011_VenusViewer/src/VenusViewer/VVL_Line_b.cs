@@ -8,7 +8,7 @@ namespace VenusViewer
         {
         }
 
-        public static unsafe int GetDashLine(DPOINT3 a0, DPOINT3 a1, bb* pPitches, bc* pLines)
+        public static unsafe int GetDashLine(DPOINT3 tV1st, DPOINT3 tV2nd, bb* pPitches, bc* pLines)
         {
             return -1;
         }
@@ -23,7 +23,7 @@ namespace VenusViewer
             return 0;
         }
 
-        public static unsafe int ProjectionToPlane(DPOINT3 a0, DVECT3 a1, bc* pPoints)
+        public static unsafe int ProjectionToPlane(DPOINT3 tPlanePnt, DVECT3 tPlaneDir, bc* pPoints)
         {
             return 0;
         }

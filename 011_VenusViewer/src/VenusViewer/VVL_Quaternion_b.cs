@@ -4,7 +4,7 @@ namespace VenusViewer
 {
     partial class VVL_Quaternion
     {
-        public static unsafe int FromDirection(DVECT3 a0, double* quat)
+        public static unsafe int FromDirection(DVECT3 tDir, double* quat)
         {
             return 0;
         }

@@ -4,12 +4,12 @@ namespace VenusViewer
 {
     partial class VVL_ReadData_XML_Bridge
     {
-        public static unsafe int GetBoltLens(int a0, TStringList* pBoltList)
+        public static unsafe int GetBoltLens(int nAxn, TStringList* pBoltList)
         {
             return -1;
         }
 
-        public static unsafe int GetData(int a0, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
+        public static unsafe int GetData(int nAxn, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
         {
             return -1;
         }
@@ -29,7 +29,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int ModData(int a0, AnsiString* a1, AnsiString* a2, AnsiString* a3, DBOX3* pBox)
+        public static unsafe int ModData(int nAxn, AnsiString* a1, AnsiString* a2, AnsiString* a3, DBOX3* pBox)
         {
             return 0;
         }
@@ -68,7 +68,7 @@ namespace VenusViewer
         {
         }
 
-        public static unsafe int ModMemberHitData(int nEntyId, int nIndex, DPOINT3 a2)
+        public static unsafe int ModMemberHitData(int nEntyId, int nIndex, DPOINT3 tSetPnt)
         {
             return 0;
         }

@@ -4,22 +4,22 @@ namespace VenusViewer
 {
     partial class VVL_Rendering
     {
-        public static unsafe int FirstRedraw(int a0, void* pCallBack)
+        public static unsafe int FirstRedraw(int nRendId, void* pCallBack)
         {
             return 0;
         }
 
-        public static unsafe int GetRedrawTime(int a0, uint* pTime)
+        public static unsafe int GetRedrawTime(int nRendId, uint* pTime)
         {
             return -1;
         }
 
-        public static unsafe int ModDrawMode_AllViewPort(int a0, int a1)
+        public static unsafe int ModDrawMode_AllViewPort(int nRendId, int a1)
         {
             return 0;
         }
 
-        public static unsafe int ModViewLayout(int a0, int nMode)
+        public static unsafe int ModViewLayout(int nRendId, int nMode)
         {
             return 0;
         }

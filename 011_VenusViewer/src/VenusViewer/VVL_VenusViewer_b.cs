@@ -20,37 +20,12 @@ namespace VenusViewer
     }
     partial class VVL_Entity
     {
-        public static unsafe int DelEntity(int id)
-        {
-            return 0;
-        }
-
-        public static unsafe int GetChildren(int a0, hg* pEntyIds)
-        {
-            return -1;
-        }
-
-        public static unsafe int NoShow(int nEntyId)
-        {
-            return 0;
-        }
-
         public static unsafe int SetColMatTex(int nEntyId, int* bqx, int* bqw, int* bqz)
         {
             return 0;
         }
 
-        public static unsafe int Show(int nEntyId)
-        {
-            return 0;
-        }
-
         public static unsafe int GetElmType(int nEntyId, AnsiString* pName)
-        {
-            return -1;
-        }
-
-        public static unsafe int GetEntyName(int nEntyId, AnsiString* pName)
         {
             return -1;
         }
@@ -65,17 +40,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetGroupName(int nEntyId, AnsiString* pName)
-        {
-            return -1;
-        }
-
         public static unsafe int GetInfo(int nEntyId, AnsiString* pInfo)
-        {
-            return -1;
-        }
-
-        public static unsafe int GetSpaceName(int nSpaceId, AnsiString* pSpaceName)
         {
             return -1;
         }
@@ -85,18 +50,8 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetType(int nEntyId, int* pType, int* pMajor, int* pMinor)
-        {
-            return -1;
-        }
-
         private void Init_a()
         {
-        }
-
-        public static unsafe int IsGroupName(int nEntyId, AnsiString* pName)
-        {
-            return -1;
         }
 
         public static unsafe int ModDimPlane(int nEntyId, sbyte nPlane)

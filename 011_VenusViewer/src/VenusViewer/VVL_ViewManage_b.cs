@@ -46,7 +46,7 @@ namespace VenusViewer
             return 0;
         }
 
-        public static unsafe int SetFittingView_Ex(int nVport, int nMode, double dMargin, DBOX3 a3)
+        public static unsafe int SetFittingView_Ex(int nVport, int nMode, double dMargin, DBOX3 tMinMax)
         {
             return 0;
         }

@@ -20,7 +20,7 @@ namespace VenusViewer
         {
         }
 
-        public static unsafe void SetValue(double a0)
+        public static unsafe void SetValue(double nBph)
         {
         }
     }
@@ -30,17 +30,17 @@ namespace VenusViewer
         {
         }
 
-        public static unsafe int Get(int a0, int nVport, int nClipNo, VVL_DOUBLEs nPlane)
+        public static unsafe int Get(int nRendId, int nVport, int nClipNo, VVL_DOUBLEs vPlane)
         {
             return -1;
         }
 
-        public static unsafe int Set(int a0, int nVport, int nClipNo, DVECT3 dir, DPOINT3 pos)
+        public static unsafe int Set(int nRendId, int nVport, int nClipNo, DVECT3 dir, DPOINT3 pos)
         {
             return 0;
         }
 
-        public static unsafe int CalcPlane(DVECT3 a0, DPOINT3 a1, double* pPlane)
+        public static unsafe int CalcPlane(DVECT3 tDir, DPOINT3 tPos, double* pPlane)
         {
             return -1;
         }
