@@ -20,17 +20,17 @@ namespace VenusViewer
 
         public static unsafe int ExportFrendData(AnsiString* pSavePath, AnsiString* pSaveName)
         {
-            return 0;
+            return -1;
         }
 
         public static unsafe int SaveAlphaImageData(int nWid, int nHgt, sbyte* pImage, sbyte* pImageAlpha, sbyte* pPath)
         {
-            return 0;
+            return -1;
         }
 
         public static unsafe int SaveImageData(int nWid, int nHgt, sbyte* pImage, sbyte* pPath)
         {
-            return 0;
+            return -1;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace VenusViewer
 
         public static unsafe int FileRead(int nSpaceId, int nRouteLineSpaceId, int nInspectSpaceId, sbyte* path)
         {
-            return 0;
+            return -1;
         }
 
         public static unsafe int GetBoltData(int nEntyId, int* pBoltCnt, bc* boltLen, bc* boltPnt1, bc* boltPnt2)
