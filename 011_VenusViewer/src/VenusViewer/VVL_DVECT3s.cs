@@ -7,7 +7,15 @@ namespace VenusViewer
     /// </summary>
     public class VVL_DVECT3s : IDisposable
     {
-        public unsafe VBsafeVC16Mod.VBsafeVC16List* pList = null;
+        public unsafe DVECT3s* pList = null;
+
+        /// <summary>
+        /// Allocates the empty native list (capacity, count and data all zero).
+        /// </summary>
+        unsafe public VVL_DVECT3s()
+        {
+            pList = (DVECT3s*)Module1.@new((uint)sizeof(DVECT3s));
+        }
 
         /// <summary>
         /// The buffer is freed before the header that holds its pointer.
@@ -16,7 +24,7 @@ namespace VenusViewer
         {
             if (pList != null) 
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DVECT3s* pL = pList;
 
                 // Zeroed first so the header never describes freed memory.
                 pL->cb = 0;
@@ -36,7 +44,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DVECT3s* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -70,7 +78,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DVECT3s* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -90,7 +98,7 @@ namespace VenusViewer
             {
                 if (pList != null)
                 {
-                    VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                    DVECT3s* pL = pList;
 
                     return pL->nCount;
                 }
