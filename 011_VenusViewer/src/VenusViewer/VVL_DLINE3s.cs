@@ -7,7 +7,15 @@ namespace VenusViewer
     /// </summary>
     public class VVL_DLINE3s : IDisposable
     {
-        public unsafe VBsafeVC16Mod.VBsafeVC16List* pList = null;
+        public unsafe DLINE3s* pList = null;
+
+        /// <summary>
+        /// Allocates the empty native list (capacity, count and data all zero).
+        /// </summary>
+        unsafe public VVL_DLINE3s()
+        {
+            pList = (DLINE3s*)Module1.@new((uint)sizeof(DLINE3s));
+        }
 
         /// <summary>
         /// The buffer is freed before the header that holds its pointer.
@@ -16,7 +24,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DLINE3s* pL = pList;
 
                 // Zeroed first so the header never describes freed memory.
                 pL->cb = 0;
@@ -36,7 +44,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DLINE3s* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -72,7 +80,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                DLINE3s* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -92,7 +100,7 @@ namespace VenusViewer
             {
                 if (pList != null)
                 {
-                    VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                    DLINE3s* pL = pList;
 
                     return pL->nCount;
                 }

@@ -9,7 +9,15 @@ namespace VenusViewer
         /// Native list of unsigned integers with the same ownership as VVL_LONGs: header via
         /// delete, buffer via free.
         /// </summary>
-        public unsafe VBsafeVC16Mod.VBsafeVC16List* pList =null;
+        public unsafe ULONGs* pList =null;
+
+        /// <summary>
+        /// Allocates the empty native list (capacity, count and data all zero).
+        /// </summary>
+        unsafe public VVL_ULONGs()
+        {
+            pList = (ULONGs*)Module1.@new((uint)sizeof(ULONGs));
+        }
 
         /// <summary>
         /// The buffer is freed before the header that points to it.
@@ -18,7 +26,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                ULONGs* pL = pList;
 
                 // Zeroed first so the header never describes freed memory.
                 pL->cb = 0;
@@ -38,7 +46,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                ULONGs* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -60,7 +68,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                ULONGs* pL = pList;
 
                 pL->cb = 0;
                 pL->nCount = 0;
@@ -80,7 +88,7 @@ namespace VenusViewer
             {
                 if (pList != null)
                 {
-                    VBsafeVC16Mod.VBsafeVC16List* pL = pList;
+                    ULONGs* pL = pList;
                     return pL->nCount;
                 }
                 // A disposed or unset list reports zero items.
