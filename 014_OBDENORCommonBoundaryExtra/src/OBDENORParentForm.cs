@@ -2028,6 +2028,26 @@ namespace OBDENOR.Common.Boundary.Extra {
     }
 
     /// <summary>
+    /// カテゴリ選択コントロールのパネルが切り替わった後の処理です。
+    /// 切り替わったパネルのフォームツリーで選択中のノード（無い場合は進入可能な最初のノード）を選択し直し、その子フォームを表示します。
+    /// </summary>
+    /// <param name="sender">イベント送信元</param>
+    /// <param name="e">イベント引数</param>
+    private void OnCategorySelectorAfterSelectPanelChange(object sender, CategoryChangeEventArgs e) {
+      // 一連ファイル操作開始前は、PreProcessJobStart が最初のノードを選択する
+      if (!this.isJobStarted) return;
+
+      FormTreeView tree = e.AfterPanel.FormTreeView;
+      FormTreeNode node = tree.SelectedNode;
+      if (node == null) node = this.GetTargetTreeNode(tree, this.GetCanSelectTypes());
+      if (node != null) {
+        // 同じノードを設定し直しても選択イベントが発生しないので、一度解除してから選択する
+        tree.SelectedNode = null;
+        tree.SelectedNode = node;
+      }
+    }
+
+    /// <summary>
     /// 子フォームツリービューの[BeforeSelect]イベントに対する処理
     /// </summary>
     /// <param name="sender">イベント送信元</param>
@@ -2869,7 +2889,7 @@ namespace OBDENOR.Common.Boundary.Extra {
       Cursor cur = Cursor.Current;
 
       // プログレスバー初期化用情報受信
-      if (e.ProcessProgressType.Equals(ProcessProgressType.Initialize)) {
+      if (e.ProcessProgressType.Equals(ProcessProgressType.Start)) {
         this.statusProgress.Value = 0;
         this.statusProgress.Maximum = e.ProcessCount;
         this.SetStatusMessage(e.ProcessName);
@@ -2878,14 +2898,14 @@ namespace OBDENOR.Common.Boundary.Extra {
         Application.DoEvents();
       }
       // プログレスバー処理情報受信
-      else if (e.ProcessProgressType.Equals(ProcessProgressType.Progress)) {
+      else if (e.ProcessProgressType.Equals(ProcessProgressType.Change)) {
         this.statusProgress.Maximum = e.ProcessCount;
         this.statusProgress.Value = e.ProcessNo;
         this.SetStatusMessage(e.ProcessName);
         Application.DoEvents();
       }
       // プログレスバー終了情報受信
-      else if (e.ProcessProgressType.Equals(ProcessProgressType.Terminate)) {
+      else if (e.ProcessProgressType.Equals(ProcessProgressType.End)) {
         // 表示を満タンにする
         this.statusProgress.Maximum = maxRecentFileCount;
         this.statusProgress.Value = maxRecentFileCount;
@@ -3125,6 +3145,17 @@ namespace OBDENOR.Common.Boundary.Extra {
         }
       }
       return result;
+    }
+
+    /// <summary>
+    /// フォームツリーで進入可能なノードの選択状態を返します。
+    /// </summary>
+    /// <returns>進入可能な選択状態（進入禁止以外）</returns>
+    private FormTreeNodeSelectType[] GetCanSelectTypes() {
+      return new FormTreeNodeSelectType[] {
+        FormTreeNodeSelectType.CanSelect,
+        FormTreeNodeSelectType.CanSelectWithWarning,
+        FormTreeNodeSelectType.CanSelectWithError };
     }
 
     /// <summary>

@@ -1,0 +1,80 @@
+using System.Windows.Forms;
+using OBDENOR.Common.Boundary.Extra;
+using OBDENOR.Common.Entity.Extra;
+using OBDENOR.Common.WinControl.Extra;
+using Xunit;
+
+namespace Tests.WinControls
+{
+    public class BaseFormTests
+    {
+        private class ParentForm : OBDENORParentForm
+        {
+            public ParentForm() : base(typeof(EnvironmentData), typeof(InputData)) { }
+            public CategoryPanel AddPanel()
+            {
+                CategoryPanel panel = new CategoryPanel();
+                categorySelector.Panels.Add(panel);
+                return panel;
+            }
+            public void StartJob() { PreProcessJobStart(); }
+        }
+
+        private class ChildForm : OBDENORChildForm { }
+
+        [Fact]
+        public void ParentWindowShowsTheChildFormOfAnEnterableTreeNode()
+        {
+            using (ParentForm parent = new ParentForm())
+            {
+                FormTreeView tree = parent.AddPanel().FormTreeView;
+                ChildForm first = new ChildForm { MdiParent = parent, Text = "first" };
+                ChildForm locked = new ChildForm { MdiParent = parent, Text = "locked" };
+                tree.Nodes.Add(new FormTreeNode(first, first.Text, 0, 0));
+                FormTreeNode lockedNode = new FormTreeNode(locked, locked.Text, 0, 0);
+                lockedNode.Status = new FormTreeNodeStatus(FormTreeNodeSelectType.CanNotSelect, "locked");
+                tree.Nodes.Add(lockedNode);
+                parent.Show();
+                Application.DoEvents();
+
+                parent.StartJob();
+                Assert.True(first.Visible);
+                Assert.Same(first, tree.SelectedNode.Form);
+
+                // 進入禁止のノードは選択されず、子フォームも表示されない
+                tree.SelectedNode = lockedNode;
+                Assert.Same(first, tree.SelectedNode.Form);
+                Assert.False(locked.Visible);
+                parent.Close();
+            }
+        }
+
+        [Fact]
+        public void DetailMessageBoxShowsTheDetailText()
+        {
+            string shownMessage = null, shownDetail = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form.GetType().Name != "DetailMessageView") continue;
+                    timer.Stop();
+                    shownMessage = form.Controls.Find("textMessage", true)[0].Text;
+                    shownDetail = form.Controls.Find("textDetail", true)[0].Text;
+                    ((Button)form.Controls.Find("button1", true)[0]).PerformClick();
+                    break;
+                }
+            };
+            timer.Start();
+
+            DialogResult result = DetailMessageBox.Show("読み込みエラー", "at Line 12", "エラー",
+                MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+            timer.Dispose();
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("読み込みエラー", shownMessage);
+            Assert.Equal("at Line 12", shownDetail);
+        }
+    }
+}
