@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using OBDENOR.Common.Boundary.Extra;
 using OBDENOR.Common.Entity.Extra;
@@ -18,6 +19,7 @@ namespace Tests.WinControls
                 return panel;
             }
             public void StartJob() { PreProcessJobStart(); }
+            public ToolStripMenuItem ToolMenu { get { return menuTool; } }
         }
 
         private class ChildForm : OBDENORChildForm { }
@@ -45,6 +47,37 @@ namespace Tests.WinControls
                 tree.SelectedNode = lockedNode;
                 Assert.Same(first, tree.SelectedNode.Form);
                 Assert.False(locked.Visible);
+                parent.Close();
+            }
+        }
+
+        [Fact]
+        public void AddInToolSettingsRebuildTheToolMenu()
+        {
+            using (ParentForm parent = new ParentForm())
+            {
+                parent.Show();
+                Timer timer = new Timer { Interval = 200 };
+                timer.Tick += (sender, e) =>
+                {
+                    AddInToolDialog dialog = Application.OpenForms.OfType<AddInToolDialog>().FirstOrDefault();
+                    if (dialog == null) return;
+                    timer.Stop();
+                    dialog.Controls.OfType<Button>().First(b => b.Text == "追加(&A)").PerformClick();
+                    TextBox[] texts = dialog.Controls.OfType<TextBox>().ToArray();
+                    texts[0].Text = "メモ帳";
+                    texts[1].Text = "notepad.exe";
+                    ((Button)dialog.AcceptButton).PerformClick();
+                };
+                timer.Start();
+
+                parent.ToolMenu.DropDownItems[0].PerformClick();
+
+                timer.Dispose();
+                ToolStripItemCollection items = parent.ToolMenu.DropDownItems;
+                Assert.Equal(3, items.Count);
+                Assert.IsType<ToolStripSeparator>(items[1]);
+                Assert.Equal("メモ帳", items[2].Text);
                 parent.Close();
             }
         }
