@@ -1043,10 +1043,10 @@ namespace OBDENOR.MM3D.Control
                         line0.EndPoint.ToOBDENORCoord3D());
 
                     MiElement element = line;
-                    // Only lines whose LineType has bit 2 set are marked outward and tried as arc
-                    // pieces; the rest stay plain lines and are dropped later by
-                    // GetMemberOutwardElements.
-                    if ((byte)((int)line0.LineType & 2) == 2)
+                    // Only the member's outline (lines not shared with another mesh) is marked
+                    // outward and tried as arc pieces; the rest stay plain lines and are dropped
+                    // later by GetMemberOutwardElements.
+                    if ((line0.LineType & McLineTypes.FaceMemberOutwardLine_OnlyFace) == McLineTypes.FaceMemberOutwardLine_OnlyFace)
                     {
                         line.IsOutward = true;
 

@@ -625,7 +625,7 @@ namespace OBDENOR.MM3D.Control {
 				// Each group is written beside the chosen output path as "<group>.x". The chosen
 				// file name itself is not used.
 				string dir = Path.GetDirectoryName(inputData.XFileOutputData.OutputFilePathName);
-				string outFile = dir + ("\\" + cNO + ".x");
+				string outFile = Path.Combine(dir, cNO + ".x");
 				FileStream stream = new FileStream(outFile, FileMode.Create);
 				// Code page 932 is Shift-JIS, matching the combined output.
 				writer = new StreamWriter(stream, System.Text.Encoding.GetEncoding(932));				
