@@ -810,10 +810,8 @@ namespace OBDENOR.MM3D.Control{
                     try {
                         // 出力レイヤーを取得
                         M3Layer outputLayer = this.GetMemberLayerDxf( mdFreeMember, outputLayerGroup, outputLayerSet );
-                        // Unlike the other types, the layer name is not replaced with the layer
-                        // value here. When IsLayerNameCheck is set, the free member keeps the
-                        // layer's own name.
                         M3Layer newLayer = new M3Layer( outputLayer.LayerName, outputLayer.LayerValue, outputLayer.ColorNumber );
+                        newLayer.LayerName = outputLayer.LayerValue;
 
                         // 出力命名を決定
                         string outputFileName = mdFreeMember.FullName.Replace( "\\", "_" );
