@@ -45,7 +45,7 @@ namespace ImageViewer
             Assembly myAssembly = Assembly.GetEntryAssembly();
             string dllPath = Path.GetDirectoryName(myAssembly.Location);
             // The settings file is looked up next to the entry executable, under App_Data.
-            string typeSettingPath = Path.Combine(dllPath, @"App_Data\IVSetting.set");
+            string typeSettingPath = Path.Combine(dllPath, "App_Data", "IVSetting.set");
             if (!File.Exists(typeSettingPath))
             {
                 throw new ClassLib.FMException(string.Format("設定ファイルが見つかりません。\n\n{0}", typeSettingPath));

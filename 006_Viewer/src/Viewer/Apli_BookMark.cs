@@ -1,5 +1,4 @@
 using Bridge_Library;
-using Common;
 using System;
 using System.Linq;
 using System.Text;
@@ -1949,5 +1948,27 @@ namespace Viewer
             /// </summary>
             n,
         }
+    }
+
+    /// <summary>
+    /// Apli_LogData の処理結果
+    /// </summary>
+    enum e_Result
+    {
+        /// <summary>
+        /// 正常終了
+        /// </summary>
+        Success = 0,
+    }
+
+    /// <summary>
+    /// ログデータの種別（FormControl_Log の LOGDATA_TYPE_GROUP と同じ値）
+    /// </summary>
+    enum e_Logtype
+    {
+        /// <summary>
+        /// ブックマーク
+        /// </summary>
+        BookMark = 2,
     }
 }

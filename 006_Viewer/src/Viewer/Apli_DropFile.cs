@@ -63,7 +63,7 @@ namespace Viewer
 			//===============================
 			else if ( clBuf.sString.EndsWith(".vnb") || clBuf.sString.EndsWith(".VNB") ) {
 				// 読込み
-				int res = Apli_Read_Batch.Load( clBuf );
+				int res = Bridge_Library.Apli_Read_Batch.Load( clBuf );
 				if ( res != 0 ) {
 					MessageBox.Show( "ファイルの読込みに失敗しました。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error );
 					FormControl_MainFrame.SetStatusText("ファイルの読込みに失敗しました。");

@@ -1170,14 +1170,14 @@ namespace Viewer
             switch (eType)
             {
                 case PROCTYPE.Water:
-                    sImageProcPath = Path.Combine(clPath.sString, "SystemEnv\\Texture\\その他\\Blend_ShadeBrush3.jpg");
+                    sImageProcPath = Path.Combine(clPath.sString, "SystemEnv", "Texture", "その他", "Blend_ShadeBrush3.jpg");
                     break;
                 case PROCTYPE.Hand:
-                    sImageProcPath = Path.Combine(clPath.sString, "SystemEnv\\Texture\\その他\\Blend_ShadeBrush3_4.jpg");
+                    sImageProcPath = Path.Combine(clPath.sString, "SystemEnv", "Texture", "その他", "Blend_ShadeBrush3_4.jpg");
                     break;
                 //影を抜く為のフィルター
                 case PROCTYPE.OutShade:
-                    sImageProcPath = Path.Combine(clPath.sString, "SystemEnv\\Texture\\その他\\FilterImage.bmp");
+                    sImageProcPath = Path.Combine(clPath.sString, "SystemEnv", "Texture", "その他", "FilterImage.bmp");
                     break;
                 // Every other effect type gets an empty path. File.Exists("") is false, so callers
                 // skip the texture step.

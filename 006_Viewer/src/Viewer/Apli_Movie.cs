@@ -361,7 +361,7 @@ namespace Viewer
 			// あった！
 			if (vList.nCount != 0)
 			{// 圧縮情報のテーブルを作っておく
-				sTable = String.Format("{0}\\SystemEnv\\DefaultTable\\Compress.txt", Application.StartupPath);
+				sTable = Path.Combine(Application.StartupPath, "SystemEnv", "DefaultTable", "Compress.txt");
 				if (File.Exists(sTable))
 				{
 					using (StreamReader reader = new StreamReader(sTable, System.Text.Encoding.GetEncoding("Shift_JIS")))

@@ -2218,7 +2218,7 @@ namespace Viewer
             {
                 ListBox_Sort(sx_clNearLengthNearList);
             }
-            else if (sx_clComboBox.Text == "かぶり")
+            else if (sx_clComboBox.Text == "被り")
             {
                 ListBox_Sort(sx_clNearLengthOverList);
             }
@@ -2755,7 +2755,7 @@ namespace Viewer
 
                                 // The running number ic2 keeps file names unique when the same
                                 // pair clashes at several points.
-                                sPath = String.Format("{0}\\{1}_{2}-{3}.jpg", sBaseName.sString, ic2, sMemName1.sString, sMemName2.sString);
+                                sPath = System.IO.Path.Combine(sBaseName.sString, String.Format("{0}_{1}-{2}.jpg", ic2, sMemName1.sString, sMemName2.sString));
                                 ic2++;
 
                                 // 画像出力

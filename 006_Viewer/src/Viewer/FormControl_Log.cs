@@ -1041,9 +1041,9 @@ namespace Viewer
 
             // 保存
             VVL_RC vr;
-            // When measuring is off, the data is saved as a two-point distance (type 1); in angle
-            // mode it is saved as an angle (type 2). Any other mode saves nothing.
-            if (FormControl_Measure.GetCurMode() == FormControl_Measure.MEASURE_MODE.OFF)
+            // In distance mode the data is saved as a two-point distance (type 1); in angle mode
+            // it is saved as an angle (type 2). Any other mode saves nothing.
+            if (FormControl_Measure.GetCurMode() == FormControl_Measure.MEASURE_MODE.Distance)
             {
                 vr = Add_Measure(iEntyId, 1);
             }

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Zaldara_allin_Obvimex;
 using Bridge_Library;
 using VenusViewer;
 using Infragistics.Win.UltraWinToolbars;
-using COL_CLib;
 using System.IO;
 
 namespace Viewer
@@ -576,7 +574,7 @@ namespace Viewer
 					}
 					else
 					{
-						Apli_Read_Batch.SetPauseFlg((int)STOP_FLAG.OFF);
+						Bridge_Library.Apli_Read_Batch.SetPauseFlg((int)STOP_FLAG.OFF);
 					}
 					break;
 				// ESC
@@ -589,7 +587,7 @@ namespace Viewer
 					{
 
 						{
-                            Apli_Read_Batch.SetStopFlg((int)STOP_FLAG.ON);
+                            Bridge_Library.Apli_Read_Batch.SetStopFlg((int)STOP_FLAG.ON);
 
 							// Escape also leaves move-edit mode and resets the frame, so the view
 							// is back in plain navigation after a stop.
@@ -607,7 +605,7 @@ namespace Viewer
 					break;
 				//　Space 
 				case Keys.Space:
-					Apli_Read_Batch.SetPauseFlg((int)STOP_FLAG.ON);
+					Bridge_Library.Apli_Read_Batch.SetPauseFlg((int)STOP_FLAG.ON);
 					break;
 				//　F5　/ 画面復帰
 				case Keys.F5:
@@ -2668,5 +2666,45 @@ namespace Viewer
         }
 
 		#endregion
+	}
+
+	/// <summary>
+	/// 画面表示モード（Apli_MainView.GetDispMode / SetDispMode の値）
+	/// </summary>
+	enum FULL_WINDOW
+	{
+		WINDOW = 0,		// ウィンドウ表示
+		FULL   = 1,		// 全画面表示
+	}
+
+	/// <summary>
+	/// バッチ実行の中断・中止フラグ（Apli_Read_Batch.SetPauseFlg / SetStopFlg の値）
+	/// </summary>
+	enum STOP_FLAG
+	{
+		OFF = 0,
+		ON  = 1,
+	}
+
+	/// <summary>
+	/// ピック種別（Apli_Data.PickControl の種別、Apli_Data.GetPickInfo の未選択）
+	/// </summary>
+	enum PICK_TYPE
+	{
+		NONE      = -1,		// 未選択
+		NORMAL    = 0,		// 通常
+		COMPONENT = 1,		// 部材単位
+	}
+
+	/// <summary>
+	/// 範囲ズーム（Apli_AreaZoom.SetFlag / GetFlag の値）
+	/// </summary>
+	class AreaZoom
+	{
+		public enum FLAG
+		{
+			OFF = 0,
+			ON  = 1,
+		}
 	}
 }

@@ -316,7 +316,7 @@ namespace Viewer
             // 2点間距離
             Infragistics.Win.UltraWinToolbars.GalleryToolItem cl2 = sx_clTool.Items.Add( caText + "_" + "Item0" );
             // If the thumbnail bitmap is missing, the item is still added but without an image.
-            string csPath2 = Path.Combine( Bridge_Library.Apli_Plan.GetPlanPath( Bridge_Library.Apli_Plan.PATH_TYPE.SystemEnv ), "Texture\\Measure\\計測.bmp" );
+            string csPath2 = Path.Combine( Bridge_Library.Apli_Plan.GetPlanPath( Bridge_Library.Apli_Plan.PATH_TYPE.SystemEnv ), "Texture", "Measure", "計測.bmp" );
             cl2.Title = "2点間距離";
             cl2.ToolTipText = "2点間距離";
 
@@ -327,7 +327,7 @@ namespace Viewer
 
             // 角度
             Infragistics.Win.UltraWinToolbars.GalleryToolItem cl3 = sx_clTool.Items.Add( caText + "_" + "Item1" );
-            string csPath3 = Path.Combine( Bridge_Library.Apli_Plan.GetPlanPath( Bridge_Library.Apli_Plan.PATH_TYPE.SystemEnv ), "Texture\\Measure\\計測角度.bmp" );
+            string csPath3 = Path.Combine( Bridge_Library.Apli_Plan.GetPlanPath( Bridge_Library.Apli_Plan.PATH_TYPE.SystemEnv ), "Texture", "Measure", "計測角度.bmp" );
             cl3.Title = "角度";
             cl3.ToolTipText = "角度";
 

@@ -679,7 +679,7 @@ namespace Viewer
             if (sx_clForm == null) return;
             if (sx_iInitializing == 1) return;
 
-            int iFigType = sx_clForm.comboBox_Pipe_OneSideFlag.SelectedIndex;
+            int iFigType = sx_clForm.comboBox_Pipe_FigType.SelectedIndex;
             int iType;
             // Index 0 or 1 passes through; -1 or anything else sends 0.
             switch (iFigType)
@@ -710,7 +710,7 @@ namespace Viewer
             if (sx_clForm == null) return;
             if (sx_iInitializing == 1) return;
 
-            int iOneSidFlag = sx_clForm.comboBox_Pipe_FigType.SelectedIndex;
+            int iOneSidFlag = sx_clForm.comboBox_Pipe_OneSideFlag.SelectedIndex;
             int iType;
             // Index 0 or 1 passes through; -1 or anything else sends 0.
             switch (iOneSidFlag)

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Bridge_Library;
 using VenusViewer;
 using System.IO;
-using OpenDemand;
-using Library_Virtual;
 
 
 namespace Viewer
@@ -149,13 +147,13 @@ namespace Viewer
 
             sPath = Apli_Plan.GetPlanPath(Apli_Plan.PATH_TYPE.Exe);
 
-            sFolder = System.IO.Path.Combine(sPath, @"SystemEnv\AXELLightModule\ReleaseSet\Data");
+            sFolder = System.IO.Path.Combine(sPath, "SystemEnv", "AXELLightModule", "ReleaseSet", "Data");
 
             if (!Directory.Exists(sFolder))
                 Directory.CreateDirectory(sFolder);
 
             //▼ 設定情報(Data.vnp)のエクスポート
-            string sFilePath = string.Format(@"{0}\Data.vnp", sFolder);
+            string sFilePath = System.IO.Path.Combine(sFolder, "Data.vnp");
             // Data.vnp is written into the staging folder, and a write failure aborts the export.
             r = FormControl_MainFrame.FileWrite(sFilePath);
 
@@ -184,7 +182,7 @@ namespace Viewer
                         string sPathTo;
                         string sPathFrom = openFileDialog1.FileName;
                         string sFile = System.IO.Path.GetFileName(sPathFrom);
-                        sPathTo = string.Format(@"{0}\{1}", sFolder, sFile);
+                        sPathTo = System.IO.Path.Combine(sFolder, sFile);
 
                         File.Copy(sPathFrom, sPathTo);
                     }
@@ -193,7 +191,7 @@ namespace Viewer
             else if (FormControl_Batch.GetCommandCount() > 0)
             {
                 string sSavePath;
-                sSavePath = string.Format(@"{0}\Data.vnb", sFolder);
+                sSavePath = System.IO.Path.Combine(sFolder, "Data.vnb");
 
                 FormControl_Batch.FormControl_Batch_Form_SaveBatch(sSavePath);
             }
@@ -235,7 +233,7 @@ namespace Viewer
                     FormControl_Wait.SetSubText("ビューワを出力中です...");
 
                     // The package is always named Data.dat in the chosen folder.
-                    string sPathFrom = string.Format(@"{0}\Data.dat", folderBrowserDialog1.SelectedPath);
+                    string sPathFrom = System.IO.Path.Combine(folderBrowserDialog1.SelectedPath, "Data.dat");
 
                     return ExportViewerLightData(sPathFrom);
                 }
@@ -255,7 +253,7 @@ namespace Viewer
             
             sPath = Apli_Plan.GetPlanPath(Apli_Plan.PATH_TYPE.Exe);
 
-            sFolder = System.IO.Path.Combine(sPath, @"SystemEnv\AXELLightModule\ReleaseSet\Data");
+            sFolder = System.IO.Path.Combine(sPath, "SystemEnv", "AXELLightModule", "ReleaseSet", "Data");
 
             // Files in all subfolders are deleted before the folder itself.
             sFiles = Directory.GetFiles(sFolder, "*", System.IO.SearchOption.AllDirectories);
@@ -274,9 +272,7 @@ namespace Viewer
 
             sPath = Apli_Plan.GetPlanPath(Apli_Plan.PATH_TYPE.Exe);
 
-            // Appended without a separator, so GetPlanPath must return a path ending in a
-            // backslash; the same holds at the module path below.
-            sPath += @"SystemEnv\AXELLightModule\ReleaseSet";
+            sPath = System.IO.Path.Combine(sPath, "SystemEnv", "AXELLightModule", "ReleaseSet");
 
             ExportViewerLightData_SetPath(sPath, sPath, ref clFolderList, ref clPathList);
 
@@ -330,21 +326,21 @@ namespace Viewer
             string sPathTo;
 
             sPath = Apli_Plan.GetPlanPath(Apli_Plan.PATH_TYPE.Exe);
-            sPath += @"SystemEnv\AXELLightModule\";
+            sPath = System.IO.Path.Combine(sPath, "SystemEnv", "AXELLightModule");
 
             sSaveFolder = System.IO.Path.GetDirectoryName(sSavePath);
             
             // AXEL3DLight.exe
-            sPathFrom = string.Format(@"{0}{1}", sPath, @"AXEL3DLight.exe");
-            sPathTo = string.Format(@"{0}\{1}", sSaveFolder, @"AXEL3DLight.exe");
+            sPathFrom = System.IO.Path.Combine(sPath, "AXEL3DLight.exe");
+            sPathTo = System.IO.Path.Combine(sSaveFolder, "AXEL3DLight.exe");
 
             // An existing exe or dll in the output folder is left as is.
             if (!File.Exists(sPathTo))
                 File.Copy(sPathFrom, sPathTo);
             
             // Ionic.Zip.dll
-            sPathFrom = string.Format(@"{0}{1}", sPath, @"Ionic.Zip.dll");
-            sPathTo = string.Format(@"{0}\{1}", sSaveFolder, @"Ionic.Zip.dll");
+            sPathFrom = System.IO.Path.Combine(sPath, "Ionic.Zip.dll");
+            sPathTo = System.IO.Path.Combine(sSaveFolder, "Ionic.Zip.dll");
 
             if (!File.Exists(sPathTo))
                 File.Copy(sPathFrom, sPathTo);
@@ -365,13 +361,13 @@ namespace Viewer
             // Returns true when the file is missing or was moved aside. IndexOf > 0 requires the
             // match to start after position 0. File.Move throws if the target already exists in
             // the temp folder.
-            if(sPath.IndexOf(@"SystemEnv\Help\操作説明書.pdf") > 0 ||
-                sPath.IndexOf(@"SystemEnv\AXELLightModule\AXEL3DLight.exe") > 0 ||
-                sPath.IndexOf(@"SystemEnv\AXELLightModule\Ionic.Zip.dll") > 0)
+            if(sPath.IndexOf(Path.Combine("SystemEnv", "Help", "操作説明書.pdf")) > 0 ||
+                sPath.IndexOf(Path.Combine("SystemEnv", "AXELLightModule", "AXEL3DLight.exe")) > 0 ||
+                sPath.IndexOf(Path.Combine("SystemEnv", "AXELLightModule", "Ionic.Zip.dll")) > 0)
             {
                 string sTo;
 
-                sTo = string.Format(@"{0}\{1}", sx_sTempFolder, Path.GetFileName(sPath));
+                sTo = Path.Combine(sx_sTempFolder, Path.GetFileName(sPath));
 
                 sx_clFromFiles.Add(sPath);
                 sx_clToFiles.Add(sTo);

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using Bridge_Library;
 using VenusViewer;
 using System.IO;
-using OpenDemand;
-using Library_Virtual;
 using System.Drawing;
 
 namespace Viewer

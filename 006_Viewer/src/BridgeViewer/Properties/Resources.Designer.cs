@@ -91,6 +91,16 @@ namespace BridgeViewer.Properties
         }
         
         /// <summary>
+        ///   System.Drawing.Bitmap 型のローカライズされたリソースを検索します。
+        /// </summary>
+        internal static System.Drawing.Bitmap AXELViewerImage {
+            get {
+                object obj = ResourceManager.GetObject("AXELViewerImage", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
         ///   system.Drawing.Bitmap 型のローカライズされたリソースを検索します。
         /// </summary>
         internal static System.Drawing.Bitmap Inspect {
