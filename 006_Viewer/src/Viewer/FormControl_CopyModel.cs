@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Viewer.Properties;
 using VenusViewer;
 
 namespace Viewer

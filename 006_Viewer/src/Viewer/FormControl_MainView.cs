@@ -2613,7 +2613,7 @@ namespace Viewer
 
 					if( Apli_MainView.GetDispMode() == (uint)FULL_WINDOW.WINDOW )
 					{	
-						Apli_MainView.SetDispMode( FULL_WINDOW.FULL );
+						Apli_MainView.SetDispMode( (int)FULL_WINDOW.FULL );
 
 						VVL_Initialize.DirectXDeviceReset();
 
@@ -2638,7 +2638,7 @@ namespace Viewer
 					}
 					else
 					{
-						Apli_MainView.SetDispMode( FULL_WINDOW.WINDOW );
+						Apli_MainView.SetDispMode( (int)FULL_WINDOW.WINDOW );
                         VVL_Rendering.ModDisplayMode(Apli_MainView.GetDispMode(), null, null, null);
 						// 手動で表示復帰してもDirectXが壊れる場合がある対応
 						{
