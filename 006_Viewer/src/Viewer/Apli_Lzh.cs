@@ -15,11 +15,9 @@ namespace Viewer
         static readonly object m_oLockObject = new object();
 
         /// <summary>
-        /// The command line is marshalled as ANSI, so paths with characters outside the system code
-        /// page may not reach the library intact.
+        /// UNLHA32.DLL's entry point, served by its managed replacement (stubs/Unlha32).
         /// </summary>
-        [DllImport("UNLHA32.DLL", EntryPoint = "Unlha", CharSet = CharSet.Ansi)]
-        static extern int Unlha(IntPtr hwnd, string szCmdLine, StringBuilder szOutput, int dwSize);
+        static int Unlha(IntPtr hwnd, string szCmdLine, StringBuilder szOutput, int dwSize) { return global::Unlha32.Unlha(hwnd, szCmdLine, szOutput, dwSize); }
 
         /// <summary>
         /// LZH圧縮を行う関数[指定パス配下に存在するファイルを圧縮]
