@@ -43,7 +43,7 @@ namespace Viewer
 		/// <summary>
 		/// 点検データの読込
 		/// </summary>
-		public static void ReadInspectData()
+		public static unsafe void ReadInspectData()
 		{
 			VVL_LONGs Ids = new VVL_LONGs();
 

@@ -2369,7 +2369,7 @@ namespace Viewer
 		/// 戻り値　：なし
 		/// 変更履歴：新規作成 3-08043_WCC表示機能（部材表示/非表示選択機能対応）
 		///</summary>
-		private static void Menu_ImageClick()
+		private static unsafe void Menu_ImageClick()
 		{
 			VVL_AnsiString sFolderPath = new VVL_AnsiString();
 			VVL_AnsiString sFileName = new VVL_AnsiString();
