@@ -253,6 +253,78 @@ internal partial class Module1
         return 0;
     }
 
+    /// <summary>The data files (.vns, .dxf) of the current plan, in the order they were read.</summary>
+    internal static System.Collections.Generic.List<string> PlanDataFiles()
+    {
+        System.Collections.Generic.List<string> files = VenusStore.Recall("plan-data-files") as System.Collections.Generic.List<string>;
+        if (files == null)
+        {
+            files = new System.Collections.Generic.List<string>();
+            VenusStore.Keep("plan-data-files", files);
+        }
+        return files;
+    }
+
+    /// <summary>
+    /// Reads a file into the plan (nMode as VVL_FILEOPEN: 1 new data, 2 added data, 3 a plan whose
+    /// .pln beside the path names its data files). The stand-in has no model reader: it keeps the
+    /// data files it was handed. -1 when the file (or the plan's .pln) is missing.
+    /// </summary>
+    internal static unsafe int VI_ReadFile(int nMode, sbyte* pPath)
+    {
+        string path = AnsiText(pPath);
+        if (string.IsNullOrEmpty(path) || !System.IO.File.Exists(path))
+        {
+            return -1;
+        }
+        System.Collections.Generic.List<string> files = PlanDataFiles();
+        if (nMode == 3)
+        {
+            string pln = System.IO.Path.ChangeExtension(path, ".pln");
+            if (!System.IO.File.Exists(pln))
+            {
+                return -1;
+            }
+            files.Clear();
+            foreach (string line in System.IO.File.ReadAllLines(pln, System.Text.Encoding.UTF8))
+            {
+                if (line.Length > 0)
+                {
+                    files.Add(line);
+                }
+            }
+        }
+        else
+        {
+            if (nMode != 2)
+            {
+                files.Clear();
+            }
+            files.Add(System.IO.Path.GetFullPath(path));
+        }
+        VenusStore.Keep("plan-edited", 0);
+        return 0;
+    }
+
+    /// <summary>
+    /// Saves the plan beside pPath: the header (.vdh) and the plan (.pln, its data files one a line).
+    /// </summary>
+    internal static unsafe int VI_SavePlan(sbyte* pPath)
+    {
+        string path = AnsiText(pPath);
+        try
+        {
+            System.IO.File.WriteAllText(System.IO.Path.ChangeExtension(path, ".vdh"), "VenusPlan 1\n", System.Text.Encoding.UTF8);
+            System.IO.File.WriteAllLines(System.IO.Path.ChangeExtension(path, ".pln"), PlanDataFiles().ToArray(), System.Text.Encoding.UTF8);
+        }
+        catch (System.Exception)
+        {
+            return -1;
+        }
+        VenusStore.Keep("plan-edited", 0);
+        return 0;
+    }
+
     /// <summary>
     /// The engine's licence key (for VVL_Initialize.SetSecurityKey). No key exists for the
     /// stand-in and none is made: every key is refused.

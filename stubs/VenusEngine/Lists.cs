@@ -72,6 +72,7 @@ internal partial class Module1
     internal static unsafe void dhh(be* list, int elem) { ListAdd(list, 16, (void*)(uint)elem); }
     internal static unsafe void dhw(hh* list, DPOINT2* elem) { ListAdd(list, 16, elem); }
     internal static unsafe void dlk(bf* list, DLINE2* elem) { ListAdd(list, 32, elem); }
+    internal static unsafe void DoublesAdd(bb* list, double* elem) { ListAdd(list, 8, elem); }
 
     /// <summary>Appends count ints from data.</summary>
     internal static unsafe void dce(hg* list, uint count, int* data)

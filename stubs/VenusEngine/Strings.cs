@@ -470,6 +470,12 @@ internal partial class Module1
         return AnsiEncoding.GetString(StrBuf(s, 1), (int)StrLen(s));
     }
 
+    /// <summary>The NUL-terminated text of an AnsiString (c_str()).</summary>
+    internal static unsafe sbyte* AnsiCString(void* s)
+    {
+        return s == null ? null : (sbyte*)StrBuf(s, 1);
+    }
+
     /// <summary>Writes text into an AnsiString (std.cw). A null target is skipped.</summary>
     internal static unsafe void SetAnsiText(void* s, string text)
     {

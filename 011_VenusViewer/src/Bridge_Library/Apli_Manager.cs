@@ -358,9 +358,7 @@ namespace Bridge_Library
     {
         #region メソッド
 
-        private Apli_Plan() { Init(); }
-
-        private void Init() { Init_a(); }
+        protected Apli_Plan() { Init_a(); }
 
         private void Term() 
         {

@@ -84,7 +84,13 @@ namespace Bridge_Library
         POINT    = 1,     /// 点             
         LINE     = 2,     /// 線             
         PIPE     = 3,     /// 様状物部材     
-        NOSNAP   = 4      /// 何かにスナップ 
+        NOSNAP   = 4,     /// 何かにスナップ 
+        InValid  = 0,     /// 指定しない
+
+        // 呼び出し側（ビューワ）の別名
+        Point    = POINT,
+        Line     = LINE,
+        Surface  = NOSNAP
     }
 
 
@@ -102,7 +108,11 @@ namespace Bridge_Library
     {
         HIT_BOTH  = 0,        /// ヒットタイプ
         HIT_HIT   = 1,        /// ヒット
-        HIT_NEAR  = 2         /// 近接
+        HIT_NEAR  = 2,        /// 近接
+
+        // 呼び出し側（ビューワ）の別名
+        sc_iTypeHitDistance  = HIT_HIT,
+        sc_iTypeNearDistance = HIT_NEAR
     }
 
     /// <summary> ヒットサブタイプ </summary>
@@ -146,7 +156,46 @@ namespace Bridge_Library
         SET_EDIT_L      = 19,       /// 孔の編集情報を設定
         RECREATE_EDIT_L = 20,       /// 孔の編集情報を復元
         GET_BOLT_ENTY   = 21,       /// ボルトのエンティティを取得
-        SET_BRIDGE_NOTE = 22        /// ブリッジノートのエンティティ設定
+        SET_BRIDGE_NOTE = 22,       /// ブリッジノートのエンティティ設定
+        PARAM_CONTROL_LOCATE_TYPE0 = 23,    /// 配置モデル：建込み芯
+        PARAM_CONTROL_LOCATE_TYPE1 = 24,    /// 配置モデル：削孔芯
+
+        // 呼び出し側（ビューワ）の別名：透過マテリアルの設定/解除
+        BL_PARAMCONTROL_SETCLEAR_MODE = MOD_MAT,
+        BL_PARAMCONTROL_SETCLEAR_OFF  = RESET_CLEARMAT
+    }
+
+    /// <summary> 表示モード（全画面/ウィンドウ） </summary>
+    public enum FULL_WINDOW
+    {
+        WINDOW = 0,     /// ウィンドウ
+        FULL   = 1      /// 全画面
+    }
+
+    /// <summary> バッチ再生の中断・中止フラグ </summary>
+    public enum STOP_FLAG
+    {
+        OFF = 0,
+        ON  = 1
+    }
+
+    /// <summary> ピックの種類 </summary>
+    public enum PICK_TYPE
+    {
+        NONE      = 0,  /// ピックなし
+        NORMAL    = 1,  /// 部材
+        COMPONENT = 2   /// 配置モデルの構成要素
+    }
+
+    /// <summary> 範囲ズーム </summary>
+    public static class AreaZoom
+    {
+        /// <summary> 範囲ズーム中フラグ </summary>
+        public enum FLAG
+        {
+            OFF = 0,
+            ON  = 1
+        }
     }
 
 }

@@ -2,7 +2,9 @@ namespace VenusViewer
 {
     public enum VVL_VIEWPROJECT
     {
-        PERSPECT = 0, PARALLEL
+        PERSPECT = 0, PARALLEL,
+        // 呼び出し側（ビューワ）の別名
+        PERSPECTIVE = PERSPECT, ORTHO = PARALLEL
     };
 
 
@@ -17,7 +19,9 @@ namespace VenusViewer
         /// <summary>
         /// Flag-like values, each a single bit, so they could be combined with bitwise OR.
         /// </summary>
-        POS_R = 0x0010, ANGLE = 0x0004, SCALE = 0x0002
+        POS_R = 0x0010, ANGLE = 0x0004, SCALE = 0x0002,
+        // 呼び出し側（ビューワ）の別名：ローカルベクトル（サイズ）と回転
+        ENTY_LOCAL_VEC = SCALE, ENTY_REV_VEC = ANGLE
     };
 
     public enum VVL_YESNO

@@ -12,6 +12,22 @@ namespace VenusViewer
         NORMAL = 0,
         ERR    = -1,
         WARN   = 1,
+        CANCEL = 2,         // 取り消し
+
+        // 呼び出し側（ビューワ）の別名：正常
+        OK            = NORMAL,
+        SUCCESS       = NORMAL,
+        NOERROR       = NORMAL,
+        VVL_OK        = NORMAL,
+        VV_SUCCESS    = NORMAL,
+        VVD_RC_NORMAL = NORMAL,
+        // 呼び出し側（ビューワ）の別名：異常
+        ERROR              = ERR,
+        NG                 = ERR,
+        VVL_NG             = ERR,
+        VVL_ERR            = ERR,
+        RC_ERROR           = ERR,
+        VVD_RC_ERR_KERNERL = ERR,
     }
 
     /// <summary>   属性    </summary>
@@ -66,6 +82,8 @@ namespace VenusViewer
         RIGHT       = 3,  // 右ドラッグで視点操作
         CENTER_UP   = 4,  // センタードラッグで視点操作
         CENTER_DOWN = 5,  // センタードラッグで視点操作
+        WHEEL_F     = CENTER_UP,    // ホイール前（拡大）
+        WHEEL_B     = CENTER_DOWN,  // ホイール後（縮小）
     }
 
     /// <summary>    視点モード   </summary>
@@ -83,7 +101,15 @@ namespace VenusViewer
         SIDER   =  4,       // 側面正面移動移動
         BACK    =  5,       // 正面裏返し
         DIAGONAL=  6,       // 斜め視点移動移動
-        BOTTOM  =  7        // 下から見上げ移動移動
+        BOTTOM  =  7,       // 下から見上げ移動移動
+
+        // 呼び出し側（ビューワ）の別名
+        VVL_VIEWMODE_SIDE      = SIDE,
+        VVL_VIEWMODE_FRONT     = FRONT,
+        VVL_VIEWMODE_TOP       = TOP,
+        VVD_VIEWMODE_TOP       = TOP,
+        VVD_VIEWMODE_BOTTOM    = BOTTOM,
+        VVL_VIEWMODE_ISOMETRIC = DIAGONAL,
     }
 
     /// <summary>    座標切替状態   </summary>
@@ -110,14 +136,65 @@ namespace VenusViewer
 
     public enum VVL_FLAG : int
     {
+        NONE = -1,          // 指定なし（変更しない）
         _OFF = 0,           // 偽
         _ON  = 1,           // 真
+
+        // 呼び出し側（ビューワ）の別名
+        OFF            = _OFF,
+        VVC_OFF        = _OFF,
+        VVL_FLAG_FALSE = _OFF,
+        ON             = _ON,
+        VVC_ON         = _ON,
+        VVL_ON         = _ON,
+        VVL_FLAG_TRUE  = _ON,
     }
 
     public enum VVL_IS : int
     {
         _FALSE = 0,         // 偽 
         _TRUE  = 1,         // 真     
+
+        // 呼び出し側（ビューワ）の別名
+        FALSE        = _FALSE,
+        OFF          = _FALSE,
+        IS_OFF       = _FALSE,
+        T_FALSE      = _FALSE,
+        VVL_IS_FALSE = _FALSE,
+        TRUE         = _TRUE,
+        ON           = _TRUE,
+        IS_ON        = _TRUE,
+        YES          = _TRUE,
+        T_TRUE       = _TRUE,
+        VVL_TRUE     = _TRUE,
+        VVL_IS_TRUE  = _TRUE,
+        enumTRUE     = _TRUE,
+    }
+
+    /// <summary>   ビューポート（ビューワのメイン画面は 4）    </summary>
+    public enum VVL_LISTDATA : int
+    {
+        VVC_VIEWLIST_7VIEW = 4,     // メインビュー
+    }
+
+    /// <summary>   透視投影のビューポート    </summary>
+    public enum VVL_PERSPECTIVE : int
+    {
+        PERSPECTIVE_ON = 4,         // メインビュー
+    }
+
+    /// <summary>   描画モード（VVL_DRAWMODE_SURF の面/網目）    </summary>
+    public enum VVL_MODE : int
+    {
+        SOLID     = VVL_DRAWMODE_SURF.FILLAREA,
+        WIREFRAME = VVL_DRAWMODE_SURF.WIRE,
+    }
+
+    /// <summary>   視体積の頂点（8点）の最小点・最大点    </summary>
+    public enum VVL_V3BOX_INDEX : int
+    {
+        BOX3_MIN = 0,
+        BOX3_MAX = 7,
     }
 
     /// <summary>    ポイント拡張/通常   </summary>
@@ -301,8 +378,15 @@ namespace VenusViewer
         CLIPBOARD   = 3,        // クリップボード
         PNG         = 4,        // pndg
         BITMAP2     = 5,        // 背景用ビットマップ
-        PNG_DEF     = 6         // クリップボード用png
-        
+        PNG_DEF     = 6,        // クリップボード用png
+        VVL_IMAGE_TYPE_FILE = 0,    // ファイル（形式は拡張子による）
+
+        // 呼び出し側（ビューワ）の別名
+        Jpeg      = JPEG,
+        Bitmap    = BITMAP,
+        ClipBoard = CLIPBOARD,
+        Png       = PNG,
+        VVL_IMAGE_TYPE_CLIPBOARD = CLIPBOARD,
     }
 
     /// <summary>   データ種類                            </summary>

@@ -100,6 +100,16 @@ namespace VenusViewer
         }
 
 
+        /// <summary>
+        /// The text as a string (the engine's ANSI code page). Setting it replaces the text; a
+        /// freed string reads as null and ignores a set.
+        /// </summary>
+        unsafe public string sString
+        {
+            get { return pString == null ? null : Module1.AnsiText((void*)pString); }
+            set { Module1.SetAnsiText((void*)pString, value); }
+        }
+
         // 다음 코드는 C++/CLI 코드를 사용하자마자 Visual Studio에 의해 생기는 코드입니다.
         // 즉 Dispose() 오버라이드 기능을 각 클래스가 가지도록 하기 위해 기본적으로
         // 생성하는 코드입니다.

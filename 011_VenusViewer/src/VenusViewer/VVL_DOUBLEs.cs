@@ -80,6 +80,32 @@ namespace VenusViewer
             return 0;
         }
 
+        unsafe public int Add(double nVal)
+        {
+            if (pList != null)
+            {
+                Module1.DoublesAdd(pList, &nVal);
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Element nIndex; 0 when the list is freed or the index is past the end.
+        /// </summary>
+        unsafe public double Get(uint nIndex)
+        {
+            if (pList == null || nIndex >= pList->nCount)
+            {
+                return 0;
+            }
+            return pList->pData[nIndex];
+        }
+
+        public double Get(int nIndex)
+        {
+            return Get((uint)nIndex);
+        }
+
         unsafe public uint nCount
         {
             get

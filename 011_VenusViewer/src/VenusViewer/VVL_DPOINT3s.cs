@@ -92,6 +92,25 @@ namespace VenusViewer
             return 0;
         }
 
+        /// <summary>
+        /// Copies element nIndex into vvl_dpoint3Out; -1 (nothing copied) when the list is freed or the
+        /// index is past the end.
+        /// </summary>
+        unsafe public int Get(uint nIndex, VVL_DPOINT3 vOut)
+        {
+            if (pList == null || vOut == null || nIndex >= pList->nCount)
+            {
+                return -1;
+            }
+            *vOut.pPnt = pList->pData[nIndex];
+            return 0;
+        }
+
+        public int Get(int nIndex, VVL_DPOINT3 vOut)
+        {
+            return Get((uint)nIndex, vOut);
+        }
+
         unsafe public uint nCount
         {
             get

@@ -121,6 +121,32 @@ namespace VenusViewer
             return this;
         }
 
+        unsafe public int Add(int nVal)
+        {
+            if (pList != null)
+            {
+                Module1.dce(pList, 1u, &nVal);
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Element nIndex; 0 when the list is freed or the index is past the end.
+        /// </summary>
+        unsafe public int Get(uint nIndex)
+        {
+            if (pList == null || nIndex >= pList->nCount)
+            {
+                return 0;
+            }
+            return pList->pData[nIndex];
+        }
+
+        public int Get(int nIndex)
+        {
+            return Get((uint)nIndex);
+        }
+
         unsafe public uint nCount
         {
             get

@@ -84,6 +84,55 @@ namespace VenusViewer
 
             return 0;
         }
+        /// <summary>
+        /// Number of strings; 0 once the native list is freed.
+        /// </summary>
+        unsafe public uint nCount
+        {
+            get { return pStringList == null ? 0 : Module1.StringListCount(pStringList); }
+        }
+
+        /// <summary>
+        /// String nIndex; null when the list is freed or the index is past the end.
+        /// </summary>
+        unsafe public string Get(uint nIndex)
+        {
+            if (pStringList == null || nIndex >= Module1.StringListCount(pStringList))
+            {
+                return null;
+            }
+            return Module1.AnsiText((void*)Module1.StringListAt(pStringList, nIndex));
+        }
+
+        public string Get(int nIndex)
+        {
+            return Get((uint)nIndex);
+        }
+
+        /// <summary>
+        /// Appends a copy of the text. Always returns 0.
+        /// </summary>
+        unsafe public int Add(string sText)
+        {
+            if (pStringList != null)
+            {
+                Module1.StringListAdd(pStringList, sText);
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Removes every string; the list stays usable.
+        /// </summary>
+        unsafe public int Clear()
+        {
+            if (pStringList != null)
+            {
+                Module1.czk(pStringList);
+            }
+            return 0;
+        }
+
         // 다음 코드는 C++/CLI 코드를 사용하자마자 Visual Studio에 의해 생기는 코드입니다.
         // 즉 Dispose() 오버라이드 기능을 각 클래스가 가지도록 하기 위해 기본적으로
         // 생성하는 코드입니다.

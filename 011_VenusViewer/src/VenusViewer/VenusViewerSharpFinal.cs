@@ -71,6 +71,20 @@ namespace VenusViewer
 
             return 0;
         }
+        /// <summary>
+        /// Copies vertex nIdx of the array at byte 168 into vOut; -1 when there is no such vertex.
+        /// </summary>
+        unsafe public int Get(uint nIdx, VVL_DPOINT3 vOut)
+        {
+            ViVtx3* localPtr0 = pVtx;
+
+            if (localPtr0 == null || vOut == null || nIdx >= localPtr0->vs.nCount)
+            {
+                return -1;
+            }
+            *vOut.pPnt = localPtr0->vs.pData[nIdx];
+            return 0;
+        }
         unsafe public int DelVtx(uint nIdx)
         {
             ViVtx3* localPtr0 = pVtx;
