@@ -9,7 +9,7 @@ namespace Bridge_Library
             return -1;
         }
 
-        public static unsafe int GetData(int nEntyId, AnsiString* pString)
+        internal static unsafe int GetData(int nEntyId, AnsiString* pString)
         {
             return -1;
         }

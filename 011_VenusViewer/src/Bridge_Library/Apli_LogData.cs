@@ -442,8 +442,7 @@ namespace Bridge_Library
         public unsafe static int SetMeasureData(int nEntyId, int nType, int nSnap1, int nSnap2, VenusViewer.VVL_LONGs vPicks, VenusViewer.VVL_DPOINT3s vPnts, VenusViewer.VVL_DLINE3s vLines,
                                                 VenusViewer.VVL_DVECT3s vVecs, VenusViewer.VVL_DOUBLEs vDiss, double dAngle, double dRadius1, double dRadius2)
         {
-            // All five lists must be present, because their raw data arrays are taken directly
-            // below.
+            // All five lists must be present.
             if (vPicks == null)
                 return -1;
 
@@ -459,15 +458,8 @@ namespace Bridge_Library
             if (vDiss == null)
                 return -1;
 
-            // Only the raw element arrays are passed, not the list counts, so the callee must know
-            // the counts from the measurement type.
-            int* pPicks = vPicks.pList->pData;
-            DPOINT3* pPnts = vPnts.pList->pData;
-            DLINE3* pLines = vLines.pList->pData;
-            DVECT3* pVecs = vVecs.pList->pData;
-            double* pDiss = vDiss.pList->pData;
-            
-            return SetMeasureData(nEntyId, nType, nSnap1, nSnap2, pPicks, pPnts, pLines, pVecs, pDiss, dAngle, dRadius1, dRadius2);
+            // The lists go with their counts, so every element is kept.
+            return SetMeasureData(nEntyId, nType, nSnap1, nSnap2, vPicks.pList, vPnts.pList, vLines.pList, vVecs.pList, vDiss.pList, dAngle, dRadius1, dRadius2);
         }
 
         /// <summary>

@@ -73,7 +73,7 @@ namespace Bridge_Library
             return -1;
         }
 
-        public static unsafe int GetUserSetting(int* pEnvSave, int* pMouseHelp, int* pTextSize, int* pLineSize, int* pSnapColor, int* pHeight, int* pWidth, AnsiString* pFilePath, AnsiString* pImagePath)
+        internal static unsafe int GetUserSetting(int* pEnvSave, int* pMouseHelp, int* pTextSize, int* pLineSize, int* pSnapColor, int* pHeight, int* pWidth, AnsiString* pFilePath, AnsiString* pImagePath)
         {
             return -1;
         }

@@ -16,12 +16,12 @@ namespace Bridge_Library
     }
     partial class Apli_Data
     {
-        public static unsafe int GetCopyData(int nEntyId, AnsiString* pFormerKey, AnsiString* pFormerName, AnsiString* pName, DPOINT3* pPnt)
+        internal static unsafe int GetCopyData(int nEntyId, AnsiString* pFormerKey, AnsiString* pFormerName, AnsiString* pName, DPOINT3* pPnt)
         {
             return -1;
         }
 
-        public static unsafe int GetLocateData(int nEntyId, AnsiString* pName, int* pLocateId)
+        internal static unsafe int GetLocateData(int nEntyId, AnsiString* pName, int* pLocateId)
         {
             return -1;
         }
@@ -30,7 +30,7 @@ namespace Bridge_Library
         {
         }
 
-        public static unsafe int ParamControl(int nTopEntyId, int nModType, int nSet, int* pGet, hg* hMem, DBOX3* pBox, TStringList* pList, void* pData)
+        internal static unsafe int ParamControl(int nTopEntyId, int nModType, int nSet, int* pGet, hg* hMem, DBOX3* pBox, TStringList* pList, void* pData)
         {
             return 0;
         }

@@ -119,7 +119,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetSprite(int nSpriteId, AnsiString* pSpritenStr, int* pShow, int* pTexture, int* pColor, int* pAlpha, int* pWrd, double* pWidth, double* pHeight, DPOINT3* pWinPos, DPOINT3* pVrdPos)
+        internal static unsafe int GetSprite(int nSpriteId, AnsiString* pSpritenStr, int* pShow, int* pTexture, int* pColor, int* pAlpha, int* pWrd, double* pWidth, double* pHeight, DPOINT3* pWinPos, DPOINT3* pVrdPos)
         {
             return -1;
         }

@@ -9,7 +9,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetData(int nAxn, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
+        internal static unsafe int GetData(int nAxn, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
         {
             return -1;
         }
@@ -44,7 +44,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetMemberData(int nEntyId, int* pType, int* pMemberId, AnsiString* key, AnsiString* name, AnsiString* properties, uint* pR, uint* pG, uint* pB)
+        internal static unsafe int GetMemberData(int nEntyId, int* pType, int* pMemberId, AnsiString* key, AnsiString* name, AnsiString* properties, uint* pR, uint* pG, uint* pB)
         {
             return -1;
         }
@@ -54,7 +54,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetMemberHitData(int nEntyId, int nSerchMode, int* pHit, int* pNear, hg* selfIds, hg* targetIds, hg* hitTypes, hg* lengths, bc* hitPnts, TStringList* targetKeys)
+        internal static unsafe int GetMemberHitData(int nEntyId, int nSerchMode, int* pHit, int* pNear, hg* selfIds, hg* targetIds, hg* hitTypes, hg* lengths, bc* hitPnts, TStringList* targetKeys)
         {
             return -1;
         }
