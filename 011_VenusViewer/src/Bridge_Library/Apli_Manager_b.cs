@@ -73,10 +73,6 @@ namespace Bridge_Library
             return -1;
         }
 
-        internal static unsafe int GetUserSetting(int* pEnvSave, int* pMouseHelp, int* pTextSize, int* pLineSize, int* pSnapColor, int* pHeight, int* pWidth, AnsiString* pFilePath, AnsiString* pImagePath)
-        {
-            return -1;
-        }
 
         private void Init_a()
         {
