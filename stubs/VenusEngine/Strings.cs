@@ -470,6 +470,15 @@ internal partial class Module1
         return AnsiEncoding.GetString(StrBuf(s, 1), (int)StrLen(s));
     }
 
+    /// <summary>Makes room for n bytes in an AnsiString, keeping its text (reserve()).</summary>
+    internal static unsafe void AnsiReserve(void* s, uint n)
+    {
+        if (s != null)
+        {
+            StrReserve(s, 1, n);
+        }
+    }
+
     /// <summary>The NUL-terminated text of an AnsiString (c_str()).</summary>
     internal static unsafe sbyte* AnsiCString(void* s)
     {

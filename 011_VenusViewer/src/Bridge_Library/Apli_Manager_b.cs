@@ -61,10 +61,6 @@ namespace Bridge_Library
         {
         }
 
-        public static unsafe int ShowErrorList(TStringList* pErrorList)
-        {
-            return 0;
-        }
     }
     partial class Apli_Reference_Env
     {

@@ -110,6 +110,15 @@ namespace VenusViewer
             set { Module1.SetAnsiText((void*)pString, value); }
         }
 
+        /// <summary>
+        /// Bytes to hold (with the terminator). Setting it reserves at least that much, keeping the text.
+        /// </summary>
+        unsafe public int iMemSize
+        {
+            get { return (int)nSize + 1; }
+            set { Module1.AnsiReserve((void*)pString, (uint)System.Math.Max(value, 1)); }
+        }
+
         // 다음 코드는 C++/CLI 코드를 사용하자마자 Visual Studio에 의해 생기는 코드입니다.
         // 즉 Dispose() 오버라이드 기능을 각 클래스가 가지도록 하기 위해 기본적으로
         // 생성하는 코드입니다.
