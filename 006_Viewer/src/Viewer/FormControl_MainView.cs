@@ -2667,44 +2667,4 @@ namespace Viewer
 
 		#endregion
 	}
-
-	/// <summary>
-	/// 画面表示モード（Apli_MainView.GetDispMode / SetDispMode の値）
-	/// </summary>
-	enum FULL_WINDOW
-	{
-		WINDOW = 0,		// ウィンドウ表示
-		FULL   = 1,		// 全画面表示
-	}
-
-	/// <summary>
-	/// バッチ実行の中断・中止フラグ（Apli_Read_Batch.SetPauseFlg / SetStopFlg の値）
-	/// </summary>
-	enum STOP_FLAG
-	{
-		OFF = 0,
-		ON  = 1,
-	}
-
-	/// <summary>
-	/// ピック種別（Apli_Data.PickControl の種別、Apli_Data.GetPickInfo の未選択）
-	/// </summary>
-	enum PICK_TYPE
-	{
-		NONE      = -1,		// 未選択
-		NORMAL    = 0,		// 通常
-		COMPONENT = 1,		// 部材単位
-	}
-
-	/// <summary>
-	/// 範囲ズーム（Apli_AreaZoom.SetFlag / GetFlag の値）
-	/// </summary>
-	class AreaZoom
-	{
-		public enum FLAG
-		{
-			OFF = 0,
-			ON  = 1,
-		}
-	}
 }
