@@ -1,7 +1,7 @@
 // Stand-in for the native Venus engine's scene database: what the project's code hands the engine
 // (scene entries with their names, types, parents and flags; layers; records such as viewpoints,
 // attributes, notes and lights) is kept here, so that what is read back is what was written.
-// Nothing is drawn. Entity ids start at 1; -1 is the engine's "none".
+// Nothing is drawn. Entity ids start at 1 and are never reused; -1 is the engine's "none".
 using System.Collections.Generic;
 
 namespace VenusEngine
@@ -145,7 +145,6 @@ namespace VenusEngine
         {
             entities.Clear();
             records.Clear();
-            nextId = 1;
         }
     }
 }

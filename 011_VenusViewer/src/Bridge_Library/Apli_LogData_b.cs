@@ -63,7 +63,7 @@ namespace Bridge_Library
         {
             if (nParentId == -1)
             {
-                if (Module1.g_nLogParentSpaceId == -1)
+                if (VenusStore.Get(Module1.g_nLogParentSpaceId) == null)
                     Module1.g_nLogParentSpaceId = VenusStore.Create(-1, (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, "Log");
                 nParentId = Module1.g_nLogParentSpaceId;
             }
