@@ -119,6 +119,9 @@ namespace ImageViewer
 		/// </summary>
 		public ImageViewer()
 		{
+			// 画像ファイルタイプ設定の読み込み（読込み済みなら何もしない）
+			ImageViewerEnvironment.InitializeSettingMaster();
+
 			InitializeComponent();
 
 			// 画面表示タイトル

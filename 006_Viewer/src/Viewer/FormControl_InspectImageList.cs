@@ -174,21 +174,19 @@ namespace Viewer
                     {
                         foreach (string Path in data.PictPath)
                         {
-                            // ImageList.Images.Add keeps its own copy of the image, so the
-                            // thumbnail bitmap can be disposed after the Add.
-                            using (Image img = CreateThumbnail(Path))
-                            {
-                                sx_clForm.AllImageList.Images.Add(img);
-                                // The label is the photo name, then the file name without
-                                // extension in brackets on a second line, e.g. "Crack\n[IMG_01]".
-                                string itemText = string.Format("{0}\n[{1}]", data.PictName, System.IO.Path.GetFileNameWithoutExtension(Path));
-                                ListViewItem Item = new ListViewItem(itemText, sx_clForm.AllImageList.Images.Count - 1);
-                                // The Tag holds the item id and the path as one tab-separated
-                                // string, which GetItemInfo splits again and SelectItem(int)
-                                // matches by prefix.
-                                SetItemInfo(Item, data.EntyId, Path);
-                                sx_clForm.AllListView.Items.Add(Item);
-                            }
+                            // The image list keeps the thumbnail itself (Mono's does not copy
+                            // it), so the bitmap is not disposed here.
+                            Image img = CreateThumbnail(Path);
+                            sx_clForm.AllImageList.Images.Add(img);
+                            // The label is the photo name, then the file name without
+                            // extension in brackets on a second line, e.g. "Crack\n[IMG_01]".
+                            string itemText = string.Format("{0}\n[{1}]", data.PictName, System.IO.Path.GetFileNameWithoutExtension(Path));
+                            ListViewItem Item = new ListViewItem(itemText, sx_clForm.AllImageList.Images.Count - 1);
+                            // The Tag holds the item id and the path as one tab-separated
+                            // string, which GetItemInfo splits again and SelectItem(int)
+                            // matches by prefix.
+                            SetItemInfo(Item, data.EntyId, Path);
+                            sx_clForm.AllListView.Items.Add(Item);
                         }
                     }
                 }

@@ -14,19 +14,31 @@ namespace VenusViewer
             return -1;
         }
 
+        /// <summary>点検リストの設定（エンジンが "inspect/…" に預けた文字列）。無ければ -1。</summary>
+        private static unsafe int GetInspectSetting(string sKey, AnsiString* pText)
+        {
+            string sText = VenusEngine.VenusStore.Recall("inspect/" + sKey) as string;
+            if (sText == null) return -1;
+            Module1.SetAnsiText(pText, sText);
+            return 0;
+        }
+
+        /// <summary>写真のファイル名を持つ属性の名前</summary>
         public static unsafe int GetInspectImagePropertyData(AnsiString* pText)
         {
-            return -1;
+            return GetInspectSetting("image-property", pText);
         }
 
+        /// <summary>点検リストの列（"属性#Right" などの配置付き、カンマ区切り）</summary>
         public static unsafe int GetInspectListPropertyAlignmentData(AnsiString* pText)
         {
-            return -1;
+            return GetInspectSetting("list-alignment", pText);
         }
 
+        /// <summary>点検リストの属性（カンマ区切り）</summary>
         public static unsafe int GetInspectListPropertyData(AnsiString* pText)
         {
-            return -1;
+            return GetInspectSetting("list-property", pText);
         }
 
         public static unsafe int ModData(int nAxn, AnsiString* a1, AnsiString* a2, AnsiString* a3, DBOX3* pBox)

@@ -45,6 +45,9 @@ namespace ImageViewer.BaseControl
         /// </summary>
         public ImagePreviewDialog()
         {
+            //ページ設定が未設定なら既定値にする（ページ設定ダイアログと同じ）
+            if (!FMPageSettings.IsInitialized) FMPageSettings.Initialize();
+
             //画像印刷用の印刷クラスを設定する
             this.Document = new Infragistics.Win.Printing.UltraPrintDocument();
             this.Document.BeginPrint += new PrintEventHandler(Document_BeginPrint);

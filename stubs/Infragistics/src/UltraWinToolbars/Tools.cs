@@ -182,12 +182,13 @@ namespace Infragistics.Win.UltraWinToolbars
             EditAppearance.Changed += OnChanged;
         }
 
-        public string Text { get { return text; } set { text = value ?? string.Empty; OnChanged(); } }
+        public virtual string Text { get { return text; } set { text = value ?? string.Empty; OnChanged(); } }
         public bool Locked { get { return locked; } set { locked = value; OnChanged(); } }
         public Appearance EditAppearance { get; }
     }
 
-    public class ComboBoxTool : ToolBase
+    /// <summary>A text box with a list (the Viewer clears its text as a TextBoxTool's).</summary>
+    public class ComboBoxTool : TextBoxTool
     {
         ValueList valueList;
         int selectedIndex = -1;
@@ -227,7 +228,7 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         /// <summary>The text shown; set, it selects the item of that text (or none).</summary>
-        public string Text
+        public override string Text
         {
             get { return text; }
             set

@@ -399,7 +399,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 item = b.InMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
                 item.Click += (s, e) => ToolClick?.Invoke(this, new ToolClickEventArgs(b.Tool));
             }
-            else if (b.Tool is TextBoxTool)
+            else if (b.Tool is TextBoxTool && !(b.Tool is ComboBoxTool))
             {
                 TextBoxTool text = (TextBoxTool)b.Tool;
                 ToolStripTextBox box = new FixedWidthTextBox { AutoSize = false };
@@ -534,7 +534,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 else item.BackColor = appearance.BackColor;
                 int width = b.Placed.InstanceProps.Width > 0 ? b.Placed.InstanceProps.Width : props.Width;
 
-                if (b.Tool is TextBoxTool)
+                if (b.Tool is TextBoxTool && !(b.Tool is ComboBoxTool))
                 {
                     TextBoxTool text = (TextBoxTool)b.Tool;
                     ToolStripTextBox box = (ToolStripTextBox)item;
