@@ -821,8 +821,8 @@ namespace OBDENOR.MM3D.Boundary
 		/// <param name="e">イベント引数</param>
 		private void OnExecuteProcessProgressed( object sender, ProcessProgressEventArgs e )
 		{
-			// CurrentWork events are dropped, so only the other progress types update the status.
-			if ( e.ProcessProgressType.Equals( ProcessProgressType.CurrentWork ) )
+			// SimpleMessage events are dropped, so only the other progress types update the status.
+			if ( e.ProcessProgressType.Equals( ProcessProgressType.SimpleMessage ) )
 			{
 				// 作業中は何もしない
 				return;
@@ -831,8 +831,8 @@ namespace OBDENOR.MM3D.Boundary
 			// 作業中のステータスメッセージ
 			string statusString = executeName + " 実行中．．．";
 
-			// A Completed event replaces the running message with the completion text.
-			if ( e.ProcessProgressType.Equals( ProcessProgressType.Completed ) )
+			// An End event replaces the running message with the completion text.
+			if ( e.ProcessProgressType.Equals( ProcessProgressType.End ) )
 			{
 				statusString = executeName + "実行 完了";
 			}

@@ -6,17 +6,11 @@ using System.IO;
 using System.Xml.Serialization;
 using System.Drawing;
 
-using OBDENOR.Common.Parser;
 using OBDENOR.Common.Entity;
-using OBDENOR.Common.Entity.Update;
-using OBDENOR.Common.Entity.Update.Arguments;
-using OBDENOR.Common.DXF.Parser;
-using OBDENOR.Common.DXF.Entity;
 using OBDENOR.Common.DXF.Model;
 using OBDENOR.Common.WinControl.Extra;
 
 using OBDENOR.MM3D.Control;
-using OBDENOR.MM3D.Const;
 using OBDENOR.MM3D.Entity;
 using OBDENOR.MM3D.Model.Entity;
 using OBDENOR.MM3D.Model;

@@ -1051,7 +1051,7 @@ namespace OBDENOR.MM3D.Boundary
             defXFilePath = string.Empty;
             defIfcFilePath = string.Empty;
 
-            mesPcBridge = si.GetSecurityMessage(FunctionTypes.ForPcBridge);
+            mesPcBridge = si.GetSecurityMessage(FunctionTypes.PcBridge);
 
             bool b = si.GetBecimFlag();
             if (b == true) {
@@ -2296,9 +2296,9 @@ namespace OBDENOR.MM3D.Boundary
         /// <param name="e">イベント引数</param>
         private void OnOutputProcessProgressed(object sender, ProcessProgressEventArgs e)
         {
-            // Initialize is skipped because the progress display is started by the form's own
+            // Start is skipped because the progress display is started by the form's own
             // calls.
-            if (e.ProcessProgressType.Equals(ProcessProgressType.Initialize))
+            if (e.ProcessProgressType.Equals(ProcessProgressType.Start))
             {
                 // 進捗の初期化は自身のメソッド呼び出しから行われるのでスルー
                 return;
@@ -2314,9 +2314,9 @@ namespace OBDENOR.MM3D.Boundary
             }
 
             string message = showName + "ファイル 出力中．．．";
-            // Terminate switches the text from "in progress" to "complete"; every other stage
+            // End switches the text from "in progress" to "complete"; every other stage
             // shows the in-progress text.
-            if (e.ProcessProgressType.Equals(ProcessProgressType.Terminate))
+            if (e.ProcessProgressType.Equals(ProcessProgressType.End))
             {
                 message = showName + "ファイル出力 完了";
             }

@@ -438,7 +438,7 @@ namespace OBDENOR.MM3D.Boundary
 				// index does not skip a control.
 				for (int index = panelMain.Panel1.Controls.Count - 1; index >= 0; index--)
 				{
-					Control childControl = panelMain.Panel1.Controls[index];
+					System.Windows.Forms.Control childControl = panelMain.Panel1.Controls[index];
 					if (childControl is TreeView)
 					{
 						panelMain.Panel1.Controls.Remove(childControl);

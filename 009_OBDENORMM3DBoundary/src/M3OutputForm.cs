@@ -61,12 +61,12 @@ namespace OBDENOR.MM3D.Boundary
 
             // セキュリティチェック
             M3SecurityInfo security = M3SecurityInfo.GetInstance();
-            this.mesDxfOut = security.GetSecurityMessage(FunctionTypes.DXF_OUT);
-            this.mesVnsOut = security.GetSecurityMessage(FunctionTypes.VENUS_OUT);
-            this.mesBcosOut = security.GetSecurityMessage(FunctionTypes.BCOS_OUT);
-            this.mesViewerUse = security.GetSecurityMessage(FunctionTypes.VIEWER_USE);
-            this.mesInterference = security.GetSecurityMessage(FunctionTypes.CHECK_INTERFERENCE);
-            this.mesPcBridge = security.GetSecurityMessage(FunctionTypes.PC_BRIDGE_OUT);
+            this.mesDxfOut = security.GetSecurityMessage(FunctionTypes.DxfOutput);
+            this.mesVnsOut = security.GetSecurityMessage(FunctionTypes.VnsOutput);
+            this.mesBcosOut = security.GetSecurityMessage(FunctionTypes.BcosOutput);
+            this.mesViewerUse = security.GetSecurityMessage(FunctionTypes.ViewerUse);
+            this.mesInterference = security.GetSecurityMessage(FunctionTypes.InterferenceCheck);
+            this.mesPcBridge = security.GetSecurityMessage(FunctionTypes.PcBridge);
 
             // ボタンを非表示
             if (this.mesBcosOut.Equals(string.Empty)) {
@@ -345,10 +345,10 @@ namespace OBDENOR.MM3D.Boundary
 
             // セキュリティチェック
             M3SecurityInfo security = M3SecurityInfo.GetInstance();
-            this.mesDxfOut = security.GetSecurityMessage(FunctionTypes.DXF_OUT);
-            this.mesVnsOut = security.GetSecurityMessage(FunctionTypes.VENUS_OUT);
-            this.mesBcosOut = security.GetSecurityMessage(FunctionTypes.BCOS_OUT);
-            this.mesViewerUse = security.GetSecurityMessage(FunctionTypes.VIEWER_USE);
+            this.mesDxfOut = security.GetSecurityMessage(FunctionTypes.DxfOutput);
+            this.mesVnsOut = security.GetSecurityMessage(FunctionTypes.VnsOutput);
+            this.mesBcosOut = security.GetSecurityMessage(FunctionTypes.BcosOutput);
+            this.mesViewerUse = security.GetSecurityMessage(FunctionTypes.ViewerUse);
 
             //BECIM対応
             bool isBecim = security.GetBecimFlag();
@@ -607,8 +607,8 @@ namespace OBDENOR.MM3D.Boundary
         /// <param name="e">出力処理進捗通知イベント変数</param>
         private void OnOutputProcessProgressed(Object sender, OBDENOR.Common.Entity.Extra.ProcessProgressEventArgs e)
         {
-            // None notifications carry no progress and do not change the status.
-            if (e.ProcessProgressType.Equals(OBDENOR.Common.Entity.Extra.ProcessProgressType.None))
+            // SimpleMessage notifications carry no progress and do not change the status.
+            if (e.ProcessProgressType.Equals(OBDENOR.Common.Entity.Extra.ProcessProgressType.SimpleMessage))
             {
                 return;
             }
@@ -627,9 +627,9 @@ namespace OBDENOR.MM3D.Boundary
             }
 
             string formMes = fileTypeName + "ファイル 出力中．．．";
-            // Complete replaces the in-progress text. Every other type shows the in-progress text
+            // End replaces the in-progress text. Every other type shows the in-progress text
             // with the current step count.
-            if (e.ProcessProgressType.Equals(OBDENOR.Common.Entity.Extra.ProcessProgressType.Complete))
+            if (e.ProcessProgressType.Equals(OBDENOR.Common.Entity.Extra.ProcessProgressType.End))
             {
                 formMes = fileTypeName + "ファイル出力 完了";
             }
@@ -685,44 +685,44 @@ namespace OBDENOR.MM3D.Boundary
             // applies to the bolt and slotted-hole choices below.
             if (this.radioDXFLineMold.Checked == true)
             {
-                outData.OutputType = M3OutputType.LINE_MOLD;
+                outData.OutputType = M3OutputType.MoldLine;
             }
             else if (this.radioDXFLineFB.Checked == true)
             {
-                outData.OutputType = M3OutputType.LINE_FB;
+                outData.OutputType = M3OutputType.FrontBackLine;
             }
             else if (this.radioDXFLineAll.Checked == true)
             {
-                outData.OutputType = M3OutputType.LINE;
+                outData.OutputType = M3OutputType.AllLine;
             }
             else if (this.radioDXFFaceMold.Checked == true)
             {
-                outData.OutputType = M3OutputType.FACE_MOLD;
+                outData.OutputType = M3OutputType.MoldFace;
             }
             else if (this.radioDXFFaceFB.Checked == true)
             {
-                outData.OutputType = M3OutputType.FACE_FB;
+                outData.OutputType = M3OutputType.FrontBackFace;
             }
             else if (this.radioDXFFaceAll.Checked == true)
             {
-                outData.OutputType = M3OutputType.FACE;
+                outData.OutputType = M3OutputType.AllFace;
             }
 
             if (this.radioDXFBoltLine.Checked == true)
             {
-                outData.BoltOutputType = M3BoltOutputType.LINE;
+                outData.BoltOutputType = M3BoltOutputType.Cross;
             }
             else if (this.radioDXFBoltCircle.Checked == true)
             {
-                outData.BoltOutputType = M3BoltOutputType.LINE_CIRCLE;
+                outData.BoltOutputType = M3BoltOutputType.Circle;
             }
             else if (this.radioDXFBoltLineCircle.Checked == true)
             {
-                outData.BoltOutputType = M3BoltOutputType.LINE_CROSS_CIRCLE;
+                outData.BoltOutputType = M3BoltOutputType.CrossCircle;
             }
             else if (this.radioDXFBoltHole.Checked == true)
             {
-                outData.BoltOutputType = M3BoltOutputType.CIRCLE;
+                outData.BoltOutputType = M3BoltOutputType.Hole;
             }
 
             // The shift is read only while the box is enabled. When it is disabled, the box shows
@@ -736,11 +736,11 @@ namespace OBDENOR.MM3D.Boundary
 
             if (this.radioDXFRectHoleRect.Checked == true)
             {
-                outData.RectHoleOutputType = M3RectHoleOutputType.SLOT;
+                outData.RectHoleOutputType = M3RectHoleOutputType.RectHole;
             }
             else if (this.radioDXFRectHoleBolt.Checked == true)
             {
-                outData.RectHoleOutputType = M3RectHoleOutputType.SAME_BOLT;
+                outData.RectHoleOutputType = M3RectHoleOutputType.BoltHole;
             }
 
             outData.IsLayerNameCheck = this.checkLayerName.Checked;
@@ -752,16 +752,16 @@ namespace OBDENOR.MM3D.Boundary
             outVenusData.OutputFilePathName = this.textVenusFile.Text.Trim();
             // Venus output has no bolt or type options on screen, so they are set to fixed values
             // on every update.
-            outVenusData.OutputType = M3OutputType.FACE_FB;	//出力種類は３D面に固定
-            outVenusData.BoltOutputType = M3BoltOutputType.NONE;
+            outVenusData.OutputType = M3OutputType.FrontBackFace;	//出力種類は３D面に固定
+            outVenusData.BoltOutputType = M3BoltOutputType.Empty;
 
             if (this.radioVenusRectHoleRect.Checked == true)
             {
-                outVenusData.RectHoleOutputType = M3RectHoleOutputType.SLOT;
+                outVenusData.RectHoleOutputType = M3RectHoleOutputType.RectHole;
             }
             else if (this.radioVenusRectHoleBolt.Checked == true)
             {
-                outVenusData.RectHoleOutputType = M3RectHoleOutputType.SAME_BOLT;
+                outVenusData.RectHoleOutputType = M3RectHoleOutputType.BoltHole;
             }
 
             outVenusData.IsInterferenceCheck = this.checkInterference.Checked;
@@ -773,9 +773,9 @@ namespace OBDENOR.MM3D.Boundary
             outBcosData.OutputFilePathName = this.textBcosFile.Text.Trim();
             // Bcos has no options on screen at all; type, bolt and slotted-hole output are always
             // fixed.
-            outBcosData.OutputType = M3OutputType.FACE_FB;	//出力種類は３D面に固定
-            outBcosData.BoltOutputType = M3BoltOutputType.NONE;
-            outBcosData.RectHoleOutputType = M3RectHoleOutputType.SLOT;
+            outBcosData.OutputType = M3OutputType.FrontBackFace;	//出力種類は３D面に固定
+            outBcosData.BoltOutputType = M3BoltOutputType.Empty;
+            outBcosData.RectHoleOutputType = M3RectHoleOutputType.RectHole;
         }
 
         /// <summary>
@@ -833,46 +833,46 @@ namespace OBDENOR.MM3D.Boundary
                 M3OutputType outputType = outData.OutputType;
 
                 bool isFace = false;
-                if (outputType.Equals(M3OutputType.LINE_FB))
+                if (outputType.Equals(M3OutputType.FrontBackLine))
                 {
                     this.radioDXFLineFB.Checked = true;
                 }
-                else if (outputType.Equals(M3OutputType.LINE))
+                else if (outputType.Equals(M3OutputType.AllLine))
                 {
                     this.radioDXFLineAll.Checked = true;
                 }
-                else if (outputType.Equals(M3OutputType.FACE_MOLD))
+                else if (outputType.Equals(M3OutputType.MoldFace))
                 {
                     this.radioDXFFaceMold.Checked = true;
                     isFace = true;
                 }
-                else if (outputType.Equals(M3OutputType.FACE_FB))
+                else if (outputType.Equals(M3OutputType.FrontBackFace))
                 {
                     this.radioDXFFaceFB.Checked = true;
                     isFace = true;
                 }
-                else if (outputType.Equals(M3OutputType.FACE))
+                else if (outputType.Equals(M3OutputType.AllFace))
                 {
                     this.radioDXFFaceAll.Checked = true;
                     isFace = true;
                 }
                 else
                 {
-                    // Unknown types, and LINE_MOLD, fall back to mold-line output.
+                    // Unknown types, and MoldLine, fall back to mold-line output.
                     this.radioDXFLineMold.Checked = true;
                 }
 
                 M3BoltOutputType boltOutputType = outData.BoltOutputType;
 
-                if (boltOutputType.Equals(M3BoltOutputType.LINE_CIRCLE))
+                if (boltOutputType.Equals(M3BoltOutputType.Circle))
                 {
                     this.radioDXFBoltCircle.Checked = true;
                 }
-                else if (boltOutputType.Equals(M3BoltOutputType.LINE_CROSS_CIRCLE))
+                else if (boltOutputType.Equals(M3BoltOutputType.CrossCircle))
                 {
                     this.radioDXFBoltLineCircle.Checked = true;
                 }
-                else if (boltOutputType.Equals(M3BoltOutputType.CIRCLE) && isFace == true)
+                else if (boltOutputType.Equals(M3BoltOutputType.Hole) && isFace == true)
                 {
                     this.radioDXFBoltHole.Checked = true;
                 }
@@ -907,12 +907,12 @@ namespace OBDENOR.MM3D.Boundary
             {
                 this.radioDXFRectHoleRect.Checked = true;
             }
-            else if (outData.RectHoleOutputType.Equals(M3RectHoleOutputType.NONE) ||
-                     outData.RectHoleOutputType.Equals(M3RectHoleOutputType.SLOT))
+            else if (outData.RectHoleOutputType.Equals(M3RectHoleOutputType.Empty) ||
+                     outData.RectHoleOutputType.Equals(M3RectHoleOutputType.RectHole))
             {
                 this.radioDXFRectHoleRect.Checked = true;
             }
-            else if (outData.RectHoleOutputType.Equals(M3RectHoleOutputType.SAME_BOLT))
+            else if (outData.RectHoleOutputType.Equals(M3RectHoleOutputType.BoltHole))
             {
                 this.radioDXFRectHoleBolt.Checked = true;
             }
@@ -922,12 +922,12 @@ namespace OBDENOR.MM3D.Boundary
             {
                 this.radioVenusRectHoleRect.Checked = true;
             }
-            else if (outVenusData.RectHoleOutputType.Equals(M3RectHoleOutputType.NONE) ||
-                     outVenusData.RectHoleOutputType.Equals(M3RectHoleOutputType.SLOT))
+            else if (outVenusData.RectHoleOutputType.Equals(M3RectHoleOutputType.Empty) ||
+                     outVenusData.RectHoleOutputType.Equals(M3RectHoleOutputType.RectHole))
             {
                 this.radioVenusRectHoleRect.Checked = true;
             }
-            else if (outVenusData.RectHoleOutputType.Equals(M3RectHoleOutputType.SAME_BOLT))
+            else if (outVenusData.RectHoleOutputType.Equals(M3RectHoleOutputType.BoltHole))
             {
                 this.radioVenusRectHoleBolt.Checked = true;
             }

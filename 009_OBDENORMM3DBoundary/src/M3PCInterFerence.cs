@@ -1,12 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using OBDENOR.Common.Control;
-using OBDENOR.Common.Control.Extra;
 using OBDENOR.Common.Entity.Extra;
-using OBDENOR.Common.Util;
-using OBDENOR.WinControls.Extra;
-using OBDENOR.MM3D.Component;
 using OBDENOR.MM3D.Control;
 using OBDENOR.MM3D.Entity;
 using OBDENOR.MM3D.Model;
@@ -180,16 +175,16 @@ namespace OBDENOR.MM3D.Boundary
         /// <param name="e">イベント情報</param>
         private void OnExecuteProcessProgressed(object sender, ProcessProgressEventArgs e)
         {
-            // Events of type None are dropped so they do not overwrite the status text.
-            if (e.ProcessProgressType.Equals(ProcessProgressType.None))
+            // Events of type SimpleMessage are dropped so they do not overwrite the status text.
+            if (e.ProcessProgressType.Equals(ProcessProgressType.SimpleMessage))
             {
                 return;
             }
 
             // ステータスメッセージ
             string processName = executeName + " 実行中．．．";
-            // Finish shows the completed message; every other type shows the running message.
-            if (e.ProcessProgressType.Equals(ProcessProgressType.Finish))
+            // End shows the completed message; every other type shows the running message.
+            if (e.ProcessProgressType.Equals(ProcessProgressType.End))
             {
                 processName = executeName + "実行 完了";
             }

@@ -134,7 +134,7 @@ namespace OBDENOR.MM3D.Boundary
 			}
 
 			//Vnsファイルの追加
-			string message = securityInfo.GetSecurityMessage(FunctionTypes.VNS出力);
+			string message = securityInfo.GetSecurityMessage(FunctionTypes.VnsOutput);
 			// An empty message means the function is permitted; only then are the viewer-open menu
 			// item and button created.
 			if (message.Equals(string.Empty))
@@ -183,9 +183,9 @@ namespace OBDENOR.MM3D.Boundary
 			//バージョン名称
 			string securityVersionName = "Ver.1.0.0";
 			//その他出力除外ツール：これはv1.1.0が前提
-			string securityMessage64 = securityInfo.GetSecurityMessage(FunctionTypes.その他出力除外ツール);
+			string securityMessage64 = securityInfo.GetSecurityMessage(FunctionTypes.Measure);
 			//配筋干渉ツール：これはv1.1.0が前提
-			string securityMessage16 = securityInfo.GetSecurityMessage(FunctionTypes.配筋干渉ツール);
+			string securityMessage16 = securityInfo.GetSecurityMessage(FunctionTypes.InterferenceCheck);
 			//10.17_配筋干渉ツールが使えるとき以外はバージョンVer1.1.0
 			if (securityMessage64.Equals(string.Empty))
 			{
@@ -201,7 +201,7 @@ namespace OBDENOR.MM3D.Boundary
 			//v1.2.0
 			//PC鋼材干渉ツール
 			bool isPcInterFerenceVersion = false;
-			string securityMessage128 = securityInfo.GetSecurityMessage(FunctionTypes.PC鋼材干渉ツール);
+			string securityMessage128 = securityInfo.GetSecurityMessage(FunctionTypes.PcBridge);
 			//v1.2.0機能と出力ツールがOK
 			if (isVersion110 && securityMessage128.Equals(string.Empty))
 			{
@@ -1367,7 +1367,7 @@ namespace OBDENOR.MM3D.Boundary
 
 			//権限チェック
 			M3SecurityInfo securityInfo = M3SecurityInfo.GetInstance();
-			string msg = securityInfo.GetSecurityMessage(FunctionTypes.VNS出力);
+			string msg = securityInfo.GetSecurityMessage(FunctionTypes.VnsOutput);
 			// An empty message means the function is permitted; any other message is shown as the
 			// error.
 			if (!msg.Equals(string.Empty))

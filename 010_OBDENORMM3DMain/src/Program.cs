@@ -70,15 +70,15 @@ namespace OBDENOR.MM3D.Main
 
                         if (!result.Equals(SecurityCheckResultType.OK))
                         {
-                            if (result.Equals(SecurityCheckResultType.LimitOver))
+                            if (result.Equals(SecurityCheckResultType.UseLimitError))
                             {
                                 MessageBox.Show("使用期限を過ぎています。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
-                            else if (result.Equals(SecurityCheckResultType.NoUserData))
+                            else if (result.Equals(SecurityCheckResultType.UserEntryError))
                             {
                                 MessageBox.Show("ユーザーが登録されていません。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
-                            else if (result.Equals(SecurityCheckResultType.NoAuthority))
+                            else if (result.Equals(SecurityCheckResultType.UseVersionError))
                             {
                                 MessageBox.Show("このバージョンを使用する権限がありません。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
@@ -106,15 +106,15 @@ namespace OBDENOR.MM3D.Main
 
                     if (!result.Equals(SecurityCheckResultType.OK))
                     {
-                        if (result.Equals(SecurityCheckResultType.LimitOver))
+                        if (result.Equals(SecurityCheckResultType.UseLimitError))
                         {
                             MessageBox.Show("使用期限を過ぎています。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
-                        else if (result.Equals(SecurityCheckResultType.NoUserData))
+                        else if (result.Equals(SecurityCheckResultType.UserEntryError))
                         {
                             MessageBox.Show("ユーザーが登録されていません。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
-                        else if (result.Equals(SecurityCheckResultType.NoAuthority))
+                        else if (result.Equals(SecurityCheckResultType.UseVersionError))
                         {
                             MessageBox.Show("このバージョンを使用する権限がありません。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
@@ -157,7 +157,7 @@ namespace OBDENOR.MM3D.Main
                     result = SecurityManager.CheckSecurity(keyFile);
                     if (!result.Equals(SecurityCheckResultType.OK))
                     {
-                        if (result.Equals(SecurityCheckResultType.NoUserData))
+                        if (result.Equals(SecurityCheckResultType.UserEntryError))
                         {
                             MessageBox.Show("MM3D3.keyのユーザーが登録されていません。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
@@ -218,8 +218,8 @@ namespace OBDENOR.MM3D.Main
                 else
                 {
                     // 出力ビューアフォーム生成
-                    string writeInfo05 = securityInfo.GetSecurityMessage(OBDENOR.MM3D.Entity.FunctionTypes.THICKNESS_ANALYZE);
-                    string writeInfo06 = securityInfo.GetSecurityMessage(OBDENOR.MM3D.Entity.FunctionTypes.STOCKSHAPE_OUTPUT);
+                    string writeInfo05 = securityInfo.GetSecurityMessage(OBDENOR.MM3D.Entity.FunctionTypes.Measure);
+                    string writeInfo06 = securityInfo.GetSecurityMessage(OBDENOR.MM3D.Entity.FunctionTypes.InterferenceCheck);
 
                     string version = "Ver.1.0.0";
                     if (writeInfo05.Equals(string.Empty))

@@ -127,7 +127,7 @@ namespace OBDENOR.MM3D.Control
         }
 
         //Mesh三角面と斜め面判定
-        private int meshCheck(OBDENORPoint3D p1, OBDENORPoint3D p2, OBDENORPoint3D p3)
+        internal static int meshCheck(OBDENORPoint3D p1, OBDENORPoint3D p2, OBDENORPoint3D p3)
         {
 
             // Tolerance on the Y coordinate after each shozhx call; any of the three results under
@@ -155,7 +155,7 @@ namespace OBDENOR.MM3D.Control
 
         }
         //Mesh→Solid
-        private void meshToSolid(StreamWriter writer, OBDENORPoint3D p1, OBDENORPoint3D p2, OBDENORPoint3D p3, double tt, double rStlThick)
+        internal static void meshToSolid(StreamWriter writer, OBDENORPoint3D p1, OBDENORPoint3D p2, OBDENORPoint3D p3, double tt, double rStlThick)
         {
             double rThick = tt;
             // The solid is never thinner than rStlThick, even when tt is smaller or negative.
@@ -188,7 +188,7 @@ namespace OBDENOR.MM3D.Control
         }
 
         //Mesh三角面の出力
-        private void meshOut(StreamWriter writer, OBDENORPoint3D p1, OBDENORPoint3D p2, OBDENORPoint3D p3)
+        internal static void meshOut(StreamWriter writer, OBDENORPoint3D p1, OBDENORPoint3D p2, OBDENORPoint3D p3)
         {
             OBDENORPoint3D ex = M3Basic.ExteriorTriangle(p1, p2, p3);
             // "G" formatting follows the current culture, so under a locale with comma decimals
