@@ -612,6 +612,9 @@ namespace OBDENOR.MM3D.Boundary
             DataGridViewRow row = dataGridLayer.Rows[e.RowIndex];
             DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)row.Cells[e.ColumnIndex];
             M3Layer layer = (M3Layer)row.Tag;
+            // Mono raises this event already while Rows.Add fills a new row, before its Tag holds
+            // the layer; the color cell set after the Tag raises it again.
+            if (layer == null) return;
 
             if (column.Equals(columnLayerName))
             {
