@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using OBDENOR.Common.Basic;
 using OBDENOR.Common.WinControl.Extra;
 using OBDENOR.MM3D.Boundary;
 using OBDENOR.MM3D.Entity;
@@ -32,20 +33,28 @@ namespace Tests.MM3D
 
         /// <summary>
         /// Starts the main window as Program.Main does after a passed check, with a model as
-        /// the first argument; any other window that shows up (an error box) is noted and closed.
+        /// the first argument and a fresh user (no saved Initial.config). Each other window on
+        /// top (a dialog, an error box) is noted once and offered to answer; unanswered, it is closed.
         /// </summary>
-        private static List<string> RunMainWindow(string modelPath, Action<M3ParentForm> check)
+        internal static List<string> RunMainWindow(string modelPath, Action<M3ParentForm> check, Func<Form, bool> answer = null)
         {
+            File.Delete(Path.Combine(OBDENORBasic.GetUserApplicationDataDirName(), "Initial.config"));
             List<string> otherWindows = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            HashSet<Form> pending = new HashSet<Form>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
+                if (top == null || top is M3ParentForm || top.MdiParent != null || top is SplashDialog) return;
+                if (seen.Add(top)) otherWindows.Add(top.Text);
+                // Answered after the tick, so that a box the answer opens gets its own ticks.
+                if (!pending.Add(top)) return;
+                top.BeginInvoke(new Action(() =>
                 {
-                    if (form is M3ParentForm || form.MdiParent != null || form is SplashDialog) continue;
-                    otherWindows.Add(form.Text + ": " + string.Join(" ", form.Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Text)));
-                    form.Close();
-                }
+                    if (answer == null || !answer(top)) top.Close();
+                    pending.Remove(top);
+                }));
             };
             timer.Start();
             // Program.Main shows unhandled exceptions of the window in a message box.
@@ -62,6 +71,23 @@ namespace Tests.MM3D
             timer.Dispose();
             Application.ThreadException -= onException;
             return otherWindows;
+        }
+
+        internal static T FindControl<T>(System.Windows.Forms.Control owner, string name) where T : System.Windows.Forms.Control
+        {
+            return (T)owner.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Selects the child form's node in the form tree, as a click on it does.
+        /// </summary>
+        internal static T ShowChildForm<T>(M3ParentForm parent) where T : Form
+        {
+            T child = parent.MdiChildren.OfType<T>().Single();
+            FormTreeView tree = FindTree(parent);
+            tree.SelectedNode = ((TreeView)tree).Nodes.Cast<FormTreeNode>().Single(n => n.Form == child);
+            Application.DoEvents();
+            return child;
         }
 
         private static FormTreeView FindTree(System.Windows.Forms.Control control)
