@@ -121,13 +121,14 @@ namespace Tests.MM3D
                 dxfPath = output.Controls.Find("textDXFFile", true)[0].Text;
                 M3OutputAreaForm area = parent.MdiChildren.OfType<M3OutputAreaForm>().Single();
                 ListView list = (ListView)area.Controls.Find("listOutputSet", true)[0];
-                areaItems = string.Join(",", list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+                areaItems = string.Join(",", list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t))
+                    + " | " + string.Join(",", list.Columns.Cast<ColumnHeader>().Skip(1).Select(c => c.Text));
             });
 
             Assert.Empty(errors);
             Assert.Equal(new[] { "出力範囲設定", "色、レイヤー設定", "干渉チェック", "PC橋干渉チェック", "3D出力", "その他出力" }, nodes);
             Assert.Equal(Path.ChangeExtension(model, ".dxf"), dxfPath);
-            Assert.Equal(@"Bridge\Girder\Flange,Bridge\Girder\Web", areaItems);
+            Assert.Equal(@"Bridge\Girder\Flange,Bridge\Girder\Web | 部材種類", areaItems);
         }
 
         [Fact]
