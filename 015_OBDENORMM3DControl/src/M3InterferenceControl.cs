@@ -646,8 +646,6 @@ namespace OBDENOR.MM3D.Control
             if (member.EdgeFace != null)
             {
                 MdPipeEdgeFace edgeFace = member.EdgeFace;
-                // The converted cut faces are built here but are not assigned to the pipe member
-                // in this method.
                 InPipeEdgeFace interFace = new InPipeEdgeFace(edgeFace.IsStartCut, edgeFace.IsEndCut);
 
                 foreach (MdFacePoint point in edgeFace.StartFacePoints)
@@ -661,7 +659,7 @@ namespace OBDENOR.MM3D.Control
                     InFacePoint interPoint = new InFacePoint(point.X, point.Y, point.Z);
                     interFace.EndFacePoints.Add(interPoint);
                 }
-                
+                interPipeMember.EdgeFace = interFace;
             }
 
             return interPipeMember;
