@@ -88,6 +88,11 @@ namespace Viewer
                     FormControl_Batch.Load();
                     break;
 
+                //バッチファイル保存
+                case "Ribbon_Menu_SaveBatch":
+                    FormControl_Batch.BitBtn5Click();
+                    break;
+
                 //背景画像を読み込む
                 case "Ribbon_Menu_BackImageOn":
                     FormControl_MainView.Menu_BackImageOnClick();

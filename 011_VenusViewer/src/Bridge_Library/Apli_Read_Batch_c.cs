@@ -46,6 +46,7 @@ namespace Bridge_Library
             if (vFilePath == null || !File.Exists(vFilePath.sString)) return -1;
 
             VI_InqCancel.faFlg = 0;
+            VI_InqPause.faFlg = 0;
             sx_bRemBlock = false;
             string[] sLines = File.ReadAllLines(vFilePath.sString, ShiftJis);
             using (VVL_AnsiString vCmd = new VVL_AnsiString())
@@ -54,6 +55,8 @@ namespace Bridge_Library
                 for (int i = 0; i < sLines.Length; i++)
                 {
                     if (sLines[i].Trim().Length == 0 || sLines[i].StartsWith("#")) continue;
+                    // 一時停止（Space）の間は再開（Enter）・中止（Esc）を待つ
+                    while (VI_InqPause.faFlg == 1 && VI_InqCancel.faFlg == 0) { Application.DoEvents(); Thread.Sleep(50); }
                     VVL_IS eError, eStop;
                     vCmd.sString = sLines[i];
                     Load2(vCmd, i + 1, &eError, &eStop, vLog);
@@ -140,7 +143,8 @@ namespace Bridge_Library
                     VVL_ViewManage.SetViewpoint(nVport, tV, tRef, tUp);
                     break;
                 case "WAIT":
-                    for (int i = 0; i < dNums[0] * 10 && VI_InqCancel.faFlg == 0; i++) Thread.Sleep(100);
+                    // 待つ間もキー（一時停止・中止）を受ける
+                    for (int i = 0; i < dNums[0] * 10 && VI_InqCancel.faFlg == 0; i++) { Application.DoEvents(); Thread.Sleep(100); }
                     break;
                 case "HOLD":
                     VI_InqHold.faFlg = 1;

@@ -1,0 +1,405 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
+using VenusViewer;
+using Viewer;
+using Xunit;
+
+namespace Tests.Viewer
+{
+    /// <summary>
+    /// The Viewer's file jobs, driven from the ribbon, the view and the panels as the user drives
+    /// them: open .vns/.dxf and .vnp, save .vnp, the animation batch (.vnb) and its editor.
+    /// </summary>
+    public class FileJobsTests
+    {
+        static readonly string DataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Viewer", "Files");
+
+        [Fact]
+        public void OpenDataFromTheMenuHandsTheFileToTheEngine()
+        {
+            Form_MainFrame frm = ViewerApp.MainFrame;
+            string dxf = Path.Combine(ViewerApp.TempDir("OpenData"), "橋梁.dxf");
+            File.WriteAllText(dxf, "0\nEOF\n");
+
+            Dialogs.Answer(() => Ui.Tool("Ribbon_Menu_ReadFile"), Dialogs.File(dxf));
+
+            Assert.Equal(dxf, PlanPath());
+            Assert.Equal(new[] { dxf }, Module1.PlanDataFiles().ToArray());
+            Assert.Equal("ファイルを読込みました。", frm.toolStripStatusLabel1.Text);
+            Assert.EndsWith("橋梁.dxf]", frm.Text);
+        }
+
+        [Fact]
+        public void FilesDroppedOnTheViewOpenByTheirType()
+        {
+            string dir = ViewerApp.TempDir("Drop");
+            string vns = Path.Combine(dir, "drop.vns"), jpg = Path.Combine(dir, "photo.jpg");
+            File.WriteAllText(vns, "<Bridge/>");
+
+            // Images, several files at once and other types are not taken.
+            Assert.Equal(DragDropEffects.None, Ui.DragEnter(jpg));
+            Assert.Equal(DragDropEffects.None, Ui.DragEnter(vns, vns));
+            Assert.Equal(DragDropEffects.None, Ui.DragEnter(Path.Combine(dir, "a.txt")));
+            Assert.Equal(DragDropEffects.All, Ui.DragEnter(vns));
+            Ui.Drop(vns);
+
+            Assert.Equal(vns, PlanPath());
+            Assert.Equal(new[] { vns }, Module1.PlanDataFiles().ToArray());
+
+            // A dropped batch runs.
+            Assert.Equal(DragDropEffects.All, Ui.DragEnter(Path.Combine(DataDir, "Animation.vnb")));
+            Ui.Drop(Path.Combine(DataDir, "Animation.vnb"));
+            Assert.Equal(new[] { 300.0, -100, 80, 30, 20, 5 }, Ui.ViewPoint());
+        }
+
+        [Fact]
+        public void SavedPlanOpensAgainWithItsDataFile()
+        {
+            Form_MainFrame frm = ViewerApp.MainFrame;
+            string dir = ViewerApp.TempDir("Plan");
+            string vns = Path.Combine(dir, "桁.vns"), other = Path.Combine(dir, "other.vns"), vnp = Path.Combine(dir, "計画.vnp");
+            File.WriteAllText(vns, "<Bridge/>");
+            File.WriteAllText(other, "<Bridge/>");
+            Assert.Equal(VVL_RC.OK, FormControl_MainFrame.FileRead(vns));
+
+            Dialogs.Answer(() => Ui.Tool("Ribbon_Menu_SaveFile"), Dialogs.File(vnp));
+
+            Assert.Equal("ファイルを書込みました。", frm.toolStripStatusLabel1.Text);
+            Assert.Equal(new[] { "計画.vnp", "桁.vns", "other.vns" }.OrderBy(n => n), Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n));
+
+            Assert.Equal(VVL_RC.OK, FormControl_MainFrame.FileRead(other));
+            Dialogs.Answer(() => Ui.Tool("Ribbon_Menu_ReadPlan"), Dialogs.File(vnp));
+
+            Assert.Equal(vnp, PlanPath());
+            Assert.Equal(new[] { vns }, Module1.PlanDataFiles().ToArray());
+            Assert.EndsWith("計画.vnp]", frm.Text);
+        }
+
+        [Fact]
+        public void RenamedPlanOpensFromItsOwnFolder()
+        {
+            string dir = ViewerApp.TempDir("PlanRenamed");
+            string vns = Path.Combine(dir, "data.vns"), saved = Path.Combine(dir, "a.vnp");
+            File.WriteAllText(vns, "<Bridge/>");
+            Assert.Equal(VVL_RC.OK, FormControl_MainFrame.FileRead(vns));
+            Assert.Equal(VVL_RC.OK, FormControl_MainFrame.FileWrite(saved));
+            string copy = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "copy")).FullName, "b.vnp");
+            File.Move(saved, copy);
+            Module1.PlanDataFiles().Clear();
+
+            // The archive still holds a.vdh and a.pln: they are unpacked beside it and copied to b's name.
+            Assert.Equal(VVL_RC.OK, FormControl_MainFrame.FileRead(copy));
+
+            Assert.Equal(new[] { vns }, Module1.PlanDataFiles().ToArray());
+            Assert.Equal(copy, PlanPath());
+        }
+
+        [Fact]
+        public void LoadedBatchRunsToItsEnd()
+        {
+            Form_MainFrame frm = ViewerApp.MainFrame;
+            Ui.SetViewPoint(0, 0, 0, 1, 1, 1);
+
+            List<string> said = Dialogs.Answer(() => Ui.Tool("Ribbon_Menu_LoadBatch"), Dialogs.File(Path.Combine(DataDir, "Animation.vnb")), Dialogs.Press(DialogResult.OK));
+
+            Assert.Equal("アニメーション:アニメーションを終了します。", said[1]);
+            Assert.Equal("アニメーション実行完了。", frm.toolStripStatusLabel1.Text);
+            Assert.Equal(new[] { 300.0, -100, 80, 30, 20, 5 }, Ui.ViewPoint());
+        }
+
+        [Fact]
+        public void FullScreenBatchRunsInItsOwnWindowAndComesBack()
+        {
+            Form_MainFrame frm = ViewerApp.MainFrame;
+            Form_MainView view = ViewerApp.MainView;
+            bool topLevelDuringRun = false;
+
+            Dialogs.Answer(() => Ui.Tool("Ribbon_Batch_DoFull"), Dialogs.File(Path.Combine(DataDir, "Animation.vnb")),
+                f => { topLevelDuringRun = view.TopLevel && view.Parent == null; f.DialogResult = DialogResult.OK; });
+
+            Assert.True(topLevelDuringRun);
+            Assert.Same(frm.panel_Center, view.Parent);
+            Assert.Equal(DockStyle.Fill, view.Dock);
+        }
+
+        [Fact]
+        public void KeysOnTheViewPauseResumeAndStopABatch()
+        {
+            string vnb = Path.Combine(ViewerApp.TempDir("BatchKeys"), "keys.vnb");
+            File.WriteAllLines(vnb, new[]
+            {
+                "WAIT               1.0",
+                "SETVIEW            VIEW,1,2,3,REF,4,5,6",
+                "WAIT               5.0",
+                "SETVIEW            VIEW,7,8,9,REF,1,1,1",
+            }, Encoding.GetEncoding(932));
+            Ui.SetViewPoint(0, 0, 0, 0, 0, 1);
+            DateTime start = DateTime.Now;
+            double[] whilePaused = null;
+            int step = 0;
+            Timer keys = new Timer { Interval = 50 };
+            keys.Tick += (s, e) =>
+            {
+                if (step == 0) { Ui.Key(Keys.Space); step = 1; }
+                else if (step == 1 && (DateTime.Now - start).TotalSeconds > 2.0) { whilePaused = Ui.ViewPoint(); Ui.Key(Keys.Return); step = 2; }
+                else if (step == 2 && Ui.ViewPoint()[0] == 1) { Ui.Key(Keys.Escape); step = 3; }
+            };
+            keys.Start();
+            List<string> said;
+            try
+            {
+                said = Dialogs.Answer(() => FormControl_MainView_Drop(vnb), Dialogs.Press(DialogResult.OK));
+            }
+            finally
+            {
+                keys.Dispose();
+            }
+
+            Assert.Equal(new[] { 0.0, 0, 0, 0, 0, 1 }, whilePaused);
+            Assert.Equal(new[] { 1.0, 2, 3, 4, 5, 6 }, Ui.ViewPoint());
+            Assert.Equal("エラー:ファイルの読込みに失敗しました。", said[0]);
+            Assert.True((DateTime.Now - start).TotalSeconds < 5.0);
+        }
+
+        [Fact]
+        public void BatchEditorBuildsChecksAndSavesCommands()
+        {
+            Form_MainFrame frm = ViewerApp.MainFrame;
+            Form_BatchFile batch = ViewerApp.Form<Form_BatchFile>();
+            string vnb = Path.Combine(ViewerApp.TempDir("BatchEdit"), "編集.vnb");
+            Ui.Tool("Ribbon_Batch_Menu");
+            Assert.False(frm.ultraSplitter3.Collapsed);
+            try
+            {
+                Dialogs.Answer(() => Ui.Click(batch, "button_Load"), Dialogs.File(Path.Combine(DataDir, "Animation.vnb")));
+                Assert.Equal(new[] { "視点設定", "待ち時間0.1", "視点移動" }, batch.listView1.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                // The current view becomes a SETVIEW, followed by the default wait.
+                Ui.SetViewPoint(10, 20, 30, 1, 2, 3);
+                batch.Popup_Add_View.PerformClick();
+                // The selected wait gets the time typed into the input box; the first command goes.
+                Ui.Select(batch.listView1, 1);
+                Ui.Menu(batch.contextMenuStrip1);
+                Dialogs.Answer(() => batch.Popup_Mod_Wait.PerformClick(), Dialogs.Type("0.5"));
+                Ui.Select(batch.listView1, 0);
+                Ui.Menu(batch.contextMenuStrip1);
+                batch.Popup_Del.PerformClick();
+                string[] commands =
+                {
+                    "WAIT               0.5",
+                    "MOVEVIEW_2         VIEW1,100,-200,50,REF1,10,20,0,VIEW2,300,-100,80,REF2,30,20,5",
+                    "SETVIEW            VIEW,10,20,30,REF,1,2,3",
+                    "WAIT               1.0",
+                };
+                Assert.Equal(commands, batch.listView1.Items.Cast<ListViewItem>().Select(i => (string)i.Tag));
+
+                List<string> said = Dialogs.Answer(() => batch.button_Check.PerformClick(), Dialogs.Press(DialogResult.OK));
+                Assert.Equal("読込終了:テスト実行を終了しました。\nログファイルなし", said[0]);
+                Assert.Equal(new[] { 10.0, 20, 30, 1, 2, 3 }, Ui.ViewPoint());
+
+                said = Dialogs.Answer(() => Ui.Tool("Ribbon_Menu_SaveBatch"), Dialogs.File(vnb), Dialogs.Press(DialogResult.OK));
+                Assert.Equal("アニメーション:保存しました。", said[1]);
+                Assert.Equal(commands, File.ReadAllLines(vnb, Encoding.GetEncoding(932)));
+            }
+            finally
+            {
+                FormControl_Batch.Form_Init();
+                frm.ultraSplitter3.Collapsed = true;
+            }
+        }
+
+        static void FormControl_MainView_Drop(string path)
+        {
+            Ui.DragEnter(path);
+            Ui.Drop(path);
+        }
+
+        static string PlanPath()
+        {
+            VVL_AnsiString path = new VVL_AnsiString();
+            Bridge_Library.Apli_Plan.GetFilePath(path);
+            return path.sString;
+        }
+    }
+
+    /// <summary>What the user does on the Viewer's window: ribbon tools, drops and keys on the view.</summary>
+    internal static class Ui
+    {
+        /// <summary>Clicks a ribbon tool; a tool the ribbon does not show raises the manager's ToolClick as its item would.</summary>
+        internal static void Tool(string key)
+        {
+            Form_MainFrame frm = ViewerApp.MainFrame;
+            ToolStripItem item = Strips(frm).SelectMany(s => Items(s.Items)).FirstOrDefault(i => i.Name == key && i.Available);
+            if (item != null)
+            {
+                item.PerformClick();
+                return;
+            }
+            UltraToolbarsManager manager = frm.ultraToolbarsManager1;
+            ToolClickEventArgs args = (ToolClickEventArgs)Activator.CreateInstance(typeof(ToolClickEventArgs), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { manager.Tools[key] }, null);
+            ((ToolClickEventHandler)typeof(UltraToolbarsManager).GetField("ToolClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager))(manager, args);
+        }
+
+        static IEnumerable<ToolStrip> Strips(Control control)
+        {
+            if (control is ToolStrip) yield return (ToolStrip)control;
+            foreach (Control child in control.Controls)
+                foreach (ToolStrip strip in Strips(child)) yield return strip;
+        }
+
+        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                yield return item;
+                if (item is ToolStripDropDownItem)
+                    foreach (ToolStripItem sub in Items(((ToolStripDropDownItem)item).DropDownItems)) yield return sub;
+            }
+        }
+
+        /// <summary>Drags files over the view; the effect the view allows.</summary>
+        internal static DragDropEffects DragEnter(params string[] files)
+        {
+            DragEventArgs e = DragArgs(files);
+            Raise(ViewerApp.MainView, "OnDragEnter", e);
+            return e.Effect;
+        }
+
+        internal static void Drop(params string[] files)
+        {
+            Raise(ViewerApp.MainView, "OnDragDrop", DragArgs(files));
+        }
+
+        static DragEventArgs DragArgs(string[] files)
+        {
+            DataObject data = new DataObject(DataFormats.FileDrop, files);
+            return new DragEventArgs(data, 0, 10, 10, DragDropEffects.All, DragDropEffects.None);
+        }
+
+        /// <summary>A key pressed on the view.</summary>
+        internal static void Key(Keys key)
+        {
+            Raise(ViewerApp.MainView, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(key));
+        }
+
+        /// <summary>Selects one item of a list, as a click does.</summary>
+        internal static void Select(ListView list, int index)
+        {
+            list.SelectedItems.Clear();
+            list.Items[index].Selected = true;
+        }
+
+        /// <summary>Opens a context menu's items (its Opening event) as a right click does.</summary>
+        internal static void Menu(ContextMenuStrip menu)
+        {
+            typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+        }
+
+        /// <summary>Clicks a button of a panel form.</summary>
+        internal static void Click(Form form, string button)
+        {
+            ((Button)form.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+        }
+
+        static void Raise(Control control, string onEvent, EventArgs e)
+        {
+            typeof(Control).GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>The main view's eye and target (x, y, z each).</summary>
+        internal static double[] ViewPoint()
+        {
+            VVL_DPOINT3 eye = new VVL_DPOINT3(), target = new VVL_DPOINT3();
+            Bridge_Library.Apli_MainView.GetViewpoint(4, eye, target, null);
+            return new[] { eye.x, eye.y, eye.z, target.x, target.y, target.z };
+        }
+
+        internal static void SetViewPoint(double x, double y, double z, double tx, double ty, double tz)
+        {
+            VVL_ViewManage.SetViewpoint(4, new VVL_DPOINT3 { x = x, y = y, z = z }, new VVL_DPOINT3 { x = tx, y = ty, z = tz }, new VVL_DVECT3 { n = 1 });
+        }
+    }
+
+    /// <summary>Answers the modal dialogs that an action opens, in order, as the user would.</summary>
+    internal static class Dialogs
+    {
+        /// <summary>Runs the action; returns "caption:text" of each dialog answered.</summary>
+        internal static List<string> Answer(Action action, params Action<Form>[] answers)
+        {
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
+            HashSet<Form> done = new HashSet<Form>();
+            List<string> said = new List<string>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (queue.Count == 0) return;
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal && x.Visible && !done.Contains(x));
+                if (f == null) return;
+                done.Add(f);
+                FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                said.Add(f.Text + ":" + (text == null ? "" : text.GetValue(f)));
+                queue.Dequeue()(f);
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+            Assert.True(queue.Count == 0, "dialogs not opened: " + queue.Count + "; answered: " + string.Join(" | ", said));
+            return said;
+        }
+
+        /// <summary>Closes a dialog (message box or the Viewer's own) with the given result.</summary>
+        internal static Action<Form> Press(DialogResult result)
+        {
+            return f => f.DialogResult = result;
+        }
+
+        /// <summary>Types into the Viewer's input box and presses OK.</summary>
+        internal static Action<Form> Type(string text)
+        {
+            return f =>
+            {
+                ((Form_EditText)f).textBox1.Text = text;
+                f.DialogResult = DialogResult.OK;
+            };
+        }
+
+        /// <summary>Types the path into a file dialog and presses its open/save button.</summary>
+        internal static Action<Form> File(string path)
+        {
+            return f =>
+            {
+                object dialog = Owner(f);
+                ((ComboBox)Field(typeof(FileDialog), "fileNameComboBox").GetValue(dialog)).Text = path;
+                ((Button)Field(typeof(FileDialog), "openSaveButton").GetValue(dialog)).PerformClick();
+            };
+        }
+
+        /// <summary>Presses OK on a folder dialog, taking the folder it shows.</summary>
+        internal static Action<Form> Folder()
+        {
+            return f => ((Button)Field(typeof(FolderBrowserDialog), "okButton").GetValue(Owner(f))).PerformClick();
+        }
+
+        static object Owner(Form f)
+        {
+            return f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+        }
+
+        static FieldInfo Field(Type type, string name)
+        {
+            return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+    }
+}
