@@ -38,6 +38,7 @@ namespace Tests.Viewer
         [Fact]
         public void FilesDroppedOnTheViewOpenByTheirType()
         {
+            Assert.NotNull(ViewerApp.MainFrame);
             string dir = ViewerApp.TempDir("Drop");
             string vns = Path.Combine(dir, "drop.vns"), jpg = Path.Combine(dir, "photo.jpg");
             File.WriteAllText(vns, "<Bridge/>");
@@ -84,6 +85,7 @@ namespace Tests.Viewer
         [Fact]
         public void RenamedPlanOpensFromItsOwnFolder()
         {
+            Assert.NotNull(ViewerApp.MainFrame);
             string dir = ViewerApp.TempDir("PlanRenamed");
             string vns = Path.Combine(dir, "data.vns"), saved = Path.Combine(dir, "a.vnp");
             File.WriteAllText(vns, "<Bridge/>");
@@ -131,6 +133,7 @@ namespace Tests.Viewer
         [Fact]
         public void KeysOnTheViewPauseResumeAndStopABatch()
         {
+            Assert.NotNull(ViewerApp.MainFrame);
             string vnb = Path.Combine(ViewerApp.TempDir("BatchKeys"), "keys.vnb");
             File.WriteAllLines(vnb, new[]
             {
@@ -211,6 +214,55 @@ namespace Tests.Viewer
             {
                 FormControl_Batch.Form_Init();
                 frm.ultraSplitter3.Collapsed = true;
+            }
+        }
+
+        [Fact]
+        public void LightViewerExportZipsThePlanAndBatchWithThePassword()
+        {
+            Form_OutputLightViewer form = ViewerApp.Form<Form_OutputLightViewer>();
+            string dir = ViewerApp.TempDir("Light");
+            string vns = Path.Combine(dir, "橋.vns");
+            File.WriteAllText(vns, "<Bridge/>");
+            Assert.Equal(VVL_RC.OK, FormControl_MainFrame.FileRead(vns));
+            Form_BatchFile batch = ViewerApp.Form<Form_BatchFile>();
+            string releaseSet = Path.Combine(Bridge_Library.Apli_Plan.GetPlanPath(Bridge_Library.Apli_Plan.PATH_TYPE.SystemEnv), "AXELLightModule", "ReleaseSet");
+            try
+            {
+                batch.Popup_Add_View.PerformClick();
+                string[] commands = batch.listView1.Items.Cast<ListViewItem>().Select(i => (string)i.Tag).ToArray();
+                Ui.Tool("Ribbon_Menu_OutputViewer");
+                Assert.True(form.Visible);
+                form.textBox_JobName.Text = "工事Ａ";
+
+                // The folder dialog opens on the plan's folder.
+                List<string> said = Dialogs.Answer(() => Ui.Click(form, "button_Output"), Dialogs.Folder(), Dialogs.Press(DialogResult.OK));
+
+                Assert.Equal(":出力しました。", said[1]);
+                Assert.Equal(new[] { "AXEL3DLight.exe", "Data.dat", "Ionic.Zip.dll", "橋.vns" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+                Assert.False(Directory.Exists(Path.Combine(releaseSet, "Data")));
+                VVL_AnsiString job = new VVL_AnsiString();
+                Bridge_Library.Apli_Data.GetData(job, null, null, null);
+                Assert.Equal("工事Ａ", job.sString);
+
+                string got = ViewerApp.TempDir("LightOpened");
+                using (Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(Path.Combine(dir, "Data.dat"), new Ionic.Zip.ReadOptions { Encoding = Encoding.GetEncoding(932) }))
+                {
+                    Assert.Equal(new[] { "Data/Data.vnb", "Data/Data.vnp" }, zip.Entries.Select(e => e.FileName).OrderBy(n => n));
+                    Assert.Throws<Ionic.Zip.BadPasswordException>(() => zip["Data/Data.vnp"].Extract(Stream.Null));
+                    foreach (Ionic.Zip.ZipEntry e in zip) e.ExtractWithPassword(got, "AXEL3DLightPass");
+                }
+                // The batch editor is emptied once its commands went out.
+                Assert.Equal(0, batch.listView1.Items.Count);
+                Assert.Equal(commands, File.ReadAllLines(Path.Combine(got, "Data", "Data.vnb"), Encoding.GetEncoding(932)));
+                Module1.PlanDataFiles().Clear();
+                Assert.Equal(VVL_RC.OK, FormControl_MainFrame.FileRead(Path.Combine(got, "Data", "Data.vnp")));
+                Assert.Equal(new[] { vns }, Module1.PlanDataFiles().ToArray());
+            }
+            finally
+            {
+                FormControl_OutputLightViewer.Hide();
+                FormControl_Batch.Form_Init();
             }
         }
 

@@ -9,9 +9,15 @@ namespace VenusViewer
             return -1;
         }
 
+        /// <summary> 工事名・会社名・工事符号（ModData で書かれたもの。無ければ -1） </summary>
         internal static unsafe int GetData(int nAxn, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
         {
-            return -1;
+            string[] sNames = VenusEngine.VenusStore.Recall("plan-data-names") as string[];
+            if (sNames == null) return -1;
+            if (pJobName != null) Module1.SetAnsiText(pJobName, sNames[0]);
+            if (pFabName != null) Module1.SetAnsiText(pFabName, sNames[1]);
+            if (pJobMark != null) Module1.SetAnsiText(pJobMark, sNames[2]);
+            return 0;
         }
 
         public static unsafe int GetInspectImagePropertyData(AnsiString* pText)
@@ -29,8 +35,14 @@ namespace VenusViewer
             return -1;
         }
 
+        /// <summary> 工事名・会社名・工事符号の変更（null は変えない） </summary>
         public static unsafe int ModData(int nAxn, AnsiString* a1, AnsiString* a2, AnsiString* a3, DBOX3* pBox)
         {
+            string[] sNames = VenusEngine.VenusStore.Recall("plan-data-names") as string[] ?? new[] { "", "", "" };
+            if (a1 != null) sNames[0] = Module1.AnsiText(a1);
+            if (a2 != null) sNames[1] = Module1.AnsiText(a2);
+            if (a3 != null) sNames[2] = Module1.AnsiText(a3);
+            VenusEngine.VenusStore.Keep("plan-data-names", sNames);
             return 0;
         }
 
