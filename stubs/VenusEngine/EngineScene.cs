@@ -8,6 +8,18 @@ internal partial class Module1
 {
     // ---- entity tree ----
 
+    /// <summary>The model space (the root of what is drawn); made when first asked for.</summary>
+    internal static int ModelSpace()
+    {
+        if (VenusStore.Get(g_nModelSpaceId) == null)
+        {
+            g_nModelSpaceId = VenusStore.Create(-1, (int)VenusViewer.VVL_ENTYTYPE.GROUP, (int)VenusViewer.VVL_ENTYTYPE_MJR.GROUP, 0, "Model");
+        }
+        return g_nModelSpaceId;
+    }
+
+    private static int g_nModelSpaceId = -1;
+
     internal static unsafe int VI_GetFirstChild(int nEntyId, int* pChild)
     {
         if (VenusStore.Get(nEntyId) == null)

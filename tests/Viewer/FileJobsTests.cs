@@ -266,6 +266,86 @@ namespace Tests.Viewer
             }
         }
 
+        [Fact]
+        public void DebugFormCreatesShowsAndHidesEntitiesAndRecords()
+        {
+            Form_MainFrame frm = ViewerApp.MainFrame;
+            Form_Debug debug = ViewerApp.Form<Form_Debug>();
+            // Ctrl+Shift+left double-click on the view opens it in debug mode.
+            FormControl_Debug.Show();
+            try
+            {
+                Assert.True(debug.Visible);
+                debug.tabControl1.SelectedIndex = 2;
+                debug.text_Vertex.Text = "1.5,0,-2";
+                debug.text_VertexColR.Text = "255";
+                debug.text_VertexColG.Text = "0";
+                debug.text_VertexColB.Text = "0";
+                Ui.Click(debug, "btn_CreatePoint");
+                debug.tabControl1.SelectedIndex = 0;
+                Ui.Click(debug, "btn_ResetTree");
+
+                TreeNode space = debug.treeView1.Nodes[0].Nodes[0];
+                Assert.Equal("Set", debug.treeView1.Nodes[0].Text);
+                TreeNode point = space.Nodes.Cast<TreeNode>().Last();
+                Assert.Contains(" Point ", point.Text);
+                int id = (int)point.Tag;
+                Assert.Equal(new[] { 1.5, 0, -2 }, (double[])VenusEngine.VenusStore.Get(id).Props["point"]);
+                Assert.Equal(new[] { 255, 0, 0 }, (int[])VenusEngine.VenusStore.Get(id).Props["color"]);
+                debug.treeView1.SelectedNode = point;
+                Ui.Click(debug, "Popup_NoShow");
+                Assert.False(VenusEngine.VenusStore.Get(id).Show);
+                Ui.Click(debug, "Popup_Show");
+                Assert.True(VenusEngine.VenusStore.Get(id).Show);
+
+                // Recording locks the frame's size; creating a movie without frames says so.
+                debug.tabControl1.SelectedIndex = 1;
+                debug.btn_MovieOn.PerformClick();
+                Assert.Equal(FormBorderStyle.FixedSingle, frm.FormBorderStyle);
+                Assert.True(debug.btn_MovieOff.Enabled && !debug.btn_MovieOn.Enabled);
+                debug.btn_MovieOff.PerformClick();
+                Assert.Equal(FormBorderStyle.Sizable, frm.FormBorderStyle);
+                Assert.True(debug.btn_MovieOn.Enabled && !debug.btn_MovieOff.Enabled);
+                List<string> said = Dialogs.Answer(() => Ui.Click(debug, "btn_CreateMovie"), Dialogs.Press(DialogResult.OK));
+                Assert.Equal(":録画されていません。", said[0]);
+            }
+            finally
+            {
+                FormControl_Debug.Hide();
+            }
+        }
+
+        [Fact]
+        public void DebugExportZipsTheProgramFolderWithItsData()
+        {
+            Assert.NotNull(ViewerApp.MainFrame);
+            string exe = Bridge_Library.Apli_Plan.GetPlanPath(Bridge_Library.Apli_Plan.PATH_TYPE.Exe);
+            string vns = Path.Combine(exe, "Data", "Data.vns");
+            string dat = Path.Combine(ViewerApp.TempDir("DebugExport"), "Data.dat");
+
+            // Without Data/Data.vns (or .vnp) beside the program it only warns.
+            List<string> said = Dialogs.Answer(FormControl_Debug.ExportViewerLight, Dialogs.Press(DialogResult.OK));
+            Assert.StartsWith("警告:Exeと同階層に「Data」フォルダ", said[0]);
+            File.WriteAllText(vns, "<Bridge/>");
+            try
+            {
+                said = Dialogs.Answer(FormControl_Debug.ExportViewerLight, Dialogs.File(dat), Dialogs.Press(DialogResult.OK));
+
+                Assert.Equal(":出力しました。", said[1]);
+                using (Ionic.Zip.ZipFile zip = Ionic.Zip.ZipFile.Read(dat))
+                {
+                    Assert.Contains("BridgeViewer.exe", zip.EntryFileNames);
+                    MemoryStream data = new MemoryStream();
+                    zip["Data/Data.vns"].ExtractWithPassword(data, "ZIP_PASSWORD_PLACEHOLDER");
+                    Assert.Equal("<Bridge/>", Encoding.UTF8.GetString(data.ToArray()));
+                }
+            }
+            finally
+            {
+                File.Delete(vns);
+            }
+        }
+
         static void FormControl_MainView_Drop(string path)
         {
             Ui.DragEnter(path);
@@ -353,10 +433,12 @@ namespace Tests.Viewer
             typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
         }
 
-        /// <summary>Clicks a button of a panel form.</summary>
-        internal static void Click(Form form, string button)
+        /// <summary>Clicks a button or menu item of a form.</summary>
+        internal static void Click(Form form, string name)
         {
-            ((Button)form.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+            object control = form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            if (control is Button) ((Button)control).PerformClick();
+            else ((ToolStripItem)control).PerformClick();
         }
 
         static void Raise(Control control, string onEvent, EventArgs e)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 
+using VenusEngine;
 using VenusViewer;
 
 // ビューワ（006）が呼ぶブリッジ・ライブラリの操作。描画・ピック・表示制御はエンジンの仕事で、
@@ -67,7 +68,15 @@ namespace Bridge_Library
 
     partial class Apli_Debug
     {
-        public static int CreatePoint(VVL_DPOINT3 vPnt, int nR, int nG, int nB) { return 0; }
+        /// <summary> 点をモデル空間に作る（位置と色を持つ） </summary>
+        public static int CreatePoint(VVL_DPOINT3 vPnt, int nR, int nG, int nB)
+        {
+            if (vPnt == null) return -1;
+            int nEntyId = VenusStore.Create(Module1.ModelSpace(), (int)VVL_ENTYTYPE.GEOM, (int)VVL_ENTYTYPE_MJR.POINTS, (int)VVL_ENTYTYPE_MNR_POINTS.POINT, "Point");
+            VenusStore.Get(nEntyId).Props["point"] = new[] { vPnt.x, vPnt.y, vPnt.z };
+            VenusStore.Get(nEntyId).Props["color"] = new[] { nR, nG, nB };
+            return 0;
+        }
     }
 
     partial class Apli_Grid

@@ -278,6 +278,14 @@ namespace VenusViewer
             return 0;
         }
 
-        public static unsafe int GetRendInfoEx(int* pMdlEnty, int* pPmiEnty, int* pRcEnty, int* pSymEnty) { return -1; }
+        /// <summary> 描画の空間（モデル・PMI・RC・分解）。スタンドインにはモデル空間だけがある（無い空間は -1） </summary>
+        public static unsafe int GetRendInfoEx(int* pMdlEnty, int* pPmiEnty, int* pRcEnty, int* pSymEnty)
+        {
+            if (pMdlEnty != null) *pMdlEnty = Module1.ModelSpace();
+            if (pPmiEnty != null) *pPmiEnty = -1;
+            if (pRcEnty != null) *pRcEnty = -1;
+            if (pSymEnty != null) *pSymEnty = -1;
+            return 0;
+        }
     }
 }
