@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -346,6 +347,104 @@ namespace Tests.Viewer
             }
         }
 
+        [Fact]
+        public void MemoLinkOpensTheFileBesideThePlan()
+        {
+            Form_Memo memo = ViewerApp.Form<Form_Memo>();
+            string dir = ViewerApp.TempDir("Memo");
+            string vns = Path.Combine(dir, "plan.vns"), script = Path.Combine(dir, "図面", "open.sh"), marker = Path.Combine(dir, "opened");
+            File.WriteAllText(vns, "<Bridge/>");
+            Directory.CreateDirectory(Path.GetDirectoryName(script));
+            // The linked file stands for a document: it notes the path it was started as.
+            File.WriteAllText(script, "#!/bin/sh\necho \"$0\" > \"" + marker + "\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
+            Assert.Equal(VVL_RC.OK, FormControl_MainFrame.FileRead(vns));
+            string cwd = Environment.CurrentDirectory;
+            try
+            {
+                FormControl_Memo.SetText("工事メモ\nリンク=図面/open.sh\nリンク=none.pdf");
+                Assert.Equal(Color.Blue, Ui.ColorAt(memo.richTextBox_Memo, "図面/open.sh"));
+
+                // A click on a link line (the panel passes on plain left clicks).
+                memo.richTextBox_Memo.Select(memo.richTextBox_Memo.Text.IndexOf("open.sh"), 0);
+                FormControl_Memo.richTextBox_Memo_SelectionChanged();
+                for (int i = 0; i < 100 && !File.Exists(marker); i++) System.Threading.Thread.Sleep(50);
+                Assert.Equal(script, File.ReadAllText(marker).Trim());
+
+                memo.richTextBox_Memo.Select(memo.richTextBox_Memo.Text.IndexOf("none"), 0);
+                List<string> said = Dialogs.Answer(FormControl_Memo.richTextBox_Memo_SelectionChanged, Dialogs.Press(DialogResult.OK));
+                Assert.Equal("警告:ファイルが存在しません。\n" + Path.Combine(dir, "none.pdf"), said[0]);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                FormControl_Memo.SetText("");
+            }
+        }
+
+        [Fact]
+        public void HelpVersionAndSplashShowTheProgramsFiles()
+        {
+            Form_Version version = ViewerApp.Form<Form_Version>();
+            Form_Splash splash = ViewerApp.Form<Form_Splash>();
+
+            // Help opens this PDF with the program associated to it.
+            string help = Bridge_Library.Apli_Plan.GetPlanFile(Bridge_Library.Apli_Plan.FILE_TYPE.Help);
+            string pdf = File.ReadAllText(help, Encoding.ASCII);
+            Assert.StartsWith("%PDF-", pdf);
+            Assert.EndsWith("%%EOF\n", pdf);
+            Ui.Tool("Ribbon_Menu_Help_Open");
+
+            string[] shown = null;
+            Dialogs.Answer(() => Ui.Tool("Ribbon_Menu_Help_Version"), f => { shown = new[] { version.label_Application.Text, version.richTextBox1.Text }; f.DialogResult = DialogResult.OK; });
+            Assert.Matches(@"^AXEL ビューワ \(Ver \d+\.\d+\.\d+\)$", shown[0]);
+            Assert.Equal("3D描画エンジン：スタンドイン（描画なし）\n", shown[1]);
+
+            Assert.Equal(new Size(480, 300), splash.pictureBox1.Image.Size);
+            Assert.Equal(new Size(480, 300), splash.Size);
+        }
+
+        [Fact]
+        public void WaitAndGuidePopupsFollowTheirCallers()
+        {
+            Form_Wait wait = ViewerApp.Form<Form_Wait>();
+            Form_Guid guid = ViewerApp.Form<Form_Guid>();
+            Form_Menu menu = ViewerApp.Form<Form_Menu>();
+
+            // The engine drives the wait window through the bridge's callbacks.
+            Bridge_Library.FormControl_Wait.Show();
+            Bridge_Library.FormControl_Wait.Set_Progress(40);
+            Assert.True(wait.Visible && wait.progressBar1.Visible);
+            Assert.Equal(40, wait.progressBar1.Value);
+            Bridge_Library.FormControl_Wait.Hide();
+            Assert.False(wait.Visible);
+            Assert.Equal(0, wait.progressBar1.Value);
+
+            bool help = menu.checkBox_Mouse.Checked;
+            try
+            {
+                menu.checkBox_Mouse.Checked = false;
+                Ui.Tool("Ribbon_Measure_Step1");
+                Assert.False(guid.Visible);
+                Ui.Tool("Ribbon_Measure_Clear");
+
+                // With mouse help on, the hint shows for 1.5 s.
+                menu.checkBox_Mouse.Checked = true;
+                Ui.Tool("Ribbon_Measure_Step1");
+                Assert.True(guid.Visible);
+                Assert.Equal("１点目を指定してください。", guid.label1.Text);
+                DateTime shownAt = DateTime.Now;
+                while (guid.Visible && (DateTime.Now - shownAt).TotalSeconds < 5) ViewerApp.Pump();
+                Assert.False(guid.Visible);
+                Assert.InRange((DateTime.Now - shownAt).TotalSeconds, 1.2, 5);
+            }
+            finally
+            {
+                Ui.Tool("Ribbon_Measure_Clear");
+                menu.checkBox_Mouse.Checked = help;
+            }
+        }
+
         static void FormControl_MainView_Drop(string path)
         {
             Ui.DragEnter(path);
@@ -431,6 +530,13 @@ namespace Tests.Viewer
         internal static void Menu(ContextMenuStrip menu)
         {
             typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+        }
+
+        /// <summary>The colour a rich text shows the first occurrence of a text in.</summary>
+        internal static Color ColorAt(RichTextBox box, string text)
+        {
+            box.Select(box.Text.IndexOf(text), text.Length);
+            return box.SelectionColor;
         }
 
         /// <summary>Clicks a button or menu item of a form.</summary>
