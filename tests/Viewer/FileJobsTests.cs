@@ -17,9 +17,15 @@ namespace Tests.Viewer
     /// The Viewer's file jobs, driven from the ribbon, the view and the panels as the user drives
     /// them: open .vns/.dxf and .vnp, save .vnp, the animation batch (.vnb) and its editor.
     /// </summary>
-    public class FileJobsTests
+    public class FileJobsTests : IDisposable
     {
         static readonly string DataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Viewer", "Files");
+
+        /// <summary>The Viewer is left with the plan it started with.</summary>
+        public void Dispose()
+        {
+            FormControl_MainFrame.FileRead(ViewerApp.ReservedPlan);
+        }
 
         [Fact]
         public void OpenDataFromTheMenuHandsTheFileToTheEngine()

@@ -92,8 +92,18 @@ namespace Tests.Viewer
             // the main frame's Shown event reads it in InitRun7.
             typeof(Apli_Manager).GetField("sx_sLoadPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, planPath);
             mainFrame.Show();
-            Pump();
+            // The Shown event reads the reserved plan; other tests open other files later.
+            VVL_AnsiString vPath = new VVL_AnsiString();
+            for (int i = 0; i < 100 && vPath.sString != planPath; i++)
+            {
+                Pump();
+                Bridge_Library.Apli_Plan.GetFilePath(vPath);
+            }
+            StartedPlan = vPath.sString;
         }
+
+        /// <summary>The plan open once the start was over.</summary>
+        internal static string StartedPlan { get; private set; }
 
         /// <summary>Lets the message loop run, as Application.Run would between user actions.</summary>
         internal static void Pump()

@@ -14,12 +14,6 @@ namespace Tests.Viewer
         {
             Form_MainFrame pFrm = ViewerApp.MainFrame;
             string sPlan = ViewerApp.ReservedPlan;
-            VVL_AnsiString vPath = new VVL_AnsiString();
-            for (int i = 0; i < 100 && vPath.sString != sPlan; i++)
-            {
-                ViewerApp.Pump();
-                Bridge_Library.Apli_Plan.GetFilePath(vPath);
-            }
 
             Assert.True(pFrm.Visible);
             Assert.Same(pFrm.panel_Center, ViewerApp.MainView.Parent);
@@ -30,7 +24,7 @@ namespace Tests.Viewer
             Assert.Same(pFrm.panel_Right_Center, ViewerApp.Form<Form_View>().Parent);
             Assert.Same(pFrm.panel_Right_Down, ViewerApp.Form<Form_2DView>().Parent);
             Assert.Same(pFrm.panel_Down, ViewerApp.Form<Form_BatchFile>().Parent);
-            Assert.Equal(sPlan, vPath.sString);
+            Assert.Equal(sPlan, ViewerApp.StartedPlan);
         }
     }
 }
