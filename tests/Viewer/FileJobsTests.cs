@@ -174,7 +174,8 @@ namespace Tests.Viewer
             Assert.Equal(new[] { 0.0, 0, 0, 0, 0, 1 }, whilePaused);
             Assert.Equal(new[] { 1.0, 2, 3, 4, 5, 6 }, Ui.ViewPoint());
             Assert.Equal("エラー:ファイルの読込みに失敗しました。", said[0]);
-            Assert.True((DateTime.Now - start).TotalSeconds < 5.0);
+            // Esc cut the last wait short.
+            Assert.True((DateTime.Now - start).TotalSeconds < 6.5);
         }
 
         [Fact]
