@@ -15,7 +15,8 @@ namespace Tests.Viewer
 {
     /// <summary>
     /// The Viewer's file jobs, driven from the ribbon, the view and the panels as the user drives
-    /// them: open .vns/.dxf and .vnp, save .vnp, the animation batch (.vnb) and its editor.
+    /// them: open .vns/.dxf and .vnp, save .vnp, the animation batch (.vnb) and its editor, the
+    /// light viewer export, the debug form, the memo links, help, version, splash and popups.
     /// </summary>
     public class FileJobsTests : IDisposable
     {
@@ -164,7 +165,7 @@ namespace Tests.Viewer
             List<string> said;
             try
             {
-                said = Dialogs.Answer(() => FormControl_MainView_Drop(vnb), Dialogs.Press(DialogResult.OK));
+                said = Dialogs.Answer(() => DropOnView(vnb), Dialogs.Press(DialogResult.OK));
             }
             finally
             {
@@ -261,7 +262,7 @@ namespace Tests.Viewer
                     foreach (Ionic.Zip.ZipEntry e in zip) e.ExtractWithPassword(got, "AXEL3DLightPass");
                 }
                 // The batch editor is emptied once its commands went out.
-                Assert.Equal(0, batch.listView1.Items.Count);
+                Assert.Empty(batch.listView1.Items);
                 Assert.Equal(commands, File.ReadAllLines(Path.Combine(got, "Data", "Data.vnb"), Encoding.GetEncoding(932)));
                 Module1.PlanDataFiles().Clear();
                 Assert.Equal(VVL_RC.OK, FormControl_MainFrame.FileRead(Path.Combine(got, "Data", "Data.vnp")));
@@ -452,7 +453,7 @@ namespace Tests.Viewer
             }
         }
 
-        static void FormControl_MainView_Drop(string path)
+        static void DropOnView(string path)
         {
             Ui.DragEnter(path);
             Ui.Drop(path);
