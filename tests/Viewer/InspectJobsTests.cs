@@ -101,7 +101,9 @@ namespace Tests.Viewer
                     // The panel's own Show (nothing in the Viewer calls it).
                     FormControl_InspectImageList.Show();
                     list.tabControl1.SelectedIndex = 1;
-                    list.AllListView.Items[1].Selected = true;
+                    Ui.Select(list.AllListView, 1);
+                    Ui.Menu(list.contextMenuStrip1);
+                    Assert.True(list.MenuItem_ShowImage.Enabled);
                     Assert.Empty(Modal<ImageViewer.ImageViewLight>(() => list.MenuItem_ShowImage.PerformClick(),
                         f => shown = ((PictureBox)f.Controls.Find("ultraPictureBox1", true)[0]).Image.Size));
                 }
