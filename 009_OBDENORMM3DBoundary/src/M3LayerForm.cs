@@ -926,7 +926,11 @@ namespace OBDENOR.MM3D.Boundary
                     jobLayerList.Remove(layer);
                 }
 
+                // Mono raises SelectedIndexChanged with no selection when the selected item is
+                // removed; the flag holds the handler until the selection below.
+                isOtherStart = true;
                 comboLayerSet.Items.Remove(selectSet);
+                isOtherStart = false;
                 // The delete button is disabled when only one set remains, so index 0 always
                 // exists here.
                 comboLayerSet.SelectedIndex = 0;

@@ -36,6 +36,9 @@ namespace OBDENOR.MM3D.Boundary
 
 		/// <summary> OnOffルートアイコンインデックス </summary>
 		private const int rootOnOffImageIndex = 0;
+
+		/// <summary> 部材名（FullName）の階層区切り文字 </summary>
+		private const char memberNameSeparator = '\\';
 		#endregion
 
 		#region フィールド
@@ -615,18 +618,18 @@ namespace OBDENOR.MM3D.Boundary
 				string rootFolderName = jobInfo.JobName;
 				if (!posName.Equals(String.Empty))
 				{
-					// The tree path uses the platform separator, and GetFileName and
+					// The tree path uses the separator of the member names, and GetFileName and
 					// GetDirectoryName split on that same character. A separator inside a member
 					// name therefore adds folder levels.
-					rootFolderName = jobInfo.JobName + Path.DirectorySeparatorChar + posName;
+					rootFolderName = jobInfo.JobName + memberNameSeparator + posName;
 				}
-				string filePath = rootFolderName + Path.DirectorySeparatorChar + plate.FullName;
+				string filePath = rootFolderName + memberNameSeparator + plate.FullName;
 				// Connected groups are placed by their ConnectFullName; the cast is valid because
 				// only MdMember builds multi-member items.
 				if (plateItem.Members.Length > 1)
 				{
 					MdMember member = (MdMember)plate;
-					filePath = rootFolderName + Path.DirectorySeparatorChar + member.ConnectFullName;
+					filePath = rootFolderName + memberNameSeparator + member.ConnectFullName;
 				}
 				string folderPath = GetDirectoryName(filePath);
 				PlateTreeNode plateNode = new PlateTreeNode(plateItem);
@@ -702,7 +705,7 @@ namespace OBDENOR.MM3D.Boundary
 		private static string GetFileName(string filePath)
 		{
 			// A path with no separator returns the whole string.
-			string[] names = filePath.Split(Path.DirectorySeparatorChar);
+			string[] names = filePath.Split(memberNameSeparator);
 			return names[names.Length - 1];
 		}
 
@@ -711,13 +714,13 @@ namespace OBDENOR.MM3D.Boundary
 		{
 			// Drops the last segment. Example: "J\A\p" gives "J\A"; a path with no separator gives
 			// an empty string.
-			string[] names = filePath.Split(Path.DirectorySeparatorChar);
+			string[] names = filePath.Split(memberNameSeparator);
 			StringBuilder builder = new StringBuilder();
 			for (int index = 0; index < names.Length - 1; index++)
 			{
 				if (!index.Equals(0))
 				{
-					builder.Append(Path.DirectorySeparatorChar);
+					builder.Append(memberNameSeparator);
 				}
 				builder.Append(names[index]);
 			}

@@ -3271,6 +3271,9 @@ namespace OBDENOR.Common.Boundary.Extra {
 
         // アプリケーションを終了する
         Application.Exit();
+        // The windows are closed now, so the close command has nothing left to do (Mono's Form
+        // would make the disposed window again to handle it).
+        return;
       }
 
       // メソッド終了前に親クラスの処理を実行する

@@ -33,10 +33,11 @@ namespace Tests.MM3D
 
         /// <summary>
         /// Starts the main window as Program.Main does after a passed check, with a model as
-        /// the first argument and a fresh user (no saved Initial.config). Each other window on
-        /// top (a dialog, an error box) is noted once and offered to answer; unanswered, it is closed.
+        /// the first argument (and one to merge as the second) and a fresh user (no saved
+        /// Initial.config). Each other window on top (a dialog, an error box) is noted once and
+        /// offered to answer; unanswered, it is closed.
         /// </summary>
-        internal static List<string> RunMainWindow(string modelPath, Action<M3ParentForm> check, Func<Form, bool> answer = null)
+        internal static List<string> RunMainWindow(string modelPath, Action<M3ParentForm> check, Func<Form, bool> answer = null, string addModelPath = null)
         {
             File.Delete(Path.Combine(OBDENORBasic.GetUserApplicationDataDirName(), "Initial.config"));
             List<string> otherWindows = new List<string>();
@@ -60,7 +61,7 @@ namespace Tests.MM3D
             // Program.Main shows unhandled exceptions of the window in a message box.
             ThreadExceptionEventHandler onException = (sender, e) => otherWindows.Add(e.Exception.ToString());
             Application.ThreadException += onException;
-            using (M3ParentForm parent = new M3ParentForm(modelPath, null))
+            using (M3ParentForm parent = new M3ParentForm(modelPath, addModelPath))
             {
                 parent.Show();
                 Application.DoEvents();
@@ -128,7 +129,7 @@ namespace Tests.MM3D
             Assert.Empty(errors);
             Assert.Equal(new[] { "出力範囲設定", "色、レイヤー設定", "干渉チェック", "PC橋干渉チェック", "3D出力", "その他出力" }, nodes);
             Assert.Equal(Path.ChangeExtension(model, ".dxf"), dxfPath);
-            Assert.Equal(@"Bridge\Girder\Flange,Bridge\Girder\Web | 部材種類", areaItems);
+            Assert.Equal("Bridge | 部材種類", areaItems);
         }
 
         [Fact]
