@@ -478,6 +478,55 @@ namespace Tests.MM3D
         }
 
         /// <summary>
+        /// 編集 follows the text box in use: cut, copy and delete once text is selected in it.
+        /// ウィンドウ arranges the child windows (no error), ヘルプ「バージョン情報」 shows the program's
+        /// name and version. (The edit commands themselves are keys sent to the active window, which
+        /// Xvfb without a window manager never has: they are not seen here.)
+        /// </summary>
+        [Fact]
+        public void EditWindowAndVersionMenus()
+        {
+            MainWindowTests.SetPassedCheck();
+            bool[] before = null, selected = null;
+            string product = null, version = null;
+            List<string> windows = MainWindowTests.RunMainWindow(Girder, parent =>
+            {
+                M3OutputForm output = MainWindowTests.ShowChildForm<M3OutputForm>(parent);
+                TextBox text = MainWindowTests.FindControl<TextBox>(output, "textDXFFile");
+                ToolStripItemCollection edit = ((ToolStripMenuItem)Find(parent.Controls.OfType<MenuStrip>().Single().Items, "menuEdit")).DropDownItems;
+                Func<bool[]> states = () => new[] { "menuEditCut", "menuEditCopy", "menuEditDelete" }.Select(n => edit[n].Enabled).ToArray();
+                text.Focus();
+                text.Select(text.TextLength, 0);
+                Call(text, typeof(System.Windows.Forms.Control), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                before = states();
+                // the user drags over the file name
+                text.Select(0, 5);
+                Call(text, typeof(System.Windows.Forms.Control), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                selected = states();
+
+                Click(parent, "menuWindowCascade");
+                Click(parent, "menuWindowTileHorizontal");
+                Click(parent, "menuWindowTileVertical");
+                Click(parent, "menuHelpAbout");
+            }, form =>
+            {
+                if (form.Text != "バージョン情報") return false;
+                Label[] labels = form.Controls.OfType<Label>().ToArray();
+                product = labels[0].Text;
+                version = labels[1].Text;
+                return false;
+            });
+
+            Assert.Equal(new[] { "バージョン情報" }, windows);
+            Assert.Equal(new[] { false, false, false }, before);
+            Assert.Equal(new[] { true, true, true }, selected);
+            // Under the test runner no program is the entry assembly: the dialog names the one that opens it.
+            Assert.Equal(typeof(OBDENORParentForm).Assembly.GetName().Name, product);
+            Assert.Equal("Version. " + typeof(OBDENORParentForm).Assembly
+                .GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, version);
+        }
+
+        /// <summary>
         /// ファイル「終了」 saves the settings: the splash settings and recent files in
         /// Environment.config, the model's layer settings in Initial.config.
         /// </summary>
