@@ -950,9 +950,7 @@ namespace OBDENOR.MM3D.Boundary
 							{
 								string[] nrmsss3 = getCsvData(arylist[barSP + nrmkk2 + 2].ToString());
 								int nrmcount = BarMember.Properties.Count;
-								// The upper bound here is Length - 1, so the last column of each
-								// bar row is not applied.
-								for (int st = MaxDelmCount; st < nrmsss3.Length - 1; st++)
+								for (int st = MaxDelmCount; st < nrmsss3.Length; st++)
 								{
 									//入ってないデータは上書きしない
 									bool IsAdd = false;

@@ -268,16 +268,16 @@ namespace Tests.MM3D
         }
 
         /// <summary>
-        /// ファイル「プロパティファイル読込み」: the Shift_JIS CSV's 鋼板属性 rows set the plates'
-        /// properties by their FullName (an empty cell keeps the value), a ブロック属性 row with no
-        /// block adds one.
+        /// ファイル「プロパティファイル読込み」: the Shift_JIS CSV's 鋼板属性 and 鉄筋属性 rows set the
+        /// properties of the members named in their 階層 columns (an empty cell keeps the value), a
+        /// ブロック属性 row with no block adds one.
         /// </summary>
         [Fact]
         public void PropertyFileSetsThePropertiesOfTheNamedMembers()
         {
             MainWindowTests.SetPassedCheck();
             string[] properties = null;
-            List<string> windows = MainWindowTests.RunMainWindow(Girder, parent =>
+            List<string> windows = MainWindowTests.RunMainWindow(JobData("members.m3d"), parent =>
             {
                 Click(parent, "プロパティファイル読込み");
                 properties = Model(parent).Members.Select(m => m.GetType().Name + " " + m.FullName + " " + Properties(m)).ToArray();
@@ -288,6 +288,7 @@ namespace Tests.MM3D
             {
                 @"MdMember Bridge\Girder\Web 部材種類=Web,材質=SM490",
                 @"MdMember Bridge\Girder\Flange 部材種類=FlangeU,材質=SM400",
+                @"MdBarMember Bridge\Bar\D13 径=D16,長さ=1200",
                 @"MdBlockMember B1\1 重量=120",
             }, properties);
         }
