@@ -117,12 +117,13 @@ namespace Tests.MM3D
         }
 
         /// <summary>
-        /// A stand-in program that notes its name, working folder and arguments in the log: what
-        /// the window starts is seen there.
+        /// A stand-in program that notes its name, working folder and each argument in the log
+        /// (one line, "|" between them): what the window starts is seen there.
         /// </summary>
         private static string Recorder(string path, string log)
         {
-            File.WriteAllText(path, "#!/bin/sh\nprintf '%s|%s|%s\\n' \"$(basename \"$0\")\" \"$(pwd)\" \"$*\" >> '" + log + "'\n");
+            File.WriteAllText(path, "#!/bin/sh\n{ printf '%s|%s' \"$(basename \"$0\")\" \"$(pwd)\"; for a in \"$@\"; do printf '|%s' \"$a\"; done; echo; } >> '"
+                + log + "'\n");
             Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
             return path;
         }
@@ -313,7 +314,7 @@ namespace Tests.MM3D
                 List<string> windows = MainWindowTests.RunMainWindow(Girder, parent => Drop(parent, vns));
 
                 Assert.Empty(windows);
-                Assert.Equal(new[] { "BridgeViewer.exe|" + viewerDir + "|" + vns + " obdenor Ver.1.2.0" }, ReadLog(log, 1));
+                Assert.Equal(new[] { "BridgeViewer.exe|" + viewerDir + "|" + vns + "|obdenor|Ver.1.2.0" }, ReadLog(log, 1));
             }
             finally
             {
@@ -464,10 +465,10 @@ namespace Tests.MM3D
                 string here = Environment.CurrentDirectory;
                 Assert.Equal(new[]
                 {
-                    "MM3DHelp.pdf|" + here + "|",
+                    "MM3DHelp.pdf|" + here,
                     "editor|" + here + "|" + Girder,
-                    "program|" + here + "|",
-                    "tool|" + dir + "|-a " + Girder,
+                    "program|" + here,
+                    "tool|" + dir + "|-a|" + Girder,
                 }, ReadLog(log, 4));
             }
             finally
