@@ -7,7 +7,7 @@ using OBDENOR.MM3D.Control;
 using OBDENOR.MM3D.Entity;
 using Xunit;
 
-namespace Tests.Control
+namespace Tests.MM3DControl
 {
     public class DxfOutputTests
     {

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Zaldara_allin_Obvimex;
 using Bridge_Library;
 using VenusViewer;
 using Infragistics.Win.UltraWinToolbars;
-using COL_CLib;
 using System.IO;
 
 namespace Viewer
@@ -576,7 +574,7 @@ namespace Viewer
 					}
 					else
 					{
-						Apli_Read_Batch.SetPauseFlg((int)STOP_FLAG.OFF);
+						Bridge_Library.Apli_Read_Batch.SetPauseFlg((int)STOP_FLAG.OFF);
 					}
 					break;
 				// ESC
@@ -589,7 +587,7 @@ namespace Viewer
 					{
 
 						{
-                            Apli_Read_Batch.SetStopFlg((int)STOP_FLAG.ON);
+                            Bridge_Library.Apli_Read_Batch.SetStopFlg((int)STOP_FLAG.ON);
 
 							// Escape also leaves move-edit mode and resets the frame, so the view
 							// is back in plain navigation after a stop.
@@ -607,7 +605,7 @@ namespace Viewer
 					break;
 				//　Space 
 				case Keys.Space:
-					Apli_Read_Batch.SetPauseFlg((int)STOP_FLAG.ON);
+					Bridge_Library.Apli_Read_Batch.SetPauseFlg((int)STOP_FLAG.ON);
 					break;
 				//　F5　/ 画面復帰
 				case Keys.F5:
@@ -2371,7 +2369,7 @@ namespace Viewer
 		/// 戻り値　：なし
 		/// 変更履歴：新規作成 3-08043_WCC表示機能（部材表示/非表示選択機能対応）
 		///</summary>
-		private static void Menu_ImageClick()
+		private static unsafe void Menu_ImageClick()
 		{
 			VVL_AnsiString sFolderPath = new VVL_AnsiString();
 			VVL_AnsiString sFileName = new VVL_AnsiString();
@@ -2615,7 +2613,7 @@ namespace Viewer
 
 					if( Apli_MainView.GetDispMode() == (uint)FULL_WINDOW.WINDOW )
 					{	
-						Apli_MainView.SetDispMode( FULL_WINDOW.FULL );
+						Apli_MainView.SetDispMode( (int)FULL_WINDOW.FULL );
 
 						VVL_Initialize.DirectXDeviceReset();
 
@@ -2640,7 +2638,7 @@ namespace Viewer
 					}
 					else
 					{
-						Apli_MainView.SetDispMode( FULL_WINDOW.WINDOW );
+						Apli_MainView.SetDispMode( (int)FULL_WINDOW.WINDOW );
                         VVL_Rendering.ModDisplayMode(Apli_MainView.GetDispMode(), null, null, null);
 						// 手動で表示復帰してもDirectXが壊れる場合がある対応
 						{

@@ -61,10 +61,6 @@ namespace Bridge_Library
         {
         }
 
-        public static unsafe int ShowErrorList(TStringList* pErrorList)
-        {
-            return 0;
-        }
     }
     partial class Apli_Reference_Env
     {
@@ -73,10 +69,6 @@ namespace Bridge_Library
             return -1;
         }
 
-        public static unsafe int GetUserSetting(int* pEnvSave, int* pMouseHelp, int* pTextSize, int* pLineSize, int* pSnapColor, int* pHeight, int* pWidth, AnsiString* pFilePath, AnsiString* pImagePath)
-        {
-            return -1;
-        }
 
         private void Init_a()
         {

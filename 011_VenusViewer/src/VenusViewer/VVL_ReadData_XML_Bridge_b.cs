@@ -9,28 +9,52 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetData(int nAxn, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
+        /// <summary> 工事名・会社名・工事符号（ModData で書かれたもの。無ければ -1） </summary>
+        internal static unsafe int GetData(int nAxn, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
         {
-            return -1;
+            string[] sNames = VenusEngine.VenusStore.Recall("plan-data-names") as string[];
+            if (sNames == null) return -1;
+            if (pJobName != null) Module1.SetAnsiText(pJobName, sNames[0]);
+            if (pFabName != null) Module1.SetAnsiText(pFabName, sNames[1]);
+            if (pJobMark != null) Module1.SetAnsiText(pJobMark, sNames[2]);
+            return 0;
         }
 
+        /// <summary>点検リストの設定（エンジンが "inspect/…" に預けた文字列）。無ければ -1。</summary>
+        private static unsafe int GetInspectSetting(string sKey, AnsiString* pText)
+        {
+            string sText = VenusEngine.VenusStore.Recall("inspect/" + sKey) as string;
+            if (sText == null) return -1;
+            Module1.SetAnsiText(pText, sText);
+            return 0;
+        }
+
+        /// <summary>写真のファイル名を持つ属性の名前</summary>
         public static unsafe int GetInspectImagePropertyData(AnsiString* pText)
         {
-            return -1;
+            return GetInspectSetting("image-property", pText);
         }
 
+        /// <summary>点検リストの列（"属性#Right" などの配置付き、カンマ区切り）</summary>
         public static unsafe int GetInspectListPropertyAlignmentData(AnsiString* pText)
         {
-            return -1;
+            return GetInspectSetting("list-alignment", pText);
         }
 
+        /// <summary>点検リストの属性（カンマ区切り）</summary>
         public static unsafe int GetInspectListPropertyData(AnsiString* pText)
         {
-            return -1;
+            return GetInspectSetting("list-property", pText);
         }
 
+        /// <summary> 工事名・会社名・工事符号の変更（null は変えない） </summary>
         public static unsafe int ModData(int nAxn, AnsiString* a1, AnsiString* a2, AnsiString* a3, DBOX3* pBox)
         {
+            string[] sNames = VenusEngine.VenusStore.Recall("plan-data-names") as string[] ?? new[] { "", "", "" };
+            if (a1 != null) sNames[0] = Module1.AnsiText(a1);
+            if (a2 != null) sNames[1] = Module1.AnsiText(a2);
+            if (a3 != null) sNames[2] = Module1.AnsiText(a3);
+            VenusEngine.VenusStore.Keep("plan-data-names", sNames);
             return 0;
         }
 
@@ -44,7 +68,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetMemberData(int nEntyId, int* pType, int* pMemberId, AnsiString* key, AnsiString* name, AnsiString* properties, uint* pR, uint* pG, uint* pB)
+        internal static unsafe int GetMemberData(int nEntyId, int* pType, int* pMemberId, AnsiString* key, AnsiString* name, AnsiString* properties, uint* pR, uint* pG, uint* pB)
         {
             return -1;
         }
@@ -54,7 +78,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetMemberHitData(int nEntyId, int nSerchMode, int* pHit, int* pNear, hg* selfIds, hg* targetIds, hg* hitTypes, hg* lengths, bc* hitPnts, TStringList* targetKeys)
+        internal static unsafe int GetMemberHitData(int nEntyId, int nSerchMode, int* pHit, int* pNear, hg* selfIds, hg* targetIds, hg* hitTypes, hg* lengths, bc* hitPnts, TStringList* targetKeys)
         {
             return -1;
         }
