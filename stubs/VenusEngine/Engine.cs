@@ -7,7 +7,6 @@ internal partial class Module1
     internal static unsafe int HitCheck_Init() { return 0; }
     internal static unsafe int TM_Init() { return 0; }
     internal static unsafe int VB_CombineBmp(sbyte* a0, int a1, int a2, int a3, int a4, int a5, sbyte* a6) { return 0; }
-    internal static unsafe int VB_GetColorIndex(int a0, int a1, uint a2, uint a3, uint a4, int* a5) { return -1; }
     internal static unsafe int VB_ImageProc_Blend(int a0, int a1, int a2, int a3, sbyte* a4, int a5, int a6, int a7, int a8, sbyte* a9, int a10, int a11) { return 0; }
     internal static unsafe int VB_ImageProc_Bright(int a0, int a1, int a2, int a3, sbyte* a4, int a5) { return 0; }
     internal static unsafe int VB_ImageProc_Burning(int a0, int a1, int a2, int a3, sbyte* a4, int a5) { return 0; }
@@ -76,7 +75,6 @@ internal partial class Module1
     internal static unsafe int VI_ModCombInfo(int a0, int a1, int a2, void* a3) { return 0; }
     internal static unsafe int VI_Move3DVwCurEyes(int a0, int a1, int a2, double a3) { return 0; }
     internal static unsafe int VI_NoclipAll() { return 0; }
-    internal static unsafe int VI_NosmoothAll() { return 0; }
     internal static unsafe int VI_Object_TransC(DPOINT3* a0, DVECT3* a1, sbyte* a2, double* a3, DVECT3* a4, DPOINT3* a5) { return 0; }
     internal static unsafe int VI_Object_TransC_Reset(DPOINT3* a0, DVECT3* a1, sbyte* a2, double* a3, DVECT3* a4, DPOINT3* a5) { return 0; }
     internal static unsafe int VI_PartsObj_Noshow(int a0, int a1) { return 0; }
@@ -86,13 +84,11 @@ internal partial class Module1
     internal static unsafe int VI_RedrawON(int a0) { return 0; }
     internal static unsafe int VI_Redraw_Ex(int a0, int a1) { return 0; }
     internal static unsafe int VI_ResizeRendArea(int a0, int a1, int a2) { return 0; }
-    internal static unsafe int VI_SetDrawMode(int a0, int a1, int a2) { return 0; }
     internal static unsafe int VI_SetEditDataMode(int a0) { return 0; }
     internal static unsafe int VI_SetEyeDefBalance(int a0, int a1) { return 0; }
     internal static unsafe int VI_SetFlag_BackObject(int a0) { return 0; }
     internal static unsafe int VI_SetSmoothInfo(float a0) { return 0; }
     internal static unsafe int VI_SetViewLayout(int a0, int a1, int a2) { return 0; }
-    internal static unsafe int VI_SmoothAll() { return 0; }
     internal static unsafe int VI_UndefPlanView() { return 0; }
     internal static unsafe int VI_UpdDspLstFlag(int a0, int a1) { return 0; }
     internal static unsafe int VI_UpdDspLstFlag(int a0, sbyte a1) { return 0; }

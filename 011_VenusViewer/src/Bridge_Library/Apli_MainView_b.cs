@@ -10,7 +10,7 @@ namespace Bridge_Library
 
         public static unsafe int SetFittingView_Ex(int nVport, int nMode, double dMargin, DBOX3 tMinMax)
         {
-            return 0;
+            return Module1.VI_FitView(Module1.g_nRendId, nVport, nMode, dMargin, tMinMax);
         }
 
         public static unsafe int SetViewpoint(int nVport, DPOINT3 tV, DPOINT3 tRef, DVECT3 tUp)

@@ -64,9 +64,13 @@ namespace Bridge_Library
     }
     partial class Apli_Reference_Env
     {
+        /// <summary> ファイルパスをそのフォルダのパスにする </summary>
         public static unsafe int GetFolderPath(AnsiString* pFolderPath)
         {
-            return -1;
+            string sPath = Module1.AnsiText(pFolderPath);
+            if (string.IsNullOrEmpty(sPath)) return -1;
+            Module1.SetAnsiText(pFolderPath, System.IO.Path.GetDirectoryName(sPath));
+            return 0;
         }
 
 

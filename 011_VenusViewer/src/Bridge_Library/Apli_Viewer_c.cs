@@ -77,7 +77,19 @@ namespace Bridge_Library
 
     partial class Apli_Highlight
     {
-        public static unsafe int SetInfo(int nMat, int nTex, uint* pR, uint* pG, uint* pB) { return 0; }
+        /// <summary> 選択表示のテクスチャ・色のフラグと色（-1・null は変えない）。GetInfo で読み返す </summary>
+        public static unsafe int SetInfo(int nTextureFlg, int nColorFlg, uint* pR, uint* pG, uint* pB)
+        {
+            if (nTextureFlg != -1) Module1.ayc = nTextureFlg;
+            if (nColorFlg != -1) Module1.ayb = nColorFlg;
+            if (pR != null && pG != null && pB != null)
+            {
+                int nColor;
+                VVL_Color.GetIndexfromRGB(*pR, *pG, *pB, &nColor);
+                Module1.aya = nColor;
+            }
+            return 0;
+        }
     }
 
     partial class Apli_Init
@@ -163,19 +175,35 @@ namespace Bridge_Library
             return 0;
         }
 
-        public static int ModCenterRef(int nVport, VVL_DPOINT3 vRef) { return 0; }
+        /// <summary> 注視点の移動（視点は注視点との位置関係を保つ） </summary>
+        public static unsafe int ModCenterRef(int nVport, VVL_DPOINT3 vRef)
+        {
+            if (vRef == null) return -1;
+            return Module1.VI_MoveEyes_Ref(Module1.g_nRendId, nVport, *vRef.pPnt);
+        }
         public static int GetCenterRef(int nVport, VVL_DPOINT3 vRef)
         {
             return GetViewpoint(nVport, null, vRef, null);
         }
         public static int ModOrthoViewSize(int nVport, int nMouse, int nX, int nY) { return 0; }
-        public static int ModViewpoint_Key(int nKey, int nMouse, int nShift, int nCtrl, int nAlt, int nShiftScroll, double dUnit, double dUnitAngle) { return 0; }
+        /// <summary> キーによる視点移動（単位が 0 ならエンジンの既定） </summary>
+        public static int ModViewpoint_Key(int nVport, int nKey, int nShift, int nCtrl, int nAlt, int nShiftScroll, double dUnit, double dUnitAngle)
+        {
+            return Module1.VI_MoveEyes_Key(Module1.g_nRendId, nVport, nKey, nShift, dUnit, dUnitAngle);
+        }
         public static int ModViewpoint_Mouse(int nVport, int nMouse, int nButton, int nVptFix, int nUnitSet, double dUnit, double dUnitAngle) { return 0; }
         public static int ModViewpoint_MouseWheel(int nVport, int nMouse, int nX, int nY) { return 0; }
-        public static int OutputImage(int nType, VVL_AnsiString vPath) { return 0; }
+        /// <summary> ビューの画像をファイル（形式は nType）またはクリップボードへ、ビューのサイズで出力 </summary>
+        public static int OutputImage(int nType, VVL_AnsiString vPath)
+        {
+            return Module1.VI_OutputImage(nType, vPath == null ? "" : vPath.sString, Module1.g_nFormWidth, Module1.g_nFormHeight);
+        }
         public static int OutputThumbnailImage(int nType, VVL_AnsiString vPath) { return 0; }
         public static unsafe int Pick_GetPos(int nX, int nY, int* pEntyId, VVL_DPOINT3 vPos) { return -1; }
-        public static int SetBackImage(int nFlg, int nWidth, int nHeight, VVL_AnsiString vPath) { return 0; }
+        public static int SetBackImage(int nFlg, int nWidth, int nHeight, VVL_AnsiString vPath)
+        {
+            return Module1.VI_SetBackImage(Module1.g_nRendId, nFlg, nWidth, nHeight, vPath == null ? "" : vPath.sString);
+        }
     }
 
     partial class Apli_Manager
@@ -220,14 +248,14 @@ namespace Bridge_Library
         private static int[] sx_nUserSetting = { 0, 0, 0, 0, 0 };
         private static string sx_sFilePath = "", sx_sImagePath = "";
 
-        /// <summary> ユーザ設定の変更（-1・null の項目は変えない） </summary>
+        /// <summary> ユーザ設定の変更（-1・null・空の項目は変えない） </summary>
         public static int SetUserSetting(int nEnvSave, int nMouseHelp, int nTextSize, int nLineSize, int nSnapColor, VVL_AnsiString vFilePath, VVL_AnsiString vImagePath)
         {
             int[] n = { nEnvSave, nMouseHelp, nTextSize, nLineSize, nSnapColor };
             for (int i = 0; i < n.Length; i++)
                 if (n[i] != -1) sx_nUserSetting[i] = n[i];
-            if (vFilePath != null) sx_sFilePath = vFilePath.sString;
-            if (vImagePath != null) sx_sImagePath = vImagePath.sString;
+            if (vFilePath != null && vFilePath.sString != "") sx_sFilePath = vFilePath.sString;
+            if (vImagePath != null && vImagePath.sString != "") sx_sImagePath = vImagePath.sString;
             return 0;
         }
 

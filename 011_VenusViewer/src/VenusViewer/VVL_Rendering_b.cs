@@ -16,6 +16,8 @@ namespace VenusViewer
 
         public static unsafe int ModDrawMode_AllViewPort(int nRendId, int a1)
         {
+            for (int nVport = 1; nVport <= 4; nVport++)
+                Module1.VI_SetDrawMode(nRendId, nVport, a1);
             return 0;
         }
 

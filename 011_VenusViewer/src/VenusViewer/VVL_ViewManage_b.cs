@@ -38,7 +38,8 @@ namespace VenusViewer
 
         public static unsafe int ModViewpoint_Key(int nVport, int nKey, int nShift, int nCtrl, int nAlt, int nUnitSet, double dUnit, double dUnitAngle)
         {
-            return 0;
+            return nUnitSet == 0 ? Module1.VI_MoveEyes_Key(Module1.cqq, nVport, nKey, nShift, 0, 0)
+                                 : Module1.VI_MoveEyes_Key(Module1.cqq, nVport, nKey, nShift, dUnit, dUnitAngle);
         }
 
         public static unsafe int ModViewpoint_Mouse(int nVport, int nMouse, int nButton, int nVptFix, int nUnitSet, double dUnit, double dUnitAngle, int nCorrectViewDepth)
@@ -48,12 +49,12 @@ namespace VenusViewer
 
         public static unsafe int SetFittingView_Ex(int nVport, int nMode, double dMargin, DBOX3 tMinMax)
         {
-            return 0;
+            return Module1.VI_FitView(Module1.cqq, nVport, nMode, dMargin, tMinMax);
         }
 
         public static unsafe int SetFittingView(int nVport, int nMode)
         {
-            return 0;
+            return Module1.VI_FitView(Module1.cqq, nVport, nMode, 0, Module1.cqb);
         }
 
         public static unsafe int SetRendInfo(HWND__* hHandle, int* pWid, int* pHgt, int nVport, int* pBackColor, AnsiString* aPtr)

@@ -84,7 +84,10 @@ namespace VenusViewer
     partial class VVL_Color
     {
         /// <summary> 色番号の RGB（エンジンの色表）。色表が無ければ -1 </summary>
-        public static unsafe int GetRGBfromIndex(int nIndex, uint* pR, uint* pG, uint* pB) { return -1; }
+        public static unsafe int GetRGBfromIndex(int nIndex, uint* pR, uint* pG, uint* pB)
+        {
+            return Module1.VB_GetColorRGB(nIndex, pR, pG, pB);
+        }
     }
 
     partial class VVL_Entity

@@ -21,7 +21,7 @@ namespace VenusViewer
 
         public static unsafe int GetViewAngle(int nRendId, int nVport, double* pAngle)
         {
-            return -1;
+            return Module1.VI_GetViewAngle(nRendId, nVport, pAngle);
         }
 
         public static unsafe int GetViewBox(int nRendId, int nVport, DBOX3* pBox)
@@ -36,7 +36,7 @@ namespace VenusViewer
 
         public static unsafe int GetViewProject(int nRendId, int nVport, int* pMode)
         {
-            return -1;
+            return Module1.VI_GetViewProject(nRendId, nVport, pMode);
         }
 
         public static unsafe int GetViewVolumeVtx(int nRendId, int nVport, DPOINT3* pPnts)
@@ -61,7 +61,7 @@ namespace VenusViewer
 
         public static unsafe int ModViewAngle(int nRendId, int nVport, double dAngle)
         {
-            return 0;
+            return Module1.VI_SetViewAngle(nRendId, nVport, dAngle);
         }
 
         public static unsafe int ModViewAxis(int nRendId, int a1, int nShow)
@@ -76,7 +76,7 @@ namespace VenusViewer
 
         public static unsafe int ModViewProject(int nRendId, int nVport, int nMode)
         {
-            return 0;
+            return Module1.VI_SetViewProject(nRendId, nVport, nMode);
         }
 
         public static unsafe int SetOrthoViewSize(int nRendId, int nVport, double dWid, double dHgt)

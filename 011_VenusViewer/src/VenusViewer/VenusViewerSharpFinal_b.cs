@@ -22,6 +22,8 @@ namespace VenusViewer
 
         public static unsafe void SetValue(double nBph)
         {
+            // 透過率（GetSaveVal で読み返す）
+            Module1.bph = nBph;
         }
     }
     partial class VVL_Clipping

@@ -1,0 +1,278 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Bridge_Library;
+using Infragistics.Win.UltraWinToolbars;
+using VenusViewer;
+using Viewer;
+using Xunit;
+
+namespace Tests.Viewer
+{
+    /// <summary>
+    /// The user's actions on the started Viewer (see ViewerApp): ribbon tools, mouse and keys on
+    /// the view, modal dialogs answered as a user answers them.
+    /// </summary>
+    internal static class User
+    {
+        internal static ToolStripItem Tool(string sKey)
+        {
+            return Strips(ViewerApp.MainFrame).SelectMany(s => Items(s.Items)).First(i => i.Name == sKey);
+        }
+
+        /// <summary>Clicks the ribbon tool of that key.</summary>
+        internal static void Click(string sKey)
+        {
+            Tool(sKey).PerformClick();
+            ViewerApp.Pump();
+        }
+
+        internal static T Ribbon<T>(string sKey) where T : ToolBase
+        {
+            return (T)ViewerApp.MainFrame.ultraToolbarsManager1.Tools[sKey];
+        }
+
+        /// <summary>Raises a control's event the way Windows Forms does for the user's action (OnXxx).</summary>
+        internal static void Raise(Control clControl, string sOn, EventArgs e)
+        {
+            clControl.GetType().GetMethod(sOn, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null)
+                .Invoke(clControl, new object[] { e });
+            ViewerApp.Pump();
+        }
+
+        internal static void Mouse(string sOn, MouseButtons eButton, int iX, int iY, int iClicks = 1, int iDelta = 0)
+        {
+            Raise(ViewerApp.MainView, sOn, new MouseEventArgs(eButton, iClicks, iX, iY, iDelta));
+        }
+
+        internal static void Key(Keys eKey)
+        {
+            Raise(ViewerApp.MainView, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(eKey));
+        }
+
+        internal static string Status
+        {
+            get { return ViewerApp.MainFrame.toolStripStatusLabel1.Text; }
+        }
+
+        /// <summary>
+        /// Runs the action while the modal dialogs it opens are answered in turn, each by the first
+        /// answer that takes it (returns true). Returns what each answered dialog said (a message
+        /// box's text, else the dialog's title).
+        /// </summary>
+        internal static List<string> Answering(Action clAction, params Func<Form, bool>[] clAnswers)
+        {
+            Queue<Func<Form, bool>> clQueue = new Queue<Func<Form, bool>>(clAnswers);
+            List<string> clSaid = new List<string>();
+            using (Timer clTimer = new Timer { Interval = 100 })
+            {
+                clTimer.Tick += (s, e) =>
+                {
+                    foreach (Form clForm in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (clQueue.Count == 0 || !clForm.Visible) break;
+                        string sText = Field(clForm, "msgbox_text") as string ?? clForm.Text;
+                        if (clQueue.Peek()(clForm))
+                        {
+                            clQueue.Dequeue();
+                            clSaid.Add(sText);
+                        }
+                    }
+                };
+                clTimer.Start();
+                clAction();
+                ViewerApp.Pump();
+            }
+            Assert.Empty(clQueue);
+            return clSaid;
+        }
+
+        /// <summary>Closes a message box with its (first) button.</summary>
+        internal static bool Ok(Form clForm)
+        {
+            if (clForm.GetType().Name != "MessageBoxForm") return false;
+            clForm.Controls.OfType<Button>().First().PerformClick();
+            return true;
+        }
+
+        /// <summary>Types the file name into an open or save dialog and presses its Open/Save button.</summary>
+        internal static Func<Form, bool> File(string sPath)
+        {
+            return clForm =>
+            {
+                FileDialog clDialog = Field(clForm, "owner") as FileDialog;
+                if (clDialog == null) return false;
+                ((ComboBox)Field(clDialog, "fileNameComboBox")).Text = sPath;
+                ((Button)Field(clDialog, "openSaveButton")).PerformClick();
+                return true;
+            };
+        }
+
+        /// <summary>Picks the colour in a colour dialog and presses OK.</summary>
+        internal static Func<Form, bool> Colour(Color clColor)
+        {
+            return clForm =>
+            {
+                ColorDialog clDialog = Field(clForm, "owner") as ColorDialog;
+                if (clDialog == null) return false;
+                clDialog.Color = clColor;
+                clForm.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                return true;
+            };
+        }
+
+        internal static object Field(object o, string sName)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (f != null) return f.GetValue(o);
+            }
+            return null;
+        }
+
+        static IEnumerable<ToolStrip> Strips(Control clControl)
+        {
+            if (clControl is ToolStrip) yield return (ToolStrip)clControl;
+            foreach (Control clChild in clControl.Controls)
+                foreach (ToolStrip clStrip in Strips(clChild)) yield return clStrip;
+        }
+
+        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection clItems)
+        {
+            foreach (ToolStripItem clItem in clItems)
+            {
+                yield return clItem;
+                if (clItem is ToolStripDropDownItem)
+                    foreach (ToolStripItem clSub in Items(((ToolStripDropDownItem)clItem).DropDownItems)) yield return clSub;
+            }
+        }
+    }
+
+    /// <summary>The main view's eye as the engine keeps it (011 Apli_MainView.GetViewpoint).</summary>
+    internal sealed class Eyes
+    {
+        internal readonly VVL_DPOINT3 Eye = new VVL_DPOINT3(), Ref = new VVL_DPOINT3();
+        internal readonly VVL_DVECT3 Up = new VVL_DVECT3();
+
+        internal Eyes()
+        {
+            Apli_MainView.GetViewpoint((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, Eye, Ref, Up);
+        }
+
+        /// <summary>The unit direction from the reference point to the eye.</summary>
+        internal double[] Back
+        {
+            get
+            {
+                double[] d = { Eye.x - Ref.x, Eye.y - Ref.y, Eye.z - Ref.z };
+                double l = Math.Sqrt(d[0] * d[0] + d[1] * d[1] + d[2] * d[2]);
+                return d.Select(x => Math.Round(x / l, 6)).ToArray();
+            }
+        }
+    }
+
+    public class ViewControlTests
+    {
+        [Fact]
+        public unsafe void RibbonViewToolsSetTheMainViewInTheEngine()
+        {
+            ViewerApp.Pump();
+            User.Click("Ribbon_View_ViewPoint_Top");
+            Assert.Equal(new double[] { 0, 1, 0 }, new Eyes().Back);
+            User.Click("Ribbon_View_ViewPoint_Side");
+            Assert.Equal(new double[] { 1, 0, 0 }, new Eyes().Back);
+            User.Click("Ribbon_View_ViewPoint_Front");
+            Assert.Equal(new double[] { 0, 0, 1 }, new Eyes().Back);
+
+            User.Click("Ribbon_View_Mouse_Pick");
+            Assert.Equal(FormControl_MainView.OPERATION_MODE.Edit, FormControl_MainView.GetOperationMode());
+            Assert.Equal("マウス操作：選択", ViewerApp.MainFrame.toolStripStatusLabel2.Text);
+            Assert.Equal(Color.DarkOrange, User.Ribbon<ButtonTool>("Ribbon_View_Mouse_Pick").SharedProps.AppearancesSmall.Appearance.BackColor);
+            User.Click("Ribbon_View_Mouse_View");
+            Assert.Equal(FormControl_MainView.OPERATION_MODE.View, FormControl_MainView.GetOperationMode());
+
+            int iGrid, iProject, iInversion;
+            double dAngle;
+            User.Click("Ribbon_View_Show_Grid_On");
+            Apli_Grid.GetShow(&iGrid);
+            Assert.Equal(1, iGrid);
+            User.Click("Ribbon_View_Show_Grid_Off");
+            Apli_Grid.GetShow(&iGrid);
+            Assert.Equal(0, iGrid);
+
+            User.Click("Ribbon_View_Show_Model_Wire");
+            Assert.Equal((int)VVL_MODE.WIREFRAME, VenusEngine.VenusStore.Recall("draw-mode/-1/4"));
+            User.Click("Ribbon_View_Show_Model_Flat");
+            Assert.Equal((int)VVL_MODE.SOLID, VenusEngine.VenusStore.Recall("draw-mode/-1/4"));
+            Assert.Equal(0, VenusEngine.VenusStore.Recall("smooth"));
+            User.Click("Ribbon_View_Show_Model_Smooth");
+            Assert.Equal(1, VenusEngine.VenusStore.Recall("smooth"));
+
+            User.Click("Ribbon_View_Show_ViewMode_Para");
+            Apli_MainView.GetViewProject((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, &iProject);
+            Assert.Equal((int)VVL_VIEWPROJECT.ORTHO, iProject);
+            User.Click("Ribbon_View_Show_ViewMode_Pers");
+            Apli_MainView.GetViewProject((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, &iProject);
+            Assert.Equal((int)VVL_VIEWPROJECT.PERSPECTIVE, iProject);
+
+            User.Click("Ribbon_View_Show_ViewPoint_L");
+            VVL_ViewManage.GetViewAngle((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, &dAngle);
+            Assert.Equal(80, dAngle);
+            User.Click("Ribbon_View_Show_ViewPoint_S");
+            VVL_ViewManage.GetViewAngle((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, &dAngle);
+            Assert.Equal(45, dAngle);
+
+            User.Click("Ribbon_View_Show_UpDown_On");
+            Apli_MainView.GetInversionInfo(&iInversion);
+            Assert.Equal(1, iInversion);
+            User.Click("Ribbon_View_Show_UpDown_Off");
+            Apli_MainView.GetInversionInfo(&iInversion);
+            Assert.Equal(0, iInversion);
+
+            // 初期表示に戻す：配置・計測の指定待ちが解ける
+            User.Click("Ribbon_Model_Put");
+            Assert.True(global::Viewer.FormControl_PutModel.IsDragSourceTarget());
+            User.Click("Ribbon_Show_Reset");
+            Assert.False(global::Viewer.FormControl_PutModel.IsDragSourceTarget());
+        }
+
+        [Fact]
+        public unsafe void FittingKeepsTheParallelProjectionAndTheUpsideDownView()
+        {
+            int iProject, iInversion;
+            User.Click("Ribbon_View_Show_ViewMode_Para");
+            User.Click("Ribbon_View_Show_UpDown_On");
+            User.Click("Ribbon_View_ViewPoint_Side");
+
+            Apli_MainView.GetViewProject((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, &iProject);
+            Apli_MainView.GetInversionInfo(&iInversion);
+            Assert.Equal((int)VVL_VIEWPROJECT.ORTHO, iProject);
+            Assert.Equal(1, iInversion);
+            Assert.Equal(new double[] { 1, 0, 0 }, new Eyes().Back);
+
+            User.Click("Ribbon_View_Show_UpDown_Off");
+            User.Click("Ribbon_View_Show_ViewMode_Pers");
+        }
+    }
+
+    public class ViewStyleTests
+    {
+        [Fact]
+        public void TheRibbonIsSilverAndThePanelsTakeItsColours()
+        {
+            Form_MainFrame clFrame = ViewerApp.MainFrame;
+
+            Assert.Equal(Infragistics.Win.Office2007ColorScheme.Silver, Infragistics.Win.Office2007ColorTable.ColorScheme);
+            Assert.Equal(Color.FromArgb(186, 193, 202), clFrame.ultraSplitter1.ButtonAppearance.BackColor);
+            Assert.Equal(Color.FromArgb(186, 193, 202), ViewerApp.Form<Form_Layer>().panel1.BackColor);
+            // 最後に塗られるパネル（途中で失敗すれば塗られない）
+            Assert.Equal(Color.FromArgb(229, 238, 243), ViewerApp.Form<Form_InspectInfo>().panel2.BackColor);
+        }
+    }
+}
