@@ -261,22 +261,24 @@ internal partial class Module1
     internal static int VI_OutputImage(int nType, string sPath, int nWidth, int nHeight)
     {
         if (nWidth <= 0 || nHeight <= 0) return -1;
-        using (Bitmap clImage = new Bitmap(nWidth, nHeight))
+        Bitmap clImage = new Bitmap(nWidth, nHeight);
+        using (Graphics g = Graphics.FromImage(clImage))
         {
-            using (Graphics g = Graphics.FromImage(clImage))
-            {
-                g.Clear(Color.Black);
-            }
+            g.Clear(Color.Black);
+        }
+        if (nType == 3)
+        {
+            // クリップボードは画像を持ち続ける（貼り付けの時に渡す）
+            System.Windows.Forms.Clipboard.SetImage(clImage);
+            return 0;
+        }
+        using (clImage)
+        {
+            ImageFormat clFormat = nType == 1 ? ImageFormat.Jpeg : nType == 2 ? ImageFormat.Bmp : nType == 4 ? ImageFormat.Png : null;
+            if (clFormat == null) return -1;
             try
             {
-                switch (nType)
-                {
-                    case 1: clImage.Save(sPath, ImageFormat.Jpeg); break;
-                    case 2: clImage.Save(sPath, ImageFormat.Bmp); break;
-                    case 4: clImage.Save(sPath, ImageFormat.Png); break;
-                    case 3: System.Windows.Forms.Clipboard.SetImage(clImage); break;
-                    default: return -1;
-                }
+                clImage.Save(sPath, clFormat);
             }
             catch (Exception)
             {

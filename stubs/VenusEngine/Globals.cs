@@ -112,8 +112,8 @@ internal partial class Module1
     internal static double cqh;
     internal static double g_dViewUnit;
     internal static double g_dViewUnitAngle;
-    internal static double g_dViewUnitAngleRate;
-    internal static double g_dViewUnitRate;
+    internal static double g_dViewUnitAngleRate = 1;  // 視点操作の速さ：等倍
+    internal static double g_dViewUnitRate = 1;
     internal static uint bws;
     internal static uint bzb;
     internal static sbyte bqv;

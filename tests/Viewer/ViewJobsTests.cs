@@ -25,10 +25,12 @@ namespace Tests.Viewer
             return Strips(ViewerApp.MainFrame).SelectMany(s => Items(s.Items)).First(i => i.Name == sKey);
         }
 
-        /// <summary>Clicks the ribbon tool of that key.</summary>
+        /// <summary>Clicks the ribbon tool of that key (the button part of a split button).</summary>
         internal static void Click(string sKey)
         {
-            Tool(sKey).PerformClick();
+            ToolStripItem clItem = Tool(sKey);
+            if (clItem is ToolStripSplitButton) ((ToolStripSplitButton)clItem).PerformButtonClick();
+            else clItem.PerformClick();
             ViewerApp.Pump();
         }
 
@@ -75,7 +77,8 @@ namespace Tests.Viewer
                 {
                     foreach (Form clForm in Application.OpenForms.Cast<Form>().ToArray())
                     {
-                        if (clQueue.Count == 0 || !clForm.Visible) break;
+                        if (clQueue.Count == 0) break;
+                        if (!clForm.Visible) continue;
                         string sText = Field(clForm, "msgbox_text") as string ?? clForm.Text;
                         if (clQueue.Peek()(clForm))
                         {
@@ -182,7 +185,6 @@ namespace Tests.Viewer
         [Fact]
         public unsafe void RibbonViewToolsSetTheMainViewInTheEngine()
         {
-            ViewerApp.Pump();
             User.Click("Ribbon_View_ViewPoint_Top");
             Assert.Equal(new double[] { 0, 1, 0 }, new Eyes().Back);
             User.Click("Ribbon_View_ViewPoint_Side");
@@ -258,6 +260,124 @@ namespace Tests.Viewer
 
             User.Click("Ribbon_View_Show_UpDown_Off");
             User.Click("Ribbon_View_Show_ViewMode_Pers");
+        }
+    }
+
+    public class ViewNavigationTests
+    {
+        [Fact]
+        public unsafe void KeysWalkAndTurnTheEyeAndThePickModeFindsNothingWhereNothingIsDrawn()
+        {
+            User.Click("Ribbon_View_Mouse_View");
+            User.Click("Ribbon_View_ViewPoint_Side");
+            Eyes clBefore = new Eyes();
+            double dDist = clBefore.Eye.x - clBefore.Ref.x;
+
+            // ↑：視線の方向へ（注視点も）進む
+            User.Key(Keys.Up);
+            Eyes clWalk = new Eyes();
+            Assert.Equal(clBefore.Eye.x - dDist / 20, clWalk.Eye.x, 9);
+            Assert.Equal(clBefore.Ref.x - dDist / 20, clWalk.Ref.x, 9);
+            // →：視点を中心に右（-X を見て右は -Z）へ向く
+            User.Key(Keys.Right);
+            Eyes clTurn = new Eyes();
+            Assert.Equal(clWalk.Eye.x, clTurn.Eye.x, 9);
+            Assert.True(clTurn.Ref.z < 0);
+            Assert.Equal(dDist, Math.Sqrt(Math.Pow(clTurn.Eye.x - clTurn.Ref.x, 2) + Math.Pow(clTurn.Ref.z, 2)), 9);
+
+            // F2：マウス速度を上げる（設定画面と同じ値）
+            double dDrag, dScroll, dDrag2, dScroll2;
+            Apli_MainView.GetViewpoint_ParamRate(&dDrag, &dScroll);
+            User.Key(Keys.F2);
+            Apli_MainView.GetViewpoint_ParamRate(&dDrag2, &dScroll2);
+            Assert.Equal(dScroll + 0.05, dScroll2, 9);
+            User.Key(Keys.F1);
+
+            // ドラッグとホイール：視点操作はエンジンへ渡る
+            User.Mouse("OnMouseDown", MouseButtons.Left, 40, 40);
+            User.Mouse("OnMouseMove", MouseButtons.Left, 50, 40);
+            User.Mouse("OnMouseMove", MouseButtons.Left, 60, 45);
+            User.Mouse("OnMouseUp", MouseButtons.Left, 60, 45);
+            User.Mouse("OnMouseWheel", MouseButtons.None, 60, 45, 0, 240);
+
+            // 選択モード：何も描かれていない所のピック
+            User.Click("Ribbon_View_Mouse_Pick");
+            User.Mouse("OnMouseDown", MouseButtons.Left, 40, 40);
+            User.Mouse("OnMouseUp", MouseButtons.Left, 40, 40);
+            Assert.Equal("選択位置に何もありません。", User.Status);
+            User.Click("Ribbon_View_Mouse_View");
+            User.Mouse("OnMouseDoubleClick", MouseButtons.Right, 40, 40, 2);
+            Assert.Equal("選択位置に何もありません。", User.Status);
+        }
+    }
+
+    public class ViewImageTests
+    {
+        [Fact]
+        public unsafe void TheViewImageGoesToAFileOfTheChosenSizeAndToTheClipboard()
+        {
+            string sDir = ViewerApp.TempDir("ViewImage");
+            string sPng = Path.Combine(sDir, "view.png");
+            int iWid, iHgt;
+            Assert.True(ViewerApp.MainView.Visible);
+            Apli_MainView.GetFormSize(&iWid, &iHgt);
+
+            User.Click("Ribbon_View_Image_File_Size3");
+            Assert.Equal(Color.FromArgb(255, 192, 128), User.Ribbon<ButtonTool>("Ribbon_View_Image_File_Size3").SharedProps.AppearancesSmall.Appearance.BackColor);
+            List<string> clSaid = User.Answering(() => User.Click("Ribbon_View_Image_File"), User.File(sPng), User.Ok);
+
+            Assert.Equal("画像を保存しました。", clSaid[1]);
+            using (Image clImage = Image.FromFile(sPng))
+            {
+                Assert.Equal(ImageFormat.Png, clImage.RawFormat);
+                Assert.Equal(new Size(800, 600), clImage.Size);
+            }
+            // 出力後はビューの大きさに戻り、保存先フォルダはユーザ設定に残る
+            int iWid2, iHgt2;
+            Apli_MainView.GetFormSize(&iWid2, &iHgt2);
+            Assert.Equal(new Size(iWid, iHgt), new Size(iWid2, iHgt2));
+            VVL_AnsiString sFolder = new VVL_AnsiString();
+            Apli_Reference_Env.GetUserSetting(null, null, null, null, null, null, null, null, sFolder);
+            Assert.Equal(sDir, sFolder.sString);
+
+            // 大きさ「画面」：ビューの大きさ。大文字小文字の混じった拡張子は JPEG
+            User.Click("Ribbon_View_Image_File_Size0");
+            string sMixed = Path.Combine(sDir, "view.Png");
+            User.Answering(() => User.Click("Ribbon_View_Image_File"), User.File(sMixed), User.Ok);
+            using (Image clImage = Image.FromFile(sMixed))
+            {
+                Assert.Equal(ImageFormat.Jpeg, clImage.RawFormat);
+                Assert.Equal(new Size(iWid, iHgt), clImage.Size);
+            }
+
+            Clipboard.Clear();
+            User.Click("Ribbon_View_Image_Clip_Size1");
+            clSaid = User.Answering(() => User.Click("Ribbon_View_Image_Clip"), User.Ok);
+            Assert.Equal("クリップボードへ貼り付けました。", clSaid[0]);
+            Assert.True(Clipboard.ContainsImage());
+        }
+
+        [Fact]
+        public void TheBackgroundImageIsSetAtItsOwnSizeAndTakenOff()
+        {
+            string sDir = ViewerApp.TempDir("BackImage");
+            string sJpg = Path.Combine(sDir, "back.jpg"), sPng = Path.Combine(sDir, "back.png");
+            using (Bitmap clImage = new Bitmap(40, 30))
+            {
+                clImage.Save(sJpg, ImageFormat.Jpeg);
+                clImage.Save(sPng, ImageFormat.Png);
+            }
+
+            User.Answering(() => User.Click("Ribbon_Menu_BackImageOn"), User.File(sJpg));
+            Assert.Equal(new object[] { 40, 30, sJpg }, VenusEngine.VenusStore.Recall("back-image/-1"));
+
+            // jpeg・bmp 以外は設定しない
+            User.Answering(() => User.Click("Ribbon_Menu_BackImageOn"), User.File(sPng));
+            Assert.Equal("bmpまたはjpeg以外の画像は設定できません。", User.Status);
+            Assert.Equal(new object[] { 40, 30, sJpg }, VenusEngine.VenusStore.Recall("back-image/-1"));
+
+            User.Click("Ribbon_Menu_BackImageOff");
+            Assert.Null(VenusEngine.VenusStore.Recall("back-image/-1"));
         }
     }
 
