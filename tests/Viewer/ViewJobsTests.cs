@@ -381,6 +381,61 @@ namespace Tests.Viewer
         }
     }
 
+    public class ViewSettingsTests
+    {
+        static void Scroll(ScrollBar clBar, int iValue)
+        {
+            clBar.Value = iValue;
+            User.Raise(clBar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, iValue));
+        }
+
+        [Fact]
+        public unsafe void WhatIsSetIsKeptAndShownWhenTheSettingsOpenAgain()
+        {
+            User.Click("Ribbon_Menu_Setting");
+            Form_Menu clMenu = ViewerApp.Form<Form_Menu>();
+            Assert.True(clMenu.Visible);
+
+            Scroll(clMenu.hScrollBar_Mouse, 150);
+            User.Raise(clMenu.checkBox_Mouse, "OnClick", EventArgs.Empty);
+            bool bHelp = clMenu.checkBox_Mouse.Checked;
+            User.Answering(() => User.Raise(clMenu.pictureBox_BackColor, "OnClick", EventArgs.Empty), User.Colour(Color.FromArgb(10, 20, 30)));
+            Scroll(clMenu.hScrollBar_Light, 75);
+            Scroll(clMenu.hScrollBar_Clear, 25);
+            if (clMenu.checkBox_Select_Texture.Checked) User.Raise(clMenu.checkBox_Select_Texture, "OnClick", EventArgs.Empty);
+            User.Raise(clMenu.checkBox_Select_Texture, "OnClick", EventArgs.Empty);
+            User.Answering(() => User.Raise(clMenu.pictureBox_Select_Color, "OnClick", EventArgs.Empty), User.Colour(Color.FromArgb(0, 128, 255)));
+            clMenu.comboBox_TextSize.SelectedIndex = 2;
+            clMenu.comboBox_LineSize.SelectedIndex = 3;
+            ((Button)User.Field(clMenu, "button_Close")).PerformClick();
+            Assert.False(clMenu.Visible);
+
+            double dDrag, dScroll;
+            Apli_MainView.GetViewpoint_ParamRate(&dDrag, &dScroll);
+            Assert.Equal(1.5, dScroll);
+
+            // 開き直すと設定した値が出る
+            clMenu.hScrollBar_Mouse.Value = 100;
+            clMenu.checkBox_Mouse.Checked = !bHelp;
+            clMenu.pictureBox_BackColor.BackColor = Color.White;
+            User.Click("Ribbon_Menu_Setting");
+            Assert.Equal(150, clMenu.hScrollBar_Mouse.Value);
+            Assert.Equal(bHelp, clMenu.checkBox_Mouse.Checked);
+            Assert.Equal(Color.FromArgb(10, 20, 30).ToArgb(), clMenu.pictureBox_BackColor.BackColor.ToArgb());
+            Assert.Equal(75, clMenu.hScrollBar_Light.Value);
+            Assert.Equal(25, clMenu.hScrollBar_Clear.Value);
+            Assert.True(clMenu.checkBox_Select_Texture.Checked);
+            Assert.False(clMenu.checkBox_Select_Color.Checked);
+            Assert.Equal(Color.FromArgb(0, 128, 255).ToArgb(), clMenu.pictureBox_Select_Color.BackColor.ToArgb());
+            Assert.Equal(2, clMenu.comboBox_TextSize.SelectedIndex);
+            Assert.Equal(3, clMenu.comboBox_LineSize.SelectedIndex);
+            // ボルト孔はデータに無い：選べない。表示精度は毎回「詳細」から
+            Assert.False(clMenu.listBox_Bolt.Enabled);
+            Assert.Equal(0, clMenu.comboBox_Pipe_DivLevel.SelectedIndex);
+            ((Button)User.Field(clMenu, "button_Close")).PerformClick();
+        }
+    }
+
     public class ViewStyleTests
     {
         [Fact]
