@@ -477,7 +477,8 @@ namespace Tests.Viewer
             ToolStripItem item = Strips(frm).SelectMany(s => Items(s.Items)).FirstOrDefault(i => i.Name == key && i.Available);
             if (item != null)
             {
-                item.PerformClick();
+                if (item is ToolStripSplitButton) ((ToolStripSplitButton)item).PerformButtonClick();
+                else item.PerformClick();
                 return;
             }
             UltraToolbarsManager manager = frm.ultraToolbarsManager1;

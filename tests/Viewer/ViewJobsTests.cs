@@ -14,23 +14,13 @@ using Xunit;
 
 namespace Tests.Viewer
 {
-    /// <summary>
-    /// The user's actions on the started Viewer (see ViewerApp): ribbon tools, mouse and keys on
-    /// the view, modal dialogs answered as a user answers them.
-    /// </summary>
+    /// <summary>More of the user's actions on the Viewer (beside Ui and Dialogs).</summary>
     internal static class User
     {
-        internal static ToolStripItem Tool(string sKey)
-        {
-            return Strips(ViewerApp.MainFrame).SelectMany(s => Items(s.Items)).First(i => i.Name == sKey);
-        }
-
-        /// <summary>Clicks the ribbon tool of that key (the button part of a split button).</summary>
+        /// <summary>Clicks the ribbon tool of that key and lets the messages run.</summary>
         internal static void Click(string sKey)
         {
-            ToolStripItem clItem = Tool(sKey);
-            if (clItem is ToolStripSplitButton) ((ToolStripSplitButton)clItem).PerformButtonClick();
-            else clItem.PerformClick();
+            Ui.Tool(sKey);
             ViewerApp.Pump();
         }
 
@@ -52,80 +42,18 @@ namespace Tests.Viewer
             Raise(ViewerApp.MainView, sOn, new MouseEventArgs(eButton, iClicks, iX, iY, iDelta));
         }
 
-        internal static void Key(Keys eKey)
-        {
-            Raise(ViewerApp.MainView, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(eKey));
-        }
-
         internal static string Status
         {
             get { return ViewerApp.MainFrame.toolStripStatusLabel1.Text; }
         }
 
-        /// <summary>
-        /// Runs the action while the modal dialogs it opens are answered in turn, each by the first
-        /// answer that takes it (returns true). Returns what each answered dialog said (a message
-        /// box's text, else the dialog's title).
-        /// </summary>
-        internal static List<string> Answering(Action clAction, params Func<Form, bool>[] clAnswers)
-        {
-            Queue<Func<Form, bool>> clQueue = new Queue<Func<Form, bool>>(clAnswers);
-            List<string> clSaid = new List<string>();
-            using (Timer clTimer = new Timer { Interval = 100 })
-            {
-                clTimer.Tick += (s, e) =>
-                {
-                    foreach (Form clForm in Application.OpenForms.Cast<Form>().ToArray())
-                    {
-                        if (clQueue.Count == 0) break;
-                        if (!clForm.Visible) continue;
-                        string sText = Field(clForm, "msgbox_text") as string ?? clForm.Text;
-                        if (clQueue.Peek()(clForm))
-                        {
-                            clQueue.Dequeue();
-                            clSaid.Add(sText);
-                        }
-                    }
-                };
-                clTimer.Start();
-                clAction();
-                ViewerApp.Pump();
-            }
-            Assert.Empty(clQueue);
-            return clSaid;
-        }
-
-        /// <summary>Closes a message box with its (first) button.</summary>
-        internal static bool Ok(Form clForm)
-        {
-            if (clForm.GetType().Name != "MessageBoxForm") return false;
-            clForm.Controls.OfType<Button>().First().PerformClick();
-            return true;
-        }
-
-        /// <summary>Types the file name into an open or save dialog and presses its Open/Save button.</summary>
-        internal static Func<Form, bool> File(string sPath)
-        {
-            return clForm =>
-            {
-                FileDialog clDialog = Field(clForm, "owner") as FileDialog;
-                if (clDialog == null) return false;
-                ((ComboBox)Field(clDialog, "fileNameComboBox")).Text = sPath;
-                ((Button)Field(clDialog, "openSaveButton")).PerformClick();
-                return true;
-            };
-        }
-
         /// <summary>Picks the colour in a colour dialog and presses OK.</summary>
-        internal static Func<Form, bool> Colour(Color clColor)
+        internal static Action<Form> Colour(Color clColor)
         {
             return clForm =>
             {
-                ColorDialog clDialog = Field(clForm, "owner") as ColorDialog;
-                if (clDialog == null) return false;
-                clDialog.Color = clColor;
+                ((ColorDialog)Field(clForm, "owner")).Color = clColor;
                 clForm.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-                return true;
             };
         }
 
@@ -137,23 +65,6 @@ namespace Tests.Viewer
                 if (f != null) return f.GetValue(o);
             }
             return null;
-        }
-
-        static IEnumerable<ToolStrip> Strips(Control clControl)
-        {
-            if (clControl is ToolStrip) yield return (ToolStrip)clControl;
-            foreach (Control clChild in clControl.Controls)
-                foreach (ToolStrip clStrip in Strips(clChild)) yield return clStrip;
-        }
-
-        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection clItems)
-        {
-            foreach (ToolStripItem clItem in clItems)
-            {
-                yield return clItem;
-                if (clItem is ToolStripDropDownItem)
-                    foreach (ToolStripItem clSub in Items(((ToolStripDropDownItem)clItem).DropDownItems)) yield return clSub;
-            }
         }
     }
 
@@ -274,12 +185,12 @@ namespace Tests.Viewer
             double dDist = clBefore.Eye.x - clBefore.Ref.x;
 
             // ↑：視線の方向へ（注視点も）進む
-            User.Key(Keys.Up);
+            Ui.Key(Keys.Up);
             Eyes clWalk = new Eyes();
             Assert.Equal(clBefore.Eye.x - dDist / 20, clWalk.Eye.x, 9);
             Assert.Equal(clBefore.Ref.x - dDist / 20, clWalk.Ref.x, 9);
             // →：視点を中心に右（-X を見て右は -Z）へ向く
-            User.Key(Keys.Right);
+            Ui.Key(Keys.Right);
             Eyes clTurn = new Eyes();
             Assert.Equal(clWalk.Eye.x, clTurn.Eye.x, 9);
             Assert.True(clTurn.Ref.z < 0);
@@ -288,10 +199,10 @@ namespace Tests.Viewer
             // F2：マウス速度を上げる（設定画面と同じ値）
             double dDrag, dScroll, dDrag2, dScroll2;
             Apli_MainView.GetViewpoint_ParamRate(&dDrag, &dScroll);
-            User.Key(Keys.F2);
+            Ui.Key(Keys.F2);
             Apli_MainView.GetViewpoint_ParamRate(&dDrag2, &dScroll2);
             Assert.Equal(dScroll + 0.05, dScroll2, 9);
-            User.Key(Keys.F1);
+            Ui.Key(Keys.F1);
 
             // ドラッグとホイール：視点操作はエンジンへ渡る
             User.Mouse("OnMouseDown", MouseButtons.Left, 40, 40);
@@ -324,9 +235,9 @@ namespace Tests.Viewer
 
             User.Click("Ribbon_View_Image_File_Size3");
             Assert.Equal(Color.FromArgb(255, 192, 128), User.Ribbon<ButtonTool>("Ribbon_View_Image_File_Size3").SharedProps.AppearancesSmall.Appearance.BackColor);
-            List<string> clSaid = User.Answering(() => User.Click("Ribbon_View_Image_File"), User.File(sPng), User.Ok);
+            List<string> clSaid = Dialogs.Answer(() => User.Click("Ribbon_View_Image_File"), Dialogs.File(sPng), Dialogs.Press(DialogResult.OK));
 
-            Assert.Equal("画像を保存しました。", clSaid[1]);
+            Assert.Equal("情報:画像を保存しました。", clSaid[1]);
             using (Image clImage = Image.FromFile(sPng))
             {
                 Assert.Equal(ImageFormat.Png, clImage.RawFormat);
@@ -343,7 +254,7 @@ namespace Tests.Viewer
             // 大きさ「画面」：ビューの大きさ。大文字小文字の混じった拡張子は JPEG
             User.Click("Ribbon_View_Image_File_Size0");
             string sMixed = Path.Combine(sDir, "view.Png");
-            User.Answering(() => User.Click("Ribbon_View_Image_File"), User.File(sMixed), User.Ok);
+            Dialogs.Answer(() => User.Click("Ribbon_View_Image_File"), Dialogs.File(sMixed), Dialogs.Press(DialogResult.OK));
             using (Image clImage = Image.FromFile(sMixed))
             {
                 Assert.Equal(ImageFormat.Jpeg, clImage.RawFormat);
@@ -352,8 +263,8 @@ namespace Tests.Viewer
 
             Clipboard.Clear();
             User.Click("Ribbon_View_Image_Clip_Size1");
-            clSaid = User.Answering(() => User.Click("Ribbon_View_Image_Clip"), User.Ok);
-            Assert.Equal("クリップボードへ貼り付けました。", clSaid[0]);
+            clSaid = Dialogs.Answer(() => User.Click("Ribbon_View_Image_Clip"), Dialogs.Press(DialogResult.OK));
+            Assert.Equal("情報:クリップボードへ貼り付けました。", clSaid[0]);
             Assert.True(Clipboard.ContainsImage());
         }
 
@@ -368,11 +279,11 @@ namespace Tests.Viewer
                 clImage.Save(sPng, ImageFormat.Png);
             }
 
-            User.Answering(() => User.Click("Ribbon_Menu_BackImageOn"), User.File(sJpg));
+            Dialogs.Answer(() => User.Click("Ribbon_Menu_BackImageOn"), Dialogs.File(sJpg));
             Assert.Equal(new object[] { 40, 30, sJpg }, VenusEngine.VenusStore.Recall("back-image/-1"));
 
             // jpeg・bmp 以外は設定しない
-            User.Answering(() => User.Click("Ribbon_Menu_BackImageOn"), User.File(sPng));
+            Dialogs.Answer(() => User.Click("Ribbon_Menu_BackImageOn"), Dialogs.File(sPng));
             Assert.Equal("bmpまたはjpeg以外の画像は設定できません。", User.Status);
             Assert.Equal(new object[] { 40, 30, sJpg }, VenusEngine.VenusStore.Recall("back-image/-1"));
 
@@ -399,12 +310,12 @@ namespace Tests.Viewer
             Scroll(clMenu.hScrollBar_Mouse, 150);
             User.Raise(clMenu.checkBox_Mouse, "OnClick", EventArgs.Empty);
             bool bHelp = clMenu.checkBox_Mouse.Checked;
-            User.Answering(() => User.Raise(clMenu.pictureBox_BackColor, "OnClick", EventArgs.Empty), User.Colour(Color.FromArgb(10, 20, 30)));
+            Dialogs.Answer(() => User.Raise(clMenu.pictureBox_BackColor, "OnClick", EventArgs.Empty), User.Colour(Color.FromArgb(10, 20, 30)));
             Scroll(clMenu.hScrollBar_Light, 75);
             Scroll(clMenu.hScrollBar_Clear, 25);
             if (clMenu.checkBox_Select_Texture.Checked) User.Raise(clMenu.checkBox_Select_Texture, "OnClick", EventArgs.Empty);
             User.Raise(clMenu.checkBox_Select_Texture, "OnClick", EventArgs.Empty);
-            User.Answering(() => User.Raise(clMenu.pictureBox_Select_Color, "OnClick", EventArgs.Empty), User.Colour(Color.FromArgb(0, 128, 255)));
+            Dialogs.Answer(() => User.Raise(clMenu.pictureBox_Select_Color, "OnClick", EventArgs.Empty), User.Colour(Color.FromArgb(0, 128, 255)));
             clMenu.comboBox_TextSize.SelectedIndex = 2;
             clMenu.comboBox_LineSize.SelectedIndex = 3;
             ((Button)User.Field(clMenu, "button_Close")).PerformClick();
