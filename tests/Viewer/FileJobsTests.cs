@@ -486,14 +486,14 @@ namespace Tests.Viewer
             ((ToolClickEventHandler)typeof(UltraToolbarsManager).GetField("ToolClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager))(manager, args);
         }
 
-        static IEnumerable<ToolStrip> Strips(Control control)
+        internal static IEnumerable<ToolStrip> Strips(Control control)
         {
             if (control is ToolStrip) yield return (ToolStrip)control;
             foreach (Control child in control.Controls)
                 foreach (ToolStrip strip in Strips(child)) yield return strip;
         }
 
-        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        internal static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
         {
             foreach (ToolStripItem item in items)
             {

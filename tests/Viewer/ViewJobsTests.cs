@@ -11,6 +11,8 @@ using Infragistics.Win.UltraWinToolbars;
 using VenusViewer;
 using Viewer;
 using Xunit;
+using FormControl_Measure = Viewer.FormControl_Measure;
+using FormControl_PutModel = Viewer.FormControl_PutModel;
 
 namespace Tests.Viewer
 {
@@ -21,6 +23,22 @@ namespace Tests.Viewer
         internal static void Click(string sKey)
         {
             Ui.Tool(sKey);
+            ViewerApp.Pump();
+        }
+
+        /// <summary>The ribbon's item of a tool key (the first the ribbon shows).</summary>
+        internal static ToolStripItem Item(string sKey)
+        {
+            return Ui.Strips(ViewerApp.MainFrame).SelectMany(s => Ui.Items(s.Items)).First(i => i.Name == sKey && i.Available);
+        }
+
+        /// <summary>Opens a gallery and clicks its item.</summary>
+        internal static void Gallery(string sKey, string sItem)
+        {
+            ToolStripDropDownItem clList = (ToolStripDropDownItem)Item(sKey);
+            clList.ShowDropDown();
+            clList.DropDownItems.Cast<ToolStripItem>().First(i => i.Name == sItem).PerformClick();
+            clList.HideDropDown();
             ViewerApp.Pump();
         }
 
@@ -150,9 +168,9 @@ namespace Tests.Viewer
 
             // 初期表示に戻す：配置・計測の指定待ちが解ける
             User.Click("Ribbon_Model_Put");
-            Assert.True(global::Viewer.FormControl_PutModel.IsDragSourceTarget());
+            Assert.True(FormControl_PutModel.IsDragSourceTarget());
             User.Click("Ribbon_Show_Reset");
-            Assert.False(global::Viewer.FormControl_PutModel.IsDragSourceTarget());
+            Assert.False(FormControl_PutModel.IsDragSourceTarget());
         }
 
         [Fact]
@@ -344,6 +362,48 @@ namespace Tests.Viewer
             Assert.False(clMenu.listBox_Bolt.Enabled);
             Assert.Equal(0, clMenu.comboBox_Pipe_DivLevel.SelectedIndex);
             ((Button)User.Field(clMenu, "button_Close")).PerformClick();
+        }
+    }
+
+    public class MeasureTabTests
+    {
+        [Fact]
+        public void TheMeasureTabSwitchesModesAndOptionsAndAsksTheEngineForThePickedPoint()
+        {
+            PopupGalleryTool clList = User.Ribbon<PopupGalleryTool>("Ribbon_Measure_List");
+            Assert.Equal(new[] { "2点間距離", "角度" }, clList.Items.Cast<GalleryToolItem>().Select(i => i.Title));
+            Assert.All(clList.Items.Cast<GalleryToolItem>(), i => Assert.NotNull(i.Settings.Appearance.Image));
+
+            User.Gallery("Ribbon_Measure_List", "MeasureForm_Item1");
+            Assert.Equal(FormControl_Measure.MEASURE_MODE.Angle, FormControl_Measure.GetCurMode());
+            Assert.True(User.Ribbon<ComboBoxTool>("Ribbon_Measure_Angle_Opt1").SharedProps.Enabled);
+            Assert.False(User.Ribbon<ComboBoxTool>("Ribbon_Measure_Dis_Snap").SharedProps.Enabled);
+            User.Gallery("Ribbon_Measure_List", "MeasureForm_Item0");
+            Assert.Equal(FormControl_Measure.MEASURE_MODE.Distance, FormControl_Measure.GetCurMode());
+
+            // スナップを指定すると垂線の指定は使えない
+            ToolStripComboBox clSnap = (ToolStripComboBox)User.Item("Ribbon_Measure_Dis_Snap");
+            clSnap.SelectedIndex = 1;
+            Assert.False(User.Ribbon<ComboBoxTool>("Ribbon_Measure_Dis_Opt2").SharedProps.Enabled);
+            clSnap.SelectedIndex = 0;
+            Assert.True(User.Ribbon<ComboBoxTool>("Ribbon_Measure_Dis_Opt2").SharedProps.Enabled);
+
+            // 1点目：何も描かれていない所にはエンジンが点を見つけない。2点目へは進まない
+            User.Click("Ribbon_Measure_Step1");
+            Assert.True(FormControl_Measure.IsDragSourceTarget1st());
+            User.Mouse("OnMouseDown", MouseButtons.Left, 30, 30);
+            User.Mouse("OnMouseUp", MouseButtons.Left, 30, 30);
+            Assert.Equal("選択に失敗しました。", User.Status);
+            Assert.False(FormControl_Measure.IsDragSourceTarget1st());
+            User.Click("Ribbon_Measure_Step2");
+            Assert.False(FormControl_Measure.IsDragSourceTarget2nd());
+
+            User.Click("Ribbon_Measure_Show1");
+            Assert.Equal(0, VenusV.VI_MEASURING_2DIST_DATA.bShowDis);
+            User.Click("Ribbon_Measure_Show1");
+            Assert.Equal(1, VenusV.VI_MEASURING_2DIST_DATA.bShowDis);
+            User.Click("Ribbon_Measure_Clear");
+            Assert.False(FormControl_Measure.IsDragSourceTarget1st());
         }
     }
 
