@@ -86,7 +86,7 @@ internal partial class Module1
     internal static int VI_Eye_ID = -1;
     internal static int VI_SPACE_ID = -1;
     internal static int VI_ViewPointMark_GroupId = -1;
-    internal static int g_bDispMode;
+    internal static int g_bDispMode = 1;   // ウィンドウ表示で始まる
     internal static int g_nAutoImageSwitch;
     internal static int g_nAutoImageType;
     internal static int g_nBackColor;

@@ -13,6 +13,7 @@ using Viewer;
 using Xunit;
 using FormControl_Measure = Viewer.FormControl_Measure;
 using FormControl_PutModel = Viewer.FormControl_PutModel;
+using FormControl_CopyModel = Viewer.FormControl_CopyModel;
 
 namespace Tests.Viewer
 {
@@ -250,6 +251,7 @@ namespace Tests.Viewer
             int iWid, iHgt;
             Assert.True(ViewerApp.MainView.Visible);
             Apli_MainView.GetFormSize(&iWid, &iHgt);
+            Assert.Equal(ViewerApp.MainView.ClientSize, new Size(iWid, iHgt));
 
             User.Click("Ribbon_View_Image_File_Size3");
             Assert.Equal(Color.FromArgb(255, 192, 128), User.Ribbon<ButtonTool>("Ribbon_View_Image_File_Size3").SharedProps.AppearancesSmall.Appearance.BackColor);
@@ -404,6 +406,87 @@ namespace Tests.Viewer
             Assert.Equal(1, VenusV.VI_MEASURING_2DIST_DATA.bShowDis);
             User.Click("Ribbon_Measure_Clear");
             Assert.False(FormControl_Measure.IsDragSourceTarget1st());
+        }
+    }
+
+    /// <summary>Placed models (Form_Model's trees) as the engine keeps them.</summary>
+    internal static class Placed
+    {
+        internal static Form_Model Form
+        {
+            get { return ViewerApp.Form<Form_Model>(); }
+        }
+
+        /// <summary>Places the model chosen in the gallery at the middle of a plan view, as the user does.</summary>
+        internal static void Put(string sItem, string sWidth)
+        {
+            User.Click("Ribbon_View_ViewPoint_Top");
+            User.Gallery("Ribbon_Model_List", sItem);
+            User.Item("Ribbon_Model_Wid").Text = sWidth;
+            User.Click("Ribbon_Model_Put");
+            User.Mouse("OnMouseDown", MouseButtons.Left, ViewerApp.MainView.ClientSize.Width / 2, ViewerApp.MainView.ClientSize.Height / 2);
+            User.Mouse("OnMouseUp", MouseButtons.Left, 0, 0);
+        }
+
+        /// <summary>The models under the placed-model tree's root.</summary>
+        internal static TreeNodeCollection Nodes
+        {
+            get { return Form.treeView_Put.Nodes[0].Nodes; }
+        }
+
+        internal static unsafe VVL_DPOINT3 Info(int iEntyId, VVL_DVECT3 clScale, VVL_DVECT3 clRot)
+        {
+            VVL_DPOINT3 clPos = new VVL_DPOINT3();
+            Assert.Equal(0, Apli_LocateModel.GetModelInfo_ByEntyId(iEntyId, clPos, clScale, clRot, new VVL_DBOX3()));
+            return clPos;
+        }
+
+        /// <summary>Opens a tree's menu (its Opening event) and clicks the item.</summary>
+        internal static void Menu(ContextMenuStrip clMenu, ToolStripItem clItem)
+        {
+            Ui.Menu(clMenu);
+            clItem.PerformClick();
+            ViewerApp.Pump();
+        }
+    }
+
+    public class ModelPlacementTests
+    {
+        [Fact]
+        public void TheChosenModelIsPlacedWhereThePlanViewIsClickedAtTheSizeInTheBoxes()
+        {
+            PopupGalleryTool clList = User.Ribbon<PopupGalleryTool>("Ribbon_Model_List");
+            Assert.Equal(new[] { "人", "カラーコーン" }, clList.Items.Cast<GalleryToolItem>().Select(i => i.Title));
+            Assert.All(clList.Items.Cast<GalleryToolItem>(), i => Assert.NotNull(i.Settings.Appearance.Image));
+            User.Gallery("Ribbon_Model_List", "PutForm_Item1");
+            Assert.Equal(new[] { "400", "700", "400" }, new[] { "Ribbon_Model_Wid", "Ribbon_Model_Hgt", "Ribbon_Model_Dep" }.Select(k => User.Ribbon<TextBoxTool>(k).Text));
+
+            int iCount = Placed.Nodes.Count;
+            Placed.Put("PutForm_Item1", "800");
+
+            Assert.Equal("モデルを配置しました。", User.Status);
+            Assert.False(FormControl_PutModel.IsDragSourceTarget());
+            TreeNode clNode = Placed.Nodes[iCount];
+            Assert.Equal("カラーコーン", clNode.Text);
+            VVL_DVECT3 clScale = new VVL_DVECT3();
+            VVL_DPOINT3 clPos = Placed.Info((int)clNode.Tag, clScale, new VVL_DVECT3());
+            Assert.Equal(new double[] { 0, 0, 0 }, new[] { clPos.x, clPos.y, clPos.z }.Select(d => Math.Round(d, 6)));
+            Assert.Equal(new double[] { 2, 1, 1 }, new[] { clScale.u, clScale.v, clScale.n }.Select(d => Math.Round(d, 6)));
+
+            Placed.Form.treeView_Put.SelectedNode = clNode;
+            Placed.Menu(Placed.Form.contextMenuStrip1, Placed.Form.Popup_Del);
+            Assert.Equal(iCount, Placed.Nodes.Count);
+        }
+
+        [Fact]
+        public void ASizeLeftEmptyOrUnderOneMillimetrePlacesNothing()
+        {
+            int iCount = Placed.Nodes.Count;
+            List<string> clSaid = Dialogs.Answer(() => Placed.Put("PutForm_Item0", ""), Dialogs.Press(DialogResult.OK));
+            Assert.Equal("モデル配置：警告:サイズが設定されていません。", clSaid[0]);
+            clSaid = Dialogs.Answer(() => Placed.Put("PutForm_Item0", "0.5"), Dialogs.Press(DialogResult.OK));
+            Assert.Equal("1mm未満のサイズを設定しています。設定し直してください。", User.Status);
+            Assert.Equal(iCount, Placed.Nodes.Count);
         }
     }
 

@@ -163,10 +163,7 @@ namespace Viewer
                 clItem = sx_clTool.Items.Add(string.Format("{0}_Item{1}", "PutForm", iPos.ToString()));
                 iPos++;
 
-                sFileName = Path.Combine(Apli_Plan.GetPlanPath(Apli_Plan.PATH_TYPE.SystemEnv),"Mdl") ; 
-                // The file name is appended to the Mdl folder path by plain string concatenation,
-                // with no separator inserted.
-                sFileName +=  pdFileName.sString;
+                sFileName = Path.Combine(Apli_Plan.GetPlanPath(Apli_Plan.PATH_TYPE.SystemEnv), "Mdl", pdFileName.sString);
 
                 clItem.Title = pdName.sString ;
                 clItem.ToolTipText = pdName.sString ;

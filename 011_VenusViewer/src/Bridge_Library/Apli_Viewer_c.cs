@@ -36,14 +36,6 @@ namespace Bridge_Library
         }
     }
 
-    partial class Apli_CopyModel
-    {
-        public static unsafe int Create(int nEntyId, VVL_AnsiString vKey, VVL_AnsiString vName, int* pCopyId) { return -1; }
-        public static unsafe int GetInfo(int nEntyId, double* pX, double* pY, double* pZ) { return -1; }
-        public static int Move(int nFromId, int nEntyId, double dX, double dY, double dZ) { return 0; }
-        public static int AllNoShow() { return 0; }
-    }
-
     partial class Apli_Data
     {
         public static int ShowControl(int nMode, VVL_AnsiString vName, VVL_AnsiString vProperty) { return 0; }
@@ -52,7 +44,6 @@ namespace Bridge_Library
         public static int ColorControl(int nIdx, VVL_AnsiString vName, VVL_AnsiString vProperty) { return 0; }
         public static unsafe int ColorReset(VVL_AnsiString vName, VVL_AnsiString vProperty, int* pOldColorIdx) { return 0; }
         public static unsafe int CalcWeight(VVL_AnsiString vName, VVL_AnsiString vProperty, int* pCalcMats, double* pWeight) { return -1; }
-        public static unsafe int GetColMatInfo(int nEntyId, int* pCol, int* pMat) { return -1; }
         public static int PickControl(int nType, VVL_AnsiString vKey, VVL_AnsiString vName, int nEntyId, VVL_LONGs vIds) { return 0; }
         public static int PickControl_Main(int nMode, VVL_AnsiString vName, VVL_AnsiString vProperty, VVL_LONGs vIds, int nParam1, int nParam2) { return 0; }
         public static int ViewFitControl(VVL_AnsiString vName, VVL_AnsiString vProperty, int nMode, VVL_LONGs vIds, VVL_DBOX3 vBox, int nMargin, VVL_DPOINT3 vCenter) { return 0; }
@@ -137,21 +128,6 @@ namespace Bridge_Library
     {
         public static int ShowControl(int nMode, VVL_AnsiString vName, VVL_AnsiString vProperty) { return 0; }
         public static int ShowTextControl(int nEntyId, int nShow) { return 0; }
-    }
-
-    partial class Apli_LocateModel
-    {
-        public static int Initialize_Model() { return 0; }
-        public static int Create(VVL_AnsiString vName, int nX, int nY, float fWidth, float fHeight, float fDepth) { return -1; }
-        public static int Delete(int nEntyId) { return VVL_Entity.DelEntity(nEntyId); }
-        public static unsafe int GetCount(int* pCount)
-        {
-            *pCount = 0;
-            return 0;
-        }
-        public static unsafe int GetInfo_ByName(VVL_AnsiString vKey, VVL_AnsiString vFlg, VVL_AnsiString vSerch, double* pWidth, double* pHeight, double* pDepth) { return -1; }
-        public static unsafe int MoveModel(int nShift, int nCtrl, int nKey, double dMove, double dAngle, double dAngleLocate, int nEntyId, int* pRotate) { return 0; }
-        public static int RePutModel(int nX, int nY, int nEntyId) { return -1; }
     }
 
     partial class Apli_LocateNaviLine

@@ -165,11 +165,11 @@ namespace Bridge_Library
         BL_PARAMCONTROL_SETCLEAR_OFF  = RESET_CLEARMAT
     }
 
-    /// <summary> 表示モード（全画面/ウィンドウ） </summary>
+    /// <summary> 表示モード（全画面/ウィンドウ）。ウィンドウが 1（VVL_Rendering.ModDisplayMode の bWindowMode） </summary>
     public enum FULL_WINDOW
     {
-        WINDOW = 0,     /// ウィンドウ
-        FULL   = 1      /// 全画面
+        FULL   = 0,     /// 全画面
+        WINDOW = 1      /// ウィンドウ
     }
 
     /// <summary> バッチ再生の中断・中止フラグ </summary>

@@ -16,22 +16,24 @@ namespace Bridge_Library
     }
     partial class Apli_Data
     {
-        internal static unsafe int GetCopyData(int nEntyId, AnsiString* pFormerKey, AnsiString* pFormerName, AnsiString* pName, DPOINT3* pPnt)
-        {
-            return -1;
-        }
-
-        internal static unsafe int GetLocateData(int nEntyId, AnsiString* pName, int* pLocateId)
-        {
-            return -1;
-        }
-
         private void Init_a()
         {
         }
 
+        /// <summary>
+        /// 表示状態の操作（BL_PARAMCONTROL）：表示・非表示はエンティティ（配下も）に、マテリアル（透過など）の
+        /// 変更・リセットはエンジンに預ける。描画だけの操作は受け付けるだけ
+        /// </summary>
         internal static unsafe int ParamControl(int nTopEntyId, int nModType, int nSet, int* pGet, hg* hMem, DBOX3* pBox, TStringList* pList, void* pData)
         {
+            switch (nModType)
+            {
+                case (int)BL_PARAMCONTROL.SHOW: VenusViewer.VVL_Entity.Show(nTopEntyId, 1); break;
+                case (int)BL_PARAMCONTROL.NOSHOW: VenusViewer.VVL_Entity.NoShow(nTopEntyId, 1); break;
+                case (int)BL_PARAMCONTROL.MOD_MAT: VenusEngine.VenusStore.Keep("material/" + nTopEntyId, nSet); break;
+                case (int)BL_PARAMCONTROL.RESET_MAT:
+                case (int)BL_PARAMCONTROL.RESET_CLEARMAT: VenusEngine.VenusStore.Keep("material/" + nTopEntyId, null); break;
+            }
             return 0;
         }
 

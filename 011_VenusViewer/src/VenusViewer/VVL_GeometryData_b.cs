@@ -6,12 +6,25 @@ namespace VenusViewer
     {
         public static unsafe int GetPartsObj_CurBBOX(int nEntyId, DBOX3* pBox)
         {
-            return -1;
+            PartsObject clParts = Module1.VI_GetPartsObj(nEntyId);
+            if (clParts == null) return -1;
+            if (pBox != null) *pBox = Module1.VI_GetPartsObjBox(clParts);
+            return 0;
         }
 
+        /// <summary> 部品Objの基準点（相対・絶対とも同じ）、拡大率、回転角（回転軸は X・Y・Z） </summary>
         public static unsafe int GetPartsObj_Info(int nPartsObjectId, DPOINT3* pPosR, DPOINT3* pPosA, DVECT3* pScale, DVECT3* pRotAngle, DVECT3* pRotAxis1, DVECT3* pRotAxis2, DVECT3* pRotAxis3)
         {
-            return -1;
+            PartsObject clParts = Module1.VI_GetPartsObj(nPartsObjectId);
+            if (clParts == null) return -1;
+            if (pPosR != null) *pPosR = clParts.Pos;
+            if (pPosA != null) *pPosA = clParts.Pos;
+            if (pScale != null) *pScale = clParts.Scale;
+            if (pRotAngle != null) *pRotAngle = clParts.Rot;
+            if (pRotAxis1 != null) *pRotAxis1 = new DVECT3 { u = 1 };
+            if (pRotAxis2 != null) *pRotAxis2 = new DVECT3 { v = 1 };
+            if (pRotAxis3 != null) *pRotAxis3 = new DVECT3 { n = 1 };
+            return 0;
         }
 
         public static unsafe int ModLinePos_AbsY(int nAxu, float fHeight)
