@@ -490,6 +490,81 @@ namespace Tests.Viewer
         }
     }
 
+    public class ModelTreeTests
+    {
+        [Fact]
+        public unsafe void APlacedModelIsShownHiddenClearedResizedMovedTurnedRePutAndDeletedFromItsTree()
+        {
+            Placed.Put("PutForm_Item0", "600");
+            Form_Model clForm = Placed.Form;
+            TreeNode clNode = Placed.Nodes[Placed.Nodes.Count - 1];
+            int iId = (int)clNode.Tag, iShow, iClear;
+            clForm.treeView_Put.SelectedNode = clNode;
+            ViewerApp.Pump();
+            Assert.Contains("人\nサイズ(mm) = 幅=600, 高さ=1700, 奥行=300", FormControl_Memo.GetText());
+
+            Placed.Menu(clForm.contextMenuStrip1, clForm.Popup_NoShow);
+            Apli_Data.GetColMatInfo(iId, &iShow, &iClear);
+            Assert.Equal(new[] { 8, 0 }, new[] { clNode.ImageIndex, iShow });
+            Placed.Menu(clForm.contextMenuStrip1, clForm.Popup_Show);
+            Placed.Menu(clForm.contextMenuStrip1, clForm.Popup_Clear);
+            Apli_Data.GetColMatInfo(iId, &iShow, &iClear);
+            Assert.Equal(new[] { 9, 1, 1 }, new[] { clNode.ImageIndex, iShow, iClear });
+            Placed.Menu(clForm.contextMenuStrip1, clForm.Popup_NotClear);
+            Apli_Data.GetColMatInfo(iId, &iShow, &iClear);
+            Assert.Equal(new[] { 7, 1, 0 }, new[] { clNode.ImageIndex, iShow, iClear });
+            Placed.Menu(clForm.contextMenuStrip1, clForm.Popup_Pick);
+            Placed.Menu(clForm.contextMenuStrip1, clForm.Popup_Zoom);
+
+            // 幅を打ち込む
+            Dialogs.Answer(() => Placed.Menu(clForm.contextMenuStrip1, clForm.Popup_Size_Wid), Dialogs.Type("1200"));
+            Assert.Contains("幅=1200, 高さ=1700", FormControl_Memo.GetText());
+
+            // 移動：カーソルキーで画面の奥（平面図の上は -Z）へ 10mm、Ctrl+→ で右へ 5 度、配置角度を打ち込む
+            VVL_DVECT3 clScale = new VVL_DVECT3(), clRot = new VVL_DVECT3();
+            Placed.Menu(clForm.contextMenuStrip1, clForm.Popup_Move);
+            double dZ = Placed.Info(iId, clScale, clRot).z;
+            Ui.Key(Keys.Up);
+            Assert.Equal(dZ - 0.01, Placed.Info(iId, clScale, clRot).z, 9);
+            Ui.Key(Keys.Right | Keys.Control);
+            Placed.Info(iId, clScale, clRot);
+            Assert.Equal(-5, clRot.v);
+            Dialogs.Answer(() => Placed.Menu(clForm.contextMenuStrip1, clForm.Popup_MoveOpt_AngleLocate), Dialogs.Type("30"));
+            Placed.Info(iId, clScale, clRot);
+            Assert.Equal(30, clRot.v);
+            Ui.Key(Keys.Escape);
+            Assert.False(FormControl_CopyModel.IsEditMoveMode());
+
+            // 置き直し：ビューの右寄り（平面図の右は +X）をクリック
+            Placed.Menu(clForm.contextMenuStrip1, clForm.Popup_Reput);
+            User.Mouse("OnMouseDown", MouseButtons.Left, ViewerApp.MainView.ClientSize.Width * 3 / 4, ViewerApp.MainView.ClientSize.Height / 2);
+            User.Mouse("OnMouseUp", MouseButtons.Left, 0, 0);
+            Assert.True(Placed.Info(iId, clScale, clRot).x > 0);
+            Assert.False(FormControl_CopyModel.IsEditReputMode());
+
+            Placed.Menu(clForm.contextMenuStrip1, clForm.Popup_Del);
+            Assert.DoesNotContain(Placed.Nodes.Cast<TreeNode>(), n => (int)n.Tag == iId);
+        }
+
+        [Fact]
+        public void ACopiedMemberIsListedAndDeletedInTheCopyTree()
+        {
+            Form_Model clForm = Placed.Form;
+            // 干渉の一覧から移動物を作る部材（エンジンのスタンドインはモデルを読まない：部材を一つ置く）
+            int iMember = VenusEngine.VenusStore.Create(-1, (int)VVL_ENTYTYPE.GROUP, 0, 0, "主桁G1");
+            FormControl_CopyModel.Form_CreateCopyMember(iMember, "G1", "主桁G1", "");
+            TreeNode clCopy = clForm.treeView_Copy.Nodes[0].Nodes.Cast<TreeNode>().Single();
+            Assert.Equal("主桁G1", clCopy.Text);
+
+            clForm.treeView_Copy.SelectedNode = clCopy;
+            Ui.Menu(clForm.contextMenuStrip2);
+            Assert.Equal("x:0mm", clForm.Popup_MoveCopy_X.Text);
+            Placed.Menu(clForm.contextMenuStrip2, clForm.Popup_DelCopy);
+            Assert.Empty(clForm.treeView_Copy.Nodes[0].Nodes);
+            VenusEngine.VenusStore.Delete(iMember);
+        }
+    }
+
     public class ViewStyleTests
     {
         [Fact]
