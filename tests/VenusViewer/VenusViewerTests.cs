@@ -91,6 +91,10 @@ namespace Tests.VenusViewer
         {
             int progress = -1;
             uint textSize = 0;
+            // The callbacks the Viewer set (when a test has started it) are put back afterwards.
+            System.Reflection.FieldInfo progressField = typeof(BL_CallBack_FormControl_Wait_Set_Progress).GetField("m_CallBack", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            System.Reflection.FieldInfo statusField = typeof(BL_CallBack_FormControl_MainFrame_SetStatusText).GetField("m_CallBack", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            object viewerProgress = progressField.GetValue(null), viewerStatus = statusField.GetValue(null);
             BL_CallBack_FormControl_Wait_Set_Progress.SetCallBack(n => { progress = n; return 0; });
             BL_CallBack_FormControl_MainFrame_SetStatusText.SetCallBack(t => { textSize = t.nSize; return 0; });
             try
@@ -106,8 +110,8 @@ namespace Tests.VenusViewer
             }
             finally
             {
-                BL_CallBack_FormControl_Wait_Set_Progress.SetCallBack(null);
-                BL_CallBack_FormControl_MainFrame_SetStatusText.SetCallBack(null);
+                progressField.SetValue(null, viewerProgress);
+                statusField.SetValue(null, viewerStatus);
             }
         }
     }

@@ -61,6 +61,16 @@ namespace Tests.Viewer
             Raise(ViewerApp.MainView, sOn, new MouseEventArgs(eButton, iClicks, iX, iY, iDelta));
         }
 
+        /// <summary>
+        /// Runs an action that opens a file dialog, the dialog starting in an empty folder (Mono's file
+        /// view makes thumbnails of the images in the folder it shows, and can hang closing on them).
+        /// </summary>
+        internal static List<string> FileDialog(Action clAction, params Action<Form>[] clAnswers)
+        {
+            Apli_Plan.SetCurDialogPath(ViewerApp.TempDir("Dialog"));
+            return Dialogs.Answer(clAction, clAnswers);
+        }
+
         internal static string Status
         {
             get { return ViewerApp.MainFrame.toolStripStatusLabel1.Text; }
@@ -255,7 +265,7 @@ namespace Tests.Viewer
 
             User.Click("Ribbon_View_Image_File_Size3");
             Assert.Equal(Color.FromArgb(255, 192, 128), User.Ribbon<ButtonTool>("Ribbon_View_Image_File_Size3").SharedProps.AppearancesSmall.Appearance.BackColor);
-            List<string> clSaid = Dialogs.Answer(() => User.Click("Ribbon_View_Image_File"), Dialogs.File(sPng), Dialogs.Press(DialogResult.OK));
+            List<string> clSaid = User.FileDialog(() => User.Click("Ribbon_View_Image_File"), Dialogs.File(sPng), Dialogs.Press(DialogResult.OK));
 
             Assert.Equal("情報:画像を保存しました。", clSaid[1]);
             using (Image clImage = Image.FromFile(sPng))
@@ -274,7 +284,7 @@ namespace Tests.Viewer
             // 大きさ「画面」：ビューの大きさ。大文字小文字の混じった拡張子は JPEG
             User.Click("Ribbon_View_Image_File_Size0");
             string sMixed = Path.Combine(sDir, "view.Png");
-            Dialogs.Answer(() => User.Click("Ribbon_View_Image_File"), Dialogs.File(sMixed), Dialogs.Press(DialogResult.OK));
+            User.FileDialog(() => User.Click("Ribbon_View_Image_File"), Dialogs.File(sMixed), Dialogs.Press(DialogResult.OK));
             using (Image clImage = Image.FromFile(sMixed))
             {
                 Assert.Equal(ImageFormat.Jpeg, clImage.RawFormat);
@@ -299,11 +309,11 @@ namespace Tests.Viewer
                 clImage.Save(sPng, ImageFormat.Png);
             }
 
-            Dialogs.Answer(() => User.Click("Ribbon_Menu_BackImageOn"), Dialogs.File(sJpg));
+            User.FileDialog(() => User.Click("Ribbon_Menu_BackImageOn"), Dialogs.File(sJpg));
             Assert.Equal(new object[] { 40, 30, sJpg }, VenusEngine.VenusStore.Recall("back-image/-1"));
 
             // jpeg・bmp 以外は設定しない
-            Dialogs.Answer(() => User.Click("Ribbon_Menu_BackImageOn"), Dialogs.File(sPng));
+            User.FileDialog(() => User.Click("Ribbon_Menu_BackImageOn"), Dialogs.File(sPng));
             Assert.Equal("bmpまたはjpeg以外の画像は設定できません。", User.Status);
             Assert.Equal(new object[] { 40, 30, sJpg }, VenusEngine.VenusStore.Recall("back-image/-1"));
 
