@@ -110,7 +110,8 @@ internal partial class Module1
     internal static unsafe int tc_online(DPOINT2* a0) { return 0; }
     internal static unsafe int VG_ChkDspLstNo(int a0, int a1, int* a2) { return -1; }
     internal static unsafe int VG_DelTextureObj(int a0, int a1, int* a2) { return 0; }
-    internal static unsafe int dbv(int a0, int a1, int a2, int a3, int a4, hg* a5, TStringList* a6, void* a7) { return 0; }
+    /// <summary>The parameter control: mode 10 lists the members' properties (VnsData.cs); other modes are accepted.</summary>
+    internal static unsafe int dbv(int a0, int a1, int a2, int a3, int a4, hg* a5, TStringList* a6, void* a7) { return a1 == 10 ? VenusEngine.Vns.PropertyList(a6) : 0; }
     internal static unsafe int djt(int a0, int a1, int a2, int* a3, int* a4, bc* a5, bb* a6) { return -1; }
 
     // ---- geometry routines with no plain meaning here: the engine's error ----

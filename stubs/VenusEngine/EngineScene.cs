@@ -227,9 +227,17 @@ internal partial class Module1
         return 0;
     }
 
+    /// <summary>nNo -1 with mode 0 switches the viewport's clipping off: its planes are forgotten.</summary>
     internal static int VI_SetClippingMode(int nRendId, int nVport, int nNo, int nMode)
     {
         VenusStore.Keep("clip-mode/" + nRendId + "/" + nVport + "/" + nNo, nMode);
+        if (nNo == -1 && nMode == 0)
+        {
+            for (int i = 0; i < 6; i++)
+            {
+                VenusStore.Keep("clip-plane/" + nRendId + "/" + nVport + "/" + i, null);
+            }
+        }
         return 0;
     }
 
@@ -267,8 +275,9 @@ internal partial class Module1
 
     /// <summary>
     /// Reads a file into the plan (nMode as VVL_FILEOPEN: 1 new data, 2 added data, 3 a plan whose
-    /// .pln beside the path names its data files). The stand-in has no model reader: it keeps the
-    /// data files it was handed. -1 when the file (or the plan's .pln) is missing.
+    /// .pln beside the path names its data files). The stand-in keeps the data files it was handed
+    /// and reads the members of the .vns among them (VnsData.cs). -1 when the file (or the plan's
+    /// .pln) is missing.
     /// </summary>
     internal static unsafe int VI_ReadFile(int nMode, sbyte* pPath)
     {
@@ -301,6 +310,17 @@ internal partial class Module1
                 files.Clear();
             }
             files.Add(System.IO.Path.GetFullPath(path));
+        }
+        if (nMode != 2)
+        {
+            Vns.Clear();
+        }
+        for (int i = nMode == 2 ? files.Count - 1 : 0; i < files.Count; i++)
+        {
+            if (files[i].EndsWith(".vns", System.StringComparison.OrdinalIgnoreCase))
+            {
+                Vns.Read(files[i]);
+            }
         }
         VenusStore.Keep("plan-edited", 0);
         return 0;

@@ -173,6 +173,9 @@ namespace Viewer
             sx_clForm.listView1.LargeImageList.ImageSize = new Size(BOOKMARK_THUMBNAIL_WIDTH, BOOKMARK_THUMBNAIL_HEIGHT);
             // Without 32-bit colour depth the thumbnails are shown with wrong colours.
             sx_clForm.listView1.LargeImageList.ColorDepth = ColorDepth.Depth32Bit;    // これを設定しないと画像色が変になる
+            // With the list's handle made, each added thumbnail is copied at once (Mono keeps the
+            // added image itself until then, and the caller disposes it after adding).
+            IntPtr hImages = sx_clForm.listView1.LargeImageList.Handle;
             sx_clForm.listView1.View = View.LargeIcon;
         }
 

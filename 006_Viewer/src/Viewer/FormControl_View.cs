@@ -311,6 +311,9 @@ namespace Viewer
 			// thumbnail is not rescaled.
 			sx_clForm.listView1.LargeImageList.ImageSize = new System.Drawing.Size(80, 60);
 			sx_clForm.listView1.LargeImageList.ColorDepth = ColorDepth.Depth32Bit;
+			// With the list's handle made, each added thumbnail is copied at once (Mono keeps the
+			// added image itself until then, and it is disposed right after adding).
+			IntPtr hImages = sx_clForm.listView1.LargeImageList.Handle;
 			sx_clForm.listView1.View = View.LargeIcon;
 		}
 

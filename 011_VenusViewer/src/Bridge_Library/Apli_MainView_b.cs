@@ -15,7 +15,7 @@ namespace Bridge_Library
 
         public static unsafe int SetViewpoint(int nVport, DPOINT3 tV, DPOINT3 tRef, DVECT3 tUp)
         {
-            return 0;
+            return VenusViewer.VVL_Viewing.SetViewEyes(Module1.g_nRendId, nVport, tV, tRef, tUp);
         }
 
         private void InitDefault()

@@ -1,4 +1,5 @@
 using System;
+using VenusEngine;
 
 namespace Bridge_Library
 {
@@ -80,9 +81,12 @@ namespace Bridge_Library
     }
     partial class Apli_RouteLine
     {
+        /// <summary> ルート線の名称一覧（読み込んだデータが無ければ -1） </summary>
         public static unsafe int Get(TStringList* pList)
         {
-            return -1;
+            if (Vns.Model == null || pList == null) return -1;
+            foreach (int n in Vns.Routes()) Module1.StringListAdd(pList, Vns.Route(n).Name);
+            return 0;
         }
 
         private void Init_a()
@@ -95,9 +99,13 @@ namespace Bridge_Library
         {
         }
 
+        /// <summary> 部材 ID（エンティティ ID）から名称 </summary>
         public static unsafe int SerchNameFromMemberId(int nMemberId, AnsiString* pName)
         {
-            return -1;
+            VnsMember m = Vns.Member(nMemberId);
+            if (m == null) return -1;
+            Module1.SetAnsiText(pName, m.Name);
+            return 0;
         }
     }
     partial class Apli_Sprite

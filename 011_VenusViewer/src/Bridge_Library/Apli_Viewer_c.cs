@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Reflection;
 
+using VenusEngine;
 using VenusViewer;
 
 // ビューワ（006）が呼ぶブリッジ・ライブラリの操作。描画・ピック・表示制御はエンジンの仕事で、
@@ -45,17 +49,136 @@ namespace Bridge_Library
 
     partial class Apli_Data
     {
-        public static int ShowControl(int nMode, VVL_AnsiString vName, VVL_AnsiString vProperty) { return 0; }
+        // 部材の絞り込み：名称（その階層の下も。"" は全部材）とプロパティの条件（"名称=値" を含む。"" は問わない）
+        private static List<int> Members(VVL_AnsiString vName, VVL_AnsiString vProperty)
+        {
+            return Vns.Find(vName == null ? "" : vName.sString, vProperty == null ? "" : vProperty.sString);
+        }
+
+        /// <summary> 表示（nMode 1）・非表示（0） </summary>
+        public static int ShowControl(int nMode, VVL_AnsiString vName, VVL_AnsiString vProperty)
+        {
+            foreach (int n in Members(vName, vProperty)) VenusStore.Get(n).Show = nMode == 1;
+            return 0;
+        }
         public static int ShowControl2(int nMode, int nShow, int nEntyId) { return 0; }
-        public static int MaterialControl(int nNo, VVL_AnsiString vName, VVL_AnsiString vProperty) { return 0; }
-        public static int ColorControl(int nIdx, VVL_AnsiString vName, VVL_AnsiString vProperty) { return 0; }
-        public static unsafe int ColorReset(VVL_AnsiString vName, VVL_AnsiString vProperty, int* pOldColorIdx) { return 0; }
-        public static unsafe int CalcWeight(VVL_AnsiString vName, VVL_AnsiString vProperty, int* pCalcMats, double* pWeight) { return -1; }
-        public static unsafe int GetColMatInfo(int nEntyId, int* pCol, int* pMat) { return -1; }
+
+        /// <summary> マテリアル（透過用の番号 VVL_ClearMaterial なら透過） </summary>
+        public static int MaterialControl(int nNo, VVL_AnsiString vName, VVL_AnsiString vProperty)
+        {
+            foreach (int n in Members(vName, vProperty)) Vns.Member(n).Material = nNo;
+            return 0;
+        }
+
+        /// <summary> 色（パレット番号） </summary>
+        public static int ColorControl(int nIdx, VVL_AnsiString vName, VVL_AnsiString vProperty)
+        {
+            foreach (int n in Members(vName, vProperty)) Vns.Member(n).Color = nIdx;
+            return 0;
+        }
+
+        /// <summary> ファイルの色に戻す（*pOldColorIdx：最後の部材の変更前の番号、-1 は元の色） </summary>
+        public static unsafe int ColorReset(VVL_AnsiString vName, VVL_AnsiString vProperty, int* pOldColorIdx)
+        {
+            foreach (int n in Members(vName, vProperty))
+            {
+                if (pOldColorIdx != null) *pOldColorIdx = Vns.Member(n).Color;
+                Vns.Member(n).Color = -1;
+            }
+            return 0;
+        }
+
+        /// <summary> 重量（部材のプロパティ「重量」の合計と、それを持つ部材数） </summary>
+        public static unsafe int CalcWeight(VVL_AnsiString vName, VVL_AnsiString vProperty, int* pCalcMats, double* pWeight)
+        {
+            int nMats = 0;
+            double dWeight = 0;
+            foreach (int n in Members(vName, vProperty))
+            {
+                double d;
+                if (double.TryParse(Vns.Member(n).Property("重量"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out d))
+                {
+                    nMats++;
+                    dWeight += d;
+                }
+            }
+            *pCalcMats = nMats;
+            *pWeight = dWeight;
+            return 0;
+        }
+
+        /// <summary> 表示（*pCol 1:表示 0:非表示）と透過（*pMat 1:透過 0:なし） </summary>
+        public static unsafe int GetColMatInfo(int nEntyId, int* pCol, int* pMat)
+        {
+            Entity e = VenusStore.Get(nEntyId);
+            if (e == null) return -1;
+            int nClear;
+            VVL_ClearMaterial.GetNo(&nClear);
+            VnsMember m = Vns.Member(nEntyId);
+            if (pCol != null) *pCol = e.Show ? 1 : 0;
+            if (pMat != null) *pMat = m != null && m.Material == nClear ? 1 : 0;
+            return 0;
+        }
+
         public static int PickControl(int nType, VVL_AnsiString vKey, VVL_AnsiString vName, int nEntyId, VVL_LONGs vIds) { return 0; }
-        public static int PickControl_Main(int nMode, VVL_AnsiString vName, VVL_AnsiString vProperty, VVL_LONGs vIds, int nParam1, int nParam2) { return 0; }
-        public static int ViewFitControl(VVL_AnsiString vName, VVL_AnsiString vProperty, int nMode, VVL_LONGs vIds, VVL_DBOX3 vBox, int nMargin, VVL_DPOINT3 vCenter) { return 0; }
-        public static int GetPickInfo(VVL_LONGs vIds) { return -1; }
+
+        /// <summary> 選択（nMode 0：解除、1：名称・プロパティまたは ID リストの部材を選択に加える） </summary>
+        public static unsafe int PickControl_Main(int nMode, VVL_AnsiString vName, VVL_AnsiString vProperty, VVL_LONGs vIds, int nParam1, int nParam2)
+        {
+            List<int> picks = VenusStore.Recall("picks") as List<int> ?? new List<int>();
+            if (nMode == 0) picks.Clear();
+            else
+            {
+                List<int> ids = new List<int>();
+                if (vIds != null) for (uint i = 0; i < vIds.nCount; i++) ids.Add(vIds.Get(i));
+                else ids = Members(vName, vProperty);
+                foreach (int n in ids) if (!picks.Contains(n)) picks.Add(n);
+            }
+            VenusStore.Keep("picks", picks);
+            return 0;
+        }
+
+        /// <summary> 視点を部材（ID リスト、なければ名称・プロパティ）の範囲に合わせる </summary>
+        public static int ViewFitControl(VVL_AnsiString vName, VVL_AnsiString vProperty, int nMode, VVL_LONGs vIds, VVL_DBOX3 vBox, int nMargin, VVL_DPOINT3 vCenter)
+        {
+            List<int> ids = new List<int>();
+            if (vIds != null && vIds.nCount > 0) for (uint i = 0; i < vIds.nCount; i++) ids.Add(vIds.Get(i));
+            else ids = Members(vName, vProperty);
+            return FitView(ids);
+        }
+
+        /// <summary> 視線の向きはそのままに、注視点を範囲の中心へ、視点を範囲が収まる距離へ（範囲が無ければ -3） </summary>
+        internal static unsafe int FitView(List<int> ids)
+        {
+            List<double[]> boxes = new List<double[]>();
+            foreach (int n in ids) if (Vns.Member(n) != null) boxes.Add(Vns.Member(n).Box);
+            double[] b = Vns.Union(boxes);
+            if (b == null) return -3;
+            DPOINT3 tEye, tRef;
+            DVECT3 tUp;
+            if (Module1.VI_Get3DVwCurEyes(Module1.g_nRendId, 4, &tEye, &tRef, &tUp) != 0)
+            {
+                tEye = new DPOINT3 { x = 1, y = -1, z = 1 };
+                tRef = new DPOINT3();
+                tUp = new DVECT3 { n = 1 };
+            }
+            double u = tEye.x - tRef.x, v = tEye.y - tRef.y, w = tEye.z - tRef.z, l = Math.Sqrt(u * u + v * v + w * w);
+            if (l == 0) { u = 1; v = -1; w = 1; l = Math.Sqrt(3); }
+            double dSize = Math.Sqrt((b[3] - b[0]) * (b[3] - b[0]) + (b[4] - b[1]) * (b[4] - b[1]) + (b[5] - b[2]) * (b[5] - b[2]));
+            double dDist = Math.Max(dSize, 1.0) * 2.0;
+            tRef = new DPOINT3 { x = (b[0] + b[3]) / 2, y = (b[1] + b[4]) / 2, z = (b[2] + b[5]) / 2 };
+            tEye = new DPOINT3 { x = tRef.x + u / l * dDist, y = tRef.y + v / l * dDist, z = tRef.z + w / l * dDist };
+            return Apli_MainView.SetViewpoint(4, tEye, tRef, tUp);
+        }
+
+        /// <summary> 選択中の部材 </summary>
+        public static int GetPickInfo(VVL_LONGs vIds)
+        {
+            List<int> picks = VenusStore.Recall("picks") as List<int>;
+            if (vIds == null || picks == null) return -1;
+            foreach (int n in picks) vIds.Add(n);
+            return 0;
+        }
         public static unsafe int Serch_Index(int nEntyId, int* pIndex) { return -1; }
         public static int RecreateBolt(int nEntyId, int nFigNum, double dDiameter) { return 0; }
         public static int ModPipeDivLevel(int nMode) { return 0; }
@@ -172,8 +295,46 @@ namespace Bridge_Library
         public static int ModViewpoint_Key(int nKey, int nMouse, int nShift, int nCtrl, int nAlt, int nShiftScroll, double dUnit, double dUnitAngle) { return 0; }
         public static int ModViewpoint_Mouse(int nVport, int nMouse, int nButton, int nVptFix, int nUnitSet, double dUnit, double dUnitAngle) { return 0; }
         public static int ModViewpoint_MouseWheel(int nVport, int nMouse, int nX, int nY) { return 0; }
-        public static int OutputImage(int nType, VVL_AnsiString vPath) { return 0; }
-        public static int OutputThumbnailImage(int nType, VVL_AnsiString vPath) { return 0; }
+        /// <summary>
+        /// 画像出力：エンジンは描かないので、ビューの大きさの白紙（96dpi）を種類（VVL_IMAGE_TYPE：1 JPEG、2 BMP、4 PNG）で書く。
+        /// libgdiplus は JPEG に解像度を書かないので、JFIF の密度を 96dpi にする
+        /// </summary>
+        public static int OutputImage(int nType, VVL_AnsiString vPath)
+        {
+            if (vPath == null || vPath.sString == "") return -1;
+            ImageFormat eFormat = nType == (int)VVL_IMAGE_TYPE.BITMAP ? ImageFormat.Bmp : nType == (int)VVL_IMAGE_TYPE.PNG ? ImageFormat.Png : ImageFormat.Jpeg;
+            try
+            {
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    using (Bitmap bmp = new Bitmap(Math.Max(Module1.g_nFormWidth, 1), Math.Max(Module1.g_nFormHeight, 1)))
+                    {
+                        bmp.SetResolution(96, 96);
+                        using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.White);
+                        bmp.Save(ms, eFormat);
+                    }
+                    byte[] data = ms.ToArray();
+                    if (eFormat == ImageFormat.Jpeg && data.Length > 18 && data[3] == 0xE0 && data[13] == 0)
+                    {
+                        data[13] = 1;
+                        data[14] = 0; data[15] = 96;
+                        data[16] = 0; data[17] = 96;
+                    }
+                    File.WriteAllBytes(vPath.sString, data);
+                }
+            }
+            catch (Exception)
+            {
+                return -1;
+            }
+            return 0;
+        }
+
+        /// <summary> サムネイル出力（ビューの大きさ、呼び出し側が縮めて設定する） </summary>
+        public static int OutputThumbnailImage(int nType, VVL_AnsiString vPath)
+        {
+            return OutputImage(nType, vPath);
+        }
         public static unsafe int Pick_GetPos(int nX, int nY, int* pEntyId, VVL_DPOINT3 vPos) { return -1; }
         public static int SetBackImage(int nFlg, int nWidth, int nHeight, VVL_AnsiString vPath) { return 0; }
     }
@@ -246,25 +407,183 @@ namespace Bridge_Library
         }
     }
 
+    // ルート線（.vns の経路線）に沿った視点移動と断面カット
     partial class Apli_RouteLine
     {
-        public static int Set(VVL_AnsiString vRouteLine) { return -1; }
-        public static int GetCurInfo(int nType, VVL_DPOINT3 vPos) { return -1; }
-        public static int ClipOn(int nMode, double dLeftCut, double dRightCut) { return 0; }
-        public static int MoveView(int nMode, double dPos, double dHeight, int nFlg1, int nFlg2) { return 0; }
-        public static int SetViewLine() { return 0; }
-        public static int ShowControl(int nShow) { return 0; }
+        private static double sx_dPos;      // 現在位置（始点からの長さ）
+
+        private static VnsRoute CurRoute()
+        {
+            return Vns.Route(VenusV.VI_RouteLine.vaLineId);
+        }
+
+        private static double Length(VnsRoute r)
+        {
+            double d = 0;
+            for (int i = 1; i < r.Points.Count; i++) d += Dist(r.Points[i - 1], r.Points[i]);
+            return d;
+        }
+
+        private static double Dist(double[] a, double[] b)
+        {
+            return Math.Sqrt((b[0] - a[0]) * (b[0] - a[0]) + (b[1] - a[1]) * (b[1] - a[1]) + (b[2] - a[2]) * (b[2] - a[2]));
+        }
+
+        /// <summary> 始点から長さ dPos の点と、その区間の進む向き（単位ベクトル） </summary>
+        private static DPOINT3 PointAt(VnsRoute r, double dPos, out DVECT3 tDir)
+        {
+            int i = 1;
+            for (; i < r.Points.Count - 1 && dPos > Dist(r.Points[i - 1], r.Points[i]); i++) dPos -= Dist(r.Points[i - 1], r.Points[i]);
+            double[] a = r.Points[i - 1], b = r.Points[i];
+            double l = Dist(a, b), t = l == 0 ? 0 : Math.Min(Math.Max(dPos / l, 0), 1);
+            tDir = l == 0 ? new DVECT3 { u = 1 } : new DVECT3 { u = (b[0] - a[0]) / l, v = (b[1] - a[1]) / l, n = (b[2] - a[2]) / l };
+            return new DPOINT3 { x = a[0] + (b[0] - a[0]) * t, y = a[1] + (b[1] - a[1]) * t, z = a[2] + (b[2] - a[2]) * t };
+        }
+
+        /// <summary> 現在のルート（"" は無し。名称のルートが無い、または 2 点に満たなければ -1） </summary>
+        public static int Set(VVL_AnsiString vRouteLine)
+        {
+            string sName = vRouteLine == null ? "" : vRouteLine.sString;
+            VenusV.VI_RouteLine.vaLineId = -1;
+            VenusV.VI_RouteLine.vaTotalLength = 0;
+            sx_dPos = 0;
+            if (sName == "") return 0;
+            foreach (int n in Vns.Routes())
+            {
+                if (Vns.Route(n).Name == sName && Vns.Route(n).Points.Count >= 2)
+                {
+                    VenusV.VI_RouteLine.vaLineId = n;
+                    VenusV.VI_RouteLine.vaTotalLength = Length(Vns.Route(n));
+                    return 0;
+                }
+            }
+            return -1;
+        }
+
+        /// <summary> 現在位置の視点（nType 0）と、進む向きに全長の 1 割先の視線位置（1） </summary>
+        public static unsafe int GetCurInfo(int nType, VVL_DPOINT3 vPos)
+        {
+            VnsRoute r = CurRoute();
+            if (r == null || vPos == null) return -1;
+            DVECT3 tDir;
+            DPOINT3 p = PointAt(r, sx_dPos, out tDir);
+            double d = nType == 1 ? VenusV.VI_RouteLine.vaTotalLength * 0.1 : 0;
+            *vPos.pPnt = new DPOINT3 { x = p.x + tDir.u * d, y = p.y + tDir.v * d, z = p.z + tDir.n * d };
+            return 0;
+        }
+
+        /// <summary> 断面カット：始点から dLeftCut、終点から dRightCut の割合の位置で、ルートに直交する面で切る </summary>
+        public static int ClipOn(int nMode, double dLeftCut, double dRightCut)
+        {
+            VnsRoute r = CurRoute();
+            if (r == null) return -1;
+            double dLen = VenusV.VI_RouteLine.vaTotalLength;
+            DVECT3 tDir1, tDir2;
+            DPOINT3 p1 = PointAt(r, dLen * dLeftCut, out tDir1);
+            DPOINT3 p2 = PointAt(r, dLen * (1 - dRightCut), out tDir2);
+            Apli_MainView.ClippingOff(4);
+            Apli_MainView.SetClipping(4, 0, tDir1, p1);
+            Apli_MainView.SetClipping(4, 1, new DVECT3 { u = -tDir2.u, v = -tDir2.v, n = -tDir2.n }, p2);
+            return 0;
+        }
+
+        /// <summary>
+        /// 視点移動：nMode 1 は始点から、0 は終点から dPos の割合の位置へ進む向きに見る。
+        /// nFlg1（視線固定）は今の視線の向きのまま移る
+        /// </summary>
+        public static unsafe int MoveView(int nMode, double dPos, double dHeight, int nFlg1, int nFlg2)
+        {
+            VnsRoute r = CurRoute();
+            if (r == null) return -1;
+            double dLen = VenusV.VI_RouteLine.vaTotalLength;
+            sx_dPos = nMode == 1 ? dLen * dPos : dLen * (1 - dPos);
+            DVECT3 tDir, tUp;
+            DPOINT3 tEye = PointAt(r, sx_dPos, out tDir), tOldEye, tOldRef;
+            if (nMode != 1) tDir = new DVECT3 { u = -tDir.u, v = -tDir.v, n = -tDir.n };
+            double d = dLen * 0.1;
+            if (nFlg1 == 1 && Module1.VI_Get3DVwCurEyes(Module1.g_nRendId, 4, &tOldEye, &tOldRef, null) == 0)
+            {
+                tDir = new DVECT3 { u = tOldRef.x - tOldEye.x, v = tOldRef.y - tOldEye.y, n = tOldRef.z - tOldEye.z };
+                d = 1;
+            }
+            DPOINT3 tRef = new DPOINT3 { x = tEye.x + tDir.u * d, y = tEye.y + tDir.v * d, z = tEye.z + tDir.n * d };
+            if (VVL_Viewing.GetUpDir(tEye, tRef, &tUp) != 0) tUp = new DVECT3 { n = 1 };
+            return Apli_MainView.SetViewpoint(4, tEye, tRef, tUp);
+        }
+
+        /// <summary> 視線位置を示す線（エンティティ）を作る </summary>
+        public static int SetViewLine()
+        {
+            DelViewLine();
+            if (VenusStore.Get(VenusV.VI_RouteLine.vaSpaceId) == null) return -1;
+            VenusV.VI_RouteLine.nyViewLine = VenusStore.Create(VenusV.VI_RouteLine.vaSpaceId, (int)VVL_ENTYTYPE.GEOM, (int)VVL_ENTYTYPE_MJR.LINES, 0, "ViewLine");
+            VenusV.VI_RouteLine.ViewLine = 1;
+            return 0;
+        }
+
+        /// <summary> ルート線の表示（1）・非表示（0） </summary>
+        public static int ShowControl(int nShow)
+        {
+            foreach (int n in Vns.Routes()) VenusStore.Get(n).Show = nShow == 1;
+            return 0;
+        }
     }
 
+    // 部材の検索表：読み込んだ部材（.vns）の名称・キー・プロパティから引く
     partial class Apli_SerchTable
     {
-        public static int GetAll(VVL_AnsiString vName, VVL_LONGs vIds) { return -1; }
-        public static int Serch(VVL_AnsiString vColumn, VVL_AnsiString vCondition, VVL_LONGs vIds) { return -1; }
-        public static int Serch_Equal(VVL_AnsiString vName, VVL_LONGs vIds) { return -1; }
-        public static unsafe int Serch_byKey(VVL_AnsiString vColumn, int* pEntyId, VVL_AnsiString vKey) { return -1; }
+        private static int Put(List<int> ids, VVL_LONGs vIds)
+        {
+            if (vIds == null) return -1;
+            vIds.Clear();
+            foreach (int n in ids) vIds.Add(n);
+            return ids.Count > 0 ? 0 : -1;
+        }
+
+        /// <summary> 名称の階層の下の全部材（"" は全部材。読み込んだデータが無ければ -1） </summary>
+        public static int GetAll(VVL_AnsiString vName, VVL_LONGs vIds)
+        {
+            if (Vns.Model == null || vIds == null) return -1;
+            Put(Vns.Find(vName == null ? "" : vName.sString, ""), vIds);
+            return 0;
+        }
+
+        /// <summary> 名称の階層の下で、プロパティに条件を含む部材（無ければ -1） </summary>
+        public static int Serch(VVL_AnsiString vColumn, VVL_AnsiString vCondition, VVL_LONGs vIds)
+        {
+            return Put(Vns.Find(vColumn == null ? "" : vColumn.sString, vCondition == null ? "" : vCondition.sString), vIds);
+        }
+
+        /// <summary> 名称が一致する部材 </summary>
+        public static int Serch_Equal(VVL_AnsiString vName, VVL_LONGs vIds)
+        {
+            List<int> ids = new List<int>();
+            foreach (int n in Vns.Members()) if (vName != null && Vns.Member(n).Name == vName.sString) ids.Add(n);
+            return Put(ids, vIds);
+        }
+
+        /// <summary> キー（vColumn）の部材の ID と名称 </summary>
+        public static unsafe int Serch_byKey(VVL_AnsiString vColumn, int* pEntyId, VVL_AnsiString vKey)
+        {
+            int n = vColumn == null ? -1 : Vns.FindByKey(vColumn.sString);
+            if (n == -1) return -1;
+            if (pEntyId != null) *pEntyId = n;
+            if (vKey != null) vKey.sString = Vns.Member(n).Name;
+            return 0;
+        }
+
+        /// <summary> 名称から部材 ID </summary>
         public static int SerchMemberIdFromName(VVL_AnsiString vName, out int nMemberId)
         {
             nMemberId = -1;
+            foreach (int n in Vns.Members())
+            {
+                if (vName != null && Vns.Member(n).Name == vName.sString)
+                {
+                    nMemberId = n;
+                    return 0;
+                }
+            }
             return -1;
         }
     }

@@ -30,14 +30,22 @@ namespace Bridge_Library
         {
         }
 
+        /// <summary> 10：部材のプロパティ一覧（名称=値）。ほかの操作はエンジンが受け付ける </summary>
         internal static unsafe int ParamControl(int nTopEntyId, int nModType, int nSet, int* pGet, hg* hMem, DBOX3* pBox, TStringList* pList, void* pData)
         {
-            return 0;
+            return Module1.dbv(nTopEntyId, nModType, nSet, 0, 0, hMem, pList, pData);
         }
 
+        /// <summary> 視点を、名称（pSerch）とプロパティ（pFilter）の組ごとの部材の範囲に合わせる </summary>
         public static unsafe int ViewFitControl_Ex(TStringList* pSerch, TStringList* pFilter, int nGrpId, hg* hMem, DBOX3* pSetBox, int bViewBox, DBOX3* pOutBox)
         {
-            return 0;
+            System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
+            for (uint i = 0; i < Module1.StringListCount(pSerch); i++)
+            {
+                string sFilter = i < Module1.StringListCount(pFilter) ? Module1.AnsiText(Module1.StringListAt(pFilter, i)) : "";
+                ids.AddRange(VenusEngine.Vns.Find(Module1.AnsiText(Module1.StringListAt(pSerch, i)), sFilter));
+            }
+            return FitView(ids);
         }
 
         public static unsafe void UpdateData_Main()

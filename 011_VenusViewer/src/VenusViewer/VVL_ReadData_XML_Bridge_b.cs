@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using VenusEngine;
 
 namespace VenusViewer
 {
+    // 部材データ（.vns）の読み取り：エンジン（スタンドイン）が読み込んだ部材・干渉・工事情報を返す
     partial class VVL_ReadData_XML_Bridge
     {
         public static unsafe int GetBoltLens(int nAxn, TStringList* pBoltList)
@@ -9,9 +12,17 @@ namespace VenusViewer
             return -1;
         }
 
+        /// <summary> 工事情報と全部材の範囲（データが無ければ -1） </summary>
         internal static unsafe int GetData(int nAxn, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
         {
-            return -1;
+            VnsModel model = nAxn == Module1.axn ? Vns.Model : null;
+            if (model == null) return -1;
+            Module1.SetAnsiText(pJobName, model.JobName);
+            Module1.SetAnsiText(pFabName, model.FabName);
+            Module1.SetAnsiText(pJobMark, model.JobMark);
+            if (pBox != null && model.Box != null)
+                *pBox = new DBOX3 { dMinX = model.Box[0], dMinY = model.Box[1], dMinZ = model.Box[2], dMaxX = model.Box[3], dMaxY = model.Box[4], dMaxZ = model.Box[5] };
+            return 0;
         }
 
         public static unsafe int GetInspectImagePropertyData(AnsiString* pText)
@@ -44,19 +55,64 @@ namespace VenusViewer
             return -1;
         }
 
+        /// <summary> 部材の種類（0:一般 1:管 2:線材）・部材ID（エンティティID）・キー・名称（階層を \ で区切る）・プロパティ（名称=値 をカンマ区切り）・色 </summary>
         internal static unsafe int GetMemberData(int nEntyId, int* pType, int* pMemberId, AnsiString* key, AnsiString* name, AnsiString* properties, uint* pR, uint* pG, uint* pB)
         {
-            return -1;
+            VnsMember m = Vns.Member(nEntyId);
+            if (m == null) return -1;
+            if (pType != null) *pType = m.Kind;
+            if (pMemberId != null) *pMemberId = nEntyId;
+            Module1.SetAnsiText(key, m.Key);
+            Module1.SetAnsiText(name, m.Name);
+            Module1.SetAnsiText(properties, m.PropertyText);
+            if (pR != null) *pR = m.R;
+            if (pG != null) *pG = m.G;
+            if (pB != null) *pB = m.B;
+            return 0;
         }
 
+        /// <summary> 干渉の確認済みフラグ（nIndex：干渉の番号、-1 なら全干渉をリストに）。種類は 0:干渉 1:近傍 </summary>
         public static unsafe int GetMemberHitCheckData(int nEntyId, int nIndex, int* pCheck, int* pHitType, hg* checks, hg* hitTypes)
         {
-            return -1;
+            VnsMember m = Vns.Member(nEntyId);
+            if (m == null || nIndex >= m.Hits.Count) return -1;
+            for (int i = 0; i < m.Hits.Count; i++)
+            {
+                if (nIndex != -1 && i != nIndex) continue;
+                int nCheck = m.Hits[i].Check, nType = m.Hits[i].IsNear ? 1 : 0;
+                if (pCheck != null) *pCheck = nCheck;
+                if (pHitType != null) *pHitType = nType;
+                if (checks != null) Module1.dce(checks, 1u, &nCheck);
+                if (hitTypes != null) Module1.dce(hitTypes, 1u, &nType);
+            }
+            return 0;
         }
 
+        /// <summary>
+        /// 部材の干渉：*pHit に干渉数、*pNear に近傍数、リストに自メッシュID・相手メッシュID・種類（1:干渉 2:近傍）・
+        /// 長さ(mm)・干渉点（未計算は double.MaxValue）・相手部材キー。nSerchMode 0:全部 1:干渉のみ 2:近傍のみ
+        /// </summary>
         internal static unsafe int GetMemberHitData(int nEntyId, int nSerchMode, int* pHit, int* pNear, hg* selfIds, hg* targetIds, hg* hitTypes, hg* lengths, bc* hitPnts, TStringList* targetKeys)
         {
-            return -1;
+            VnsMember m = Vns.Member(nEntyId);
+            if (m == null) return -1;
+            int nHit = 0, nNear = 0;
+            foreach (VnsHit h in m.Hits)
+            {
+                if ((nSerchMode == 1 && h.IsNear) || (nSerchMode == 2 && !h.IsNear)) continue;
+                if (h.IsNear) nNear++; else nHit++;
+                int nSelf = h.SelfId, nTarget = h.TargetId, nType = h.IsNear ? 2 : 1, nLength = (int)Math.Round(h.Length);
+                DPOINT3 tPnt = new DPOINT3 { x = h.Pnt[0], y = h.Pnt[1], z = h.Pnt[2] };
+                if (selfIds != null) Module1.dce(selfIds, 1u, &nSelf);
+                if (targetIds != null) Module1.dce(targetIds, 1u, &nTarget);
+                if (hitTypes != null) Module1.dce(hitTypes, 1u, &nType);
+                if (lengths != null) Module1.dce(lengths, 1u, &nLength);
+                if (hitPnts != null) Module1.cug(hitPnts, &tPnt);
+                if (targetKeys != null) Module1.StringListAdd(targetKeys, h.TargetKey);
+            }
+            if (pHit != null) *pHit = nHit;
+            if (pNear != null) *pNear = nNear;
+            return 0;
         }
 
         public static unsafe int GetRouteLineData(int nEntyId, AnsiString* pName)
@@ -68,8 +124,12 @@ namespace VenusViewer
         {
         }
 
+        /// <summary> 干渉点の設定（nIndex：干渉の番号） </summary>
         public static unsafe int ModMemberHitData(int nEntyId, int nIndex, DPOINT3 tSetPnt)
         {
+            VnsMember m = Vns.Member(nEntyId);
+            if (m == null || nIndex < 0 || nIndex >= m.Hits.Count) return -1;
+            m.Hits[nIndex].Pnt = new[] { tSetPnt.x, tSetPnt.y, tSetPnt.z };
             return 0;
         }
     }

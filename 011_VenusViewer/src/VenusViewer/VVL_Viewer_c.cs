@@ -181,21 +181,37 @@ namespace VenusViewer
 
     partial class VVL_ReadData_XML_Bridge
     {
-        /// <summary> 干渉の確認済みフラグ（部材のヒットごと） </summary>
+        /// <summary> 干渉の確認済みフラグ（部材 nIndex の干渉 nDivIndex ごと。計画データの変更になる） </summary>
         public static int ModMemberHitCheckData(int nIndex, int nDivIndex, int nCheck)
         {
-            VenusStore.Keep("hit-checked/" + nIndex + "/" + nDivIndex, nCheck);
+            VnsMember m = Vns.Member(nIndex);
+            if (m == null || nDivIndex < 0 || nDivIndex >= m.Hits.Count) return -1;
+            m.Hits[nDivIndex].Check = nCheck;
             Module1.VI_PlanEdit();
             return 0;
         }
 
-        /// <summary> 部材の確認済み（1）／未確認（0） </summary>
-        public static int IsMemberHitChecked(int nEntyId, int nDivIndex)
+        /// <summary> 部材の種類 nKind（0:干渉 1:近傍 2:被り）の干渉がすべて確認済みなら 1、でなければ 0 </summary>
+        public static int IsMemberHitChecked(int nEntyId, int nKind)
         {
-            return VenusStore.Recall<int>("hit-checked/" + nEntyId + "/" + nDivIndex, 0);
+            VnsMember m = Vns.Member(nEntyId);
+            if (m == null) return 0;
+            foreach (VnsHit h in m.Hits)
+            {
+                int nHitKind = !h.IsNear ? 0 : Vns.IsOverlap(m, h) ? 2 : 1;
+                if (nHitKind == nKind && h.Check == 0) return 0;
+            }
+            return 1;
         }
 
-        public static int GetNoShowPropertyData(VVL_AnsiString vNo) { return -1; }
+        /// <summary> ツリーに出さないプロパティ名（カンマ区切り） </summary>
+        public static int GetNoShowPropertyData(VVL_AnsiString vNo)
+        {
+            VnsModel model = Vns.Model;
+            if (vNo == null || model == null) return -1;
+            vNo.sString = string.Join(",", model.NoTreeProperties.ToArray());
+            return 0;
+        }
     }
 
     partial class VVL_Rendering

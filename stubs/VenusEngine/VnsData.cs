@@ -1,0 +1,339 @@
+// Stand-in for the native Venus engine's reader of Venus data files (.vns: the VnModel XML that
+// MM3D writes) as far as the Viewer's panels read it back: the job information, each member's key,
+// full name, kind, colour and properties, its interference records (with their checked flags), the
+// names of properties kept out of the trees, the route lines, and the extent of the points. Each
+// member becomes a group entity named by its full name under the model space (Module1.axn); each
+// route line an entity under the route-line space. No shape is built and nothing is drawn. A file
+// that holds no VnModel is kept as the plan's data file with no members, as before.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Xml;
+
+namespace VenusEngine
+{
+    /// <summary>One interference record of a member (VnInterference).</summary>
+    internal sealed class VnsHit
+    {
+        internal int SelfId;
+        internal int TargetId;
+        internal string TargetKey = "";
+        internal bool IsNear;
+        internal double Length;
+        internal double[] Pnt;          // x, y, z; double.MaxValue while the file gives no number
+        internal int Check;             // 0: not checked, 1: checked
+    }
+
+    /// <summary>One member (Member / PipeMember / WireMember).</summary>
+    internal sealed class VnsMember
+    {
+        internal string Key = "";
+        internal string Name = "";
+        internal int Kind;              // 0: Member, 1: PipeMember, 2: WireMember
+        internal uint R, G, B;
+        internal readonly List<string[]> Props = new List<string[]>();
+        internal readonly List<VnsHit> Hits = new List<VnsHit>();
+        internal double[] Box;          // min x, y, z, max x, y, z; null without points
+        internal readonly Dictionary<int, double[]> MeshBoxes = new Dictionary<int, double[]>();
+        internal int Material = -1;     // set by the material control (-1: the file's)
+        internal int Color = -1;        // set by the colour control (-1: the file's)
+
+        /// <summary>The properties as "name=value,name=value".</summary>
+        internal string PropertyText
+        {
+            get
+            {
+                List<string> a = new List<string>();
+                foreach (string[] p in Props) a.Add(p[0] + "=" + p[1]);
+                return string.Join(",", a.ToArray());
+            }
+        }
+
+        internal string Property(string sName)
+        {
+            foreach (string[] p in Props) if (p[0] == sName) return p[1];
+            return null;
+        }
+
+        internal bool IsConcrete { get { return Property("材質") == "コンクリート"; } }
+    }
+
+    /// <summary>One route line (VnRouteLine).</summary>
+    internal sealed class VnsRoute
+    {
+        internal string Name = "";
+        internal readonly List<double[]> Points = new List<double[]>();
+    }
+
+    /// <summary>What the model space keeps of the file.</summary>
+    internal sealed class VnsModel
+    {
+        internal string JobName = "", FabName = "", JobMark = "";
+        internal readonly List<string> NoTreeProperties = new List<string>();
+        internal double[] Box;
+    }
+
+    internal static class Vns
+    {
+        /// <summary>The model read into the model space, or null.</summary>
+        internal static VnsModel Model
+        {
+            get
+            {
+                Entity e = VenusStore.Get(Module1.axn);
+                return e == null ? null : Prop<VnsModel>(e, "vns-model");
+            }
+        }
+
+        internal static VnsMember Member(int nEntyId)
+        {
+            Entity e = VenusStore.Get(nEntyId);
+            return e == null ? null : Prop<VnsMember>(e, "vns-member");
+        }
+
+        internal static VnsRoute Route(int nEntyId)
+        {
+            Entity e = VenusStore.Get(nEntyId);
+            return e == null ? null : Prop<VnsRoute>(e, "vns-route");
+        }
+
+        /// <summary>The member entities in file order.</summary>
+        internal static List<int> Members()
+        {
+            List<int> ids = new List<int>();
+            Entity space = VenusStore.Get(Module1.axn);
+            if (space != null)
+            {
+                foreach (int n in space.Children)
+                    if (Member(n) != null) ids.Add(n);
+            }
+            return ids;
+        }
+
+        /// <summary>The route-line entities in file order.</summary>
+        internal static List<int> Routes()
+        {
+            List<int> ids = new List<int>();
+            Entity space = VenusStore.Get(VenusV.VI_RouteLine.vaSpaceId);
+            if (space != null)
+            {
+                foreach (int n in space.Children)
+                    if (Route(n) != null) ids.Add(n);
+            }
+            return ids;
+        }
+
+        /// <summary>
+        /// Members under a name (the name itself or a path below it; "" for all) whose properties
+        /// hold the condition ("" for any).
+        /// </summary>
+        internal static List<int> Find(string sName, string sCondition)
+        {
+            List<int> ids = new List<int>();
+            foreach (int n in Members())
+            {
+                VnsMember m = Member(n);
+                bool bName = string.IsNullOrEmpty(sName) || m.Name == sName || m.Name.StartsWith(sName + "\\", StringComparison.Ordinal);
+                if (bName && (string.IsNullOrEmpty(sCondition) || m.PropertyText.IndexOf(sCondition, StringComparison.Ordinal) >= 0))
+                    ids.Add(n);
+            }
+            return ids;
+        }
+
+        internal static int FindByKey(string sKey)
+        {
+            foreach (int n in Members())
+                if (Member(n).Key == sKey) return n;
+            return -1;
+        }
+
+        /// <summary>A near hit is an overlap (被り) when either member is concrete.</summary>
+        internal static bool IsOverlap(VnsMember m, VnsHit h)
+        {
+            if (!h.IsNear) return false;
+            int nTarget = FindByKey(h.TargetKey);
+            return m.IsConcrete || (nTarget != -1 && Member(nTarget).IsConcrete);
+        }
+
+        /// <summary>Adds each "name=value" of the members' properties once; -1 without a model.</summary>
+        internal static unsafe int PropertyList(TStringList* pList)
+        {
+            if (Model == null || pList == null) return -1;
+            List<string> seen = new List<string>();
+            foreach (int n in Members())
+            {
+                foreach (string[] p in Member(n).Props)
+                {
+                    string s = p[0] + "=" + p[1];
+                    if (seen.Contains(s)) continue;
+                    seen.Add(s);
+                    Module1.StringListAdd(pList, s);
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>The box that holds all boxes given (null when none).</summary>
+        internal static double[] Union(IEnumerable<double[]> boxes)
+        {
+            double[] r = null;
+            foreach (double[] b in boxes)
+            {
+                if (b == null) continue;
+                if (r == null) { r = (double[])b.Clone(); continue; }
+                for (int i = 0; i < 3; i++)
+                {
+                    r[i] = Math.Min(r[i], b[i]);
+                    r[i + 3] = Math.Max(r[i + 3], b[i + 3]);
+                }
+            }
+            return r;
+        }
+
+        private static T Prop<T>(Entity e, string sKey) where T : class
+        {
+            object o;
+            return e.Props.TryGetValue(sKey, out o) ? o as T : null;
+        }
+
+        /// <summary>Drops the model and the route lines read before.</summary>
+        internal static void Clear()
+        {
+            VenusStore.Delete(Module1.axn);
+            VenusStore.Delete(VenusV.VI_RouteLine.vaSpaceId);
+            VenusV.VI_RouteLine.vaSpaceId = -1;
+            VenusV.VI_RouteLine.vaLineId = -1;
+            VenusV.VI_RouteLine.vaTotalLength = 0;
+        }
+
+        /// <summary>
+        /// Reads a .vns into the model space, after the data already read. False when the file
+        /// holds no VnModel.
+        /// </summary>
+        internal static bool Read(string sPath)
+        {
+            XmlDocument doc = new XmlDocument();
+            try
+            {
+                doc.Load(sPath);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            XmlElement root = doc.DocumentElement;
+            if (root == null || root.Name != "Model") return false;
+
+            if (Model == null)
+            {
+                Module1.axn = VenusStore.Create(-1, 3, 9, 0, "Model");
+                VenusStore.Get(Module1.axn).Props["vns-model"] = new VnsModel();
+                VenusV.VI_RouteLine.vaSpaceId = VenusStore.Create(-1, 3, 9, 0, "RouteLine");
+            }
+            VnsModel model = Model;
+
+            foreach (XmlNode node in root.ChildNodes)
+            {
+                XmlElement el = node as XmlElement;
+                if (el == null) continue;
+                switch (el.Name)
+                {
+                    case "JobInfo":
+                        model.JobName = Text(el, "JobName");
+                        model.FabName = Text(el, "FabName");
+                        model.JobMark = Text(el, "JobMark");
+                        break;
+                    case "NotTreePropertyNames":
+                        foreach (XmlElement n in el.GetElementsByTagName("NotTreePropertyName"))
+                            model.NoTreeProperties.Add(n.InnerText);
+                        break;
+                    case "Members":
+                        foreach (XmlNode m in el.ChildNodes)
+                            if (m is XmlElement) ReadMember((XmlElement)m);
+                        break;
+                    case "RouteLines":
+                        foreach (XmlElement r in el.GetElementsByTagName("RouteLine"))
+                        {
+                            VnsRoute route = new VnsRoute { Name = r.GetAttribute("Name") };
+                            foreach (XmlElement p in r.GetElementsByTagName("RoutePoint"))
+                            {
+                                double[] pnt = Point(p);
+                                if (pnt != null) route.Points.Add(pnt);
+                            }
+                            VenusStore.Get(VenusStore.Create(VenusV.VI_RouteLine.vaSpaceId, 3, 9, 0, route.Name)).Props["vns-route"] = route;
+                        }
+                        break;
+                }
+            }
+            List<double[]> boxes = new List<double[]>();
+            foreach (int n in Members()) boxes.Add(Member(n).Box);
+            model.Box = Union(boxes);
+            return true;
+        }
+
+        private static void ReadMember(XmlElement el)
+        {
+            VnsMember m = new VnsMember
+            {
+                Key = el.GetAttribute("Key"),
+                Name = el.GetAttribute("Name"),
+                Kind = el.Name == "PipeMember" ? 1 : el.Name == "WireMember" ? 2 : 0
+            };
+            string[] rgb = el.GetAttribute("Color").Split(',');
+            if (rgb.Length == 3)
+            {
+                uint.TryParse(rgb[0].Trim(), out m.R);
+                uint.TryParse(rgb[1].Trim(), out m.G);
+                uint.TryParse(rgb[2].Trim(), out m.B);
+            }
+            foreach (XmlElement p in el.GetElementsByTagName("Property"))
+                m.Props.Add(new[] { p.GetAttribute("Name"), p.InnerText });
+            foreach (XmlElement h in el.GetElementsByTagName("Interference"))
+            {
+                VnsHit hit = new VnsHit { TargetKey = h.GetAttribute("TargetKey"), IsNear = h.GetAttribute("IsNear") == "true" };
+                int.TryParse(h.GetAttribute("SelfID"), out hit.SelfId);
+                int.TryParse(h.GetAttribute("TargetID"), out hit.TargetId);
+                double.TryParse(h.GetAttribute("Length"), NumberStyles.Float, CultureInfo.InvariantCulture, out hit.Length);
+                hit.Pnt = Point(h) ?? new[] { double.MaxValue, double.MaxValue, double.MaxValue };
+                m.Hits.Add(hit);
+            }
+            m.Box = PointBox(el);
+            foreach (XmlElement mesh in el.GetElementsByTagName("Mesh"))
+            {
+                int nId;
+                if (int.TryParse(mesh.GetAttribute("ID"), out nId) && PointBox(mesh) != null) m.MeshBoxes[nId] = PointBox(mesh);
+            }
+            VenusStore.Get(VenusStore.Create(Module1.axn, 3, 9, 0, m.Name)).Props["vns-member"] = m;
+        }
+
+        /// <summary>The box of the points under an element (interference positions left out).</summary>
+        private static double[] PointBox(XmlElement el)
+        {
+            List<double[]> boxes = new List<double[]>();
+            foreach (XmlElement p in el.GetElementsByTagName("*"))
+            {
+                double[] pnt = p.Name == "Interference" ? null : Point(p);
+                if (pnt != null) boxes.Add(new[] { pnt[0], pnt[1], pnt[2], pnt[0], pnt[1], pnt[2] });
+            }
+            return Union(boxes);
+        }
+
+        private static string Text(XmlElement el, string sName)
+        {
+            XmlElement c = el[sName];
+            return c == null ? "" : c.InnerText;
+        }
+
+        /// <summary>The X, Y, Z attributes of an element, or null when any is not a number.</summary>
+        private static double[] Point(XmlElement el)
+        {
+            double[] p = new double[3];
+            string[] names = { "X", "Y", "Z" };
+            for (int i = 0; i < 3; i++)
+            {
+                if (!double.TryParse(el.GetAttribute(names[i]), NumberStyles.Float, CultureInfo.InvariantCulture, out p[i])) return null;
+            }
+            return p;
+        }
+    }
+}
