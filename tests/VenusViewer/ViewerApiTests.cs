@@ -19,6 +19,8 @@ namespace Tests.VenusViewer
         public void Dispose()
         {
             Directory.Delete(dir, true);
+            // A Viewer started by another test keeps the plan that its start read.
+            if (Tests.Viewer.ViewerApp.ReservedPlan != null) Apli_Plan.FileOpen((int)VVL_FILEOPEN.NEWDATA, Text(Tests.Viewer.ViewerApp.ReservedPlan));
         }
 
         private static VVL_AnsiString Text(string s)

@@ -16,6 +16,15 @@ namespace Tests.Viewer
     /// VnModel XML as MM3D writes it): four members (主桁\G1\ウェブ M1, 主桁\G2\ウェブ M2, 床版\床版1 M3 of
     /// concrete, 横桁\C1 M4), their clashes M1-M3 and near hits M1-M2, M2-M3, one route line.
     /// </summary>
+    /// <summary>After each test the Viewer reads its reserved plan again, as the start left it.</summary>
+    public abstract class PanelTest : IDisposable
+    {
+        public void Dispose()
+        {
+            FormControl_MainFrame.FileRead(ViewerApp.ReservedPlan);
+        }
+    }
+
     internal static class Panels
     {
         /// <summary>Opens a fresh copy of the model as the Viewer reads a dropped or chosen file.</summary>
@@ -172,7 +181,7 @@ namespace Tests.Viewer
         }
     }
 
-    public class LayerPanelTests
+    public class LayerPanelTests : PanelTest
     {
         [Fact]
         public void TheTreesShowTheMembersOfTheOpenedFileByPathAndByProperty()
@@ -272,7 +281,7 @@ namespace Tests.Viewer
 
 namespace Tests.Viewer
 {
-    public class HitTabTests
+    public class HitTabTests : PanelTest
     {
         [Fact]
         public unsafe void TheHitTabListsTheFilesClashesAndKeepsTheirCheckedFlags()
@@ -377,6 +386,270 @@ namespace Tests.Viewer
             {
                 Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
             }
+        }
+    }
+}
+
+namespace Tests.Viewer
+{
+    public class BookmarkTests : PanelTest
+    {
+        static void View(double x, double y, double z)
+        {
+            using (VVL_DPOINT3 eye = new VVL_DPOINT3 { x = x, y = y, z = z })
+            using (VVL_DPOINT3 target = new VVL_DPOINT3 { x = 5, y = 3.5, z = 0.5 })
+            using (VVL_DVECT3 up = new VVL_DVECT3 { n = 1 })
+                Bridge_Library.Apli_MainView.SetViewpoint(4, eye, target, up);
+        }
+
+        /// <summary>A bookmark: created, named, given a memo, show state, measurement, position and box, replayed.</summary>
+        static ListViewItem Create(Form_BookMark form, string name)
+        {
+            View(-10, -20, 15);
+            form.Popup_Add.PerformClick();
+            ListViewItem item = form.listView1.Items[form.listView1.Items.Count - 1];
+            item.Selected = true;
+            Panels.Answer(Panels.Type(name));
+            form.Popup_Mod_Name.PerformClick();
+            return item;
+        }
+
+        [Fact]
+        public unsafe void ABookmarkKeepsItsViewAndAttachmentsAndIsReplayedSavedAndLoaded()
+        {
+            Panels.Open();
+            Form_BookMark form = ViewerApp.Form<Form_BookMark>();
+            ListViewItem item = Create(form, "支点部");
+            int id = (int)item.Tag, c1 = Panels.Id("横桁\\C1");
+            Assert.Equal("支点部", item.Text);
+            Assert.True(File.Exists(Path.Combine(Apli_Plan.GetPlanPath(Apli_Plan.PATH_TYPE.CurBookMark), "Image" + id + ".jpg")));
+
+            Panels.Answer(Panels.Type("支承を確認\n2段目"));
+            form.Popup_Mod_Memo.PerformClick();
+            Assert.Equal("寸法：未登録\n表示：未登録\n位置：未登録\nメモ：支承を確認\n2段目", item.ToolTipText);
+
+            VVL_Entity.NoShow(c1, 1);
+            Panels.Answer(Panels.Press(DialogResult.OK));
+            form.Popup_Mod_Show.PerformClick();
+            VVL_Entity.Show(c1, 1);
+
+            // The measurement and the position come from picks in the view (the engine's); they are handed over as a pick gives them.
+            using (VVL_LONGs picks = new VVL_LONGs())
+            using (VVL_DPOINT3s pnts = new VVL_DPOINT3s())
+            using (VVL_DLINE3s lines = new VVL_DLINE3s())
+            using (VVL_DVECT3s vecs = new VVL_DVECT3s())
+            using (VVL_DOUBLEs diss = new VVL_DOUBLEs())
+            using (VVL_DPOINT3 pos = new VVL_DPOINT3 { x = 5, y = 3.5, z = 0.5 })
+            using (VVL_DVECT3 vec = new VVL_DVECT3 { n = 1 })
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    picks.Add(Panels.Id("主桁\\G1\\ウェブ") + i);
+                    pnts.Add(new VVL_DPOINT3 { x = i, y = 2.5 * i, z = -i });
+                    lines.Add(new VVL_DLINE3 { x1 = i, y1 = 1, z1 = 2, x2 = 3, y2 = 4, z2 = 5.25 });
+                    vecs.Add(new VVL_DVECT3 { u = 0.5, v = i, n = 1 });
+                    diss.Add(12.5 * i);
+                }
+                Assert.Equal(0, Bridge_Library.Apli_LogData.SetMeasureData(id, 1, 2, 3, picks, pnts, lines, vecs, diss, 0, 1.5, 2.5));
+                int show = 1;
+                Assert.Equal(0, Bridge_Library.Apli_LogData.ModPosData(id, ref show, pos, vec));
+            }
+            form.Popup_Mod_BoxClipOn.PerformClick();
+            FormControl_BoxClip.Hide();
+
+            // Replay: the view comes back, and so does the show state.
+            View(30, 30, 30);
+            VVL_Entity.Show(c1, 1);
+            form.Popup_Do.PerformClick();
+            Assert.Equal(new[] { -10.0, -20, 15, 5, 3.5, 0.5 }, Panels.Eye());
+            int shown, clear;
+            Bridge_Library.Apli_Data.GetColMatInfo(c1, &shown, &clear);
+            Assert.Equal(0, shown);
+            VVL_Entity.Show(c1, 1);
+
+            // Saved as .vnm (UTF-8 XML) and loaded back, field by field.
+            string vnm = Path.Combine(ViewerApp.TempDir("Bookmarks"), "しおり.vnm");
+            Panels.Answer(Panels.FileName(form.saveFileDialog1, vnm), Panels.Press(DialogResult.OK));
+            form.Popup_Save.PerformClick();
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            doc.Load(vnm);
+            Assert.NotNull(doc.SelectSingleNode("/BookMark/Header/Info/@version"));
+            System.Xml.XmlNode data = doc.SelectSingleNode("/BookMark/Body/Data[@name='支点部']");
+            Assert.Equal(new[] { "ViewPoint", "Show", "Measure", "Memo", "Pos", "BoxClip" }, data.ChildNodes.Cast<System.Xml.XmlNode>().Select(n => n.Name).ToArray());
+
+            string saved = Record(id);
+            Panels.Answer(Panels.FileName(form.openFileDialog1, vnm), Panels.Press(DialogResult.OK));
+            form.Popup_Load.PerformClick();
+            ListViewItem loaded = form.listView1.Items.Cast<ListViewItem>().Single(i => i.Text == "支点部");
+            Assert.Equal(saved, Record((int)loaded.Tag));
+            Assert.Contains("\"横桁\\C1\":0", saved);
+        }
+
+        /// <summary>Everything a bookmark holds, as text (the show states by member name).</summary>
+        static unsafe string Record(int id)
+        {
+            List<string> s = new List<string>();
+            int n, a, b;
+            double r, r1, r2;
+            using (VVL_AnsiString text = new VVL_AnsiString())
+            using (VVL_DPOINT3 p1 = new VVL_DPOINT3())
+            using (VVL_DPOINT3 p2 = new VVL_DPOINT3())
+            using (VVL_DVECT3 v = new VVL_DVECT3())
+            using (VVL_LONGs ids = new VVL_LONGs())
+            using (VVL_LONGs shows = new VVL_LONGs())
+            using (VVL_LONGs mats = new VVL_LONGs())
+            using (VVL_LONGs cols = new VVL_LONGs())
+            using (VVL_LONGs picks = new VVL_LONGs())
+            using (VVL_DPOINT3s pnts = new VVL_DPOINT3s())
+            using (VVL_DLINE3s lines = new VVL_DLINE3s())
+            using (VVL_DVECT3s vecs = new VVL_DVECT3s())
+            using (VVL_DOUBLEs diss = new VVL_DOUBLEs())
+            {
+                Bridge_Library.Apli_LogData.GetLogData(id, text, out n);
+                s.Add(text.sString + " " + n);
+                Bridge_Library.Apli_LogData.GetViewPointData(id, p1, p2, v, out n);
+                s.Add(string.Join(",", p1.x, p1.y, p1.z, p2.x, p2.y, p2.z, v.u, v.v, v.n, n));
+                Bridge_Library.Apli_LogData.GetEditData(id, out n, ids, shows, mats, cols);
+                for (uint i = 0; i < ids.nCount; i++)
+                {
+                    if (Bridge_Library.Apli_SerchTable.SerchNameFromMemberId(ids.Get(i), text) == 0)
+                        s.Add("\"" + text.sString + "\":" + shows.Get(i) + "/" + mats.Get(i) + "/" + cols.Get(i));
+                }
+                Bridge_Library.Apli_LogData.GetMeasureData(id, out n, out a, out b, picks, pnts, lines, vecs, diss, out r, out r1, out r2);
+                s.Add(string.Join(",", n, a, b, r, r1, r2));
+                for (uint i = 0; i < pnts.nCount; i++)
+                {
+                    VVL_DLINE3 l = new VVL_DLINE3();
+                    pnts.Get(i, p1);
+                    lines.Get(i, l);
+                    vecs.Get(i, v);
+                    s.Add(string.Join(",", picks.Get(i), p1.x, p1.y, p1.z, l.x1, l.y1, l.z1, l.x2, l.y2, l.z2, v.u, v.v, v.n, diss.Get(i)));
+                }
+                Bridge_Library.Apli_LogData.GetMemoData(id, text);
+                s.Add(text.sString);
+                Bridge_Library.Apli_LogData.GetPosData(id, out n, p1, v);
+                s.Add(string.Join(",", n, p1.x, p1.y, p1.z, v.u, v.v, v.n));
+                Bridge_Library.Apli_LogData.GetBoxClipInfo(id, v, p1);
+                s.Add(string.Join(",", v.u, v.v, v.n, p1.x, p1.y, p1.z));
+            }
+            return string.Join("\n", s);
+        }
+
+        [Fact]
+        public void TheBoxClipCutsAroundTheBookmarksPositionAndKeepsItsSize()
+        {
+            Panels.Open();
+            Form_BookMark form = ViewerApp.Form<Form_BookMark>();
+            ListViewItem item = Create(form, "ボックス");
+            int show = 1;
+            using (VVL_DPOINT3 pos = new VVL_DPOINT3 { x = 5, y = 3.5, z = 0.5 })
+            using (VVL_DVECT3 vec = new VVL_DVECT3 { n = 1 })
+                Bridge_Library.Apli_LogData.ModPosData((int)item.Tag, ref show, pos, vec);
+
+            // A new box is 5 on each side around the position; each bar is the size against the model's longest side (12).
+            form.Popup_Mod_BoxClipOn.PerformClick();
+            Form_BoxClip box = ViewerApp.Form<Form_BoxClip>();
+            Assert.True(box.Visible);
+            Assert.Equal(416, box.hScrollBar_x1.Value);
+            Assert.Equal(new[] { -1, 0, 0, 5 + 2.496 }, Panels.ClipPlane(0).Select(d => Math.Round(d, 6)).ToArray());
+            Assert.Equal(new[] { 0, 0, 1, -(0.5 - 2.496) }, Panels.ClipPlane(5).Select(d => Math.Round(d, 6)).ToArray());
+
+            Panels.Scroll(box.hScrollBar_x1, 500);
+            Assert.Equal(new[] { 1, 0, 0, -(5 - 3.0) }, Panels.ClipPlane(1).Select(d => Math.Round(d, 6)).ToArray());
+            Assert.True(FormControl_BoxClip.IsClipping());
+
+            // Closing the box keeps its size with the bookmark.
+            FormControl_BoxClip.Hide();
+            using (VVL_DPOINT3 size = new VVL_DPOINT3())
+            {
+                Bridge_Library.Apli_LogData.GetBoxClipInfo((int)item.Tag, null, size);
+                Assert.Equal(new[] { 6.0, 4.992, 4.992 }, new[] { size.x, size.y, size.z }.Select(d => Math.Round(d, 6)).ToArray());
+            }
+            FormControl_Log.Popup_Del_Boxclip_Click();
+            Assert.Null(Panels.ClipPlane(0));
+        }
+    }
+}
+
+namespace Tests.Viewer
+{
+    public class ViewPanelTests : PanelTest
+    {
+        [Fact]
+        public void ThePlanViewDrawsTheEyeMarkerWhereTheViewpointIs()
+        {
+            Panels.Open();
+            Form_MainFrame frame = ViewerApp.MainFrame;
+            PictureBox picture = ViewerApp.Form<Form_2DView>().pictureBox1;
+            Assert.NotNull(picture.BackgroundImage);
+            Assert.True(File.Exists(Path.Combine(Apli_Plan.GetPlanPath(Apli_Plan.PATH_TYPE.Cur2DView), "BaseImage.jpg")));
+
+            // The frame is wider than the test screen: moved so that the plan view is on the screen.
+            Point home = frame.Location;
+            Rectangle r = picture.RectangleToScreen(picture.ClientRectangle);
+            frame.Location = new Point(home.X - Math.Max(0, r.Right - Screen.PrimaryScreen.Bounds.Width), home.Y - Math.Max(0, r.Bottom - Screen.PrimaryScreen.Bounds.Height));
+            try
+            {
+                ViewerApp.Pump();
+                // An eye at a quarter of the model's x extent (-1..11) and three quarters of its z extent (0..1.3),
+                // which lies a quarter of the picture up from its foot.
+                using (VVL_DPOINT3 eye = new VVL_DPOINT3 { x = 2, y = -20, z = 0.975 })
+                using (VVL_DPOINT3 target = new VVL_DPOINT3 { x = 2, y = 0, z = 0.975 })
+                using (VVL_DVECT3 up = new VVL_DVECT3 { n = 1 })
+                    Bridge_Library.Apli_MainView.SetViewpoint(4, eye, target, up);
+                FormControl_MainView.Timer();
+
+                r = picture.RectangleToScreen(picture.ClientRectangle);
+                using (Bitmap shot = new Bitmap(r.Width, r.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(shot)) g.CopyFromScreen(r.Location, Point.Empty, r.Size);
+                    // The marker's box is 8 pixels wide around the eye: x from the left, z from the picture's foot.
+                    int x = r.Width / 4, y = r.Height - (int)(r.Height * 0.25);
+                    Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(x - 4, y).ToArgb());
+                    Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(x + 4, y - 4).ToArgb());
+                    Assert.NotEqual(Color.Red.ToArgb(), shot.GetPixel(r.Width / 2, r.Height / 2).ToArgb());
+                }
+            }
+            finally
+            {
+                frame.Location = home;
+            }
+        }
+
+        [Fact]
+        public void TheRouteLineIsListedAndTheViewMovesAndCutsAlongIt()
+        {
+            Panels.Open();
+            Form_View form = ViewerApp.Form<Form_View>();
+            ListViewItem route = form.listView1.Items.Cast<ListViewItem>().Single();
+            Assert.Equal("ルート1", route.Text);
+
+            // Moving: the bar's share of the route's 25 units from the start, looking ahead.
+            route.Selected = true;
+            Assert.True(form.hScrollBar3.Enabled);
+            int id;
+            unsafe { Bridge_Library.Apli_RouteLine.GetCurInfo(&id); }
+            Assert.True(File.Exists(Path.Combine(Apli_Plan.GetPlanPath(Apli_Plan.PATH_TYPE.CurRouteLine), "Image" + id + ".jpg")));
+            form.comboBox1.SelectedIndex = 0;
+            Panels.Scroll(form.hScrollBar3, form.hScrollBar3.Maximum * 3 / 5);
+            Assert.Equal(new[] { 10.0, 0, 2, 10, 2.5, 2 }, Panels.Eye().Select(d => Math.Round(d, 6)).ToArray());
+
+            // Cutting: the left bar cuts off the route's first part across the route.
+            form.comboBox1.SelectedIndex = 3;
+            Panels.Scroll(form.hScrollBar1, form.hScrollBar1.Maximum / 5);
+            Assert.Equal(new[] { 1.0, 0, 0, -5 }, Panels.ClipPlane(0).Select(d => Math.Round(d, 6)).ToArray());
+            Assert.Equal(new[] { 0.0, -1, 0, 10 }, Panels.ClipPlane(1).Select(d => Math.Round(d, 6)).ToArray());
+
+            // Auto play runs the moving bar to the end of the route.
+            form.comboBox1.SelectedIndex = 0;
+            form.Popup_Auto.PerformClick();
+            Assert.Equal(new[] { 10.0, 10, 2 }, Panels.Eye().Take(3).Select(d => Math.Round(d, 6)).ToArray());
+
+            // The line's popup hides and shows it.
+            form.Popup_NoShowLine.PerformClick();
+            Assert.False(VenusEngine.VenusStore.Get(id).Show);
+            form.Popup_ShowLine.PerformClick();
+            Assert.True(VenusEngine.VenusStore.Get(id).Show);
         }
     }
 }

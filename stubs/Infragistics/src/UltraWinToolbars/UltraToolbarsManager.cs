@@ -458,6 +458,10 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (!string.IsNullOrEmpty(b.Tool.SharedPropsInternal.Caption)) b.Label = new ToolStripLabel();
             }
             else return null;
+            // Mono's control hosts dispose their control from the finalizer too, and the tool strip
+            // then lays out from the finalizer thread (at exit, with fonts and the display gone) and
+            // throws. The bars are disposed when they are built again, so the hosts need no finalizer.
+            if (item is ToolStripControlHost) GC.SuppressFinalize(item);
             return item;
         }
 
