@@ -87,6 +87,14 @@ namespace Tests.Viewer
             }
         }
 
+        /// <summary>Raises the ribbon's tool click for a tool that no ribbon group shows, as the stand-in raises it.</summary>
+        internal static void Raise(string key)
+        {
+            Infragistics.Win.UltraWinToolbars.UltraToolbarsManager manager = ViewerApp.MainFrame.ultraToolbarsManager1;
+            object args = Activator.CreateInstance(typeof(Infragistics.Win.UltraWinToolbars.ToolClickEventArgs), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { manager.Tools[key] }, null);
+            ((Delegate)manager.GetType().GetField("ToolClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager)).DynamicInvoke(manager, args);
+        }
+
         /// <summary>
         /// Answers the modal dialogs that the next action opens, in order, as a user would: each reply
         /// gets the shown dialog and returns false while it is not the one it expects.
@@ -362,11 +370,18 @@ namespace Tests.Viewer
             Bridge_Library.Apli_Data.GetColMatInfo(c1, &show, &clear);
             Assert.Equal(new[] { 1, 1 }, new[] { show, clear });
 
-            Panels.Tool("Ribbon_Hit_All").PerformClick();
+            Panels.Raise("Ribbon_Hit_AllNoShow");
             layer.treeView_Hit.SelectedNode = null;
             layer.treeView_Hit.SelectedNode = member;
             Bridge_Library.Apli_Data.GetColMatInfo(c1, &show, &clear);
             Assert.Equal(0, show);
+
+            Panels.Raise("Ribbon_Hit_NoHit");
+            layer.treeView_Hit.SelectedNode = null;
+            layer.treeView_Hit.SelectedNode = member;
+            Bridge_Library.Apli_Data.GetColMatInfo(c1, &show, &clear);
+            Assert.Equal(new[] { 1, 1 }, new[] { show, clear });
+            Panels.Tool("Ribbon_Hit_All").PerformClick();
         }
 
         [Fact]

@@ -370,6 +370,19 @@ namespace Viewer
                     FormControl_Hit.SetOtherShowState(((StateButtonTool)e.Tool).Checked);
                     break;
 
+                //対象外 非表示
+                case "Ribbon_Hit_AllNoShow":
+                    // The members outside the chosen hit are hidden, as with Ribbon_Hit_All off.
+                    FormControl_Hit.SetOtherShowState(false);
+                    break;
+
+                //選択中の干渉/被干渉部材以外を透過表示
+                case "Ribbon_Hit_NoHit":
+                    // A checkbox-style StateButtonTool that starts checked: on, the members outside
+                    // the chosen hit are shown see-through, as with Ribbon_Hit_All on.
+                    FormControl_Hit.SetOtherShowState(((StateButtonTool)e.Tool).Checked);
+                    break;
+
                 //干渉部材の表示
                 case "Ribbon_Hit_ShowHit":
                     // Same cast rule; the designer declares Ribbon_Hit_ShowHit as a
