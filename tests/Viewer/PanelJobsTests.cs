@@ -283,6 +283,12 @@ namespace Tests.Viewer
             Assert.Equal("主桁\\G1\\ウェブ", FormControl_Layer.GetSelectedNodePath());
             FormControl_Layer.KeyDown(Keys.F3);
             Assert.Equal("主桁\\G2\\ウェブ", FormControl_Layer.GetSelectedNodePath());
+
+            // An empty search keeps the earlier hits, and F3 goes round them.
+            Panels.Answer(Panels.Type(""));
+            layer.Popup_Serch.PerformClick();
+            FormControl_Layer.KeyDown(Keys.F3);
+            Assert.Equal("主桁\\G1\\ウェブ", FormControl_Layer.GetSelectedNodePath());
         }
     }
 }
@@ -331,6 +337,15 @@ namespace Tests.Viewer
             Assert.Equal("床版1", partners.SelectedNode.Text);
             Assert.Equal("床版1", ((Infragistics.Win.UltraWinToolbars.TextBoxTool)frame.ultraToolbarsManager1.Tools["Ribbon_Hit_Item2"]).Text);
             Assert.Equal(new[] { 5.0, 1, 0.5 }, Panels.Eye().Skip(3).ToArray());
+            // The mark at the hit, with its depth: hidden and shown by the ribbon's two checks.
+            List<double[]> marks = (List<double[]>)VenusEngine.VenusStore.Recall("sprites");
+            Assert.Equal(new[] { 1.0, 5, 1, 0.5, 1, 1, 12 }, marks.Single());
+            Panels.Tool("Ribbon_Hit_ShowHit").PerformClick();
+            Panels.Tool("Ribbon_Hit_ShowDepth").PerformClick();
+            Assert.Equal(new[] { 0.0, 0 }, marks.Single().Skip(4).Take(2).ToArray());
+            Panels.Tool("Ribbon_Hit_ShowHit").PerformClick();
+            Panels.Tool("Ribbon_Hit_ShowDepth").PerformClick();
+            Assert.Equal(new[] { 1.0, 1 }, marks.Single().Skip(4).Take(2).ToArray());
             int show, clear;
             Bridge_Library.Apli_Data.GetColMatInfo(c1, &show, &clear);
             Assert.Equal(0, show);
@@ -348,6 +363,11 @@ namespace Tests.Viewer
             Assert.Equal("ウェブ", partners.SelectedNode.Text);
             Panels.Tool("Ribbon_Hit_Check").PerformClick();
             Assert.Equal(7, member.ImageIndex);
+
+            // Copy hands the chosen member to the copy tool, which shows it see-through behind the copy.
+            layer.Popup_Copy.PerformClick();
+            Bridge_Library.Apli_Data.GetColMatInfo(g1, &show, &clear);
+            Assert.Equal(new[] { 1, 1 }, new[] { show, clear });
 
             // Leaving out clashes lists near hits only.
             Panels.Tool("Ribbon_Hit_OpHit").PerformClick();
@@ -548,6 +568,35 @@ namespace Tests.Viewer
                 s.Add(string.Join(",", v.u, v.v, v.n, p1.x, p1.y, p1.z));
             }
             return string.Join("\n", s);
+        }
+
+        [Fact]
+        public unsafe void ABookmarkFileNamingMembersThisModelLacksLoadsWithAWarning()
+        {
+            Panels.Open();
+            Form_BookMark form = ViewerApp.Form<Form_BookMark>();
+            string vnm = Path.Combine(ViewerApp.TempDir("Bookmarks"), "他橋.vnm");
+            File.WriteAllText(vnm, "<BookMark><Header><Info version=\"1.0.0.0\" /></Header><Body><Data name=\"他橋\">" +
+                "<ViewPoint inversion=\"0\" vx=\"1\" vy=\"2\" vz=\"3\" rx=\"0\" ry=\"0\" rz=\"0\" uu=\"0\" uv=\"0\" un=\"1\" /><Show>" +
+                "<Item member=\"1\" route=\"主桁\\G9\\ウェブ\" show=\"0\" mat=\"-1\" col=\"-1\" />" +
+                "<Item member=\"2\" route=\"横桁\\C1\" show=\"0\" mat=\"-1\" col=\"-1\" /></Show><Memo>別の橋</Memo></Data></Body></BookMark>");
+            string message = null;
+            Panels.Answer(Panels.FileName(form.openFileDialog1, vnm), f =>
+            {
+                message = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                return Panels.Press(DialogResult.OK)(f);
+            });
+            form.Popup_Load.PerformClick();
+
+            Assert.Equal("ブックマークを読み込みました。\n主桁\\G9\\ウェブ 対象の部材が見つかりませんでした。", message);
+            ListViewItem item = form.listView1.Items.Cast<ListViewItem>().Single();
+            Assert.Equal("他橋", item.Text);
+            int c1 = Panels.Id("横桁\\C1"), show, clear;
+            item.Selected = true;
+            form.Popup_Do.PerformClick();
+            Bridge_Library.Apli_Data.GetColMatInfo(c1, &show, &clear);
+            Assert.Equal(0, show);
+            VVL_Entity.Show(c1, 1);
         }
 
         [Fact]

@@ -110,9 +110,18 @@ namespace Bridge_Library
     }
     partial class Apli_Sprite
     {
+        /// <summary> 確認マーク（種類・位置・マーク表示・長さの文字表示・長さ）をエンジンに預ける（描画はエンジン） </summary>
         public static unsafe int Create(int nType, DPOINT3 tWrdPos, int bShowSprite, int bShowText, int nLength)
         {
+            Sprites().Add(new double[] { nType, tWrdPos.x, tWrdPos.y, tWrdPos.z, bShowSprite, bShowText, nLength });
             return 0;
+        }
+
+        internal static System.Collections.Generic.List<double[]> Sprites()
+        {
+            System.Collections.Generic.List<double[]> a = VenusStore.Recall("sprites") as System.Collections.Generic.List<double[]>;
+            if (a == null) VenusStore.Keep("sprites", a = new System.Collections.Generic.List<double[]>());
+            return a;
         }
 
         private void Init_a()

@@ -590,7 +590,17 @@ namespace Bridge_Library
 
     partial class Apli_Sprite
     {
-        public static int Clear() { return 0; }
-        public static int ShowControl(int nShowSprite, int nShowText) { return 0; }
+        public static int Clear()
+        {
+            Sprites().Clear();
+            return 0;
+        }
+
+        /// <summary> 確認マークの表示（nShow 1）・非表示（0）。nTarget 1 はマーク、0 は長さの文字 </summary>
+        public static int ShowControl(int nShow, int nTarget)
+        {
+            foreach (double[] a in Sprites()) a[nTarget == 1 ? 4 : 5] = nShow;
+            return 0;
+        }
     }
 }
