@@ -287,6 +287,7 @@ internal partial class Module1
             return -1;
         }
         System.Collections.Generic.List<string> files = PlanDataFiles();
+        System.Collections.Generic.List<string> checks = new System.Collections.Generic.List<string>();
         if (nMode == 3)
         {
             string pln = System.IO.Path.ChangeExtension(path, ".pln");
@@ -297,7 +298,11 @@ internal partial class Module1
             files.Clear();
             foreach (string line in System.IO.File.ReadAllLines(pln, System.Text.Encoding.UTF8))
             {
-                if (line.Length > 0)
+                if (line.StartsWith(Vns.CheckedHitLine))
+                {
+                    checks.Add(line);
+                }
+                else if (line.Length > 0)
                 {
                     files.Add(line);
                 }
@@ -322,12 +327,14 @@ internal partial class Module1
                 Vns.Read(files[i]);
             }
         }
+        Vns.SetCheckedHits(checks);
         VenusStore.Keep("plan-edited", 0);
         return 0;
     }
 
     /// <summary>
-    /// Saves the plan beside pPath: the header (.vdh) and the plan (.pln, its data files one a line).
+    /// Saves the plan beside pPath: the header (.vdh) and the plan (.pln, its data files one a line,
+    /// then the checked interference records).
     /// </summary>
     internal static unsafe int VI_SavePlan(sbyte* pPath)
     {
@@ -335,7 +342,9 @@ internal partial class Module1
         try
         {
             System.IO.File.WriteAllText(System.IO.Path.ChangeExtension(path, ".vdh"), "VenusPlan 1\n", System.Text.Encoding.UTF8);
-            System.IO.File.WriteAllLines(System.IO.Path.ChangeExtension(path, ".pln"), PlanDataFiles().ToArray(), System.Text.Encoding.UTF8);
+            System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>(PlanDataFiles());
+            lines.AddRange(Vns.CheckedHits());
+            System.IO.File.WriteAllLines(System.IO.Path.ChangeExtension(path, ".pln"), lines.ToArray(), System.Text.Encoding.UTF8);
         }
         catch (System.Exception)
         {

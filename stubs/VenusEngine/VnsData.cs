@@ -147,6 +147,31 @@ namespace VenusEngine
             return -1;
         }
 
+        /// <summary>A plan's line for a checked interference record: this, the member key and the record's number, tab-separated.</summary>
+        internal const string CheckedHitLine = "#hit-checked\t";
+
+        internal static List<string> CheckedHits()
+        {
+            List<string> lines = new List<string>();
+            foreach (int n in Members())
+            {
+                VnsMember m = Member(n);
+                for (int i = 0; i < m.Hits.Count; i++)
+                    if (m.Hits[i].Check != 0) lines.Add(CheckedHitLine + m.Key + "\t" + i);
+            }
+            return lines;
+        }
+
+        internal static void SetCheckedHits(List<string> lines)
+        {
+            foreach (string line in lines)
+            {
+                string[] a = line.Split('\t');
+                int n = FindByKey(a[1]), i;
+                if (n != -1 && int.TryParse(a[2], out i) && i < Member(n).Hits.Count) Member(n).Hits[i].Check = 1;
+            }
+        }
+
         /// <summary>A near hit is an overlap (被り) when either member is concrete.</summary>
         internal static bool IsOverlap(VnsMember m, VnsHit h)
         {

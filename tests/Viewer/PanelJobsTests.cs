@@ -11,11 +11,6 @@ using Xunit;
 
 namespace Tests.Viewer
 {
-    /// <summary>
-    /// The Viewer's side panels on a model opened from a .vns (tests/Data/Viewer/Panels/Bridge.vns, the
-    /// VnModel XML as MM3D writes it): four members (主桁\G1\ウェブ M1, 主桁\G2\ウェブ M2, 床版\床版1 M3 of
-    /// concrete, 横桁\C1 M4), their clashes M1-M3 and near hits M1-M2, M2-M3, one route line.
-    /// </summary>
     /// <summary>After each test the Viewer reads its reserved plan again, as the start left it.</summary>
     public abstract class PanelTest : IDisposable
     {
@@ -25,6 +20,11 @@ namespace Tests.Viewer
         }
     }
 
+    /// <summary>
+    /// The Viewer's side panels on a model opened from a .vns (tests/Data/Viewer/Panels/Bridge.vns, the
+    /// VnModel XML as MM3D writes it): four members (主桁\G1\ウェブ M1, 主桁\G2\ウェブ M2, 床版\床版1 M3 of
+    /// concrete, 横桁\C1 M4), their clashes M1-M3 and near hits M1-M2, M2-M3, one route line.
+    /// </summary>
     internal static class Panels
     {
         /// <summary>Opens a fresh copy of the model as the Viewer reads a dropped or chosen file.</summary>
@@ -291,10 +291,7 @@ namespace Tests.Viewer
             Assert.Equal("主桁\\G1\\ウェブ", FormControl_Layer.GetSelectedNodePath());
         }
     }
-}
 
-namespace Tests.Viewer
-{
     public class HitTabTests : PanelTest
     {
         [Fact]
@@ -374,6 +371,14 @@ namespace Tests.Viewer
             Assert.Equal(new[] { "ウェブ(0：1)" }, Panels.Texts(Panels.Node(layer.treeView_Hit.Nodes[0].Nodes, "主桁", "G1").Nodes));
             Panels.Tool("Ribbon_Hit_OpHit").PerformClick();
             Assert.True(hit.checkBox1.Checked);
+
+            // The checked flags are saved with the plan and read back with it (behind the save and open dialogs).
+            string vnp = Path.Combine(ViewerApp.TempDir("PanelsPlan"), "橋.vnp");
+            Assert.Equal(VVL_RC.OK, FormControl_MainFrame.FileWrite(vnp));
+            Assert.Equal(VVL_RC.OK, FormControl_MainFrame.FileRead(vnp));
+            Panels.Tool("Ribbon_Hit_Menu").PerformClick();
+            Assert.Equal(7, Panels.Node(layer.treeView_Hit.Nodes[0].Nodes, "主桁", "G1", "ウェブ(1：1)").ImageIndex);
+            Assert.Equal(4, Panels.Node(layer.treeView_Hit.Nodes[0].Nodes, "床版", "床版1(1：1)").ImageIndex);
         }
 
         [Fact]
@@ -423,10 +428,7 @@ namespace Tests.Viewer
             }
         }
     }
-}
 
-namespace Tests.Viewer
-{
     public class BookmarkTests : PanelTest
     {
         static void View(double x, double y, double z)
@@ -633,10 +635,7 @@ namespace Tests.Viewer
             Assert.Null(Panels.ClipPlane(0));
         }
     }
-}
 
-namespace Tests.Viewer
-{
     public class ViewPanelTests : PanelTest
     {
         [Fact]
