@@ -106,8 +106,8 @@ namespace Tests.VenusViewer
             }
             finally
             {
-                BL_CallBack_FormControl_Wait_Set_Progress.SetCallBack(null);
-                BL_CallBack_FormControl_MainFrame_SetStatusText.SetCallBack(null);
+                // the Viewer's own callbacks again, for the tests that run it
+                global::Viewer.Apli_CallBack.Init();
             }
         }
     }
