@@ -2,11 +2,9 @@
 // (projection, view angle, draw mode, smoothing, background image) is kept so that it reads back;
 // a fitting view places the eye from the box, the viewing direction of the view mode and the margin;
 // the navigation keys walk and turn the eye; the ground point under a pixel is found on the eye's
-// ray; the image of the view is written blank (nothing is drawn) at the size and in the format asked.
+// ray.
 // The engine's world has Y up (the plan is X-Z).
 using System;
-using System.Drawing;
-using System.Drawing.Imaging;
 using VenusEngine;
 
 internal partial class Module1
@@ -251,40 +249,6 @@ internal partial class Module1
         double s = (dGroundPos - tEye.y) / tRay.v;
         if (s <= 0) return -1;
         *pPos = Along(tEye, tRay, s);
-        return 0;
-    }
-
-    /// <summary>
-    /// The image of the view (nothing is drawn: a blank image of the background) nWidth x nHeight:
-    /// VVL_IMAGE_TYPE 1 jpeg, 2 bmp, 4 png to the file sPath; 3 to the clipboard.
-    /// </summary>
-    internal static int VI_OutputImage(int nType, string sPath, int nWidth, int nHeight)
-    {
-        if (nWidth <= 0 || nHeight <= 0) return -1;
-        Bitmap clImage = new Bitmap(nWidth, nHeight);
-        using (Graphics g = Graphics.FromImage(clImage))
-        {
-            g.Clear(Color.Black);
-        }
-        if (nType == 3)
-        {
-            // クリップボードは画像を持ち続ける（貼り付けの時に渡す）
-            System.Windows.Forms.Clipboard.SetImage(clImage);
-            return 0;
-        }
-        using (clImage)
-        {
-            ImageFormat clFormat = nType == 1 ? ImageFormat.Jpeg : nType == 2 ? ImageFormat.Bmp : nType == 4 ? ImageFormat.Png : null;
-            if (clFormat == null) return -1;
-            try
-            {
-                clImage.Save(sPath, clFormat);
-            }
-            catch (Exception)
-            {
-                return -1;
-            }
-        }
         return 0;
     }
 }

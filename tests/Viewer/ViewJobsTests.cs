@@ -563,14 +563,17 @@ namespace Tests.Viewer
             // 干渉の一覧から移動物を作る部材（エンジンのスタンドインはモデルを読まない：部材を一つ置く）
             int iMember = VenusEngine.VenusStore.Create(-1, (int)VVL_ENTYTYPE.GROUP, 0, 0, "主桁G1");
             FormControl_CopyModel.Form_CreateCopyMember(iMember, "G1", "主桁G1", "");
-            TreeNode clCopy = clForm.treeView_Copy.Nodes[0].Nodes.Cast<TreeNode>().Single();
+            TreeNodeCollection clCopies = clForm.treeView_Copy.Nodes[0].Nodes;
+            int iCount = clCopies.Count;
+            TreeNode clCopy = clForm.treeView_Copy.SelectedNode;
             Assert.Equal("主桁G1", clCopy.Text);
+            Assert.Same(clCopies[iCount - 1], clCopy);
 
-            clForm.treeView_Copy.SelectedNode = clCopy;
             Ui.Menu(clForm.contextMenuStrip2);
             Assert.Equal("x:0mm", clForm.Popup_MoveCopy_X.Text);
             Placed.Menu(clForm.contextMenuStrip2, clForm.Popup_DelCopy);
-            Assert.Empty(clForm.treeView_Copy.Nodes[0].Nodes);
+            Assert.Equal(iCount - 1, clForm.treeView_Copy.Nodes[0].Nodes.Count);
+            Assert.DoesNotContain(clForm.treeView_Copy.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Text == "主桁G1");
             VenusEngine.VenusStore.Delete(iMember);
         }
     }

@@ -270,15 +270,5 @@ namespace Bridge_Library
             if (pLocateId != null) *pLocateId = nEntyId;
             return 0;
         }
-
-        /// <summary> 表示（1/0）と透過（1/0）の状態 </summary>
-        public static unsafe int GetColMatInfo(int nEntyId, int* pCol, int* pMat)
-        {
-            Entity e = VenusStore.Get(nEntyId);
-            if (e == null) return -1;
-            *pCol = e.Show ? 1 : 0;
-            *pMat = VenusStore.Recall("material/" + nEntyId) == null ? 0 : 1;
-            return 0;
-        }
     }
 }

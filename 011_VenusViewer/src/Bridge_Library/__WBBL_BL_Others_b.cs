@@ -21,25 +21,39 @@ namespace Bridge_Library
         }
 
         /// <summary>
-        /// 表示状態の操作（BL_PARAMCONTROL）：表示・非表示はエンティティ（配下も）に、マテリアル（透過など）の
-        /// 変更・リセットはエンジンに預ける。描画だけの操作は受け付けるだけ
+        /// 10：部材のプロパティ一覧（名称=値）。表示・非表示はエンティティ（配下も）に、マテリアル（透過など）の変更・リセットは
+        /// 部材に（部材でないもの、配置モデルなどはエンジンに）預ける。ほかの操作はエンジンが受け付ける
         /// </summary>
         internal static unsafe int ParamControl(int nTopEntyId, int nModType, int nSet, int* pGet, hg* hMem, DBOX3* pBox, TStringList* pList, void* pData)
         {
+            VenusEngine.VnsMember m = VenusEngine.Vns.Member(nTopEntyId);
             switch (nModType)
             {
                 case (int)BL_PARAMCONTROL.SHOW: VenusViewer.VVL_Entity.Show(nTopEntyId, 1); break;
                 case (int)BL_PARAMCONTROL.NOSHOW: VenusViewer.VVL_Entity.NoShow(nTopEntyId, 1); break;
-                case (int)BL_PARAMCONTROL.MOD_MAT: VenusEngine.VenusStore.Keep("material/" + nTopEntyId, nSet); break;
+                case (int)BL_PARAMCONTROL.MOD_MAT:
+                    if (m != null) m.Material = nSet;
+                    else VenusEngine.VenusStore.Keep("material/" + nTopEntyId, nSet);
+                    break;
                 case (int)BL_PARAMCONTROL.RESET_MAT:
-                case (int)BL_PARAMCONTROL.RESET_CLEARMAT: VenusEngine.VenusStore.Keep("material/" + nTopEntyId, null); break;
+                case (int)BL_PARAMCONTROL.RESET_CLEARMAT:
+                    if (m != null) m.Material = -1;
+                    else VenusEngine.VenusStore.Keep("material/" + nTopEntyId, null);
+                    break;
             }
-            return 0;
+            return Module1.dbv(nTopEntyId, nModType, nSet, 0, 0, hMem, pList, pData);
         }
 
+        /// <summary> 視点を、名称（pSerch）とプロパティ（pFilter）の組ごとの部材の範囲に合わせる </summary>
         public static unsafe int ViewFitControl_Ex(TStringList* pSerch, TStringList* pFilter, int nGrpId, hg* hMem, DBOX3* pSetBox, int bViewBox, DBOX3* pOutBox)
         {
-            return 0;
+            System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
+            for (uint i = 0; i < Module1.StringListCount(pSerch); i++)
+            {
+                string sFilter = i < Module1.StringListCount(pFilter) ? Module1.AnsiText(Module1.StringListAt(pFilter, i)) : "";
+                ids.AddRange(VenusEngine.Vns.Find(Module1.AnsiText(Module1.StringListAt(pSerch, i)), sFilter));
+            }
+            return FitView(ids);
         }
 
         public static unsafe void UpdateData_Main()

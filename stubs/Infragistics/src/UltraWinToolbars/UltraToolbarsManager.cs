@@ -399,7 +399,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 item = b.InMenu ? (ToolStripItem)new ToolStripMenuItem() : new ToolStripButton();
                 item.Click += (s, e) => ToolClick?.Invoke(this, new ToolClickEventArgs(b.Tool));
             }
-            else if (b.Tool is TextBoxTool)
+            else if (b.Tool is TextBoxTool && !(b.Tool is ComboBoxTool))
             {
                 TextBoxTool text = (TextBoxTool)b.Tool;
                 ToolStripTextBox box = new FixedWidthTextBox { AutoSize = false };
@@ -458,6 +458,10 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (!string.IsNullOrEmpty(b.Tool.SharedPropsInternal.Caption)) b.Label = new ToolStripLabel();
             }
             else return null;
+            // Mono's control hosts dispose their control from the finalizer too, and the tool strip
+            // then lays out from the finalizer thread (at exit, with fonts and the display gone) and
+            // throws. The bars are disposed when they are built again, so the hosts need no finalizer.
+            if (item is ToolStripControlHost) GC.SuppressFinalize(item);
             return item;
         }
 
@@ -534,7 +538,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 else item.BackColor = appearance.BackColor;
                 int width = b.Placed.InstanceProps.Width > 0 ? b.Placed.InstanceProps.Width : props.Width;
 
-                if (b.Tool is TextBoxTool)
+                if (b.Tool is TextBoxTool && !(b.Tool is ComboBoxTool))
                 {
                     TextBoxTool text = (TextBoxTool)b.Tool;
                     ToolStripTextBox box = (ToolStripTextBox)item;
