@@ -373,6 +373,8 @@ namespace Tests.Viewer
             // ボルト孔はデータに無い：選べない。表示精度は毎回「詳細」から
             Assert.False(clMenu.listBox_Bolt.Enabled);
             Assert.Equal(0, clMenu.comboBox_Pipe_DivLevel.SelectedIndex);
+            // ヒント表示は元に戻す（出したままだと、後のテストの間に案内が出て消える）
+            User.Raise(clMenu.checkBox_Mouse, "OnClick", EventArgs.Empty);
             ((Button)User.Field(clMenu, "button_Close")).PerformClick();
         }
     }
