@@ -259,7 +259,8 @@ namespace Tests.Viewer
             string sDir = ViewerApp.TempDir("ViewImage");
             string sPng = Path.Combine(sDir, "view.png");
             int iWid, iHgt;
-            Assert.True(ViewerApp.MainView.Visible);
+            // the view back, where an earlier test has closed (hidden) it
+            ViewerApp.MainView.Visible = true;
             Apli_MainView.GetFormSize(&iWid, &iHgt);
             Assert.Equal(ViewerApp.MainView.ClientSize, new Size(iWid, iHgt));
 

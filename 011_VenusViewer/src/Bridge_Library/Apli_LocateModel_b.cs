@@ -190,10 +190,9 @@ namespace Bridge_Library
         }
     }
 
-    /// <summary> 移動物1件：コピー元の部材・その地物キーと名称・移動量（m） </summary>
+    /// <summary> 移動物1件：コピー元の部材の地物キーと名称・移動量（m） </summary>
     internal sealed class CopyRecord
     {
-        internal int From;
         internal string FormerKey, FormerName;
         internal DPOINT3 Move;
     }
@@ -213,7 +212,7 @@ namespace Bridge_Library
                 Module1.awa = VenusStore.Create(-1, (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, "CopyModel");
             string sName = vName == null ? "" : vName.sString;
             int nCopyId = VenusStore.Create(Module1.awa, (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, sName);
-            VenusStore.Keep("copy/" + nCopyId, new CopyRecord { From = nEntyId, FormerKey = vKey == null ? "" : vKey.sString, FormerName = sName });
+            VenusStore.Keep("copy/" + nCopyId, new CopyRecord { FormerKey = vKey == null ? "" : vKey.sString, FormerName = sName });
             if (pCopyId != null) *pCopyId = nCopyId;
             Module1.VI_PlanEdit();
             return 0;

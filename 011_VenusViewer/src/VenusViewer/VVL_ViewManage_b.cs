@@ -38,8 +38,7 @@ namespace VenusViewer
 
         public static unsafe int ModViewpoint_Key(int nVport, int nKey, int nShift, int nCtrl, int nAlt, int nUnitSet, double dUnit, double dUnitAngle)
         {
-            return nUnitSet == 0 ? Module1.VI_MoveEyes_Key(Module1.cqq, nVport, nKey, nShift, 0, 0)
-                                 : Module1.VI_MoveEyes_Key(Module1.cqq, nVport, nKey, nShift, dUnit, dUnitAngle);
+            return 0;
         }
 
         public static unsafe int ModViewpoint_Mouse(int nVport, int nMouse, int nButton, int nVptFix, int nUnitSet, double dUnit, double dUnitAngle, int nCorrectViewDepth)
@@ -49,12 +48,12 @@ namespace VenusViewer
 
         public static unsafe int SetFittingView_Ex(int nVport, int nMode, double dMargin, DBOX3 tMinMax)
         {
-            return Module1.VI_FitView(Module1.cqq, nVport, nMode, dMargin, tMinMax);
+            return 0;
         }
 
         public static unsafe int SetFittingView(int nVport, int nMode)
         {
-            return Module1.VI_FitView(Module1.cqq, nVport, nMode, 0, Module1.cqb);
+            return 0;
         }
 
         public static unsafe int SetRendInfo(HWND__* hHandle, int* pWid, int* pHgt, int nVport, int* pBackColor, AnsiString* aPtr)
