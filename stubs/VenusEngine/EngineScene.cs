@@ -239,9 +239,17 @@ internal partial class Module1
         return 0;
     }
 
+    /// <summary>nNo -1 with mode 0 switches the viewport's clipping off: its planes are forgotten.</summary>
     internal static int VI_SetClippingMode(int nRendId, int nVport, int nNo, int nMode)
     {
         VenusStore.Keep("clip-mode/" + nRendId + "/" + nVport + "/" + nNo, nMode);
+        if (nNo == -1 && nMode == 0)
+        {
+            for (int i = 0; i < 6; i++)
+            {
+                VenusStore.Keep("clip-plane/" + nRendId + "/" + nVport + "/" + i, null);
+            }
+        }
         return 0;
     }
 
@@ -279,8 +287,9 @@ internal partial class Module1
 
     /// <summary>
     /// Reads a file into the plan (nMode as VVL_FILEOPEN: 1 new data, 2 added data, 3 a plan whose
-    /// .pln beside the path names its data files). The stand-in has no model reader: it keeps the
-    /// data files it was handed. -1 when the file (or the plan's .pln) is missing.
+    /// .pln beside the path names its data files). The stand-in keeps the data files it was handed
+    /// and reads the members of the .vns among them (VnsData.cs). -1 when the file (or the plan's
+    /// .pln) is missing.
     /// </summary>
     internal static unsafe int VI_ReadFile(int nMode, sbyte* pPath)
     {
@@ -290,6 +299,7 @@ internal partial class Module1
             return -1;
         }
         System.Collections.Generic.List<string> files = PlanDataFiles();
+        System.Collections.Generic.List<string> checks = new System.Collections.Generic.List<string>();
         if (nMode == 3)
         {
             string pln = System.IO.Path.ChangeExtension(path, ".pln");
@@ -300,7 +310,11 @@ internal partial class Module1
             files.Clear();
             foreach (string line in System.IO.File.ReadAllLines(pln, System.Text.Encoding.UTF8))
             {
-                if (line.Length > 0)
+                if (line.StartsWith(Vns.CheckedHitLine))
+                {
+                    checks.Add(line);
+                }
+                else if (line.Length > 0)
                 {
                     files.Add(line);
                 }
@@ -314,12 +328,25 @@ internal partial class Module1
             }
             files.Add(System.IO.Path.GetFullPath(path));
         }
+        if (nMode != 2)
+        {
+            Vns.Clear();
+        }
+        for (int i = nMode == 2 ? files.Count - 1 : 0; i < files.Count; i++)
+        {
+            if (files[i].EndsWith(".vns", System.StringComparison.OrdinalIgnoreCase))
+            {
+                Vns.Read(files[i]);
+            }
+        }
+        Vns.SetCheckedHits(checks);
         VenusStore.Keep("plan-edited", 0);
         return 0;
     }
 
     /// <summary>
-    /// Saves the plan beside pPath: the header (.vdh) and the plan (.pln, its data files one a line).
+    /// Saves the plan beside pPath: the header (.vdh) and the plan (.pln, its data files one a line,
+    /// then the checked interference records).
     /// </summary>
     internal static unsafe int VI_SavePlan(sbyte* pPath)
     {
@@ -327,7 +354,9 @@ internal partial class Module1
         try
         {
             System.IO.File.WriteAllText(System.IO.Path.ChangeExtension(path, ".vdh"), "VenusPlan 1\n", System.Text.Encoding.UTF8);
-            System.IO.File.WriteAllLines(System.IO.Path.ChangeExtension(path, ".pln"), PlanDataFiles().ToArray(), System.Text.Encoding.UTF8);
+            System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>(PlanDataFiles());
+            lines.AddRange(Vns.CheckedHits());
+            System.IO.File.WriteAllLines(System.IO.Path.ChangeExtension(path, ".pln"), lines.ToArray(), System.Text.Encoding.UTF8);
         }
         catch (System.Exception)
         {

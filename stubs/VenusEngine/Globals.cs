@@ -86,7 +86,7 @@ internal partial class Module1
     internal static int VI_Eye_ID = -1;
     internal static int VI_SPACE_ID = -1;
     internal static int VI_ViewPointMark_GroupId = -1;
-    internal static int g_bDispMode;
+    internal static int g_bDispMode = 1;   // ウィンドウ表示で始まる
     internal static int g_nAutoImageSwitch;
     internal static int g_nAutoImageType;
     internal static int g_nBackColor;
@@ -112,8 +112,8 @@ internal partial class Module1
     internal static double cqh;
     internal static double g_dViewUnit;
     internal static double g_dViewUnitAngle;
-    internal static double g_dViewUnitAngleRate;
-    internal static double g_dViewUnitRate;
+    internal static double g_dViewUnitAngleRate = 1;  // 視点操作の速さ：等倍
+    internal static double g_dViewUnitRate = 1;
     internal static uint bws;
     internal static uint bzb;
     internal static sbyte bqv;

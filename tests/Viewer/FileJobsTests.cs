@@ -477,7 +477,8 @@ namespace Tests.Viewer
             ToolStripItem item = Strips(frm).SelectMany(s => Items(s.Items)).FirstOrDefault(i => i.Name == key && i.Available);
             if (item != null)
             {
-                item.PerformClick();
+                if (item is ToolStripSplitButton) ((ToolStripSplitButton)item).PerformButtonClick();
+                else item.PerformClick();
                 return;
             }
             UltraToolbarsManager manager = frm.ultraToolbarsManager1;
@@ -485,14 +486,14 @@ namespace Tests.Viewer
             ((ToolClickEventHandler)typeof(UltraToolbarsManager).GetField("ToolClick", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager))(manager, args);
         }
 
-        static IEnumerable<ToolStrip> Strips(Control control)
+        internal static IEnumerable<ToolStrip> Strips(Control control)
         {
             if (control is ToolStrip) yield return (ToolStrip)control;
             foreach (Control child in control.Controls)
                 foreach (ToolStrip strip in Strips(child)) yield return strip;
         }
 
-        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        internal static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
         {
             foreach (ToolStripItem item in items)
             {

@@ -10,12 +10,12 @@ namespace Bridge_Library
 
         public static unsafe int SetFittingView_Ex(int nVport, int nMode, double dMargin, DBOX3 tMinMax)
         {
-            return 0;
+            return Module1.VI_FitView(Module1.g_nRendId, nVport, nMode, dMargin, tMinMax);
         }
 
         public static unsafe int SetViewpoint(int nVport, DPOINT3 tV, DPOINT3 tRef, DVECT3 tUp)
         {
-            return 0;
+            return VenusViewer.VVL_Viewing.SetViewEyes(Module1.g_nRendId, nVport, tV, tRef, tUp);
         }
 
         private void InitDefault()

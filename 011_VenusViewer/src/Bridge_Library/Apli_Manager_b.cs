@@ -1,4 +1,5 @@
 using System;
+using VenusEngine;
 
 namespace Bridge_Library
 {
@@ -64,9 +65,13 @@ namespace Bridge_Library
     }
     partial class Apli_Reference_Env
     {
+        /// <summary> ファイルパスをそのフォルダのパスにする </summary>
         public static unsafe int GetFolderPath(AnsiString* pFolderPath)
         {
-            return -1;
+            string sPath = Module1.AnsiText(pFolderPath);
+            if (string.IsNullOrEmpty(sPath)) return -1;
+            Module1.SetAnsiText(pFolderPath, System.IO.Path.GetDirectoryName(sPath));
+            return 0;
         }
 
 
@@ -80,9 +85,12 @@ namespace Bridge_Library
     }
     partial class Apli_RouteLine
     {
+        /// <summary> ルート線の名称一覧（読み込んだデータが無ければ -1） </summary>
         public static unsafe int Get(TStringList* pList)
         {
-            return -1;
+            if (Vns.Model == null || pList == null) return -1;
+            foreach (int n in Vns.Routes()) Module1.StringListAdd(pList, Vns.Route(n).Name);
+            return 0;
         }
 
         private void Init_a()
@@ -95,16 +103,29 @@ namespace Bridge_Library
         {
         }
 
+        /// <summary> 部材 ID（エンティティ ID）から名称 </summary>
         public static unsafe int SerchNameFromMemberId(int nMemberId, AnsiString* pName)
         {
-            return -1;
+            VnsMember m = Vns.Member(nMemberId);
+            if (m == null) return -1;
+            Module1.SetAnsiText(pName, m.Name);
+            return 0;
         }
     }
     partial class Apli_Sprite
     {
+        /// <summary> 確認マーク（種類・位置・マーク表示・長さの文字表示・長さ）をエンジンに預ける（描画はエンジン） </summary>
         public static unsafe int Create(int nType, DPOINT3 tWrdPos, int bShowSprite, int bShowText, int nLength)
         {
+            Sprites().Add(new double[] { nType, tWrdPos.x, tWrdPos.y, tWrdPos.z, bShowSprite, bShowText, nLength });
             return 0;
+        }
+
+        internal static System.Collections.Generic.List<double[]> Sprites()
+        {
+            System.Collections.Generic.List<double[]> a = VenusStore.Recall("sprites") as System.Collections.Generic.List<double[]>;
+            if (a == null) VenusStore.Keep("sprites", a = new System.Collections.Generic.List<double[]>());
+            return a;
         }
 
         private void Init_a()

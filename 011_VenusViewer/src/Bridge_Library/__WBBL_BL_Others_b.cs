@@ -16,28 +16,44 @@ namespace Bridge_Library
     }
     partial class Apli_Data
     {
-        internal static unsafe int GetCopyData(int nEntyId, AnsiString* pFormerKey, AnsiString* pFormerName, AnsiString* pName, DPOINT3* pPnt)
-        {
-            return -1;
-        }
-
-        internal static unsafe int GetLocateData(int nEntyId, AnsiString* pName, int* pLocateId)
-        {
-            return -1;
-        }
-
         private void Init_a()
         {
         }
 
+        /// <summary>
+        /// 10：部材のプロパティ一覧（名称=値）。表示・非表示はエンティティ（配下も）に、マテリアル（透過など）の変更・リセットは
+        /// 部材に（部材でないもの、配置モデルなどはエンジンに）預ける。ほかの操作はエンジンが受け付ける
+        /// </summary>
         internal static unsafe int ParamControl(int nTopEntyId, int nModType, int nSet, int* pGet, hg* hMem, DBOX3* pBox, TStringList* pList, void* pData)
         {
-            return 0;
+            VenusEngine.VnsMember m = VenusEngine.Vns.Member(nTopEntyId);
+            switch (nModType)
+            {
+                case (int)BL_PARAMCONTROL.SHOW: VenusViewer.VVL_Entity.Show(nTopEntyId, 1); break;
+                case (int)BL_PARAMCONTROL.NOSHOW: VenusViewer.VVL_Entity.NoShow(nTopEntyId, 1); break;
+                case (int)BL_PARAMCONTROL.MOD_MAT:
+                    if (m != null) m.Material = nSet;
+                    else VenusEngine.VenusStore.Keep("material/" + nTopEntyId, nSet);
+                    break;
+                case (int)BL_PARAMCONTROL.RESET_MAT:
+                case (int)BL_PARAMCONTROL.RESET_CLEARMAT:
+                    if (m != null) m.Material = -1;
+                    else VenusEngine.VenusStore.Keep("material/" + nTopEntyId, null);
+                    break;
+            }
+            return Module1.dbv(nTopEntyId, nModType, nSet, 0, 0, hMem, pList, pData);
         }
 
+        /// <summary> 視点を、名称（pSerch）とプロパティ（pFilter）の組ごとの部材の範囲に合わせる </summary>
         public static unsafe int ViewFitControl_Ex(TStringList* pSerch, TStringList* pFilter, int nGrpId, hg* hMem, DBOX3* pSetBox, int bViewBox, DBOX3* pOutBox)
         {
-            return 0;
+            System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
+            for (uint i = 0; i < Module1.StringListCount(pSerch); i++)
+            {
+                string sFilter = i < Module1.StringListCount(pFilter) ? Module1.AnsiText(Module1.StringListAt(pFilter, i)) : "";
+                ids.AddRange(VenusEngine.Vns.Find(Module1.AnsiText(Module1.StringListAt(pSerch, i)), sFilter));
+            }
+            return FitView(ids);
         }
 
         public static unsafe void UpdateData_Main()
