@@ -141,12 +141,16 @@ namespace Tests.Outputs
                     MouseClick(output);
                 }, top =>
                 {
-                    // Yes to 追加しますか and to 上書きしますか; the edited file in the open dialog.
+                    // The edited file in the open dialog; Yes to 追加しますか and to 上書きしますか.
+                    if (top.Text == "開く")
+                    {
+                        top.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = edited;
+                        ((Button)top.AcceptButton).PerformClick();
+                        return true;
+                    }
                     Button yes = top.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes");
-                    Button open = top.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open");
-                    if (open != null) top.Controls.OfType<ComboBox>().Single(c => c.Text == "").Text = edited;
-                    (yes ?? open)?.PerformClick();
-                    return yes != null || open != null;
+                    yes?.PerformClick();
+                    return yes != null;
                 });
 
                 Assert.Equal(new[] { "出力完了", "確認", "開く", "完了", "確認", "出力完了" }, windows);
