@@ -40,6 +40,8 @@ namespace Tests.MM3D
         internal static List<string> RunMainWindow(string modelPath, Action<M3ParentForm> check, Func<Form, bool> answer = null, string addModelPath = null)
         {
             File.Delete(Path.Combine(OBDENORBasic.GetUserApplicationDataDirName(), "Initial.config"));
+            // Mono's file dialogs fall back to the user's desktop folder, which a fresh HOME lacks.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             List<string> otherWindows = new List<string>();
             HashSet<Form> seen = new HashSet<Form>();
             HashSet<Form> pending = new HashSet<Form>();
