@@ -328,24 +328,7 @@ namespace Tests.Viewer
         /// <summary>The first tool bar item of a tool key (the Infragistics stand-in names items by key).</summary>
         static ToolStripItem Tool(Control root, string key)
         {
-            return Strips(root).SelectMany(s => Items(s.Items)).First(i => i.Name == key);
-        }
-
-        static IEnumerable<ToolStrip> Strips(Control control)
-        {
-            if (control is ToolStrip) yield return (ToolStrip)control;
-            foreach (Control child in control.Controls)
-                foreach (ToolStrip strip in Strips(child)) yield return strip;
-        }
-
-        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                yield return item;
-                if (item is ToolStripDropDownItem)
-                    foreach (ToolStripItem sub in Items(((ToolStripDropDownItem)item).DropDownItems)) yield return sub;
-            }
+            return Ui.Strips(root).SelectMany(s => Ui.Items(s.Items)).First(i => i.Name == key);
         }
 
         static void Mouse(Control c, string name, Point p)

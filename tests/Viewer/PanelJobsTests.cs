@@ -66,25 +66,7 @@ namespace Tests.Viewer
 
         internal static ToolStripItem Tool(string key)
         {
-            return Items(ViewerApp.MainFrame).Single(i => i.Name == key);
-        }
-
-        static IEnumerable<ToolStripItem> Items(Control control)
-        {
-            if (control is ToolStrip)
-                foreach (ToolStripItem item in All(((ToolStrip)control).Items)) yield return item;
-            foreach (Control child in control.Controls)
-                foreach (ToolStripItem item in Items(child)) yield return item;
-        }
-
-        static IEnumerable<ToolStripItem> All(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                yield return item;
-                if (item is ToolStripDropDownItem)
-                    foreach (ToolStripItem sub in All(((ToolStripDropDownItem)item).DropDownItems)) yield return sub;
-            }
+            return Ui.Strips(ViewerApp.MainFrame).SelectMany(s => Ui.Items(s.Items)).Single(i => i.Name == key);
         }
 
         /// <summary>Raises the ribbon's tool click for a tool that no ribbon group shows, as the stand-in raises it.</summary>

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
+using Tests.Viewer;
 using Xunit;
 
 namespace Tests.ViewerLibs
@@ -56,24 +57,7 @@ namespace Tests.ViewerLibs
 
         static ToolStripItem Item(Control root, string key)
         {
-            return Strips(root).SelectMany(s => Items(s.Items)).Single(i => i.Name == key);
-        }
-
-        static IEnumerable<ToolStrip> Strips(Control control)
-        {
-            if (control is ToolStrip) yield return (ToolStrip)control;
-            foreach (Control child in control.Controls)
-                foreach (ToolStrip strip in Strips(child)) yield return strip;
-        }
-
-        static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                yield return item;
-                if (item is ToolStripDropDownItem)
-                    foreach (ToolStripItem sub in Items(((ToolStripDropDownItem)item).DropDownItems)) yield return sub;
-            }
+            return Ui.Strips(root).SelectMany(s => Ui.Items(s.Items)).Single(i => i.Name == key);
         }
     }
 }
