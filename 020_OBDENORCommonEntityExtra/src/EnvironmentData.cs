@@ -84,9 +84,7 @@ namespace OBDENOR.Common.Entity.Extra
         /// </summary>
         public bool IsShowSplash
         {
-            // The getter always returns false and ignores the stored field, so reading
-            // IsShowSplash never reflects what was set.
-            get { return false;}
+            get { return this.isShowSplash; }
             set
             {
                 this.isShowSplash = value;

@@ -530,7 +530,8 @@ namespace Tests.MM3D
 
         /// <summary>
         /// ファイル「終了」 saves the settings: the splash settings and recent files in
-        /// Environment.config, the model's layer settings in Initial.config.
+        /// Environment.config, the model's layer settings in Initial.config. The next start reads
+        /// them back: the splash dialog opens as it was left.
         /// </summary>
         [Fact]
         public void ExitSavesTheSettings()
@@ -539,24 +540,34 @@ namespace Tests.MM3D
             FreshUser();
             try
             {
-                List<string> windows = MainWindowTests.RunMainWindow(Girder, parent =>
+                object[] shown = null;
+                Func<bool, int, List<string>> setSplashAndExit = (isShow, time) => MainWindowTests.RunMainWindow(Girder, parent =>
                 {
                     Click(parent, "menuEnvSetSplash");
                     Click(parent, "menuFileExit");
                 }, form =>
                 {
                     if (!(form is SplashSetDialog)) return false;
-                    ((SplashSetDialog)form).IsShowSplash = false;
+                    SplashSetDialog dialog = (SplashSetDialog)form;
+                    shown = new object[] { dialog.IsShowSplash, dialog.SplashShowTime };
+                    dialog.IsShowSplash = isShow;
+                    dialog.SplashShowTime = time;
                     ((Button)form.AcceptButton).PerformClick();
                     return true;
                 });
-
-                Assert.Equal(new[] { "スプラッシュの設定" }, windows);
-                EnvironmentData environment;
-                using (StreamReader reader = new StreamReader(UserFile("Environment.config")))
+                Func<EnvironmentData> saved = () =>
                 {
-                    environment = (EnvironmentData)new XmlSerializer(typeof(EnvironmentData)).Deserialize(reader);
-                }
+                    using (StreamReader reader = new StreamReader(UserFile("Environment.config")))
+                    {
+                        return (EnvironmentData)new XmlSerializer(typeof(EnvironmentData)).Deserialize(reader);
+                    }
+                };
+
+                Assert.Equal(new[] { "スプラッシュの設定" }, setSplashAndExit(true, 500));
+                Assert.Equal(new object[] { true, 500 }, new object[] { saved().IsShowSplash, saved().SplashShowTime });
+                Assert.Equal(new[] { "スプラッシュの設定" }, setSplashAndExit(false, 0));
+                Assert.Equal(new object[] { true, 500 }, shown);
+                EnvironmentData environment = saved();
                 Assert.False(environment.IsShowSplash);
                 Assert.Equal(0, environment.SplashShowTime);
                 Assert.Equal(new[] { Girder }, environment.RecentFiles.Select(r => r.FilePathName));

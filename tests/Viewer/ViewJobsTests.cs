@@ -430,15 +430,17 @@ namespace Tests.Viewer
             get { return ViewerApp.Form<Form_Model>(); }
         }
 
-        /// <summary>Places the model chosen in the gallery at the middle of a plan view, as the user does.</summary>
-        internal static void Put(string sItem, string sWidth)
+        /// <summary>Places the model chosen in the gallery at the middle of a plan view, as the user does; the pixel clicked.</summary>
+        internal static Point Put(string sItem, string sWidth)
         {
             User.Click("Ribbon_View_ViewPoint_Top");
             User.Gallery("Ribbon_Model_List", sItem);
             User.Item("Ribbon_Model_Wid").Text = sWidth;
             User.Click("Ribbon_Model_Put");
-            User.Mouse("OnMouseDown", MouseButtons.Left, ViewerApp.MainView.ClientSize.Width / 2, ViewerApp.MainView.ClientSize.Height / 2);
+            Point clAt = new Point(ViewerApp.MainView.ClientSize.Width / 2, ViewerApp.MainView.ClientSize.Height / 2);
+            User.Mouse("OnMouseDown", MouseButtons.Left, clAt.X, clAt.Y);
             User.Mouse("OnMouseUp", MouseButtons.Left, 0, 0);
+            return clAt;
         }
 
         /// <summary>The models under the placed-model tree's root.</summary>
@@ -466,7 +468,7 @@ namespace Tests.Viewer
     public class ModelPlacementTests
     {
         [Fact]
-        public void TheChosenModelIsPlacedWhereThePlanViewIsClickedAtTheSizeInTheBoxes()
+        public unsafe void TheChosenModelIsPlacedWhereThePlanViewIsClickedAtTheSizeInTheBoxes()
         {
             PopupGalleryTool clList = User.Ribbon<PopupGalleryTool>("Ribbon_Model_List");
             Assert.Equal(new[] { "人", "カラーコーン" }, clList.Items.Cast<GalleryToolItem>().Select(i => i.Title));
@@ -475,7 +477,7 @@ namespace Tests.Viewer
             Assert.Equal(new[] { "400", "700", "400" }, new[] { "Ribbon_Model_Wid", "Ribbon_Model_Hgt", "Ribbon_Model_Dep" }.Select(k => User.Ribbon<TextBoxTool>(k).Text));
 
             int iCount = Placed.Nodes.Count;
-            Placed.Put("PutForm_Item1", "800");
+            Point clAt = Placed.Put("PutForm_Item1", "800");
 
             Assert.Equal("モデルを配置しました。", User.Status);
             Assert.False(FormControl_PutModel.IsDragSourceTarget());
@@ -483,7 +485,11 @@ namespace Tests.Viewer
             Assert.Equal("カラーコーン", clNode.Text);
             VVL_DVECT3 clScale = new VVL_DVECT3();
             VVL_DPOINT3 clPos = Placed.Info((int)clNode.Tag, clScale, new VVL_DVECT3());
-            Assert.Equal(new double[] { 0, 0, 0 }, new[] { clPos.x, clPos.y, clPos.z }.Select(d => Math.Round(d, 6)));
+            // the ground point under the clicked pixel, for the view's size (the middle of the view, which lies on a pixel's edge only for an even size)
+            DPOINT3 tGround;
+            Size clView = ViewerApp.MainView.ClientSize;
+            Assert.Equal(0, Module1.VI_GetGroundPos(Module1.g_nRendId, 4, clAt.X, clAt.Y, clView.Width, clView.Height, 0, &tGround));
+            Assert.Equal(new[] { tGround.x, tGround.y, tGround.z }.Select(d => Math.Round(d, 6)), new[] { clPos.x, clPos.y, clPos.z }.Select(d => Math.Round(d, 6)));
             Assert.Equal(new double[] { 2, 1, 1 }, new[] { clScale.u, clScale.v, clScale.n }.Select(d => Math.Round(d, 6)));
 
             Placed.Form.treeView_Put.SelectedNode = clNode;
