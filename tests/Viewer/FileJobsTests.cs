@@ -227,6 +227,71 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public unsafe void BatchRunCarriesOutTheEditorsMemberViewAndImageCommands()
+        {
+            Panels.Open();
+            string dir = ViewerApp.TempDir("BatchAll"), vnb = Path.Combine(dir, "all.vnb"), png = Path.Combine(dir, "画像.png");
+            string g1 = "主桁\\G1\\ウェブ", g2 = "主桁\\G2\\ウェブ", c1 = "横桁\\C1";
+            // The editor's line: the keyword padded to 19 columns, then the data.
+            Func<string, string, string> line = (key, data) => key.PadRight(19) + data;
+            File.WriteAllLines(vnb, new[]
+            {
+                line("COLOR", g1 + ",0,0,255"), line("COLOR", g2 + ",0,0,255"), line("RESET_COLOR", g2),
+                line("CLEAR", g1), line("CLEAR", g2), line("NOCLEAR", g2), line("PICK", c1), line("ZOOM", g1),
+                line("GRID_ON", ""), line("REVERSE_ON", ""), line("EYESIGHT_MAX", ""), line("IMAGEOUTPUT", "OVERWRITE_ON," + png),
+                line("MSGBOX", "途中"), line("GRID_OFF", ""), line("REVERSE_OFF", ""), line("EYESIGHT_MIN", ""),
+            }, Encoding.GetEncoding(932));
+            double[] before = ViewState(), midway = null;
+            try
+            {
+                List<string> said = Dialogs.Answer(() => Ui.Tool("Ribbon_Menu_LoadBatch"), Dialogs.File(vnb),
+                    f => { midway = ViewState(); f.DialogResult = DialogResult.OK; }, Dialogs.Press(DialogResult.OK));
+
+                Assert.Equal("アニメーション:アニメーションを終了します。", said[2]);
+                // Grid, upside-down view and the wide eye-sight until the message box, then back.
+                Assert.Equal(new double[] { 1, 1, 80 }, midway);
+                Assert.Equal(new double[] { 0, 0, 45 }, ViewState());
+                using (Image image = Image.FromFile(png))
+                {
+                    Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, image.RawFormat);
+                    Assert.Equal(ViewerApp.MainView.ClientSize, image.Size);
+                }
+                int blue, show, clear;
+                VVL_Color.GetIndexfromRGB(0, 0, 255, &blue);
+                Assert.Equal(new[] { blue, -1 }, new[] { VenusEngine.Vns.Member(Panels.Id(g1)).Color, VenusEngine.Vns.Member(Panels.Id(g2)).Color });
+                Bridge_Library.Apli_Data.GetColMatInfo(Panels.Id(g1), &show, &clear);
+                Assert.Equal(new[] { 1, 1 }, new[] { show, clear });
+                Bridge_Library.Apli_Data.GetColMatInfo(Panels.Id(g2), &show, &clear);
+                Assert.Equal(0, clear);
+                using (VVL_LONGs picks = new VVL_LONGs())
+                {
+                    Bridge_Library.Apli_Data.GetPickInfo(picks);
+                    Assert.Equal(new[] { Panels.Id(c1) }, Enumerable.Range(0, (int)picks.nCount).Select(i => picks.Get(i)).ToArray());
+                }
+                // Zoom looks at the middle of the member's extent.
+                Assert.Equal(new[] { 5.0, 1, 0.5 }, Panels.Eye().Skip(3).ToArray());
+            }
+            finally
+            {
+                Bridge_Library.Apli_Data.PickControl_Main(0, null, null, null, 0, 0);
+                Bridge_Library.Apli_Grid.SetShow((int)before[0]);
+                Bridge_Library.Apli_MainView.UpsideDownViewpoint((int)before[1], (int)VVL_PERSPECTIVE.PERSPECTIVE_ON);
+                Bridge_Library.Apli_MainView.ModViewAngle((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, before[2]);
+            }
+        }
+
+        /// <summary>The grid's show flag, the upside-down flag and the main view's eye-sight angle.</summary>
+        static unsafe double[] ViewState()
+        {
+            int grid, inversion;
+            double angle = 45;  // the view's angle until one is set
+            Bridge_Library.Apli_Grid.GetShow(&grid);
+            Bridge_Library.Apli_MainView.GetInversionInfo(&inversion);
+            VVL_ViewManage.GetViewAngle((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, &angle);
+            return new double[] { grid, inversion, angle };
+        }
+
+        [Fact]
         public void LightViewerExportZipsThePlanAndBatchWithThePassword()
         {
             Form_OutputLightViewer form = ViewerApp.Form<Form_OutputLightViewer>();

@@ -156,16 +156,79 @@ namespace Bridge_Library
                 case "MODEL_FLAT": Apli_MainView.SetSmooth(0, 30.0f); break;
                 case "MODEL_WIRE": Apli_MainView.ModDrawMode((int)VVL_MODE.WIREFRAME); break;
                 case "MSGBOX": MessageBox.Show(sData, "バッチ"); break;
-                default:
-                    using (VVL_AnsiString vName = new VVL_AnsiString())
+                // リボンの表示と同じ：グリッド、上下反転、視野角（小 45・大 80）
+                case "GRID_ON": Apli_Grid.SetShow((int)VVL_FLAG.ON); break;
+                case "GRID_OFF": Apli_Grid.SetShow((int)VVL_FLAG.OFF); break;
+                case "REVERSE_ON": Apli_MainView.UpsideDownViewpoint((int)VVL_FLAG.ON, (int)VVL_PERSPECTIVE.PERSPECTIVE_ON); break;
+                case "REVERSE_OFF": Apli_MainView.UpsideDownViewpoint((int)VVL_FLAG.OFF, (int)VVL_PERSPECTIVE.PERSPECTIVE_ON); break;
+                case "EYESIGHT_MIN": Apli_MainView.ModViewAngle((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, 45); break;
+                case "EYESIGHT_MAX": Apli_MainView.ModViewAngle((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, 80); break;
+                case "IMAGEOUTPUT":
+                    // データは「OVERWRITE_ON,ファイル」：ビューの画像出力と同じく、拡張子の形式（bmp・png、ほかは JPEG）で書く
+                    using (VVL_AnsiString vPath = new VVL_AnsiString())
                     {
-                        vName.sString = sData;
-                        if (sKey == "SHOW" || sKey == "NOSHOW") Apli_Data.ShowControl(sKey == "SHOW" ? 1 : 0, vName, null);
+                        vPath.sString = sData.Substring(sData.IndexOf(',') + 1);
+                        string sExt = Path.GetExtension(vPath.sString);
+                        VVL_IMAGE_TYPE eType = sExt == ".bmp" || sExt == ".BMP" ? VVL_IMAGE_TYPE.BITMAP : sExt == ".png" || sExt == ".PNG" ? VVL_IMAGE_TYPE.PNG : VVL_IMAGE_TYPE.JPEG;
+                        Apli_MainView.OutputImage((int)eType, vPath);
                     }
+                    break;
+                default:
+                    PlayMember(sKey, sData);
                     break;
             }
             Apli_View.Redraw();
             return 0;
+        }
+
+        /// <summary> 部材のコマンド（データは部材ツリーの名称、ALL は全部材）：部材ツリーの操作と同じ呼び出し </summary>
+        private unsafe static void PlayMember(string sKey, string sData)
+        {
+            using (VVL_AnsiString vName = new VVL_AnsiString())
+            using (VVL_AnsiString vNone = new VVL_AnsiString())
+            {
+                vName.sString = sKey.StartsWith("ALL") ? "" : sData;
+                vNone.sString = "";
+                switch (sKey)
+                {
+                    case "SHOW":
+                    case "NOSHOW":
+                        Apli_Data.ShowControl(sKey == "SHOW" ? 1 : 0, vName, vNone);
+                        break;
+                    case "CLEAR":
+                    case "ALLCLEAR":
+                    case "NOCLEAR":
+                    case "ALLNOCLEAR":
+                        // 透過は表示もする。透過の解除は 244
+                        int nClear;
+                        VVL_ClearMaterial.GetNo(&nClear);
+                        Apli_Data.ShowControl(1, vName, vNone);
+                        Apli_Data.MaterialControl(sKey.EndsWith("NOCLEAR") ? 244 : nClear, vName, vNone);
+                        break;
+                    case "COLOR":
+                        // 「名称,R,G,B」の色をパレット番号にして
+                        string[] s = sData.Split(',');
+                        uint nR, nG, nB;
+                        int nIdx;
+                        if (s.Length < 4 || !uint.TryParse(s[s.Length - 3], out nR) || !uint.TryParse(s[s.Length - 2], out nG) || !uint.TryParse(s[s.Length - 1], out nB)) break;
+                        vName.sString = string.Join(",", s, 0, s.Length - 3);
+                        VVL_Color.GetIndexfromRGB(nR, nG, nB, &nIdx);
+                        Apli_Data.ColorControl(nIdx, vName, vNone);
+                        break;
+                    case "RESET_COLOR":
+                        int nOld;
+                        Apli_Data.ColorReset(vName, vNone, &nOld);
+                        break;
+                    case "PICK":
+                        // 選択を解いてから選ぶ
+                        Apli_Data.PickControl_Main(0, vNone, vNone, null, 0, 0);
+                        Apli_Data.PickControl_Main(1, vName, vNone, null, 1, 0);
+                        break;
+                    case "ZOOM":
+                        Apli_Data.ViewFitControl(vName, vNone, -1, null, null, 0, null);
+                        break;
+                }
+            }
         }
 
         /// <summary> バッチの保存（Shift_JIS、1行1コマンド） </summary>
