@@ -226,25 +226,47 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The point at height dGroundPos (Y) seen under the pixel (nX, nY) of a view nWidth x nHeight:
-    /// the eye's ray through the pixel (perspective, the kept view angle, default 45 degrees) cut by
-    /// the plane Y = dGroundPos. -1 with no eye or when the ray does not meet the plane ahead.
+    /// The eye and the unit axes of a view (ahead, right and up on the screen) and the tangent of
+    /// half the view angle (perspective, the kept view angle, default 45 degrees). False with no eye.
     /// </summary>
-    internal static unsafe int VI_GetGroundPos(int nRendId, int nVport, int nX, int nY, int nWidth, int nHeight, double dGroundPos, DPOINT3* pPos)
+    private static bool ViewAxes(int nRendId, int nVport, out DPOINT3 tEye, out DVECT3 tView, out DVECT3 tRight, out DVECT3 tTop, out double dTan)
     {
-        DPOINT3 tEye, tRef;
+        DPOINT3 tRef;
         DVECT3 tUp;
-        if (!GetEyes(nRendId, nVport, out tEye, out tRef, out tUp) || nWidth <= 0 || nHeight <= 0) return -1;
+        bool bEyes = GetEyes(nRendId, nVport, out tEye, out tRef, out tUp);
         double dAngle = 45;
         object o = VenusStore.Recall(ViewKey("view-angle", nRendId, nVport));
         if (o != null) dAngle = (double)o;
-        DVECT3 tView = Unit(Dir(tEye, tRef));
-        DVECT3 tRight = Unit(Cross(tView, tUp));
-        DVECT3 tTop = Cross(tRight, tView);
-        double t = Math.Tan(Rad(dAngle) / 2);
+        tView = Unit(Dir(tEye, tRef));
+        tRight = Unit(Cross(tView, tUp));
+        tTop = Cross(tRight, tView);
+        dTan = Math.Tan(Rad(dAngle) / 2);
+        return bEyes;
+    }
+
+    /// <summary>The eye's ray through the pixel (nX, nY) of a view nWidth x nHeight; false with no eye.</summary>
+    private static bool EyeRay(int nRendId, int nVport, int nX, int nY, int nWidth, int nHeight, out DPOINT3 tEye, out DVECT3 tRay)
+    {
+        DVECT3 tView, tRight, tTop;
+        double t;
+        tRay = default(DVECT3);
+        if (!ViewAxes(nRendId, nVport, out tEye, out tView, out tRight, out tTop, out t) || nWidth <= 0 || nHeight <= 0) return false;
         double dX = (2.0 * nX / nWidth - 1) * t * nWidth / nHeight;
         double dY = (1 - 2.0 * nY / nHeight) * t;
-        DVECT3 tRay = Vec(tView.u + tRight.u * dX + tTop.u * dY, tView.v + tRight.v * dX + tTop.v * dY, tView.n + tRight.n * dX + tTop.n * dY);
+        tRay = Vec(tView.u + tRight.u * dX + tTop.u * dY, tView.v + tRight.v * dX + tTop.v * dY, tView.n + tRight.n * dX + tTop.n * dY);
+        return true;
+    }
+
+    /// <summary>
+    /// The point at height dGroundPos (Y) seen under the pixel (nX, nY) of a view nWidth x nHeight:
+    /// the eye's ray through the pixel cut by the plane Y = dGroundPos. -1 with no eye or when the
+    /// ray does not meet the plane ahead.
+    /// </summary>
+    internal static unsafe int VI_GetGroundPos(int nRendId, int nVport, int nX, int nY, int nWidth, int nHeight, double dGroundPos, DPOINT3* pPos)
+    {
+        DPOINT3 tEye;
+        DVECT3 tRay;
+        if (!EyeRay(nRendId, nVport, nX, nY, nWidth, nHeight, out tEye, out tRay)) return -1;
         if (Math.Abs(tRay.v) < Tol) return -1;
         double s = (dGroundPos - tEye.y) / tRay.v;
         if (s <= 0) return -1;

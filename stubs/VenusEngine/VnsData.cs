@@ -2,8 +2,9 @@
 // MM3D writes) as far as the Viewer's panels read it back: the job information, each member's key,
 // full name, kind, colour and properties, its interference records (with their checked flags), the
 // names of properties kept out of the trees, the route lines, and the extent of the points. Each
-// member becomes a group entity named by its full name under the model space (Module1.axn); each
-// route line an entity under the route-line space. No shape is built and nothing is drawn. A file
+// member becomes a group entity named by its full name under the model space (Module1.axn), each
+// of its meshes a geometry entity under it that keeps the mesh's box; each route line an entity
+// under the route-line space. No other shape is built and nothing is drawn. A file
 // that holds no VnModel is kept as the plan's data file with no members, as before.
 using System;
 using System.Collections.Generic;
@@ -328,7 +329,12 @@ namespace VenusEngine
                 int nId;
                 if (int.TryParse(mesh.GetAttribute("ID"), out nId) && PointBox(mesh) != null) m.MeshBoxes[nId] = PointBox(mesh);
             }
-            VenusStore.Get(VenusStore.Create(Module1.axn, 3, 9, 0, m.Name)).Props["vns-member"] = m;
+            int nMember = VenusStore.Create(Module1.axn, 3, 9, 0, m.Name);
+            VenusStore.Get(nMember).Props["vns-member"] = m;
+            // The shapes a pick finds (EnginePick.cs): a geometry entity under the member for each
+            // mesh's box, or for the member's box when it has no mesh.
+            foreach (double[] box in m.MeshBoxes.Count > 0 ? new List<double[]>(m.MeshBoxes.Values) : new List<double[]> { m.Box })
+                if (box != null) VenusStore.Get(VenusStore.Create(nMember, 2, 5, 0, "Mesh")).Props["vns-shape"] = box;
         }
 
         /// <summary>The box of the points under an element (interference positions left out).</summary>

@@ -14,6 +14,8 @@ using Xunit;
 using FormControl_Measure = Viewer.FormControl_Measure;
 using FormControl_PutModel = Viewer.FormControl_PutModel;
 using FormControl_CopyModel = Viewer.FormControl_CopyModel;
+using FormControl_Layer = Viewer.FormControl_Layer;
+using FormControl_Log = Viewer.FormControl_Log;
 
 namespace Tests.Viewer
 {
@@ -422,6 +424,129 @@ namespace Tests.Viewer
         }
     }
 
+    /// <summary>
+    /// Clicks on the members of Bridge.vns (Panels) in the side view (the eye on +X): the faces at x = 10 of
+    /// 主桁\G1\ウェブ (y 0..2, z 0..1) and 主桁\G2\ウェブ (y 5..7), and between them 横桁\C1 (x 5..5.2).
+    /// </summary>
+    public class ViewPickTests : PanelTest
+    {
+        /// <summary>The view's pixel at which the engine shows a point (its projection at the view's size).</summary>
+        static Point Pixel(double x, double y, double z)
+        {
+            double dX, dY;
+            Size clSize = ViewerApp.MainView.ClientSize;
+            Assert.True(Module1.VI_GetPixelOfPos(Module1.g_nRendId, 4, new DPOINT3 { x = x, y = y, z = z }, clSize.Width, clSize.Height, out dX, out dY));
+            return new Point((int)Math.Round(dX), (int)Math.Round(dY));
+        }
+
+        static void Click(Point p)
+        {
+            User.Mouse("OnMouseDown", MouseButtons.Left, p.X, p.Y);
+            User.Mouse("OnMouseUp", MouseButtons.Left, p.X, p.Y);
+        }
+
+        static void Open()
+        {
+            Panels.Open();
+            ViewerApp.MainView.Visible = true;
+            User.Click("Ribbon_View_ViewPoint_Side");
+        }
+
+        [Fact]
+        public void AClickSelectsTheMemberSeenThereAndARightDoubleClickCentresTheViewOnIt()
+        {
+            Open();
+            User.Click("Ribbon_View_Mouse_Pick");
+            Click(Pixel(10, 1, 0.5));
+            Assert.Equal("主桁\\G1\\ウェブ", FormControl_Layer.GetSelectedNodePath());
+            Assert.StartsWith("＜個別部材プロパティ情報＞\n材質=SM400\n重量=1200.5", FormControl_Memo.GetText());
+            // 主桁の間の奥の横桁。何も無い所（z の外）
+            Click(Pixel(5.2, 3.5, 0.5));
+            Assert.Equal("横桁\\C1", FormControl_Layer.GetSelectedNodePath());
+            Assert.Equal("選択位置を認識しました。", User.Status);
+            Click(Pixel(10, 3.5, -3));
+            Assert.Equal("選択位置に何もありません。", User.Status);
+            User.Click("Ribbon_View_Mouse_View");
+
+            Point p = Pixel(10, 6, 0.5);
+            User.Mouse("OnMouseDoubleClick", MouseButtons.Right, p.X, p.Y, 2);
+            Eyes clEyes = new Eyes();
+            Assert.Equal(10, clEyes.Ref.x, 9);
+            Assert.InRange(clEyes.Ref.y, 5.9, 6.1);
+            Assert.InRange(clEyes.Ref.z, 0.4, 0.6);
+            Assert.Equal(new double[] { 1, 0, 0 }, clEyes.Back);
+        }
+
+        [Fact]
+        public void TheMeasureTabMeasuresTheDistanceAndTheAngleBetweenTwoPickedMembers()
+        {
+            Open();
+            User.Gallery("Ribbon_Measure_List", "MeasureForm_Item0");
+            ((ToolStripComboBox)User.Item("Ribbon_Measure_Dis_Snap")).SelectedIndex = 0;
+            ((ToolStripComboBox)User.Item("Ribbon_Measure_Dis_Opt2")).SelectedIndex = 0;
+            Point p1 = Pixel(10, 1, 0.5), p2 = Pixel(10, 6, 0.5);
+            User.Click("Ribbon_Measure_Step1");
+            Click(p1);
+            Assert.True(FormControl_Measure.IsDragSourceTarget2nd());
+            Click(p2);
+            // 2点間は二つの当たった点（面 x = 10 の上、5m と画素の丸めの 1 画素まで）、垂線は 2 点目の面へ、
+            // 距離は二つの部材の間（y 2..5）
+            string[] clLines = FormControl_Memo.GetText().Split('\n');
+            Assert.Equal("＜寸法計測結果＞", clLines[0]);
+            double dPixel = 5000.0 / (p1.Y - p2.Y);
+            Assert.InRange(int.Parse(clLines[1].Replace("2点間距離=", "").Replace("mm", "")), 5000 - dPixel, 5000 + dPixel);
+            Assert.Equal(new[] { "垂線距離 =0mm", "距離\u3000\u3000 =3000mm" }, clLines.Skip(2));
+
+            // 頂点スナップ：部材の角（10,2,1）と（10,5,1）の間
+            ((ToolStripComboBox)User.Item("Ribbon_Measure_Dis_Snap")).SelectedIndex = 1;
+            User.Click("Ribbon_Measure_Step1");
+            Click(Pixel(10, 1.8, 0.8));
+            Click(Pixel(10, 5.2, 0.8));
+            Assert.Equal("＜寸法計測結果＞\n2点間距離=3000mm\n垂線距離 = -\n距離\u3000\u3000 = -", FormControl_Memo.GetText());
+            ((ToolStripComboBox)User.Item("Ribbon_Measure_Dis_Snap")).SelectedIndex = 0;
+
+            // 角度：二つの面は平行。辺（配管中央線）を選ぶと G1 の上の辺（z 向き）と G2 の横の辺（y 向き）
+            User.Gallery("Ribbon_Measure_List", "MeasureForm_Item1");
+            User.Click("Ribbon_Measure_Step1");
+            Click(Pixel(10, 1, 0.5));
+            List<string> clSaid = Dialogs.Answer(() => Click(Pixel(10, 6, 0.5)), Dialogs.Press(DialogResult.OK));
+            Assert.Equal("寸法計測：警告:選択した２平面は平行です。", clSaid[0]);
+            ((ToolStripComboBox)User.Item("Ribbon_Measure_Angle_Opt1")).SelectedIndex = 1;
+            User.Click("Ribbon_Measure_Step1");
+            Click(Pixel(10, 1.8, 0.5));
+            Click(Pixel(10, 6, 0.9));
+            Assert.Equal("＜寸法計測結果＞\n角度=90度", FormControl_Memo.GetText());
+            ((ToolStripComboBox)User.Item("Ribbon_Measure_Angle_Opt1")).SelectedIndex = 0;
+            User.Gallery("Ribbon_Measure_List", "MeasureForm_Item0");
+            User.Click("Ribbon_Measure_Clear");
+        }
+
+        [Fact]
+        public void APositionMarkIsPutOnTheMemberClickedAndTheBoxClipThenOpens()
+        {
+            Open();
+            Form_BookMark clForm = ViewerApp.Form<Form_BookMark>();
+            clForm.Popup_Add.PerformClick();
+            ListViewItem clItem = clForm.listView1.Items[clForm.listView1.Items.Count - 1];
+            clItem.Selected = true;
+
+            clForm.Popup_Mod_Pos.PerformClick();
+            Click(Pixel(10, 6, 0.5));
+            Assert.False(FormControl_Log.IsPossetMode());
+            using (VVL_DPOINT3 clPos = new VVL_DPOINT3())
+            {
+                int iShow;
+                Assert.Equal(0, Apli_LogData.GetPosData((int)clItem.Tag, out iShow, clPos, null));
+                Assert.Equal(10, clPos.x, 9);
+                Assert.InRange(clPos.y, 5.9, 6.1);
+            }
+            clForm.Popup_Mod_BoxClipOn.PerformClick();
+            Assert.True(ViewerApp.Form<Form_BoxClip>().Visible);
+            FormControl_BoxClip.Hide();
+            FormControl_Log.Popup_Del_Boxclip_Click();
+        }
+    }
+
     /// <summary>Placed models (Form_Model's trees) as the engine keeps them.</summary>
     internal static class Placed
     {
@@ -483,7 +608,8 @@ namespace Tests.Viewer
             Assert.Equal("カラーコーン", clNode.Text);
             VVL_DVECT3 clScale = new VVL_DVECT3();
             VVL_DPOINT3 clPos = Placed.Info((int)clNode.Tag, clScale, new VVL_DVECT3());
-            Assert.Equal(new double[] { 0, 0, 0 }, new[] { clPos.x, clPos.y, clPos.z }.Select(d => Math.Round(d, 6)));
+            // ビューの中央の画素：幅・高さが奇数なら中心から半画素ずれる
+            Assert.Equal(new double[] { 0, 0, 0 }, new[] { clPos.x, clPos.y, clPos.z }.Select(d => Math.Round(d, 2)));
             Assert.Equal(new double[] { 2, 1, 1 }, new[] { clScale.u, clScale.v, clScale.n }.Select(d => Math.Round(d, 6)));
 
             Placed.Form.treeView_Put.SelectedNode = clNode;

@@ -8,7 +8,7 @@ using System.Reflection;
 using VenusEngine;
 using VenusViewer;
 
-// ビューワ（006）が呼ぶブリッジ・ライブラリの操作。描画・ピック・表示制御はエンジンの仕事で、
+// ビューワ（006）が呼ぶブリッジ・ライブラリの操作。描画・表示制御はエンジンの仕事で、
 // エンジン（スタンドイン）へ渡して成功を返す。エンジンが答えを持たない取得は -1（出力は書かない）。
 namespace Bridge_Library
 {
@@ -349,7 +349,11 @@ namespace Bridge_Library
         {
             return OutputImage(nType, vPath);
         }
-        public static unsafe int Pick_GetPos(int nX, int nY, int* pEntyId, VVL_DPOINT3 vPos) { return -1; }
+        /// <summary> 画素に見える物の ID とピック点（何も無ければ -1） </summary>
+        public static unsafe int Pick_GetPos(int nX, int nY, int* pEntyId, VVL_DPOINT3 vPos)
+        {
+            return VVL_Pick.GetPixelInfo(Module1.g_nRendId, 4, nX, nY, pEntyId, vPos == null ? null : vPos.pPnt, null, null, null);
+        }
         public static int SetBackImage(int nFlg, int nWidth, int nHeight, VVL_AnsiString vPath)
         {
             return Module1.VI_SetBackImage(Module1.g_nRendId, nFlg, nWidth, nHeight, vPath == null ? "" : vPath.sString);
@@ -365,32 +369,166 @@ namespace Bridge_Library
         }
     }
 
+    // 計測の点：メインビューの画素のピック点。スナップの指定（BL_MEASURE_SNAP）があれば、当たった形の範囲の
+    // 最も近い頂点（POINT）、または当たった面の最も近い辺の上（LINE）へ寄せる
+    internal sealed class MeasurePoint
+    {
+        internal PickHit Hit;
+        internal DPOINT3 Pos;
+        internal DVECT3 Dir;        // 辺へ寄せた時はその辺の向き、他は当たった面の法線
+
+        internal static MeasurePoint Pick(int nX, int nY, int nSnap)
+        {
+            PickHit clHit = Module1.VI_PickPixel(Module1.g_nRendId, 4, nX, nY, Module1.g_nFormWidth, Module1.g_nFormHeight);
+            if (clHit == null) return null;
+            MeasurePoint clPnt = new MeasurePoint { Hit = clHit, Dir = clHit.Normal };
+            double[] a = { clHit.Pos.x, clHit.Pos.y, clHit.Pos.z }, b = clHit.Box;
+            if (nSnap == (int)BL_MEASURE_SNAP.POINT)
+            {
+                for (int i = 0; i < 3; i++) a[i] = a[i] - b[i] < b[i + 3] - a[i] ? b[i] : b[i + 3];
+            }
+            else if (nSnap == (int)BL_MEASURE_SNAP.LINE)
+            {
+                // 面の他の 2 軸のうち端に近い方を端へ寄せる。辺はもう一方の軸の向き
+                int j = (clHit.Axis + 1) % 3, k = (clHit.Axis + 2) % 3;
+                int n = Math.Min(a[j] - b[j], b[j + 3] - a[j]) < Math.Min(a[k] - b[k], b[k + 3] - a[k]) ? j : k;
+                a[n] = a[n] - b[n] < b[n + 3] - a[n] ? b[n] : b[n + 3];
+                clPnt.Dir = new DVECT3 { u = j + k - n == 0 ? 1 : 0, v = j + k - n == 1 ? 1 : 0, n = j + k - n == 2 ? 1 : 0 };
+            }
+            clPnt.Pos = PickHit.Point(a);
+            return clPnt;
+        }
+
+        /// <summary> 点 p から、この点の当たった面の平面への垂線の足 </summary>
+        internal DPOINT3 Foot(DPOINT3 p)
+        {
+            DVECT3 n = Hit.Normal;
+            double d = (p.x - Hit.Pos.x) * n.u + (p.y - Hit.Pos.y) * n.v + (p.z - Hit.Pos.z) * n.n;
+            return new DPOINT3 { x = p.x - d * n.u, y = p.y - d * n.v, z = p.z - d * n.n };
+        }
+
+        internal static double Dist(DPOINT3 a, DPOINT3 b)
+        {
+            return Math.Sqrt((b.x - a.x) * (b.x - a.x) + (b.y - a.y) * (b.y - a.y) + (b.z - a.z) * (b.z - a.z));
+        }
+
+        /// <summary> 2つの範囲の最短距離（重なれば 0） </summary>
+        internal static double BoxDist(double[] a, double[] b)
+        {
+            double d = 0;
+            for (int i = 0; i < 3; i++)
+            {
+                double g = Math.Max(0, Math.Max(b[i] - a[i + 3], a[i] - b[i + 3]));
+                d += g * g;
+            }
+            return Math.Sqrt(d);
+        }
+
+        /// <summary> 2つの向き（面の法線・辺）のなす角（度、0～90） </summary>
+        internal static double Angle(DVECT3 a, DVECT3 b)
+        {
+            return Math.Acos(Math.Min(1, Math.Abs(a.u * b.u + a.v * b.v + a.n * b.n))) * 180 / Math.PI;
+        }
+    }
+
     partial class Apli_Measuring_2Dis
     {
-        public static unsafe int Set1stPoint(int nX, int nY, int nSnap, int* pPickId) { return -1; }
-        public static unsafe int Set2ndPoint(int nX, int nY, int nSnap, int nVertical, int* pPickId) { return -1; }
-        public static int SnapPoint(int nX, int nY) { return -1; }
-        public static int SnapLine(int nX, int nY) { return -1; }
+        private static MeasurePoint sx_cl1st, sx_cl2nd;
+
+        /// <summary> 1点目（*pPickId：当たった形）。何も無ければ -1 </summary>
+        public static unsafe int Set1stPoint(int nX, int nY, int nSnap, int* pPickId)
+        {
+            sx_cl2nd = null;
+            sx_cl1st = MeasurePoint.Pick(nX, nY, nSnap);
+            if (sx_cl1st == null) return -1;
+            if (pPickId != null) *pPickId = sx_cl1st.Hit.Id;
+            return 0;
+        }
+
+        /// <summary> 2点目（nVertical 1：1点目から2点目の面への垂線の足にする）。1点目が無い・何も無ければ -1 </summary>
+        public static unsafe int Set2ndPoint(int nX, int nY, int nSnap, int nVertical, int* pPickId)
+        {
+            MeasurePoint cl2nd = sx_cl1st == null ? null : MeasurePoint.Pick(nX, nY, nSnap);
+            if (cl2nd == null) return -1;
+            if (nVertical == 1) cl2nd.Pos = cl2nd.Foot(sx_cl1st.Pos);
+            sx_cl2nd = cl2nd;
+            if (pPickId != null) *pPickId = cl2nd.Hit.Id;
+            return 0;
+        }
+
+        /// <summary> スナップできる頂点・辺が画素の先にあれば 0（表示はエンジン） </summary>
+        public static int SnapPoint(int nX, int nY) { return MeasurePoint.Pick(nX, nY, (int)BL_MEASURE_SNAP.POINT) == null ? -1 : 0; }
+        public static int SnapLine(int nX, int nY) { return MeasurePoint.Pick(nX, nY, (int)BL_MEASURE_SNAP.LINE) == null ? -1 : 0; }
         public static int DelSnap() { return 0; }
-        public static int Clear() { return 0; }
-        public static int Clear2nd() { return 0; }
+        public static int Clear() { sx_cl1st = sx_cl2nd = null; return 0; }
+        public static int Clear2nd() { sx_cl2nd = null; return 0; }
         public static int SetLineSize(int nSize) { return 0; }
         public static int SetTextSize(int nSize) { return 0; }
+
+        /// <summary>
+        /// 計測結果（長さはエンジンの単位）：1点目・2点目・1点目から2点目の面への垂線の足、2点間距離・垂線距離・
+        /// 当たった2つの形の範囲の最短距離、当たった形。2点が揃っていなければ -1
+        /// </summary>
         public static unsafe int GetData(VVL_DPOINT3 vP1, VVL_DPOINT3 vP2, VVL_DPOINT3 vP3, VVL_DLINE3 vLine1, VVL_DLINE3 vLine2, double* pDis1, double* pDis2, double* pDis3,
-                                         VVL_DVECT3 vVec1, VVL_DVECT3 vVec2, int* pHit1, int* pHit2, int* pResult, int* pNum, double* pAngle1, double* pAngle2) { return -1; }
+                                         VVL_DVECT3 vVec1, VVL_DVECT3 vVec2, int* pHit1, int* pHit2, int* pResult, int* pNum, double* pAngle1, double* pAngle2)
+        {
+            if (sx_cl1st == null || sx_cl2nd == null) return -1;
+            DPOINT3 p1 = sx_cl1st.Pos, p2 = sx_cl2nd.Pos, p3 = sx_cl2nd.Foot(p1);
+            if (vP1 != null) *vP1.pPnt = p1;
+            if (vP2 != null) *vP2.pPnt = p2;
+            if (vP3 != null) *vP3.pPnt = p3;
+            if (pDis1 != null) *pDis1 = MeasurePoint.Dist(p1, p2);
+            if (pDis2 != null) *pDis2 = MeasurePoint.Dist(p1, p3);
+            if (pDis3 != null) *pDis3 = MeasurePoint.BoxDist(sx_cl1st.Hit.Box, sx_cl2nd.Hit.Box);
+            if (pHit1 != null) *pHit1 = sx_cl1st.Hit.Id;
+            if (pHit2 != null) *pHit2 = sx_cl2nd.Hit.Id;
+            return 0;
+        }
     }
 
     partial class Apli_Measuring_Angle
     {
-        public static unsafe int Set1stPoint(int nX, int nY, int nSnap, int* pPickId) { return -1; }
-        public static unsafe int Set2ndPoint(int nX, int nY, int nSnap, int* pPickId) { return -1; }
-        public static int SnapLine(int nX, int nY) { return -1; }
+        private static MeasurePoint sx_cl1st, sx_cl2nd;
+
+        /// <summary> 1点目（*pPickId：当たった形）。何も無ければ -1 </summary>
+        public static unsafe int Set1stPoint(int nX, int nY, int nSnap, int* pPickId)
+        {
+            sx_cl2nd = null;
+            sx_cl1st = MeasurePoint.Pick(nX, nY, nSnap);
+            if (sx_cl1st == null) return -1;
+            if (pPickId != null) *pPickId = sx_cl1st.Hit.Id;
+            return 0;
+        }
+
+        /// <summary> 2点目。1点目が無い・何も無ければ -1、1点目の面（辺）と平行なら 1 </summary>
+        public static unsafe int Set2ndPoint(int nX, int nY, int nSnap, int* pPickId)
+        {
+            MeasurePoint cl2nd = sx_cl1st == null ? null : MeasurePoint.Pick(nX, nY, nSnap);
+            if (cl2nd == null) return -1;
+            if (pPickId != null) *pPickId = cl2nd.Hit.Id;
+            if (MeasurePoint.Angle(sx_cl1st.Dir, cl2nd.Dir) < 1e-6) return 1;
+            sx_cl2nd = cl2nd;
+            return 0;
+        }
+
+        public static int SnapLine(int nX, int nY) { return MeasurePoint.Pick(nX, nY, (int)BL_MEASURE_SNAP.LINE) == null ? -1 : 0; }
         public static int DelSnap() { return 0; }
-        public static int Clear() { return 0; }
-        public static int Clear2nd() { return 0; }
+        public static int Clear() { sx_cl1st = sx_cl2nd = null; return 0; }
+        public static int Clear2nd() { sx_cl2nd = null; return 0; }
         public static int SetLineSize(int nSize) { return 0; }
         public static int SetTextSize(int nSize) { return 0; }
-        public static unsafe int GetData(VVL_DPOINT3 vP1, VVL_DPOINT3 vP2, VVL_DPOINT3 vP3, VVL_DLINE3 vLine, VVL_DVECT3 vVec, double* pAngle, int* pHit1, int* pHit2, int* pResult) { return -1; }
+
+        /// <summary> 計測結果：1点目・2点目、2つの面（辺）のなす角（度）、当たった形。2点が揃っていなければ -1 </summary>
+        public static unsafe int GetData(VVL_DPOINT3 vP1, VVL_DPOINT3 vP2, VVL_DPOINT3 vP3, VVL_DLINE3 vLine, VVL_DVECT3 vVec, double* pAngle, int* pHit1, int* pHit2, int* pResult)
+        {
+            if (sx_cl1st == null || sx_cl2nd == null) return -1;
+            if (vP1 != null) *vP1.pPnt = sx_cl1st.Pos;
+            if (vP2 != null) *vP2.pPnt = sx_cl2nd.Pos;
+            if (pAngle != null) *pAngle = MeasurePoint.Angle(sx_cl1st.Dir, sx_cl2nd.Dir);
+            if (pHit1 != null) *pHit1 = sx_cl1st.Hit.Id;
+            if (pHit2 != null) *pHit2 = sx_cl2nd.Hit.Id;
+            return 0;
+        }
     }
 
     partial class Apli_Reference_Env

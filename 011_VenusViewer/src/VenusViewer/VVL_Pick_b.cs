@@ -24,9 +24,21 @@ namespace VenusViewer
             return -1;
         }
 
+        /// <summary>
+        /// ビューの画素に見える物（エンジンの持つ形）：エンティティ ID、ピック点、当たった面の 3 頂点
+        /// （null の出力は書かない）。何も無ければ -1
+        /// </summary>
         public static unsafe int GetPixelInfo(int nRendId, int nVport, int nX, int nY, int* pEntyId, DPOINT3* pPos, DPOINT3* p1st, DPOINT3* p2nd, DPOINT3* p3rd)
         {
-            return -1;
+            VenusEngine.PickHit clHit = Module1.VI_PickPixel(nRendId, nVport, nX, nY, Module1.g_nFormWidth, Module1.g_nFormHeight);
+            if (clHit == null) return -1;
+            DPOINT3[] tFace = clHit.Face();
+            if (pEntyId != null) *pEntyId = clHit.Id;
+            if (pPos != null) *pPos = clHit.Pos;
+            if (p1st != null) *p1st = tFace[0];
+            if (p2nd != null) *p2nd = tFace[1];
+            if (p3rd != null) *p3rd = tFace[2];
+            return 0;
         }
 
         public static unsafe int GetPixelPos(int nRendId, int nVport, DPOINT3 pos, int* pX, int* pY)
@@ -39,9 +51,10 @@ namespace VenusViewer
             return -1;
         }
 
+        /// <summary> メインビュー（ビューポート 4）の画素に見える物の ID。何も無ければ -1 </summary>
         public static unsafe int Pick(int nRendId, int nX, int nY, int* pEntyId, int* pAddInfo)
         {
-            return -1;
+            return GetPixelInfo(nRendId, 4, nX, nY, pEntyId, null, null, null, null);
         }
 
         public static unsafe int GetIntersectPnt(int nTopEntyId, DPOINT3 tIntPos, DVECT3 tIntDir, int bY, int* pHit, DPOINT3* pIntPnt, int* pHitId)
