@@ -453,7 +453,7 @@ namespace Tests.Viewer
         }
 
         [Fact]
-        public void AClickSelectsTheMemberSeenThereAndARightDoubleClickCentresTheViewOnIt()
+        public void AClickSelectsTheMemberSeenThereAndADoubleClickZoomsOrCentresTheViewOnIt()
         {
             Open();
             User.Click("Ribbon_View_Mouse_Pick");
@@ -468,9 +468,16 @@ namespace Tests.Viewer
             Assert.Equal("選択位置に何もありません。", User.Status);
             User.Click("Ribbon_View_Mouse_View");
 
-            Point p = Pixel(10, 6, 0.5);
-            User.Mouse("OnMouseDoubleClick", MouseButtons.Right, p.X, p.Y, 2);
+            // 左ダブルクリック：その部材（x 0..10）にズーム
+            Point p = Pixel(10, 1, 0.5);
+            User.Mouse("OnMouseDoubleClick", MouseButtons.Left, p.X, p.Y, 2);
             Eyes clEyes = new Eyes();
+            Assert.Equal(new[] { 5.0, 1, 0.5 }, new[] { clEyes.Ref.x, clEyes.Ref.y, clEyes.Ref.z });
+            Assert.Equal("選択位置を認識しました。", User.Status);
+
+            p = Pixel(10, 6, 0.5);
+            User.Mouse("OnMouseDoubleClick", MouseButtons.Right, p.X, p.Y, 2);
+            clEyes = new Eyes();
             Assert.Equal(10, clEyes.Ref.x, 9);
             Assert.InRange(clEyes.Ref.y, 5.9, 6.1);
             Assert.InRange(clEyes.Ref.z, 0.4, 0.6);

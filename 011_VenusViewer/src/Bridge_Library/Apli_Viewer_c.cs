@@ -130,11 +130,12 @@ namespace Bridge_Library
             return 0;
         }
 
-        /// <summary> 視点を部材（ID リスト、なければ名称・プロパティ）の範囲に合わせる </summary>
-        public static int ViewFitControl(VVL_AnsiString vName, VVL_AnsiString vProperty, int nMode, VVL_LONGs vIds, VVL_DBOX3 vBox, int nMargin, VVL_DPOINT3 vCenter)
+        /// <summary> 視点を部材（ID リスト、なければ部材 nEntyId、なければ名称・プロパティ）の範囲に合わせる </summary>
+        public static int ViewFitControl(VVL_AnsiString vName, VVL_AnsiString vProperty, int nEntyId, VVL_LONGs vIds, VVL_DBOX3 vBox, int nMargin, VVL_DPOINT3 vCenter)
         {
             List<int> ids = new List<int>();
             if (vIds != null && vIds.nCount > 0) for (uint i = 0; i < vIds.nCount; i++) ids.Add(vIds.Get(i));
+            else if (Vns.Member(nEntyId) != null) ids.Add(nEntyId);
             else ids = Members(vName, vProperty);
             return FitView(ids);
         }
