@@ -400,6 +400,16 @@ namespace Bridge_Library
             return clPnt;
         }
 
+        /// <summary> 1点目を取り直し、2点目を消す（*pPickId：当たった形）。何も無ければ -1 </summary>
+        internal static unsafe int Set1st(ref MeasurePoint cl1st, ref MeasurePoint cl2nd, int nX, int nY, int nSnap, int* pPickId)
+        {
+            cl2nd = null;
+            cl1st = Pick(nX, nY, nSnap);
+            if (cl1st == null) return -1;
+            if (pPickId != null) *pPickId = cl1st.Hit.Id;
+            return 0;
+        }
+
         /// <summary> 点 p から、この点の当たった面の平面への垂線の足 </summary>
         internal DPOINT3 Foot(DPOINT3 p)
         {
@@ -439,11 +449,7 @@ namespace Bridge_Library
         /// <summary> 1点目（*pPickId：当たった形）。何も無ければ -1 </summary>
         public static unsafe int Set1stPoint(int nX, int nY, int nSnap, int* pPickId)
         {
-            sx_cl2nd = null;
-            sx_cl1st = MeasurePoint.Pick(nX, nY, nSnap);
-            if (sx_cl1st == null) return -1;
-            if (pPickId != null) *pPickId = sx_cl1st.Hit.Id;
-            return 0;
+            return MeasurePoint.Set1st(ref sx_cl1st, ref sx_cl2nd, nX, nY, nSnap, pPickId);
         }
 
         /// <summary> 2点目（nVertical 1：1点目から2点目の面への垂線の足にする）。1点目が無い・何も無ければ -1 </summary>
@@ -494,11 +500,7 @@ namespace Bridge_Library
         /// <summary> 1点目（*pPickId：当たった形）。何も無ければ -1 </summary>
         public static unsafe int Set1stPoint(int nX, int nY, int nSnap, int* pPickId)
         {
-            sx_cl2nd = null;
-            sx_cl1st = MeasurePoint.Pick(nX, nY, nSnap);
-            if (sx_cl1st == null) return -1;
-            if (pPickId != null) *pPickId = sx_cl1st.Hit.Id;
-            return 0;
+            return MeasurePoint.Set1st(ref sx_cl1st, ref sx_cl2nd, nX, nY, nSnap, pPickId);
         }
 
         /// <summary> 2点目。1点目が無い・何も無ければ -1、1点目の面（辺）と平行なら 1 </summary>
