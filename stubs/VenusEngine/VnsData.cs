@@ -4,7 +4,8 @@
 // names of properties kept out of the trees, the route lines, and the extent of the points. Each
 // member becomes a group entity named by its full name under the model space (Module1.axn), each
 // of its meshes a geometry entity under it that keeps the mesh's box; each route line an entity
-// under the route-line space. No other shape is built and nothing is drawn. A file
+// under the route-line space. The file's lengths are millimetres, kept in the engine's metres (an
+// interference's length stays in millimetres). No other shape is built and nothing is drawn. A file
 // that holds no VnModel is kept as the plan's data file with no members, as before.
 using System;
 using System.Collections.Generic;
@@ -355,7 +356,10 @@ namespace VenusEngine
             return c == null ? "" : c.InnerText;
         }
 
-        /// <summary>The X, Y, Z attributes of an element, or null when any is not a number.</summary>
+        /// <summary>
+        /// The X, Y, Z attributes of an element (the file's millimetres) in the engine's metres, or
+        /// null when any is not a number.
+        /// </summary>
         private static double[] Point(XmlElement el)
         {
             double[] p = new double[3];
@@ -363,6 +367,7 @@ namespace VenusEngine
             for (int i = 0; i < 3; i++)
             {
                 if (!double.TryParse(el.GetAttribute(names[i]), NumberStyles.Float, CultureInfo.InvariantCulture, out p[i])) return null;
+                p[i] /= 1000;
             }
             return p;
         }

@@ -563,11 +563,13 @@ namespace Tests.Viewer
         }
 
         /// <summary>Places the model chosen in the gallery at the middle of a plan view, as the user does; the pixel clicked.</summary>
-        internal static Point Put(string sItem, string sWidth)
+        internal static Point Put(string sItem, string sWidth, string sHeight = null, string sDepth = null)
         {
             User.Click("Ribbon_View_ViewPoint_Top");
             User.Gallery("Ribbon_Model_List", sItem);
             User.Item("Ribbon_Model_Wid").Text = sWidth;
+            if (sHeight != null) User.Item("Ribbon_Model_Hgt").Text = sHeight;
+            if (sDepth != null) User.Item("Ribbon_Model_Dep").Text = sDepth;
             User.Click("Ribbon_Model_Put");
             Point clAt = new Point(ViewerApp.MainView.ClientSize.Width / 2, ViewerApp.MainView.ClientSize.Height / 2);
             User.Mouse("OnMouseDown", MouseButtons.Left, clAt.X, clAt.Y);
@@ -597,8 +599,9 @@ namespace Tests.Viewer
         }
     }
 
-    public class ModelPlacementTests
+    public class ModelPlacementTests : PanelTest
     {
+        /// <summary>On Bridge.vns (in mm, x -1000..11000, z 0..1300): the plan view's middle is inside the members in m.</summary>
         [Fact]
         public unsafe void TheChosenModelIsPlacedWhereThePlanViewIsClickedAtTheSizeInTheBoxes()
         {
@@ -608,21 +611,27 @@ namespace Tests.Viewer
             User.Gallery("Ribbon_Model_List", "PutForm_Item1");
             Assert.Equal(new[] { "400", "700", "400" }, new[] { "Ribbon_Model_Wid", "Ribbon_Model_Hgt", "Ribbon_Model_Dep" }.Select(k => User.Ribbon<TextBoxTool>(k).Text));
 
+            Panels.Open();
             int iCount = Placed.Nodes.Count;
-            Point clAt = Placed.Put("PutForm_Item1", "800");
+            Point clAt = Placed.Put("PutForm_Item0", "900", "1800", "450");
 
             Assert.Equal("モデルを配置しました。", User.Status);
             Assert.False(FormControl_PutModel.IsDragSourceTarget());
             TreeNode clNode = Placed.Nodes[iCount];
-            Assert.Equal("カラーコーン", clNode.Text);
+            Assert.Equal("人", clNode.Text);
             VVL_DVECT3 clScale = new VVL_DVECT3();
-            VVL_DPOINT3 clPos = Placed.Info((int)clNode.Tag, clScale, new VVL_DVECT3());
+            VVL_DBOX3 clBox = new VVL_DBOX3();
+            VVL_DPOINT3 clPos = new VVL_DPOINT3();
+            Assert.Equal(0, Apli_LocateModel.GetModelInfo_ByEntyId((int)clNode.Tag, clPos, clScale, new VVL_DVECT3(), clBox));
+            Assert.InRange(clPos.x, -1, 11);
+            Assert.InRange(clPos.z, 0, 1.3);
+            Assert.Equal(new[] { 0.9, 1.8, 0.45 }, new[] { clBox.pBox->dMaxX - clBox.pBox->dMinX, clBox.pBox->dMaxY - clBox.pBox->dMinY, clBox.pBox->dMaxZ - clBox.pBox->dMinZ }.Select(d => Math.Round(d, 6)));
             // the ground point under the clicked pixel, for the view's size (the middle of the view, which lies on a pixel's edge only for an even size)
             DPOINT3 tGround;
             Size clView = ViewerApp.MainView.ClientSize;
             Assert.Equal(0, Module1.VI_GetGroundPos(Module1.g_nRendId, 4, clAt.X, clAt.Y, clView.Width, clView.Height, 0, &tGround));
             Assert.Equal(new[] { tGround.x, tGround.y, tGround.z }.Select(d => Math.Round(d, 6)), new[] { clPos.x, clPos.y, clPos.z }.Select(d => Math.Round(d, 6)));
-            Assert.Equal(new double[] { 2, 1, 1 }, new[] { clScale.u, clScale.v, clScale.n }.Select(d => Math.Round(d, 6)));
+            Assert.Equal(new double[] { 1.5, 1.5 }, new[] { clScale.u, clScale.n }.Select(d => Math.Round(d, 6)));
 
             Placed.Form.treeView_Put.SelectedNode = clNode;
             Placed.Menu(Placed.Form.contextMenuStrip1, Placed.Form.Popup_Del);
