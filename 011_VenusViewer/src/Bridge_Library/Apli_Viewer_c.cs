@@ -53,7 +53,14 @@ namespace Bridge_Library
             foreach (int n in Members(vName, vProperty)) VenusStore.Get(n).Show = nMode == 1;
             return 0;
         }
-        public static int ShowControl2(int nMode, int nShow, int nEntyId) { return 0; }
+        /// <summary> 配置モデル（nShow 0）・移動物（1）の表示（nMode 1）・非表示（0）：nEntyId のもの（-1 はその全て） </summary>
+        public static int ShowControl2(int nMode, int nShow, int nEntyId)
+        {
+            int nSpace = nShow == 0 ? Module1.g_nLocateModelParentSpaceId : Module1.awa;
+            for (int c = VenusStore.FirstChild(nSpace); c != -1; c = VenusStore.NextBrother(c))
+                if (nEntyId == -1 || c == nEntyId) VenusStore.Get(c).Show = nMode == 1;
+            return 0;
+        }
 
         /// <summary> マテリアル（透過用の番号 VVL_ClearMaterial なら透過） </summary>
         public static int MaterialControl(int nNo, VVL_AnsiString vName, VVL_AnsiString vProperty)
