@@ -8,7 +8,7 @@ internal partial class Module1
     internal static int avw;
     internal static int awa;
     internal static int axl;
-    internal static int axm;
+    internal static int axm = -1;
     internal static int axn;
     internal static int axu;
     internal static int axv;

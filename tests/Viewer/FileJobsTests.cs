@@ -600,10 +600,12 @@ namespace Tests.Viewer
             list.Items[index].Selected = true;
         }
 
-        /// <summary>Opens a context menu's items (its Opening event) as a right click does.</summary>
-        internal static void Menu(ContextMenuStrip menu)
+        /// <summary>Opens a context menu's items (its Opening event) as a right click does; false when the menu stays shut.</summary>
+        internal static bool Menu(ContextMenuStrip menu)
         {
-            typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new System.ComponentModel.CancelEventArgs() });
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { e });
+            return !e.Cancel;
         }
 
         /// <summary>The colour a rich text shows the first occurrence of a text in.</summary>

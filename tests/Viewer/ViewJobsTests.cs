@@ -431,7 +431,7 @@ namespace Tests.Viewer
     public class ViewPickTests : PanelTest
     {
         /// <summary>The view's pixel at which the engine shows a point (its projection at the view's size).</summary>
-        static Point Pixel(double x, double y, double z)
+        internal static Point Pixel(double x, double y, double z)
         {
             double dX, dY;
             Size clSize = ViewerApp.MainView.ClientSize;
@@ -439,7 +439,7 @@ namespace Tests.Viewer
             return new Point((int)Math.Round(dX), (int)Math.Round(dY));
         }
 
-        static void Click(Point p)
+        internal static void Click(Point p)
         {
             User.Mouse("OnMouseDown", MouseButtons.Left, p.X, p.Y);
             User.Mouse("OnMouseUp", MouseButtons.Left, p.X, p.Y);

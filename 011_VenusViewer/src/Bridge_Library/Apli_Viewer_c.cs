@@ -112,9 +112,19 @@ namespace Bridge_Library
             return 0;
         }
 
-        public static int PickControl(int nType, VVL_AnsiString vKey, VVL_AnsiString vName, int nEntyId, VVL_LONGs vIds) { return 0; }
+        /// <summary> ピック（nType 0 または nEntyId -1：選択とハイライトの解除、1・2：エンティティ nEntyId だけを選択してハイライト） </summary>
+        public static int PickControl(int nType, VVL_AnsiString vKey, VVL_AnsiString vName, int nEntyId, VVL_LONGs vIds)
+        {
+            PickControl_Main(0, null, null, null, 0, 0);
+            if (nType == 0 || nEntyId == -1) return 0;
+            using (VVL_LONGs vPick = new VVL_LONGs())
+            {
+                vPick.Add(nEntyId);
+                return PickControl_Main(1, null, null, vPick, 0, 0);
+            }
+        }
 
-        /// <summary> 選択（nMode 0：解除、1：名称・プロパティまたは ID リストの部材を選択に加える） </summary>
+        /// <summary> 選択（nMode 0：解除、1：名称・プロパティまたは ID リストの部材を選択に加える）。選択の先頭をハイライト </summary>
         public static unsafe int PickControl_Main(int nMode, VVL_AnsiString vName, VVL_AnsiString vProperty, VVL_LONGs vIds, int nParam1, int nParam2)
         {
             List<int> picks = VenusStore.Recall("picks") as List<int> ?? new List<int>();
@@ -127,6 +137,8 @@ namespace Bridge_Library
                 foreach (int n in ids) if (!picks.Contains(n)) picks.Add(n);
             }
             VenusStore.Keep("picks", picks);
+            if (picks.Count == 0) Apli_Highlight.Clear();
+            else Apli_Highlight.Set(picks[0]);
             return 0;
         }
 

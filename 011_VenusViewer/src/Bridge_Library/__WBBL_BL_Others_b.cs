@@ -29,6 +29,7 @@ namespace Bridge_Library
             VenusEngine.VnsMember m = VenusEngine.Vns.Member(nTopEntyId);
             switch (nModType)
             {
+                case (int)BL_PARAMCONTROL.RESET_COL_H: Module1.axm = -1; break;
                 case (int)BL_PARAMCONTROL.SHOW: VenusViewer.VVL_Entity.Show(nTopEntyId, 1); break;
                 case (int)BL_PARAMCONTROL.NOSHOW: VenusViewer.VVL_Entity.NoShow(nTopEntyId, 1); break;
                 case (int)BL_PARAMCONTROL.MOD_MAT:
@@ -83,8 +84,10 @@ namespace Bridge_Library
         {
         }
 
+        /// <summary> エンティティ nAxm をハイライト（GetPickInfo で読み返す。Clear の ParamControl 13 で -1 に戻る） </summary>
         public static unsafe int Set(int nAxm)
         {
+            Module1.axm = nAxm;
             return 0;
         }
     }
