@@ -1,10 +1,11 @@
 // Stand-in for the native Venus engine's reader of Venus data files (.vns: the VnModel XML that
 // MM3D writes) as far as the Viewer's panels read it back: the job information, each member's key,
-// full name, kind, colour and properties, its interference records (with their checked flags), the
-// names of properties kept out of the trees, the route lines, and the extent of the points. Each
-// member becomes a group entity named by its full name under the model space (Module1.axn), each
-// of its meshes a geometry entity under it that keeps the mesh's box; each route line an entity
-// under the route-line space. The file's lengths are millimetres, kept in the engine's metres (an
+// full name, kind, colour and properties, its interference records (with their checked flags), its
+// bolt holes, the names of properties kept out of the trees, the route lines, and the extent of the
+// points. Each member becomes a group entity named by its full name under the model space
+// (Module1.axn), each of its meshes a geometry entity under it that keeps the mesh's box, its bolt
+// holes one bolt entity under it (each hole round as read); each route line an entity under the
+// route-line space. The file's lengths are millimetres, kept in the engine's metres (an
 // interference's length stays in millimetres). No other shape is built and nothing is drawn. A file
 // that holds no VnModel is kept as the plan's data file with no members, as before.
 using System;
@@ -24,6 +25,14 @@ namespace VenusEngine
         internal double Length;
         internal double[] Pnt;          // x, y, z; double.MaxValue while the file gives no number
         internal int Check;             // 0: not checked, 1: checked
+    }
+
+    /// <summary>One bolt hole (BoltHole): its diameter and front and back centres, and its shape.</summary>
+    internal sealed class VnsBoltHole
+    {
+        internal double Diameter;
+        internal double[] Front, Back;  // x, y, z
+        internal int Shape = 5;         // 3: ▲, 4: ◆, otherwise ● (5, as read)
     }
 
     /// <summary>One member (Member / PipeMember / WireMember).</summary>
@@ -97,6 +106,26 @@ namespace VenusEngine
         {
             Entity e = VenusStore.Get(nEntyId);
             return e == null ? null : Prop<VnsRoute>(e, "vns-route");
+        }
+
+        /// <summary>The holes of a bolt entity, or null.</summary>
+        internal static List<VnsBoltHole> BoltHoles(int nEntyId)
+        {
+            Entity e = VenusStore.Get(nEntyId);
+            return e == null ? null : Prop<List<VnsBoltHole>>(e, "vns-bolts");
+        }
+
+        /// <summary>The bolt entities under a member (-1: under every member) in file order.</summary>
+        internal static List<int> Bolts(int nTopEntyId)
+        {
+            List<int> ids = new List<int>();
+            foreach (int n in Members())
+            {
+                if (nTopEntyId != -1 && n != nTopEntyId) continue;
+                foreach (int c in VenusStore.Get(n).Children)
+                    if (BoltHoles(c) != null) ids.Add(c);
+            }
+            return ids;
         }
 
         /// <summary>The member entities in file order.</summary>
@@ -324,6 +353,14 @@ namespace VenusEngine
                 hit.Pnt = Point(h) ?? new[] { double.MaxValue, double.MaxValue, double.MaxValue };
                 m.Hits.Add(hit);
             }
+            List<VnsBoltHole> bolts = new List<VnsBoltHole>();
+            foreach (XmlElement b in el.GetElementsByTagName("BoltHole"))
+            {
+                VnsBoltHole hole = new VnsBoltHole { Front = Point(b, "Front"), Back = Point(b, "Back") };
+                double.TryParse(b.GetAttribute("Diameter"), NumberStyles.Float, CultureInfo.InvariantCulture, out hole.Diameter);
+                hole.Diameter /= 1000;
+                bolts.Add(hole);
+            }
             m.Box = PointBox(el);
             foreach (XmlElement mesh in el.GetElementsByTagName("Mesh"))
             {
@@ -336,6 +373,7 @@ namespace VenusEngine
             // mesh's box, or for the member's box when it has no mesh.
             foreach (double[] box in m.MeshBoxes.Count > 0 ? new List<double[]>(m.MeshBoxes.Values) : new List<double[]> { m.Box })
                 if (box != null) VenusStore.Get(VenusStore.Create(nMember, 2, 5, 0, "Mesh")).Props["vns-shape"] = box;
+            if (bolts.Count > 0) VenusStore.Get(VenusStore.Create(nMember, 2, 8, 0, "BoltHole")).Props["vns-bolts"] = bolts;
         }
 
         /// <summary>The box of the points under an element (interference positions left out).</summary>
@@ -357,13 +395,13 @@ namespace VenusEngine
         }
 
         /// <summary>
-        /// The X, Y, Z attributes of an element (the file's millimetres) in the engine's metres, or
-        /// null when any is not a number.
+        /// The X, Y, Z attributes of an element (after a prefix, e.g. FrontX; the file's millimetres)
+        /// in the engine's metres, or null when any is not a number.
         /// </summary>
-        private static double[] Point(XmlElement el)
+        private static double[] Point(XmlElement el, string sPrefix = "")
         {
             double[] p = new double[3];
-            string[] names = { "X", "Y", "Z" };
+            string[] names = { sPrefix + "X", sPrefix + "Y", sPrefix + "Z" };
             for (int i = 0; i < 3; i++)
             {
                 if (!double.TryParse(el.GetAttribute(names[i]), NumberStyles.Float, CultureInfo.InvariantCulture, out p[i])) return null;

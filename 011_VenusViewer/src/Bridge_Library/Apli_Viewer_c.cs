@@ -173,7 +173,15 @@ namespace Bridge_Library
             return 0;
         }
         public static unsafe int Serch_Index(int nEntyId, int* pIndex) { return -1; }
-        public static int RecreateBolt(int nEntyId, int nFigNum, double dDiameter) { return 0; }
+        /// <summary> ボルトエンティティの、径 dDiameter(mm) の孔の形状を nFigNum（3:▲ 4:◆ ほか:●）にする（描画はしない） </summary>
+        public static int RecreateBolt(int nEntyId, int nFigNum, double dDiameter)
+        {
+            List<VnsBoltHole> holes = Vns.BoltHoles(nEntyId);
+            if (holes == null) return -1;
+            foreach (VnsBoltHole h in holes)
+                if (VVL_VV.EQ(h.Diameter * 1000, dDiameter) == VVL_IS.enumTRUE) h.Shape = nFigNum;
+            return 0;
+        }
         public static int ModPipeDivLevel(int nMode) { return 0; }
         public static int ModPipeFigType(int nType) { return 0; }
         public static int ModPipeOneSideFlag(int nType) { return 0; }

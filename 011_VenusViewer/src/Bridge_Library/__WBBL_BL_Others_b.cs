@@ -21,7 +21,8 @@ namespace Bridge_Library
         }
 
         /// <summary>
-        /// 10：部材のプロパティ一覧（名称=値）。表示・非表示はエンティティ（配下も）に、マテリアル（透過など）の変更・リセットは
+        /// 10：部材のプロパティ一覧（名称=値）。21：ボルトエンティティ（nTopEntyId の部材の、-1 なら全部材の）を hMem に。
+        /// 表示・非表示はエンティティ（配下も）に、マテリアル（透過など）の変更・リセットは
         /// 部材に（部材でないもの、配置モデルなどはエンジンに）預ける。ほかの操作はエンジンが受け付ける
         /// </summary>
         internal static unsafe int ParamControl(int nTopEntyId, int nModType, int nSet, int* pGet, hg* hMem, DBOX3* pBox, TStringList* pList, void* pData)
@@ -39,6 +40,13 @@ namespace Bridge_Library
                 case (int)BL_PARAMCONTROL.RESET_CLEARMAT:
                     if (m != null) m.Material = -1;
                     else VenusEngine.VenusStore.Keep("material/" + nTopEntyId, null);
+                    break;
+                case (int)BL_PARAMCONTROL.GET_BOLT_ENTY:
+                    foreach (int n in VenusEngine.Vns.Bolts(nTopEntyId))
+                    {
+                        int nBolt = n;
+                        if (hMem != null) Module1.dce(hMem, 1u, &nBolt);
+                    }
                     break;
             }
             return Module1.dbv(nTopEntyId, nModType, nSet, 0, 0, hMem, pList, pData);

@@ -7,9 +7,22 @@ namespace VenusViewer
     // 部材データ（.vns）の読み取り：エンジン（スタンドイン）が読み込んだ部材・干渉・工事情報を返す
     partial class VVL_ReadData_XML_Bridge
     {
+        /// <summary> ボルト径の一覧（読んだ .vns のボルト孔の径、mm の文字列で一つずつ）。モデルが無ければ -1 </summary>
         public static unsafe int GetBoltLens(int nAxn, TStringList* pBoltList)
         {
-            return -1;
+            if (nAxn != Module1.axn || Vns.Model == null) return -1;
+            List<string> lens = new List<string>();
+            foreach (int n in Vns.Bolts(-1))
+            {
+                foreach (VnsBoltHole h in Vns.BoltHoles(n))
+                {
+                    string s = Math.Round(h.Diameter * 1000, 6).ToString();
+                    if (lens.Contains(s)) continue;
+                    lens.Add(s);
+                    Module1.StringListAdd(pBoltList, s);
+                }
+            }
+            return 0;
         }
 
         /// <summary> 工事情報と全部材の範囲（読んだ .vns のもの、ModData で書かれたものはそちら。無ければ -1） </summary>
@@ -80,9 +93,26 @@ namespace VenusViewer
             return -1;
         }
 
+        /// <summary>
+        /// ボルトエンティティの孔：*pBoltCnt に孔の数、リストをその孔で置き換える（boltLen は x:径(m) z:形状 3:▲ 4:◆ ほか:●、
+        /// boltPnt1・boltPnt2 は表・裏の中心）。ボルトエンティティでなければ -1
+        /// </summary>
         public static unsafe int GetBoltData(int nEntyId, int* pBoltCnt, bc* boltLen, bc* boltPnt1, bc* boltPnt2)
         {
-            return -1;
+            List<VnsBoltHole> holes = Vns.BoltHoles(nEntyId);
+            if (holes == null) return -1;
+            if (pBoltCnt != null) *pBoltCnt = holes.Count;
+            if (boltLen != null) boltLen->nCount = 0;
+            if (boltPnt1 != null) boltPnt1->nCount = 0;
+            if (boltPnt2 != null) boltPnt2->nCount = 0;
+            foreach (VnsBoltHole h in holes)
+            {
+                DPOINT3 tLen = new DPOINT3 { x = h.Diameter, z = h.Shape }, tFront = PickHit.Point(h.Front), tBack = PickHit.Point(h.Back);
+                if (boltLen != null) Module1.cug(boltLen, &tLen);
+                if (boltPnt1 != null) Module1.cug(boltPnt1, &tFront);
+                if (boltPnt2 != null) Module1.cug(boltPnt2, &tBack);
+            }
+            return 0;
         }
 
         /// <summary> 部材の種類（0:一般 1:管 2:線材）・部材ID（エンティティID）・キー・名称（階層を \ で区切る）・プロパティ（名称=値 をカンマ区切り）・色 </summary>
