@@ -294,14 +294,43 @@ namespace Bridge_Library
         {
             return GetViewpoint(nVport, null, vRef, null);
         }
-        public static int ModOrthoViewSize(int nVport, int nMouse, int nX, int nY) { return 0; }
+        /// <summary>
+        /// 平行投影のホイール（WHEEL_B で拡大）：スタンドインのビューは透視だけなので、透視のホイールと同じく
+        /// カーソルの下の点へ視点を近づける・遠ざける
+        /// </summary>
+        public static int ModOrthoViewSize(int nVport, int nMouse, int nX, int nY)
+        {
+            return ModViewpoint_MouseWheel(nVport, nMouse == (int)VVL_MOUSE.WHEEL_B ? (int)VVL_MOUSE.WHEEL_F : (int)VVL_MOUSE.WHEEL_B, nX, nY);
+        }
         /// <summary> キーによる視点移動（単位が 0 ならエンジンの既定） </summary>
         public static int ModViewpoint_Key(int nVport, int nKey, int nShift, int nCtrl, int nAlt, int nShiftScroll, double dUnit, double dUnitAngle)
         {
             return Module1.VI_MoveEyes_Key(Module1.g_nRendId, nVport, nKey, nShift, dUnit, dUnitAngle);
         }
-        public static int ModViewpoint_Mouse(int nVport, int nMouse, int nButton, int nVptFix, int nUnitSet, double dUnit, double dUnitAngle) { return 0; }
-        public static int ModViewpoint_MouseWheel(int nVport, int nMouse, int nX, int nY) { return 0; }
+        /// <summary>
+        /// ドラッグの1歩の視点移動（VVL_MOUSE の向き、VVL_BUTTON 左は注視点の周りに回す・右は視点と注視点を画面の面内で動かす）。
+        /// 回転は 2 度、移動はモデルの大きさの 1/50 に、マウス速度の比率（ModViewpoint_ParamRate）を掛ける（指定の単位は使わない）
+        /// </summary>
+        public static int ModViewpoint_Mouse(int nVport, int nMouse, int nButton, int nVptFix, int nUnitSet, double dUnit, double dUnitAngle)
+        {
+            return Module1.VI_MoveEyes_Mouse(Module1.g_nRendId, nVport, nMouse, nButton, MouseStep(), 2 * Module1.g_dViewUnitAngleRate);
+        }
+
+        /// <summary> ホイール1目盛りの視点移動：前（WHEEL_F）はカーソルの画素の視線に沿ってその先の点へ近づけ、後ろは遠ざける（ドラッグと同じ歩幅） </summary>
+        public static int ModViewpoint_MouseWheel(int nVport, int nMouse, int nX, int nY)
+        {
+            double dStep = nMouse == (int)VVL_MOUSE.WHEEL_F ? MouseStep() : -MouseStep();
+            return Module1.VI_MoveEyes_Ray(Module1.g_nRendId, nVport, nX, nY, Module1.g_nFormWidth, Module1.g_nFormHeight, dStep);
+        }
+
+        // マウスの移動の歩幅：全部材の範囲の対角の 1/50 にマウス速度の比率を掛けたもの（データが無ければ 0）
+        private static unsafe double MouseStep()
+        {
+            DBOX3 tBox = new DBOX3();
+            Apli_Data.GetData(null, null, null, &tBox);
+            double dX = tBox.dMaxX - tBox.dMinX, dY = tBox.dMaxY - tBox.dMinY, dZ = tBox.dMaxZ - tBox.dMinZ;
+            return Math.Sqrt(dX * dX + dY * dY + dZ * dZ) / 50 * Module1.g_dViewUnitRate;
+        }
         /// <summary>
         /// 画像出力：エンジンは描かないので、ビューの大きさの白紙（96dpi）を種類（VVL_IMAGE_TYPE：1 JPEG、2 BMP、4 PNG）で書く。
         /// 3 はクリップボードに置く。libgdiplus は JPEG に解像度を書かないので、JFIF の密度を 96dpi にする
