@@ -68,7 +68,13 @@ internal partial class Module1
     internal static unsafe int VI_DelPlan(int a0) { return 0; }
     internal static unsafe int VI_DelRendArea(int a0) { return 0; }
     internal static unsafe int VI_GetAnchorTableUnusedCnt(uint* a0) { return -1; }
-    internal static unsafe int VI_GetNumOfDispTri(int a0, int a1, uint* a2) { return -1; }
+    /// <summary>The number of triangles shown: those of the shown members' meshes (VnsData.cs).</summary>
+    internal static unsafe int VI_GetNumOfDispTri(int a0, int a1, uint* a2)
+    {
+        *a2 = 0;
+        foreach (int n in VenusEngine.Vns.Members()) if (Shown(n)) *a2 += (uint)VenusEngine.Vns.Member(n).Triangles;
+        return 0;
+    }
     internal static unsafe int VI_GetPartsObj(int a0, int a1, int a2, int a3) { return -1; }
     internal static unsafe int VI_GetPlan(int a0, int a1, void* a2) { return -1; }
     internal static unsafe int VI_Interference_Check(int a0, ViPolygon3* a1, int a2, ViPolygon3* a3, DBOX3* a4, int* a5, int* a6, bc* a7) { return -1; }

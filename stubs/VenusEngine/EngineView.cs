@@ -63,17 +63,24 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The engine's colour table: the index of an RGB colour, the colour added to the table the
-    /// first time it is asked for.
+    /// The engine's colour table: it starts with black (index 0, the view's background at start);
+    /// another colour is added the first time it is asked for.
     /// </summary>
-    internal static unsafe int VB_GetColorIndex(int nCateg, int nOption, uint nR, uint nG, uint nB, int* pIndex)
+    private static System.Collections.Generic.List<int> ColorTable()
     {
         System.Collections.Generic.List<int> clTable = VenusStore.Recall("color-table") as System.Collections.Generic.List<int>;
         if (clTable == null)
         {
-            clTable = new System.Collections.Generic.List<int>();
+            clTable = new System.Collections.Generic.List<int> { 0x000000 };
             VenusStore.Keep("color-table", clTable);
         }
+        return clTable;
+    }
+
+    /// <summary>The index of an RGB colour in the engine's colour table.</summary>
+    internal static unsafe int VB_GetColorIndex(int nCateg, int nOption, uint nR, uint nG, uint nB, int* pIndex)
+    {
+        System.Collections.Generic.List<int> clTable = ColorTable();
         int nRGB = (int)(((nR & 0xff) << 16) | ((nG & 0xff) << 8) | (nB & 0xff));
         if (!clTable.Contains(nRGB)) clTable.Add(nRGB);
         *pIndex = clTable.IndexOf(nRGB);
@@ -83,8 +90,8 @@ internal partial class Module1
     /// <summary>The RGB colour of a colour table index; -1 for an index not in the table.</summary>
     internal static unsafe int VB_GetColorRGB(int nIndex, uint* pR, uint* pG, uint* pB)
     {
-        System.Collections.Generic.List<int> clTable = VenusStore.Recall("color-table") as System.Collections.Generic.List<int>;
-        if (clTable == null || nIndex < 0 || nIndex >= clTable.Count) return -1;
+        System.Collections.Generic.List<int> clTable = ColorTable();
+        if (nIndex < 0 || nIndex >= clTable.Count) return -1;
         *pR = (uint)(clTable[nIndex] >> 16) & 0xff;
         *pG = (uint)(clTable[nIndex] >> 8) & 0xff;
         *pB = (uint)clTable[nIndex] & 0xff;

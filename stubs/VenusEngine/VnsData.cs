@@ -37,6 +37,7 @@ namespace VenusEngine
         internal readonly List<VnsHit> Hits = new List<VnsHit>();
         internal double[] Box;          // min x, y, z, max x, y, z; null without points
         internal readonly Dictionary<int, double[]> MeshBoxes = new Dictionary<int, double[]>();
+        internal int Triangles;         // of its meshes: a face of n points is n - 2
         internal int Material = -1;     // set by the material control (-1: the file's)
         internal int Color = -1;        // set by the colour control (-1: the file's)
 
@@ -328,6 +329,7 @@ namespace VenusEngine
             foreach (XmlElement mesh in el.GetElementsByTagName("Mesh"))
             {
                 int nId;
+                m.Triangles += Math.Max(0, mesh.GetElementsByTagName("Point").Count - 2);
                 if (int.TryParse(mesh.GetAttribute("ID"), out nId) && PointBox(mesh) != null) m.MeshBoxes[nId] = PointBox(mesh);
             }
             int nMember = VenusStore.Create(Module1.axn, 3, 9, 0, m.Name);

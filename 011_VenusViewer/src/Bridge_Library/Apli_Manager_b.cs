@@ -79,8 +79,35 @@ namespace Bridge_Library
         {
         }
 
+        private static readonly string[] sx_sUserSettingName = { "EnvSave", "MouseHelp", "TextSize", "LineSize", "SnapColor", "FilePath", "ImagePath" };
+
+        /// <summary> ユーザ設定ファイル：ユーザのアプリケーションデータのフォルダの AXEL3D/UserEnv.txt </summary>
+        private static string UserEnvPath
+        {
+            get { return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "AXEL3D", "UserEnv.txt"); }
+        }
+
+        /// <summary> ユーザ設定をユーザ設定ファイルへ書く（1 行に「項目=値」） </summary>
         public static unsafe void UserEnv_Save()
         {
+            string[] a = new string[sx_sUserSettingName.Length];
+            for (int i = 0; i < a.Length; i++)
+                a[i] = sx_sUserSettingName[i] + "=" + (i < 5 ? sx_nUserSetting[i].ToString() : i == 5 ? sx_sFilePath : sx_sImagePath);
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(UserEnvPath));
+            System.IO.File.WriteAllLines(UserEnvPath, a);
+        }
+
+        /// <summary> ユーザ設定ファイルを読む（ファイルが無ければ初期値のまま） </summary>
+        internal static void UserEnv_Load()
+        {
+            if (!System.IO.File.Exists(UserEnvPath)) return;
+            foreach (string s in System.IO.File.ReadAllLines(UserEnvPath))
+            {
+                int n = s.IndexOf('='), i = n < 0 ? -1 : Array.IndexOf(sx_sUserSettingName, s.Substring(0, n));
+                if (i >= 0 && i < 5) int.TryParse(s.Substring(n + 1), out sx_nUserSetting[i]);
+                if (i == 5) sx_sFilePath = s.Substring(n + 1);
+                if (i == 6) sx_sImagePath = s.Substring(n + 1);
+            }
         }
     }
     partial class Apli_RouteLine

@@ -363,9 +363,10 @@ namespace Bridge_Library
 
     partial class Apli_Manager
     {
-        /// <summary> 実行環境の初期化（環境ファイル：空ならシステム既定） </summary>
+        /// <summary> 実行環境の初期化（環境ファイル：空ならシステム既定）：前回のユーザ設定を読む </summary>
         public static int InitRuntime(VVL_AnsiString vEnvFilePath)
         {
+            Apli_Reference_Env.UserEnv_Load();
             return 0;
         }
     }

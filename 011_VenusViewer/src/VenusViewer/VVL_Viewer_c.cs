@@ -166,11 +166,10 @@ namespace VenusViewer
             return 0;
         }
 
+        /// <summary> 視点光源の明るさ（設定されるまでは最大の 1.0） </summary>
         public static unsafe int GetPlanViewLight_Bright_ViewPntLight(float* pBright)
         {
-            object o = VenusStore.Recall("plan-light-bright");
-            if (o == null) return -1;
-            *pBright = (float)o;
+            *pBright = VenusStore.Recall("plan-light-bright", 1.0f);
             return 0;
         }
     }
