@@ -288,8 +288,9 @@ internal partial class Module1
     /// <summary>
     /// Reads a file into the plan (nMode as VVL_FILEOPEN: 1 new data, 2 added data, 3 a plan whose
     /// .pln beside the path names its data files). The stand-in keeps the data files it was handed
-    /// and reads the members of the .vns among them (VnsData.cs). -1 when the file (or the plan's
-    /// .pln) is missing.
+    /// and reads the members of the .vns among them (VnsData.cs); the main view then looks at them,
+    /// and a plan brings back its view, placed models, copies and logs (EnginePlan.cs). -1 when the
+    /// file (or the plan's .pln) is missing.
     /// </summary>
     internal static unsafe int VI_ReadFile(int nMode, sbyte* pPath)
     {
@@ -300,6 +301,7 @@ internal partial class Module1
         }
         System.Collections.Generic.List<string> files = PlanDataFiles();
         System.Collections.Generic.List<string> checks = new System.Collections.Generic.List<string>();
+        System.Collections.Generic.List<string> plan = new System.Collections.Generic.List<string>();
         if (nMode == 3)
         {
             string pln = System.IO.Path.ChangeExtension(path, ".pln");
@@ -313,6 +315,10 @@ internal partial class Module1
                 if (line.StartsWith(Vns.CheckedHitLine))
                 {
                     checks.Add(line);
+                }
+                else if (line.StartsWith("#"))
+                {
+                    plan.Add(line);
                 }
                 else if (line.Length > 0)
                 {
@@ -331,6 +337,7 @@ internal partial class Module1
         if (nMode != 2)
         {
             Vns.Clear();
+            NewPlan();
         }
         for (int i = nMode == 2 ? files.Count - 1 : 0; i < files.Count; i++)
         {
@@ -340,13 +347,15 @@ internal partial class Module1
             }
         }
         Vns.SetCheckedHits(checks);
+        FitReadData();
+        ReadPlanLines(plan);
         VenusStore.Keep("plan-edited", 0);
         return 0;
     }
 
     /// <summary>
     /// Saves the plan beside pPath: the header (.vdh) and the plan (.pln, its data files one a line,
-    /// then the checked interference records).
+    /// then the checked interference records, the view, placed models, copies and logs).
     /// </summary>
     internal static unsafe int VI_SavePlan(sbyte* pPath)
     {
@@ -356,6 +365,7 @@ internal partial class Module1
             System.IO.File.WriteAllText(System.IO.Path.ChangeExtension(path, ".vdh"), "VenusPlan 1\n", System.Text.Encoding.UTF8);
             System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>(PlanDataFiles());
             lines.AddRange(Vns.CheckedHits());
+            lines.AddRange(PlanLines());
             System.IO.File.WriteAllLines(System.IO.Path.ChangeExtension(path, ".pln"), lines.ToArray(), System.Text.Encoding.UTF8);
         }
         catch (System.Exception)
