@@ -190,16 +190,17 @@ namespace Bridge_Library
         }
     }
 
-    /// <summary> 移動物1件：コピー元の部材の地物キーと名称・移動量（m） </summary>
+    /// <summary> 移動物1件：コピー元の部材（エンティティ）・地物キーと名称・移動量（m） </summary>
     internal sealed class CopyRecord
     {
+        internal int Former;
         internal string FormerKey, FormerName;
         internal DPOINT3 Move;
     }
 
     partial class Apli_CopyModel
     {
-        private static CopyRecord Record(int nEntyId)
+        internal static CopyRecord Record(int nEntyId)
         {
             return VenusStore.Get(nEntyId) == null ? null : VenusStore.Recall("copy/" + nEntyId) as CopyRecord;
         }
@@ -212,7 +213,7 @@ namespace Bridge_Library
                 Module1.awa = VenusStore.Create(-1, (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, "CopyModel");
             string sName = vName == null ? "" : vName.sString;
             int nCopyId = VenusStore.Create(Module1.awa, (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, sName);
-            VenusStore.Keep("copy/" + nCopyId, new CopyRecord { FormerKey = vKey == null ? "" : vKey.sString, FormerName = sName });
+            VenusStore.Keep("copy/" + nCopyId, new CopyRecord { Former = nEntyId, FormerKey = vKey == null ? "" : vKey.sString, FormerName = sName });
             if (pCopyId != null) *pCopyId = nCopyId;
             Module1.VI_PlanEdit();
             return 0;
@@ -258,6 +259,22 @@ namespace Bridge_Library
             Module1.SetAnsiText(pName, r.FormerName);
             if (pPnt != null) *pPnt = r.Move;
             return 0;
+        }
+
+        /// <summary> 視点を合わせる範囲：部材の範囲、配置モデルの箱、移動物はコピー元の部材の範囲を移動量だけ動かしたもの（無ければ null） </summary>
+        internal static double[] FitBox(int nEntyId)
+        {
+            PartsObject clParts = Module1.VI_GetPartsObj(nEntyId);
+            CopyRecord r = Apli_CopyModel.Record(nEntyId);
+            VnsMember m = Vns.Member(r != null ? r.Former : nEntyId);
+            if (clParts != null)
+            {
+                DBOX3 t = Module1.VI_GetPartsObjBox(clParts);
+                return new[] { t.dMinX, t.dMinY, t.dMinZ, t.dMaxX, t.dMaxY, t.dMaxZ };
+            }
+            if (m == null || m.Box == null) return null;
+            DPOINT3 d = r != null ? r.Move : new DPOINT3();
+            return new[] { m.Box[0] + d.x, m.Box[1] + d.y, m.Box[2] + d.z, m.Box[3] + d.x, m.Box[4] + d.y, m.Box[5] + d.z };
         }
 
         /// <summary> 配置モデルのモデル名（*pLocateId はそのエンティティ） </summary>

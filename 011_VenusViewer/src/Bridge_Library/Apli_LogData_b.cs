@@ -258,18 +258,21 @@ namespace Bridge_Library
             return 0;
         }
 
+        /// <summary> 表示・マテリアル・色（部材は部材が、ほか（配置モデルなど）のマテリアルはエンジンが持つ。-1：ファイルの通り） </summary>
         private static int[][] CurrentShowState(bool bModelsOnly)
         {
-            List<int> ids = new List<int>(), shows = new List<int>(), none = new List<int>();
+            List<int> ids = new List<int>(), shows = new List<int>(), mats = new List<int>(), cols = new List<int>();
             foreach (Entity e in VenusStore.All)
             {
                 if (Record(e.Id) != null || e.Id == Module1.g_nLogParentSpaceId) continue;
                 if (bModelsOnly != (e.Type == (int)VVL_ENTYTYPE.MODEL)) continue;
+                VnsMember m = Vns.Member(e.Id);
                 ids.Add(e.Id);
                 shows.Add(e.Show ? 1 : 0);
-                none.Add(-1);
+                mats.Add(m != null ? m.Material : VenusStore.Recall<int>("material/" + e.Id, -1));
+                cols.Add(m != null ? m.Color : -1);
             }
-            return new[] { ids.ToArray(), shows.ToArray(), none.ToArray(), none.ToArray() };
+            return new[] { ids.ToArray(), shows.ToArray(), mats.ToArray(), cols.ToArray() };
         }
 
         private static unsafe int GetEdit(int[][] a, int* pTotalCnt, hg* pId, hg* pShow, hg* pMat, hg* pCol)
@@ -338,7 +341,7 @@ namespace Bridge_Library
             return 0;
         }
 
-        /// <summary> 表示状態の再現（前処理）：記録した表示をエンジンに戻す </summary>
+        /// <summary> 表示状態の再現（前処理）：記録した表示・マテリアル・色をエンジンに戻す </summary>
         public static int UpdateEditData_Pre(int nEntyId)
         {
             LogRecord r = Record(nEntyId);
@@ -366,6 +369,13 @@ namespace Bridge_Library
             {
                 if (a[1][i] == 1) VVL_Entity.Show(a[0][i]);
                 else VVL_Entity.NoShow(a[0][i]);
+                VnsMember m = Vns.Member(a[0][i]);
+                if (m != null)
+                {
+                    m.Material = a[2][i];
+                    m.Color = a[3][i];
+                }
+                else if (VenusStore.Get(a[0][i]) != null) VenusStore.Keep("material/" + a[0][i], a[2][i] == -1 ? null : (object)a[2][i]);
             }
         }
 

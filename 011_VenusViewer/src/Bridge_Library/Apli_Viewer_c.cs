@@ -130,12 +130,12 @@ namespace Bridge_Library
             return 0;
         }
 
-        /// <summary> 視点を部材（ID リスト、なければ部材 nEntyId、なければ名称・プロパティ）の範囲に合わせる </summary>
+        /// <summary> 視点を部材・配置モデル・移動物（ID リスト、なければ nEntyId、なければ名称・プロパティの部材）の範囲に合わせる </summary>
         public static int ViewFitControl(VVL_AnsiString vName, VVL_AnsiString vProperty, int nEntyId, VVL_LONGs vIds, VVL_DBOX3 vBox, int nMargin, VVL_DPOINT3 vCenter)
         {
             List<int> ids = new List<int>();
             if (vIds != null && vIds.nCount > 0) for (uint i = 0; i < vIds.nCount; i++) ids.Add(vIds.Get(i));
-            else if (Vns.Member(nEntyId) != null) ids.Add(nEntyId);
+            else if (FitBox(nEntyId) != null) ids.Add(nEntyId);
             else ids = Members(vName, vProperty);
             return FitView(ids);
         }
@@ -144,7 +144,7 @@ namespace Bridge_Library
         internal static unsafe int FitView(List<int> ids)
         {
             List<double[]> boxes = new List<double[]>();
-            foreach (int n in ids) if (Vns.Member(n) != null) boxes.Add(Vns.Member(n).Box);
+            foreach (int n in ids) boxes.Add(FitBox(n));
             double[] b = Vns.Union(boxes);
             if (b == null) return -3;
             DPOINT3 tEye, tRef;
