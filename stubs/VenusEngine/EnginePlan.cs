@@ -100,7 +100,7 @@ internal partial class Module1
             else if (a[0] == "#copy")
             {
                 int n = VenusStore.Create(Space(ref awa, "CopyModel"), (int)VenusViewer.VVL_ENTYTYPE.GROUP, (int)VenusViewer.VVL_ENTYTYPE_MJR.GROUP, 0, Unesc(a[2]));
-                VenusStore.Keep("copy/" + n, new CopyRecord { FormerKey = Unesc(a[1]), FormerName = Unesc(a[2]), Move = Unflat<DPOINT3>(Nums(a[3]))[0] });
+                VenusStore.Keep("copy/" + n, new CopyRecord { Former = Vns.FindByKey(Unesc(a[1])), FormerKey = Unesc(a[1]), FormerName = Unesc(a[2]), Move = Unflat<DPOINT3>(Nums(a[3]))[0] });
             }
             else if (a[0] == "#log")
             {

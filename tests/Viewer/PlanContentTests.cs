@@ -127,6 +127,12 @@ namespace Tests.Viewer
 
             Assert.Equal("ファイルを読込みました。", User.Status);
             Assert.Equal(clSaved, Kept());
+            User.Click("Ribbon_View_ViewPoint_Init");
+            TreeNode clCopy = Placed.Form.treeView_Copy.SelectedNode;
+            Placed.Form.treeView_Copy.SelectedNode = null;
+            Placed.Form.treeView_Copy.SelectedNode = clCopy;
+            // The copy chosen fits the view to its source member (x 0..10, y 0..2, z 0..1) moved 1.5 m.
+            Assert.Equal(new[] { 6.5, 1, 0.5 }, Ui.ViewPoint().Skip(3).Select(d => System.Math.Round(d, 9)));
         }
     }
 }
