@@ -77,8 +77,11 @@ internal partial class Module1
         return lines;
     }
 
-    /// <summary>Makes again what the plan's lines keep (the data files already read).</summary>
-    internal static void ReadPlanLines(List<string> lines)
+    /// <summary>
+    /// Makes again what the plan's lines keep (the data files already read): copies and logs as 011
+    /// makes them (a copy whose source member is not in the data is left out).
+    /// </summary>
+    internal static unsafe void ReadPlanLines(List<string> lines)
     {
         List<int> ids = null;
         foreach (string line in lines)
@@ -92,32 +95,32 @@ internal partial class Module1
             {
                 double[] d = Nums(a[2]);
                 DPOINT3 tPos = Unflat<DPOINT3>(d.Skip(3).Take(3).ToArray())[0];
-                int n = VI_CreatePartsObj(Space(ref g_nLocateModelParentSpaceId, "LocateModel"), Unesc(a[1]), d[0], d[1], d[2], tPos);
+                int n = VI_CreatePartsObj(VenusStore.Space(ref g_nLocateModelParentSpaceId, "LocateModel"), Unesc(a[1]), d[0], d[1], d[2], tPos);
                 DVECT3[] t = Unflat<DVECT3>(d.Skip(6).ToArray());
                 VI_GetPartsObj(n).Scale = t[0];
                 VI_GetPartsObj(n).Rot = t[1];
             }
             else if (a[0] == "#copy")
             {
-                int n = VenusStore.Create(Space(ref awa, "CopyModel"), (int)VenusViewer.VVL_ENTYTYPE.GROUP, (int)VenusViewer.VVL_ENTYTYPE_MJR.GROUP, 0, Unesc(a[2]));
-                VenusStore.Keep("copy/" + n, new CopyRecord { Former = Vns.FindByKey(Unesc(a[1])), FormerKey = Unesc(a[1]), FormerName = Unesc(a[2]), Move = Unflat<DPOINT3>(Nums(a[3]))[0] });
+                int n;
+                using (VenusViewer.VVL_AnsiString vKey = new VenusViewer.VVL_AnsiString { sString = Unesc(a[1]) })
+                using (VenusViewer.VVL_AnsiString vName = new VenusViewer.VVL_AnsiString { sString = Unesc(a[2]) })
+                {
+                    if (Apli_CopyModel.Create(Vns.FindByKey(vKey.sString), vKey, vName, &n) == 0) Apli_CopyModel.Record(n).Move = Unflat<DPOINT3>(Nums(a[3]))[0];
+                }
             }
             else if (a[0] == "#log")
             {
                 if (ids == null) ids = PlanEntities();
                 LogRecord r = ReadLog(a.Skip(1).ToDictionary(f => f.Substring(0, f.IndexOf('=')), f => f.Substring(f.IndexOf('=') + 1)), ids);
-                int n = VenusStore.Create(Space(ref g_nLogParentSpaceId, "Log"), (int)VenusViewer.VVL_ENTYTYPE.GROUP, (int)VenusViewer.VVL_ENTYTYPE_MJR.GROUP, 0, r.Name);
-                VenusStore.Keep("log/" + n, r);
+                int n;
+                using (VenusViewer.VVL_AnsiString vName = new VenusViewer.VVL_AnsiString { sString = r.Name })
+                {
+                    Apli_LogData.CreateLogGroup(r.Type, vName, -1, &n);
+                }
+                VenusStore.Keep(Apli_LogData.RecordKey(n), r);
             }
         }
-    }
-
-    /// <summary>The space (a group of that name under no parent) kept in nSpaceId, made when gone.</summary>
-    private static int Space(ref int nSpaceId, string sName)
-    {
-        if (VenusStore.Get(nSpaceId) == null)
-            nSpaceId = VenusStore.Create(-1, (int)VenusViewer.VVL_ENTYTYPE.GROUP, (int)VenusViewer.VVL_ENTYTYPE_MJR.GROUP, 0, sName);
-        return nSpaceId;
     }
 
     /// <summary>A log as "name=value" fields (those it keeps); the entity ids as places in the plan.</summary>

@@ -77,6 +77,16 @@ namespace VenusEngine
             return e != null && e.Children.Count > 0 ? e.Children[0] : -1;
         }
 
+        /// <summary>The space (a group of that name under no parent) kept in nSpaceId, made when gone.</summary>
+        internal static int Space(ref int nSpaceId, string sName)
+        {
+            if (Get(nSpaceId) == null)
+            {
+                nSpaceId = Create(-1, 3, 9, 0, sName);
+            }
+            return nSpaceId;
+        }
+
         internal static int NextBrother(int id)
         {
             Entity e = Get(id);

@@ -84,9 +84,7 @@ namespace Bridge_Library
             LocateModelInfo m = Find(vName);
             DPOINT3 tPos;
             if (m == null || GroundPos(nX, nY, &tPos) != 0) return -1;
-            if (VenusStore.Get(Module1.g_nLocateModelParentSpaceId) == null)
-                Module1.g_nLocateModelParentSpaceId = VenusStore.Create(-1, (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, "LocateModel");
-            int nEntyId = Module1.VI_CreatePartsObj(Module1.g_nLocateModelParentSpaceId, m.Name, m.Width, m.Height, m.Depth, tPos);
+            int nEntyId = Module1.VI_CreatePartsObj(VenusStore.Space(ref Module1.g_nLocateModelParentSpaceId, "LocateModel"), m.Name, m.Width, m.Height, m.Depth, tPos);
             Module1.VI_GetPartsObj(nEntyId).Scale = new DVECT3 { u = Rate(fWidth, m.Width), v = Rate(fHeight, m.Height), n = Rate(fDepth, m.Depth) };
             Module1.VI_PlanEdit();
             return 0;
@@ -209,10 +207,8 @@ namespace Bridge_Library
         public static unsafe int Create(int nEntyId, VVL_AnsiString vKey, VVL_AnsiString vName, int* pCopyId)
         {
             if (VenusStore.Get(nEntyId) == null) return -1;
-            if (VenusStore.Get(Module1.awa) == null)
-                Module1.awa = VenusStore.Create(-1, (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, "CopyModel");
             string sName = vName == null ? "" : vName.sString;
-            int nCopyId = VenusStore.Create(Module1.awa, (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, sName);
+            int nCopyId = VenusStore.Create(VenusStore.Space(ref Module1.awa, "CopyModel"), (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, sName);
             VenusStore.Keep("copy/" + nCopyId, new CopyRecord { Former = nEntyId, FormerKey = vKey == null ? "" : vKey.sString, FormerName = sName });
             if (pCopyId != null) *pCopyId = nCopyId;
             Module1.VI_PlanEdit();

@@ -34,7 +34,7 @@ namespace Bridge_Library
     {
         #region ログの保管
 
-        private static string RecordKey(int nEntyId)
+        internal static string RecordKey(int nEntyId)
         {
             return "log/" + nEntyId;
         }
@@ -63,9 +63,7 @@ namespace Bridge_Library
         {
             if (nParentId == -1)
             {
-                if (VenusStore.Get(Module1.g_nLogParentSpaceId) == null)
-                    Module1.g_nLogParentSpaceId = VenusStore.Create(-1, (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, "Log");
-                nParentId = Module1.g_nLogParentSpaceId;
+                nParentId = VenusStore.Space(ref Module1.g_nLogParentSpaceId, "Log");
             }
             else if (VenusStore.Get(nParentId) == null)
             {
