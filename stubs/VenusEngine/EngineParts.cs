@@ -29,6 +29,15 @@ internal partial class Module1
         return VenusStore.Get(nEntyId) == null ? null : VenusStore.Recall("parts/" + nEntyId) as PartsObject;
     }
 
+    /// <summary>The box of an entry's parts object as min x, y, z, max x, y, z (null: no parts object).</summary>
+    internal static double[] VI_GetPartsObjBox(int nEntyId)
+    {
+        PartsObject clParts = VI_GetPartsObj(nEntyId);
+        if (clParts == null) return null;
+        DBOX3 t = VI_GetPartsObjBox(clParts);
+        return new[] { t.dMinX, t.dMinY, t.dMinZ, t.dMaxX, t.dMaxY, t.dMaxZ };
+    }
+
     /// <summary>
     /// The box the parts object takes: its scaled base size turned about Y, standing on its
     /// reference point.

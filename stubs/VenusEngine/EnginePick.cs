@@ -103,9 +103,8 @@ internal partial class Module1
         Entity clSpace = VenusStore.Get(g_nLocateModelParentSpaceId);
         foreach (int c in clSpace == null ? new List<int>() : clSpace.Children)
         {
-            if (VI_GetPartsObj(c) == null || !Shown(c)) continue;
-            DBOX3 t = VI_GetPartsObjBox(VI_GetPartsObj(c));
-            a.Add(new KeyValuePair<int, double[]>(c, new[] { t.dMinX, t.dMinY, t.dMinZ, t.dMaxX, t.dMaxY, t.dMaxZ }));
+            double[] b = VI_GetPartsObjBox(c);
+            if (b != null && Shown(c)) a.Add(new KeyValuePair<int, double[]>(c, b));
         }
         return a;
     }

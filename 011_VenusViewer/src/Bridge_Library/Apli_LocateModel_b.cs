@@ -260,14 +260,10 @@ namespace Bridge_Library
         /// <summary> 視点を合わせる範囲：部材の範囲、配置モデルの箱、移動物はコピー元の部材の範囲を移動量だけ動かしたもの（無ければ null） </summary>
         internal static double[] FitBox(int nEntyId)
         {
-            PartsObject clParts = Module1.VI_GetPartsObj(nEntyId);
+            double[] b = Module1.VI_GetPartsObjBox(nEntyId);
+            if (b != null) return b;
             CopyRecord r = Apli_CopyModel.Record(nEntyId);
             VnsMember m = Vns.Member(r != null ? r.Former : nEntyId);
-            if (clParts != null)
-            {
-                DBOX3 t = Module1.VI_GetPartsObjBox(clParts);
-                return new[] { t.dMinX, t.dMinY, t.dMinZ, t.dMaxX, t.dMaxY, t.dMaxZ };
-            }
             if (m == null || m.Box == null) return null;
             DPOINT3 d = r != null ? r.Move : new DPOINT3();
             return new[] { m.Box[0] + d.x, m.Box[1] + d.y, m.Box[2] + d.z, m.Box[3] + d.x, m.Box[4] + d.y, m.Box[5] + d.z };

@@ -361,19 +361,17 @@ namespace Bridge_Library
             return 0;
         }
 
-        private static void ApplyShowState(int[][] a)
+        private static unsafe void ApplyShowState(int[][] a)
         {
             for (int i = 0; i < a[0].Length; i++)
             {
                 if (a[1][i] == 1) VVL_Entity.Show(a[0][i]);
                 else VVL_Entity.NoShow(a[0][i]);
+                if (VenusStore.Get(a[0][i]) == null) continue;
+                // マテリアルはマテリアルの変更・リセットと同じく（部材は部材に、ほかはエンジンに）
+                Apli_Data.ParamControl(a[0][i], a[2][i] == -1 ? (int)BL_PARAMCONTROL.RESET_MAT : (int)BL_PARAMCONTROL.MOD_MAT, a[2][i], null, (hg*)null, null, null, null);
                 VnsMember m = Vns.Member(a[0][i]);
-                if (m != null)
-                {
-                    m.Material = a[2][i];
-                    m.Color = a[3][i];
-                }
-                else if (VenusStore.Get(a[0][i]) != null) VenusStore.Keep("material/" + a[0][i], a[2][i] == -1 ? null : (object)a[2][i]);
+                if (m != null) m.Color = a[3][i];
             }
         }
 

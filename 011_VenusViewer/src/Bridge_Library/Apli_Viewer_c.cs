@@ -475,11 +475,6 @@ namespace Bridge_Library
             return new DPOINT3 { x = p.x - d * n.u, y = p.y - d * n.v, z = p.z - d * n.n };
         }
 
-        internal static double Dist(DPOINT3 a, DPOINT3 b)
-        {
-            return Math.Sqrt((b.x - a.x) * (b.x - a.x) + (b.y - a.y) * (b.y - a.y) + (b.z - a.z) * (b.z - a.z));
-        }
-
         /// <summary> 2つの範囲の最短距離（重なれば 0） </summary>
         internal static double BoxDist(double[] a, double[] b)
         {
@@ -541,8 +536,8 @@ namespace Bridge_Library
             if (vP1 != null) *vP1.pPnt = p1;
             if (vP2 != null) *vP2.pPnt = p2;
             if (vP3 != null) *vP3.pPnt = p3;
-            if (pDis1 != null) *pDis1 = MeasurePoint.Dist(p1, p2);
-            if (pDis2 != null) *pDis2 = MeasurePoint.Dist(p1, p3);
+            if (pDis1 != null) Module1.VM_GetDistance3D(p1, p2, pDis1);
+            if (pDis2 != null) Module1.VM_GetDistance3D(p1, p3, pDis2);
             if (pDis3 != null) *pDis3 = MeasurePoint.BoxDist(sx_cl1st.Hit.Box, sx_cl2nd.Hit.Box);
             if (pHit1 != null) *pHit1 = sx_cl1st.Hit.Id;
             if (pHit2 != null) *pHit2 = sx_cl2nd.Hit.Id;
