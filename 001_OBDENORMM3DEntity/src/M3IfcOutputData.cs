@@ -104,7 +104,7 @@ namespace OBDENOR.MM3D.Entity
         /// </summary>
         public bool Bolt
         {
-            // Bolt is neither compared in ValueEquals nor copied by Clone.
+            // Bolt is not compared in ValueEquals.
             get { return bBolt; }
             set { bBolt = value; }
         }
@@ -197,11 +197,11 @@ namespace OBDENOR.MM3D.Entity
         {
             M3IfcOutputData cloneData = new M3IfcOutputData();
 
-            // Bolt is not copied, so the clone always has Bolt false.
             cloneData.OutputFilePathName = this.OutputFilePathName;
             cloneData.Sequence = this.Sequence;
             cloneData.Location = this.Location;
             cloneData.Trans = this.Trans;
+            cloneData.Bolt = this.Bolt;
 
             cloneData.LocalX1 = this.LocalX1;
             cloneData.LocalY1 = this.LocalY1;
