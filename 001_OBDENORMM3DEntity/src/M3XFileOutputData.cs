@@ -53,9 +53,8 @@ namespace OBDENOR.MM3D.Entity
 
         public override object Clone()
         {
-            // The copy carries the path and IsXFileType; the other base fields keep their
-            // constructor defaults.
-            M3XFileOutputData cloneData = new M3XFileOutputData();
+            // The copy carries the path, IsXFileType and the other base fields.
+            M3XFileOutputData cloneData = (M3XFileOutputData)this.MemberwiseClone();
 
             cloneData.OutputFilePathName = this.OutputFilePathName;
             cloneData.isXFileType = isXFileType;
