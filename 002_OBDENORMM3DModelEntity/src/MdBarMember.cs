@@ -70,9 +70,9 @@ namespace OBDENOR.MM3D.Model.Entity
 
 
         /// <summary>
-        /// Compares key, names and properties in order. For the figure, two nulls count as equal
-        /// and exactly one null makes the members unequal. Attachments are compared exactly and in
-        /// order. Delta reaches only the figure's points.
+        /// Compares key, names and properties in order. For the figure and each end, two nulls
+        /// count as equal and exactly one null makes the members unequal. Attachments are compared
+        /// exactly and in order. Delta reaches only the figure's points.
         /// </summary>
         public bool ValueEquals(MdBarMember data, double delta)
         {
@@ -108,6 +108,22 @@ namespace OBDENOR.MM3D.Model.Entity
             else if (this.BaseFigure != null || data.BaseFigure != null)
                 return false;
 
+            if (this.BeginningFigure != null && data.BeginningFigure != null)
+            {
+                if (!this.BeginningFigure.ValueEquals(data.BeginningFigure, delta))
+                    return false;
+            }
+            else if (this.BeginningFigure != null || data.BeginningFigure != null)
+                return false;
+
+            if (this.EndingFigure != null && data.EndingFigure != null)
+            {
+                if (!this.EndingFigure.ValueEquals(data.EndingFigure, delta))
+                    return false;
+            }
+            else if (this.EndingFigure != null || data.EndingFigure != null)
+                return false;
+
 
             int attCount = this.Attachs.Count;
             if (!attCount.Equals(data.Attachs.Count))
@@ -125,8 +141,8 @@ namespace OBDENOR.MM3D.Model.Entity
         }
 
         /// <summary>
-        /// Properties, the figure when present, and attachments are each cloned into the new
-        /// member.
+        /// Properties, the figure and the ends when present, and attachments are each cloned into
+        /// the new member.
         /// </summary>
         public object Clone()
         {
@@ -137,6 +153,12 @@ namespace OBDENOR.MM3D.Model.Entity
 
             if (BaseFigure != null)
                 member.BaseFigure = (MdBarBaseFigure)this.BaseFigure.Clone();
+
+            if (BeginningFigure != null)
+                member.BeginningFigure = (MdBarEdgeType)this.BeginningFigure.Clone();
+
+            if (EndingFigure != null)
+                member.EndingFigure = (MdBarEdgeType)this.EndingFigure.Clone();
 
             foreach (MdAttach attach in this.Attachs)
                 member.Attachs.Add((MdAttach)attach.Clone());
