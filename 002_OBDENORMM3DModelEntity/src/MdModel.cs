@@ -239,6 +239,7 @@ namespace OBDENOR.MM3D.Model.Entity
             // The info objects are cloned only when present, so a null stays null in the copy.
             if (ModelInfo!=null)result.ModelInfo = (MdModelInfo)this.ModelInfo.Clone();
             if (JobInfo!=null)result.JobInfo = (MdJobInfo)this.JobInfo.Clone();
+            result.NotTreePropertyNames.AddRange(this.NotTreePropertyNames);
             foreach (MdMember member in this.Members) result.Members.Add((MdMember)member.Clone());
             // Route lines are deep-copied, one clone per entry.
             foreach (MdRouteLine routeLine in this.RouteLines) result.RouteLines.Add((MdRouteLine)routeLine.Clone());
