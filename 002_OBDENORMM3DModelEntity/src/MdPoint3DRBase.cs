@@ -90,6 +90,9 @@ namespace OBDENOR.MM3D.Model.Entity
             if (!(data != null))
                 return false;
 
+            if (Math.Abs(this.coordR - data.R) > delta)
+                return false;
+
             return CoordEquals(data, delta);
         }
 
