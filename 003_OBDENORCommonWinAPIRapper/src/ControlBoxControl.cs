@@ -12,21 +12,21 @@ namespace OBDENOR.Common.WinAPIRapper
 		/// Windows メニューの情報を取得するメソッド
 		/// </summary>
 		/// <remarks>user32.dll 内で定義されているメソッド</remarks>
-		[DllImport("user32.dll", CharSet=CharSet.Ansi, CallingConvention=CallingConvention.Cdecl)]
+		[DllImport("user32.dll", CharSet=CharSet.Ansi, CallingConvention=CallingConvention.StdCall)]
 		private static extern int GetSystemMenu(int hwnd, int bRevert);
 
 		/// <summary>
 		/// Windows メニューのアイテムを削除するメソッド
 		/// </summary>
 		/// <remarks>user32.dll 内で定義されているメソッド</remarks>
-		[DllImport("user32.dll", CharSet=CharSet.Ansi, CallingConvention=CallingConvention.Cdecl)]
+		[DllImport("user32.dll", CharSet=CharSet.Ansi, CallingConvention=CallingConvention.StdCall)]
 		private static extern int DeleteMenu(int hMenu, int nPosition, int wFlags);
 
 		/// <summary>
 		/// メニューを描画するメソッド
 		/// </summary>
 		/// <remarks>user32.dll 内で定義されているメソッド</remarks>
-		[DllImport("user32.dll", CharSet=CharSet.Ansi, CallingConvention=CallingConvention.Cdecl)]
+		[DllImport("user32.dll", CharSet=CharSet.Ansi, CallingConvention=CallingConvention.StdCall)]
 		private static extern int DrawMenuBar(int hwnd);
 
 		#region 定数
