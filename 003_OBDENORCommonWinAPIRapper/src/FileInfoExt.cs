@@ -66,6 +66,13 @@ namespace OBDENOR.Common.WinAPIRapper
 				ShellFileInfoFlags flags);	//取得するファイル情報を指定するフラグ
 
 		/// <summary>
+		/// アイコンのハンドルを破棄します。
+		/// </summary>
+		/// <remarks>User32.dll 内で定義されているメソッド</remarks>
+		[DllImport("User32.dll")]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
+		/// <summary>
 		/// Shared static state: resources are loaded once and shfi is reused by every call, so
 		/// concurrent calls can overwrite each other's results.
 		/// </summary>
@@ -106,9 +113,11 @@ namespace OBDENOR.Common.WinAPIRapper
 			// would then get an empty handle.
 			SHGetFileInfo(filePathName, 0, out shfi, Marshal.SizeOf(typeof(SHFILEINFO)), flags);
 
-			// The icon wraps the handle without owning it, so the native icon is not released when
-			// the Icon is disposed.
-			return Icon.FromHandle(shfi.hIcon);
+			// The icon is copied into one that owns its handle, and the native icon from the shell
+			// is released.
+			Icon icon = (Icon)Icon.FromHandle(shfi.hIcon).Clone();
+			DestroyIcon(shfi.hIcon);
+			return icon;
 		}
 
 		/// <summary>
@@ -122,7 +131,9 @@ namespace OBDENOR.Common.WinAPIRapper
 
 			SHGetFileInfo(filePathName, 0, out shfi, Marshal.SizeOf(typeof(SHFILEINFO)), flags);
 
-			return Icon.FromHandle(shfi.hIcon);
+			Icon icon = (Icon)Icon.FromHandle(shfi.hIcon).Clone();
+			DestroyIcon(shfi.hIcon);
+			return icon;
 		}
 
 		/// <summary>
