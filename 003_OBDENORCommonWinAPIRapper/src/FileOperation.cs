@@ -118,7 +118,7 @@ namespace OBDENOR.Common.WinAPIRapper
 			shfo.hwnd = owner.Handle;
 			shfo.wFunc = FOFunc.FO_COPY;
 			shfo.pFrom = ConnectFilePathNames(filePathNames);
-			shfo.pTo = toDirPathName;
+			shfo.pTo = ConnectFilePathNames(new string[] {toDirPathName});
 			// FOF_ALLOWUNDO keeps the operation undoable and sends deleted files to the Recycle
 			// Bin.
 			shfo.fFlags = FOFlags.FOF_ALLOWUNDO;
@@ -143,7 +143,7 @@ namespace OBDENOR.Common.WinAPIRapper
 			shfo.hwnd = owner.Handle;
 			shfo.wFunc = FOFunc.FO_COPY;
 			shfo.pFrom = ConnectFilePathNames(new string[] {filePathName});
-			shfo.pTo = toFilePathName;
+			shfo.pTo = ConnectFilePathNames(new string[] {toFilePathName});
 			shfo.fFlags = FOFlags.FOF_ALLOWUNDO;
 			shfo.fAnyOperationsAborted = false;
 			shfo.hNameMappings = IntPtr.Zero;
@@ -164,7 +164,7 @@ namespace OBDENOR.Common.WinAPIRapper
 			shfo.hwnd = owner.Handle;
 			shfo.wFunc = FOFunc.FO_MOVE;
 			shfo.pFrom = ConnectFilePathNames(filePathNames);
-			shfo.pTo = toDirPathName;
+			shfo.pTo = ConnectFilePathNames(new string[] {toDirPathName});
 			shfo.fFlags = FOFlags.FOF_ALLOWUNDO;
 			shfo.fAnyOperationsAborted = false;
 			shfo.hNameMappings = IntPtr.Zero;
@@ -205,7 +205,7 @@ namespace OBDENOR.Common.WinAPIRapper
 			shfo.hwnd = owner.Handle;
 			shfo.wFunc = FOFunc.FO_RENAME;
 			shfo.pFrom = ConnectFilePathNames(new string[] {filePathName});
-			shfo.pTo = toFilePathName;
+			shfo.pTo = ConnectFilePathNames(new string[] {toFilePathName});
 			shfo.fFlags = 0;
 			shfo.fAnyOperationsAborted = false;
 			shfo.hNameMappings = IntPtr.Zero;
