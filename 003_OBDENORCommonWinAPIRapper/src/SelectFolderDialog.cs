@@ -30,28 +30,28 @@ namespace OBDENOR.Common.WinAPIRapper
             public int iImage;
         };
 
-        [DllImport( "shell32.dll", EntryPoint = "SHBrowseForFolder", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        [DllImport( "shell32.dll", EntryPoint = "SHBrowseForFolder", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
         extern static int SHBrowseForFolder( ref BrowseInfo lpBrowseInfo );
 
-        [DllImport( "shell32.dll", EntryPoint = "SHGetPathFromIDList", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        [DllImport( "shell32.dll", EntryPoint = "SHGetPathFromIDList", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
         extern static int SHGetPathFromIDList( int pidl, StringBuilder pszPath );
 
         /// <summary>
         /// Imported by ordinal 28, so the export is looked up by number and not by name.
         /// </summary>
-        [DllImport( "shell32.dll", EntryPoint = "#28", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        [DllImport( "shell32.dll", EntryPoint = "#28", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
         extern static int SHGetIDListFromPath( ref byte path, ref int pidl, ref int attr );
 
-        [DllImport( "ole32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        [DllImport( "ole32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
         extern static void CoTaskMemFree( int pv );
 
-        [DllImport( "user32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        [DllImport( "user32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
         extern static int SendMessage( int hwnd, int wMsg, int wParam, int lParam );
 
-        [DllImport( "kernel32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        [DllImport( "kernel32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
         extern static int LocalAlloc( int uFlags, int uBytes );
 
-        [DllImport( "kernel32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl )]
+        [DllImport( "kernel32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
         extern static int LocalFree( int hMem );
 
         #endregion
