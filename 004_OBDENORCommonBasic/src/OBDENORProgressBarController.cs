@@ -186,9 +186,10 @@ namespace OBDENOR.Common.Basic
             // 現在の値から最長値まで更新通知を送る
             for (int i = CurrentValue; i <= MaximumLength; i++)
             {
-                // This sends MaximumLength-CurrentValue+1 notifications but never changes
-                // CurrentValue, so IsEnd stays false unless the listeners change it. For example,
+                // This sends MaximumLength-CurrentValue+1 notifications and advances
+                // CurrentValue to each value in turn, ending at MaximumLength. For example,
                 // 40 and 100 give 61 calls.
+                CurrentValue = i;
                 UpdateProgress();
             }
         }
