@@ -1310,9 +1310,9 @@ namespace OBDENOR.Common.Mathematics {
 			OBDENORCoord2D coord2 = new OBDENORCoord2D(lineCenterX, lineLineY2);
 
 			int crssCount = 2;
-			// x beyond r1 by more than delta means the circles are apart, so there is no common
-			// point.
-			if (lineCenterX > radius1 + delta)	{
+			// x beyond r1 by more than delta means the circles are apart, and x below -r1 by more
+			// than delta means one lies inside the other, so there is no common point.
+			if (lineCenterX > radius1 + delta || lineCenterX < -radius1 - delta)	{
 				return new OBDENORCoord2D[0];
 			}
 
@@ -2493,6 +2493,14 @@ namespace OBDENOR.Common.Mathematics {
 
 			//余りの2進数の整数変換
 			int returnSecond = System.Convert.ToInt32(nokori);
+			if (returnSecond >= 60)	{
+				returnSecond -= 60;
+				returnMinute++;
+				if (returnMinute >= 60)	{
+					returnMinute -= 60;
+					returnDegree++;
+				}
+			}
 
 			//-----　情報の返却　-----
 			return new JTSDMS(returnDegree * sign, returnMinute * sign, returnSecond * sign);
@@ -2540,6 +2548,14 @@ namespace OBDENOR.Common.Mathematics {
 
 			//余りの2進数の整数変換
 			int returnSecond = System.Convert.ToInt32(nokori);
+			if (returnSecond >= 60)	{
+				returnSecond -= 60;
+				returnMinute++;
+				if (returnMinute >= 60)	{
+					returnMinute -= 60;
+					returnDegree++;
+				}
+			}
 
 			//-----　情報の返却　-----
 			return new JTSDMS(returnDegree * sign, returnMinute * sign, returnSecond * sign);
