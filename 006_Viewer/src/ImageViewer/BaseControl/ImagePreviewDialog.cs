@@ -203,13 +203,14 @@ namespace ImageViewer.BaseControl
             //プリンタの設定画面を表示する
             if (this.printerDlg.ShowDialog(this) == DialogResult.OK)
             {
-                // The chosen printer settings replace those of the document, and their page
-                // settings are then written back to FMPageSettings so that later dialogs start
-                // from them.
+                // The chosen printer settings replace those of the document, while the document's
+                // page settings are kept and then written back to FMPageSettings so that later
+                // dialogs start from them.
+                PageSettings pSet = this.Document.DefaultPageSettings;
                 this.Document.PrinterSettings = printerDlg.PrinterSettings;
+                this.Document.DefaultPageSettings = pSet;
 
                 //プリンタ/給紙/印刷設定をプロパティに反映させる
-                PageSettings pSet = this.Document.PrinterSettings.DefaultPageSettings;
                 FMPageSettings.CurPaperSize = pSet.PaperSize;
                 FMPageSettings.CurPaperSource = pSet.PaperSource;
                 FMPageSettings.Landscape = pSet.Landscape;
