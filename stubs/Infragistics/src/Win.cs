@@ -108,7 +108,7 @@ namespace Infragistics.Win
 
         public ValueList ValueList { get; }
 
-        internal int Count { get { return items.Count; } }
+        public int Count { get { return items.Count; } }
 
         public ValueListItem this[int index] { get { return items[index]; } }
 

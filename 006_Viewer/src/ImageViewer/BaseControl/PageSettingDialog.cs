@@ -93,12 +93,14 @@ namespace ImageViewer.BaseControl
 
             // Paper size is matched by its display name, since the PaperSize in the settings and
             // the one built for this combo are separate objects; FindString returns -1 when the
-            // name is absent, and indexing Items with -1 would then throw.
+            // name is absent, and the first item, if any, is then selected instead.
             int findIndex = this.PaperSizeCombo.Items.ValueList.FindString(FMPageSettings.CurPaperSize.PaperName,-1);
-            this.PaperSizeCombo.SelectedItem = this.PaperSizeCombo.Items[findIndex];
+            if (findIndex < 0 && this.PaperSizeCombo.Items.Count > 0) findIndex = 0;
+            if (findIndex >= 0) this.PaperSizeCombo.SelectedItem = this.PaperSizeCombo.Items[findIndex];
             // Paper source is matched by SourceName for the same reason as paper size.
             findIndex = this.PaperSourceCombo.Items.ValueList.FindString(FMPageSettings.CurPaperSource.SourceName,-1);
-            this.PaperSourceCombo.SelectedItem = this.PaperSourceCombo.Items[findIndex];
+            if (findIndex < 0 && this.PaperSourceCombo.Items.Count > 0) findIndex = 0;
+            if (findIndex >= 0) this.PaperSourceCombo.SelectedItem = this.PaperSourceCombo.Items[findIndex];
             this.PaperDirectionOp.Value = FMPageSettings.Landscape;
 
             this.MargineLeftEditor.Value = FMPageSettings.MargineLeft;
