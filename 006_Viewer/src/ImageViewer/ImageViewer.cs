@@ -988,7 +988,10 @@ namespace ImageViewer
 
 			// ピクチャボックスの画面サイズぶんのビットマップを作成する
 			Bitmap bmp = new Bitmap(PreviewPictureBox.Width, PreviewPictureBox.Height);
+			Image oldImage = PreviewPictureBox.Image;
 			PreviewPictureBox.Image = bmp;
+			if (oldImage != null)
+				oldImage.Dispose();
 
 			// ビットマップを元に、Graphics ビットマップを作成する
 			Grph = Graphics.FromImage(PreviewPictureBox.Image);
