@@ -18,7 +18,7 @@ namespace ImageViewer
         /// </summary>
         private const uint WM_SETREDRAW = 11u;
         [DllImport("user32", EntryPoint = "SendMessage")]
-        private static extern int SendMessage(IntPtr hWnd, uint Msg, long wParam, long lParam);
+        private static extern int SendMessage(IntPtr hWnd, uint Msg, IntPtr wParam, IntPtr lParam);
 
         /// <summary>
         /// フィックスコントロールの再描画を禁止.
@@ -28,7 +28,7 @@ namespace ImageViewer
         {
             // Must be paired with EnabledRefresh. That method reverses these steps in the opposite
             // order and forces a Refresh, because nothing is painted while redraw is off.
-            SendMessage(control.Handle, WM_SETREDRAW, 0L, 0L);
+            SendMessage(control.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
             control.Enabled = false;
         }
 
@@ -39,7 +39,7 @@ namespace ImageViewer
         public static void EnabledRefresh(Control control)
         {
             control.Enabled = true;
-            SendMessage(control.Handle, WM_SETREDRAW, 1L, 0L);
+            SendMessage(control.Handle, WM_SETREDRAW, new IntPtr(1), IntPtr.Zero);
             control.Refresh();
         }
 
@@ -213,8 +213,11 @@ namespace ImageViewer
         public static Image LoadImage(string imagePath)
         {
             FileStream fs = new FileStream(imagePath, FileMode.Open, FileAccess.Read);
-            Image img = Image.FromStream(fs);
+            MemoryStream ms = new MemoryStream();
+            fs.CopyTo(ms);
             fs.Close();
+            ms.Position = 0;
+            Image img = Image.FromStream(ms);
             return img;
         }
 
