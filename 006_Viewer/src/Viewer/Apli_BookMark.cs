@@ -716,6 +716,12 @@ namespace Viewer
                 return;
             }
 
+            clReader.MoveToElement();
+            if (clReader.IsEmptyElement)
+            {
+                return;
+            }
+
             // This reads until the closing Data tag, so every section of this bookmark is consumed
             // here. The outer loop in Load then resumes at the next bookmark.
             while (clReader.Read())
@@ -980,6 +986,10 @@ namespace Viewer
             VVL_LONGs clShows = new VVL_LONGs();
             VVL_LONGs clMats = new VVL_LONGs();
             VVL_LONGs clCols = new VVL_LONGs();
+            if (clReader.IsEmptyElement)
+            {
+                return false;
+            }
             // This reads until the closing Show tag so that all Item children are gathered before
             // SetEditData is called once.
             while (clReader.Read())
@@ -1268,10 +1278,10 @@ namespace Viewer
                             break;
                         case KeyDataMeasureParam.picklist:
                             {
-                                // Int32.Parse throws on a malformed or empty entry. That exception
+                                // Int32.Parse throws on a malformed entry. That exception
                                 // is not caught here and propagates to Load's catch, which aborts
                                 // the whole load instead of logging a per-section error.
-                                string[] sValues = clReader.Value.Split(',');
+                                string[] sValues = clReader.Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                 foreach (string value in sValues)
                                 {
                                     clPickIds.Add(Int32.Parse(value));
@@ -1347,7 +1357,7 @@ namespace Viewer
                                 // Distances are a comma-joined list of numbers. Double.Parse
                                 // throws on a bad entry, and that exception aborts the whole load
                                 // through Load's catch.
-                                string[] sValues = clReader.Value.Split(',');
+                                string[] sValues = clReader.Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                 foreach (string value in sValues)
                                 {
                                     clDists.Add(Double.Parse(value));
@@ -1391,8 +1401,14 @@ namespace Viewer
         private static bool ReadData_Body_Data_Memo(XmlTextReader clReader, int iEntyId)
         {
             int iResult = -1;
-            // Only the first text node is used. A Memo element without text returns false, which
+            // Only the first text node is used. An empty memo is saved as an empty element and is
+            // read back as an empty memo; any other Memo element without text returns false, which
             // Load reports as an error.
+            if (clReader.IsEmptyElement)
+            {
+                iResult = Apli_LogData.ModMemoData(iEntyId, new VVL_AnsiString());
+                return iResult == (int)e_Result.Success;
+            }
             while (clReader.Read())
             {
                 // 「メモ情報」の終了で終了
