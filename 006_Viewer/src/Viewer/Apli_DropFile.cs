@@ -67,6 +67,9 @@ namespace Viewer
 				if ( res != 0 ) {
 					MessageBox.Show( "ファイルの読込みに失敗しました。", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Error );
 					FormControl_MainFrame.SetStatusText("ファイルの読込みに失敗しました。");
+				} else {
+					FormControl_MainFrame.SetStatusText("アニメーション実行完了。");
+					FormControl_Layer.Form_ResetTree();
 				}
 
 
