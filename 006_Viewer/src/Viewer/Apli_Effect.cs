@@ -98,9 +98,9 @@ namespace Viewer
                 if (iAlpha > 255)
                     iAlpha = 255;
 
-                // Scale runs from 0 to 0.5. The offset is half the scaled size, so the sprite
+                // Scale runs from 1.0 to 1.5. The offset is half the scaled size, so the sprite
                 // stays centred on (iX, iY).
-                dCnt = i * 0.5 / iCnt;
+                dCnt = 1.0 + i * 0.5 / iCnt;
 
                 pt.x = iX - dWidth * dCnt * 0.5;
                 pt.y = iY - dHeight * dCnt * 0.5;
