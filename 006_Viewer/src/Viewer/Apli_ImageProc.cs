@@ -271,10 +271,11 @@ namespace Viewer
                 {
                     throw new System.Exception();
                 }
-                // This early return happens after LockBits, so clBitmap stays locked when the mask
-                // file does not exist.
+                // This early return happens after LockBits, so clBitmap is unlocked first when the
+                // mask file does not exist.
                 if (File.Exists(sMaskPath) == false)
                 {
+                    clBitmap.UnlockBits(clData);
                     return;
                 }
                 BitmapData clData2 = null;
