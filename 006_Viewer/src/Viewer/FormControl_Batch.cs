@@ -800,10 +800,10 @@ namespace Viewer
                         {
                             Col =cDialog.Color;
                             // The data is the part path followed by R,G,B in decimal. If the
-                            // colour dialog is cancelled, sData stays "" but the command is still
-                            // emitted with an empty data part.
+                            // colour dialog is cancelled, no command is emitted.
                             sData = string.Format("{0},{1},{2},{3}",FormControl_Layer.GetSelectedNodePath(),Col.R,Col.G,Col.B);
                         }
+                        else return;
                     }
                     break;
                 case "RESET_COLOR":
