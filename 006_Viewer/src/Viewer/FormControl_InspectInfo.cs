@@ -292,6 +292,7 @@ namespace Viewer
             // the box clears instead of showing the previous photo.
             Bitmap bmp = new Bitmap(tSz.Width, tSz.Height);
 
+            Image oldImage = currentImage;
             currentImage = null;
             currentImagePath = string.Empty;
 
@@ -320,6 +321,14 @@ namespace Viewer
 
             //画像の設定
             sx_clForm.InspectPictureBox.Image = currentImage;
+            if (oldImage != null)
+            {
+                oldImage.Dispose();
+            }
+            if (!ReferenceEquals(currentImage, bmp))
+            {
+                bmp.Dispose();
+            }
 
             //画像サイズに合わせて表示を調整する
             InspectPictureBox_SizeChanged();
