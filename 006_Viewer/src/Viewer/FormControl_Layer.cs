@@ -634,6 +634,8 @@ namespace Viewer {
 						vOutTexts.Add( sOutText.sString );
 					}
 					else if( iType == 1 ) {
+						sName_For_3D = "";
+						sName_For_Window = "";
 						clNode = clCarrent.Parent;
 						sTexts = clCarrent.Text;
 						if( clNode != null ) {
@@ -838,7 +840,8 @@ namespace Viewer {
 				}
 			}
 
-			// Walks siblings from pTopItem and stops on reaching pNext or running out of siblings.
+			// Walks pTopItem and its descendants in tree order and stops on reaching pNext or the
+			// end of the tree.
 			for( pItem = pTopItem; pItem != null; ) {
 				if( !bModel ) {
 					FormControl_Layer_Form_ModTreeImage2( pItem, iShow, iClear );
@@ -846,9 +849,15 @@ namespace Viewer {
 				else {
 					FormControl_Layer_Form_ModTreeImage_Model2( pItem, iShow, iClear );
 				}
-				pItem = pItem.NextNode;
+				pItem = GetNextInTreeOrder( pItem );
 				if( pNext == pItem ) break;
 			}
+		}
+
+		private static TreeNode GetNextInTreeOrder( TreeNode clNode ) {
+			if( clNode.FirstNode != null ) return clNode.FirstNode;
+			while( clNode != null && clNode.NextNode == null ) clNode = clNode.Parent;
+			return clNode == null ? null : clNode.NextNode;
 		}
 
 		/// <summary>
@@ -895,7 +904,7 @@ namespace Viewer {
 					return;
 				}
 				else if( pItem.ImageIndex == i4th ) {
-					pItem.ImageIndex = i3rd;
+					pItem.ImageIndex = i2nd;
 					pItem.SelectedImageIndex = pItem.ImageIndex;
 					return;
 				}
