@@ -108,6 +108,8 @@ namespace Viewer
                 if (strLine.IndexOf("リンク") >= 0)
                 {
                     System.Globalization.StringInfo strInfo = new System.Globalization.StringInfo( strLine);
+                    // An empty link path has no text to mark.
+                    if (strLine.IndexOf("=") + 1 >= strInfo.LengthInTextElements) continue;
                     //パス文字列取得
                     strLinkPath = strInfo.SubstringByTextElements(strLine.IndexOf("=") + 1);
                     //スタイル変更箇所を検索
@@ -139,11 +141,15 @@ namespace Viewer
             iSelectedIndex = Apli_Manager.GetSelectedRow_FromTextBox(sx_clForm.richTextBox_Memo.SelectionStart
                                                                             , sx_clForm.richTextBox_Memo.Text);
             //選択行の文字列を取得
-            strLine = sx_clForm.richTextBox_Memo.Lines[iSelectedIndex - 1];
+            string[] strLines = sx_clForm.richTextBox_Memo.Lines;
+            if (iSelectedIndex > strLines.Length) return;
+            strLine = strLines[iSelectedIndex - 1];
 
             if (strLine.IndexOf("リンク") >= 0)
             {
                 System.Globalization.StringInfo strInfo = new System.Globalization.StringInfo(strLine);
+                // An empty link path opens nothing.
+                if (strLine.IndexOf("=") + 1 >= strInfo.LengthInTextElements) return;
                 //リンクパス取得
                 strLinkPath = strInfo.SubstringByTextElements(strLine.IndexOf("=") + 1);
 
