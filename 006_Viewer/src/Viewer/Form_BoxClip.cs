@@ -79,7 +79,7 @@ namespace Viewer
 			this.hScrollBar_z2.Anchor = ((System.Windows.Forms.AnchorStyles) (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
 			this.hScrollBar_z2.LargeChange = 1;
-			this.hScrollBar_z2.Location = new System.Drawing.Point(3, 95);
+			this.hScrollBar_z2.Location = new System.Drawing.Point(3, 141);
 			this.hScrollBar_z2.Name = "hScrollBar_z2";
 			this.hScrollBar_z2.Size = new System.Drawing.Size(344, 17);
 			this.hScrollBar_z2.TabIndex = 2;
@@ -92,7 +92,7 @@ namespace Viewer
 			this.hScrollBar_y1.Anchor = ((System.Windows.Forms.AnchorStyles) (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
 			this.hScrollBar_y1.LargeChange = 1;
-			this.hScrollBar_y1.Location = new System.Drawing.Point(3, 124);
+			this.hScrollBar_y1.Location = new System.Drawing.Point(3, 75);
 			this.hScrollBar_y1.Maximum = 1000;
 			this.hScrollBar_y1.Minimum = 1;
 			this.hScrollBar_y1.Name = "hScrollBar_y1";
@@ -106,7 +106,7 @@ namespace Viewer
 			this.hScrollBar_y2.Anchor = ((System.Windows.Forms.AnchorStyles) (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
 			this.hScrollBar_y2.LargeChange = 1;
-			this.hScrollBar_y2.Location = new System.Drawing.Point(3, 141);
+			this.hScrollBar_y2.Location = new System.Drawing.Point(3, 95);
 			this.hScrollBar_y2.Name = "hScrollBar_y2";
 			this.hScrollBar_y2.Size = new System.Drawing.Size(344, 17);
 			this.hScrollBar_y2.TabIndex = 4;
@@ -119,7 +119,7 @@ namespace Viewer
 			this.hScrollBar_z1.Anchor = ((System.Windows.Forms.AnchorStyles) (((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 				| System.Windows.Forms.AnchorStyles.Right)));
 			this.hScrollBar_z1.LargeChange = 1;
-			this.hScrollBar_z1.Location = new System.Drawing.Point(3, 75);
+			this.hScrollBar_z1.Location = new System.Drawing.Point(3, 124);
 			this.hScrollBar_z1.Maximum = 1000;
 			this.hScrollBar_z1.Minimum = 1;
 			this.hScrollBar_z1.Name = "hScrollBar_z1";
