@@ -28,9 +28,8 @@ namespace Viewer
             //システムイベント登録
             Microsoft.Win32.SystemEvents.DisplaySettingsChanged += new EventHandler(SystemEvents_DisplaySettingChanged);
             Microsoft.Win32.SystemEvents.PowerModeChanged += new Microsoft.Win32.PowerModeChangedEventHandler(SystemEvents_PowerModeChanged);
-            // SystemEvents are static, so these three handlers keep this form reachable for the
-            // life of the process. The form is never really closed (see FormClosing), so they are
-            // not removed.
+            // SystemEvents are static, so these three handlers keep this form reachable until
+            // Dispose removes them. A user close only hides the form (see FormClosing).
             Microsoft.Win32.SystemEvents.SessionSwitch += new Microsoft.Win32.SessionSwitchEventHandler(System_Events_SessionSwitch);
         }
 
@@ -52,9 +51,10 @@ namespace Viewer
         private void Form_MainView_FormClosing(object sender, FormClosingEventArgs e) {
             FormControl_MainView.Hide();
             // Cancelling the close keeps this form and its static SystemEvents handlers alive.
-            // Closing from the title bar, Alt+F4 or the owner only hides it, so later code can
+            // Closing from the title bar or Alt+F4 only hides it, so later code can
             // show it again without building it anew.
-            e.Cancel = true;
+            if (e.CloseReason == CloseReason.UserClosing)
+                e.Cancel = true;
         }
 
         #region --- メイン処理に自分の制御情報キー入力を送る ---
@@ -267,6 +267,11 @@ namespace Viewer
         protected override void Dispose(bool disposing) {
 			if (disposing && this.components != null)
                 this.components.Dispose();
+            if (disposing) {
+                Microsoft.Win32.SystemEvents.DisplaySettingsChanged -= new EventHandler(SystemEvents_DisplaySettingChanged);
+                Microsoft.Win32.SystemEvents.PowerModeChanged -= new Microsoft.Win32.PowerModeChangedEventHandler(SystemEvents_PowerModeChanged);
+                Microsoft.Win32.SystemEvents.SessionSwitch -= new Microsoft.Win32.SessionSwitchEventHandler(System_Events_SessionSwitch);
+            }
             base.Dispose(disposing);
 		}
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
