@@ -47,9 +47,14 @@ namespace Viewer
 		/// <param name="e">イベント引数</param>
 		private void Form_OutputLightViewer_FormClosing( object sender, FormClosingEventArgs e )
 		{
+			if( e.CloseReason != CloseReason.UserClosing )
+			{
+				return;
+			}
+
 			FormControl_OutputLightViewer.Hide();
 
-			// Every close request is cancelled, whatever its reason; the instance is only hidden,
+			// A close request by the user is cancelled; the instance is only hidden,
 			// so it stays reusable.
 			e.Cancel = true;
 		}
