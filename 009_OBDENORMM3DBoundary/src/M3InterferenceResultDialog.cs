@@ -396,9 +396,9 @@ namespace OBDENOR.MM3D.Boundary
 
         private void OnButtonOutputClick(object sender, EventArgs e)
         {
-            // When the path is empty, GetDirectoryName returns null, and the dialog then uses its
+            // When the path is empty, no folder is set, and the dialog then uses its
             // own default folder.
-            this.dialogResult.InitialDirectory = Path.GetDirectoryName(this.defFilePath);
+            this.dialogResult.InitialDirectory = string.IsNullOrEmpty(this.defFilePath) ? string.Empty : Path.GetDirectoryName(this.defFilePath);
             this.dialogResult.FileName = this.defFilePath;
             DialogResult res = this.dialogResult.ShowDialog((IWin32Window)this);
             if (res.Equals(DialogResult.OK))
