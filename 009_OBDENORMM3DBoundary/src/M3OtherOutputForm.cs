@@ -2588,11 +2588,11 @@ namespace OBDENOR.MM3D.Boundary
             {
                 // ウィンドウに表示
                 textStlFile.Text = stlCondition.OutputFilePathName;
-                // F1 shows one decimal place, so a saved value such as 0.125 is displayed as 0.1
-                // and is read back as 0.1 on the next update.
-                textStlScale.Text = stlCondition.StlScale.ToString("F1");
+                // Saved values are shown in full, so a value such as 0.125 is read back as 0.125
+                // on the next update.
+                textStlScale.Text = stlCondition.StlScale.ToString("0.0##############");
                 textStlType.Text = stlCondition.StlType.ToString();
-                textStlThick.Text = stlCondition.StlThick.ToString("F1");
+                textStlThick.Text = stlCondition.StlThick.ToString("0.0##############");
 
             }
 
@@ -2826,9 +2826,12 @@ namespace OBDENOR.MM3D.Boundary
                             , "26度0分0秒"
                             };
 
-            // This requires an index from 0 to 19. An index of -1 from an empty selection would
-            // fall outside the tables.
+            // This requires an index from 0 to 19. An index of -1 from an empty selection is
+            // shown as the blank entry 0.
             int ix =  comboLocationID.SelectedIndex;
+            if (ix < 0) {
+                ix = 0;
+            }
             ifc_ido.Text = yi[ix];
             ifc_keido.Text = xi[ix];
             label_locate.Text = clocate[ix];
