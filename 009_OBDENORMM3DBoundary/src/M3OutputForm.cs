@@ -273,6 +273,7 @@ namespace OBDENOR.MM3D.Boundary
             {
                 return;
             }
+            bool wasShiftEnabled = this.textBoltShift.Enabled;
             SetControlsEnable();
             // Hole output for bolts is allowed only with face output. When a line type is chosen
             // while hole is selected, the selection moves to cross-line so no disabled option
@@ -295,9 +296,12 @@ namespace OBDENOR.MM3D.Boundary
                 // When the shift box becomes disabled, the value typed so far is saved into the
                 // data before the box shows 0.0, so switching back restores it. Text that does not
                 // parse saves 0.
-                double writeValue = 0;
-                double.TryParse(this.textBoltShift.Text.Trim(), out writeValue);
-                this.inputData.DxfOutputData.BoltLineShiftLength = writeValue;
+                if (wasShiftEnabled == true)
+                {
+                    double writeValue = 0;
+                    double.TryParse(this.textBoltShift.Text.Trim(), out writeValue);
+                    this.inputData.DxfOutputData.BoltLineShiftLength = writeValue;
+                }
 
                 this.textBoltShift.Text = "0.0";
             }
@@ -313,6 +317,7 @@ namespace OBDENOR.MM3D.Boundary
             {
                 return;
             }
+            bool wasShiftEnabled = this.textBoltShift.Enabled;
             SetControlsEnable();
 
             //bolt離れ量の値表示
@@ -324,9 +329,12 @@ namespace OBDENOR.MM3D.Boundary
             {
                 // Same save-then-blank rule as for the output-type radios; choosing hole output
                 // disables the shift.
-                double writeValue = 0;
-                double.TryParse(this.textBoltShift.Text.Trim(), out writeValue);
-                this.inputData.DxfOutputData.BoltLineShiftLength = writeValue;
+                if (wasShiftEnabled == true)
+                {
+                    double writeValue = 0;
+                    double.TryParse(this.textBoltShift.Text.Trim(), out writeValue);
+                    this.inputData.DxfOutputData.BoltLineShiftLength = writeValue;
+                }
 
                 this.textBoltShift.Text = "0.0";
             }
