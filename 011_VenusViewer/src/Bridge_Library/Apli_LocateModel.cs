@@ -89,11 +89,13 @@ namespace Bridge_Library
             if (nEntyId == -1)
                 return -1;
 
-            // Null arguments skip the outputs that are not wanted. The return codes of both
-            // geometry calls are ignored, so success here only means the id was not -1.
-            VVL_GeometryData.GetPartsObj_Info(nEntyId, pPos, null, pScale, pRot, null, null, null);
+            // Null arguments skip the outputs that are not wanted. A failure of either
+            // geometry call is returned as NG.
+            if (VVL_GeometryData.GetPartsObj_Info(nEntyId, pPos, null, pScale, pRot, null, null, null) != 0)
+                return -1;
 
-            VVL_GeometryData.GetPartsObj_CurBBOX(nEntyId, pBox);
+            if (VVL_GeometryData.GetPartsObj_CurBBOX(nEntyId, pBox) != 0)
+                return -1;
 
             return 0;
         }
