@@ -88,8 +88,8 @@ namespace VenusViewer
         unsafe public int Delete(int nIndex)
         {
             // The unsigned cast makes a negative index huge, so it fails the check; an index equal
-            // to nCount still passes.
-            if (pList != null && (uint)nIndex <= (uint)pList->nCount)
+            // to nCount fails as well.
+            if (pList != null && (uint)nIndex < (uint)pList->nCount)
             {
                 Module1.dcf(pList, (uint)nIndex);
             }
