@@ -66,10 +66,9 @@ namespace OBDENOR.Common.DXF.Model
                 lineStringList.Add("AcDbBlockBegin");   // 固定値
             }
 
-            // Name (2), second name (3) and path (1) all repeat the block name; under AC1009 none
-            // are written, so BLOCK carries no name at all.
-            if (DXFCommon.GetCurrentVersion() == AutoCadVersions.AC1018)
-            {   // 2000
+            // Name (2), second name (3) and path (1) all repeat the block name and are written
+            // for every version.
+            {
                 lineStringList.Add("  2");
                 lineStringList.Add(this.blockName);
                 lineStringList.Add("  3");
