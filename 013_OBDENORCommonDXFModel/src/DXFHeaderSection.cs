@@ -134,6 +134,7 @@ namespace OBDENOR.Common.DXF.Model
 
             string line;
             string outFilePathName = "";
+            bool completed = false;
 
             try
             {
@@ -164,6 +165,7 @@ namespace OBDENOR.Common.DXF.Model
                         }
                     }
                 }
+                completed = true;
             }
             catch (Exception ex)
             {
@@ -171,9 +173,8 @@ namespace OBDENOR.Common.DXF.Model
             }
             finally
             {
-                // The temp file is copied over the original even when an exception was thrown, so
-                // a partly written temp file can replace the original.
-                if (File.Exists(outFilePathName))
+                // The temp file is copied over the original only when it was written in full.
+                if (completed && File.Exists(outFilePathName))
                 {
                     File.Copy(outFilePathName, filePathName, true);
                 }
