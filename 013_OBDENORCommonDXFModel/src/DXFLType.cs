@@ -125,14 +125,14 @@ namespace OBDENOR.Common.DXF.Model
                 totalLength += Math.Abs(dash);
             }
             lineStringList.Add(" 40");
-            lineStringList.Add(totalLength.ToString("F1"));
+            lineStringList.Add(totalLength.ToString("0.0##############"));
 
             // 各ダッシュ長を登録する
             foreach (double dashLength_Crr in this.dashLengths)
             {
                 double dash = (double)dashLength_Crr;
                 lineStringList.Add(" 49");
-                lineStringList.Add(dash.ToString("F1"));
+                lineStringList.Add(dash.ToString("0.0##############"));
                 lineStringList.Add(" 74");			// 常に0
                 lineStringList.Add("     0");
             }
