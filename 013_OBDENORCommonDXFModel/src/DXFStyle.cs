@@ -152,16 +152,15 @@ namespace OBDENOR.Common.DXF.Model {
     protected override string[] GetTargetLineStrings() {
       List<string> lineStringList = new List<string>();
       lineStringList.Add(" 40");
-      // F1 rounds to one decimal, so 2.54 is written as "2.5" and small heights such as 0.04
-      // become "0.0".
-      lineStringList.Add(this.textFixHeight.ToString("F1"));
+      // At least one decimal is written, and further decimals are kept as far as they are present.
+      lineStringList.Add(this.textFixHeight.ToString("0.0###############"));
       lineStringList.Add(" 41");
-      lineStringList.Add(this.widthRatio.ToString("F1"));
+      lineStringList.Add(this.widthRatio.ToString("0.0###############"));
       lineStringList.Add(" 42");
       // Group 42 is always written as "3.5", independent of TextFixHeight.
       lineStringList.Add("3.5");
       lineStringList.Add(" 50");
-      lineStringList.Add(this.angle.ToString("F1"));
+      lineStringList.Add(this.angle.ToString("0.0###############"));
       lineStringList.Add(" 71");
       // The generation type is cast to byte and right-aligned to six characters, e.g. 2 becomes "
       // 2".
