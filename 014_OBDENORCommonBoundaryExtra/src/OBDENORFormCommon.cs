@@ -283,11 +283,16 @@ namespace OBDENOR.Common.Boundary.Extra
       {
         if (minPos <= 0)
         {
-          textLen = maxPos - 1;
+          textLen = maxPos;
         }
         else
         {
-          textLen = minPos - 1;
+          textLen = minPos;
+        }
+
+        if (menuItem.Text[textLen - 1] == '(')
+        {
+          textLen = textLen - 1;
         }
       }
 
