@@ -844,9 +844,8 @@ namespace OBDENOR.Common.Boundary.Extra {
         if (envConfigType == null) envConfigType = typeof(EnvironmentData);
 
         this.envConfig = (EnvironmentData)this.LoadConfigData(envConfigType, envFileName);
-        // Application.Exit does not stop the constructor, so the code after this line still runs
-        // with the value returned here.
-        if (this.envConfig == null) Application.Exit();
+        // Settings that could not be read are replaced by the defaults, as for a missing file.
+        if (this.envConfig == null) this.envConfig = (EnvironmentData)Activator.CreateInstance(envConfigType);
 
         if (this.envConfig.IsShowSplash) {
           splashForm = this.CreateSplashDialog();
@@ -878,7 +877,7 @@ namespace OBDENOR.Common.Boundary.Extra {
 
       if (!this.DesignMode) {
         this.toolConfig = (AddInToolData)this.LoadConfigData(typeof(AddInToolData), toolFileName);
-        if (this.toolConfig == null) Application.Exit();
+        if (this.toolConfig == null) this.toolConfig = new AddInToolData();
 
         this.formStateConfig = (FormStateData)this.LoadConfigData(typeof(FormStateData), formStateFileName);
         if (this.formStateConfig == null) Application.Exit();
@@ -2212,13 +2211,13 @@ namespace OBDENOR.Common.Boundary.Extra {
       // ファイル内容クラスのオブジェクトを生成して、ファイルを読み込み
       Object configData = null;
       // A missing file produces a default instance. A file that cannot be read shows an error and
-      // returns null, and callers treat null as fatal.
+      // returns null, and the defaults are used in its place.
       if (File.Exists(filePathNameOfMyDocumentDir)) {
         FileStream fileStream = null;
         XmlTextReader xmlReader = null;
         try {
           // ファイルストリーム、XMLリーダーを生成
-          fileStream = new FileStream(filePathNameOfMyDocumentDir, FileMode.Open);
+          fileStream = new FileStream(filePathNameOfMyDocumentDir, FileMode.Open, FileAccess.Read);
           xmlReader = new XmlTextReader(fileStream);
           // Setting XmlResolver to null stops external entities and DTDs in the file from being
           // resolved.
@@ -2317,7 +2316,7 @@ namespace OBDENOR.Common.Boundary.Extra {
       XmlTextReader xmlReader = null;
       try {
         // ファイルストリーム、XMLリーダーを生成
-        fileStream = new FileStream(filePathName, FileMode.Open);
+        fileStream = new FileStream(filePathName, FileMode.Open, FileAccess.Read);
         xmlReader = new XmlTextReader(fileStream);
         // Same as for the config files: no external resources are resolved while the input file is
         // read.
