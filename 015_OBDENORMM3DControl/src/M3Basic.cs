@@ -436,6 +436,10 @@ namespace OBDENOR.MM3D.Control {
       if (Math.Abs(t1) > top) {
         x = p1.X;
         y = p2.Y + t2 * (p1.X - p2.X);
+        if (Math.Abs(t2) > top) {
+          x = error;
+          y = error;
+        }
       } else {
         if (Math.Abs(t2) > top) {
           x = p2.X;
