@@ -321,7 +321,7 @@ namespace OBDENOR.MM3D.Control
                     double rad1 = M3Basic.azm(start2, end3), rad2 = M3Basic.azm(end3, end4);
                     OBDENORPoint3D q1p = M3Basic.sxy(start2, rad1, len1 * 0.5);
                     OBDENORPoint3D q2p = M3Basic.trans(0.0, len1, 0.0, q1p, rad1);
-                    OBDENORPoint3D q3p = M3Basic.sxy(end3, rad2, len1 * 0.5);
+                    OBDENORPoint3D q3p = M3Basic.sxy(end3, rad2, len2 * 0.5);
                     OBDENORPoint3D q4p = M3Basic.trans(0.0, len2, 0.0, q3p, rad2);
 
                     // 垂線の交点を中心とする
@@ -645,7 +645,7 @@ namespace OBDENOR.MM3D.Control
                     double rad1 = M3Basic.azm(start2, end3), rad2 = M3Basic.azm(end3, end4);
                     OBDENORPoint3D q1p = M3Basic.sxy(start2, rad1, len1 * 0.5);
                     OBDENORPoint3D q2p = M3Basic.trans(0.0, len1, 0.0, q1p, rad1);
-                    OBDENORPoint3D q3p = M3Basic.sxy(end3, rad2, len1 * 0.5);
+                    OBDENORPoint3D q3p = M3Basic.sxy(end3, rad2, len2 * 0.5);
                     OBDENORPoint3D q4p = M3Basic.trans(0.0, len2, 0.0, q3p, rad2);
 
                     // 垂線の交点を中心とする
