@@ -402,6 +402,14 @@ namespace OBDENOR.MM3D.Control
         {
             return "#" + iSeq.ToString();
         }
+        private static double parseDmsPart(string[] parts, int index)
+        {
+            if (index >= parts.Length || parts[index].Trim().Length == 0)
+            {
+                return 0;
+            }
+            return double.Parse(parts[index].Trim());
+        }
         #endregion
 
         #region ローカル座標メンバ
@@ -606,14 +614,15 @@ namespace OBDENOR.MM3D.Control
             iMap_lonSeconds = 0;
             iMap_lonSubSeconds = 0;
             // These values are parsed only when bTrans is set and iLocate is positive. In that
-            // case the text must have at least three integer parts, or int.Parse or the index
-            // throws. Otherwise the hour stays at -999 and the rest at 0.
+            // case a missing part counts as 0, and a fraction of a second is kept in millionths.
+            // Otherwise the hour stays at -999 and the rest at 0.
             if (bTrans && iLocate > 0)
             {
-                iMap_lonHour = int.Parse(sDidoList[0]);
-                iMap_lonMinut = int.Parse(sDidoList[1]);
-                iMap_lonSeconds = int.Parse(sDidoList[2]);
-                iMap_lonSubSeconds = 0;
+                iMap_lonHour = (int)parseDmsPart(sDidoList, 0);
+                iMap_lonMinut = (int)parseDmsPart(sDidoList, 1);
+                double lonSeconds = parseDmsPart(sDidoList, 2);
+                iMap_lonSeconds = (int)lonSeconds;
+                iMap_lonSubSeconds = (int)Math.Round((lonSeconds - iMap_lonSeconds) * 1000000);
             }
             #endregion
             #region 経度
@@ -630,10 +639,11 @@ namespace OBDENOR.MM3D.Control
             iMap_latSubSeconds = 0;
             if (bTrans && iLocate > 0)
             {
-                iMap_latHour = int.Parse(sDoList[0]);
-                iMap_latMinut = int.Parse(sDoList[1]);
-                iMap_latSeconds = int.Parse(sDoList[2]);
-                iMap_latSubSeconds = 0;
+                iMap_latHour = (int)parseDmsPart(sDoList, 0);
+                iMap_latMinut = (int)parseDmsPart(sDoList, 1);
+                double latSeconds = parseDmsPart(sDoList, 2);
+                iMap_latSeconds = (int)latSeconds;
+                iMap_latSubSeconds = (int)Math.Round((latSeconds - iMap_latSeconds) * 1000000);
             }
             #endregion
             #region その他項目
