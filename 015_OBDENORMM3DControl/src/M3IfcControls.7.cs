@@ -81,8 +81,8 @@ namespace OBDENOR.MM3D.Control
 
 			member.BaseFigure.OutsideDiameter = baseFigure.OutsideDiameter;
 			// The figure is treated as a closed loop when the first element's start point and the
-			// last element's end point share a PointID. In that case the start and end shapes wrap
-			// around the closing corner, and the main loop below skips the last element.
+			// last element's end point share a PointID. In that case a start or end hook wraps
+			// around the closing corner, and the main loop below then skips the last element.
 			if(mdSP.PointID == mdMP.PointID)
 			{
 				loopFlag = true;
@@ -92,9 +92,8 @@ namespace OBDENOR.MM3D.Control
 			{
 				if(loopFlag)
 				{
-					// On a loop, a start hook is built only when the first element is a line. For
-					// other element types nothing is added here, so the point numbering starts
-					// with the main loop.
+					// On a loop, a start hook is built only when the first element is a line.
+					// Otherwise only the bar's start point is added here.
 					if(string.Compare(beginningFigure.Type,"Hook")==0 && (baseFigure.Elements[0] is MdLine || baseFigure.Elements[0] is MdLines))
 					{
 
@@ -209,6 +208,10 @@ namespace OBDENOR.MM3D.Control
 							member.BaseFigure.Elements.Add(new VnArc(++iElemLoopCnt,2,3,4));
 						}
 					}
+					else
+					{
+						member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,mdSP.X,mdSP.Y,mdSP.Z));
+					}
 				}
 				else
 				{
@@ -223,6 +226,10 @@ namespace OBDENOR.MM3D.Control
 							member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,P1.X,P1.Y,P1.Z));
 							member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,SP.X,SP.Y,SP.Z));
 							member.BaseFigure.Elements.Add(new VnLine(++iElemLoopCnt, 1, 2));
+						}
+						else
+						{
+							member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,SP.X,SP.Y,SP.Z));
 						}
 					}
 					else
@@ -247,9 +254,8 @@ namespace OBDENOR.MM3D.Control
 						P3 = new OBDENORPoint3D(0.0,0.0,0.0);
 						P4 = new OBDENORPoint3D(0.0,0.0,0.0);
 
-						// The hook points are computed only when the first element is a line.
-						// Otherwise P1 to P4 stay at the origin values set just above and are
-						// still added.
+						// The hook points are computed and added only when the first element is
+						// a line. Otherwise only the bar's start point is added.
 						if(baseFigure.Elements[0] is MdLine || baseFigure.Elements[0] is MdLines)
 						{
 							// P1 is moved from SP away from EP by ExtendLength, so the hook starts
@@ -266,20 +272,24 @@ namespace OBDENOR.MM3D.Control
 							P2 = M3Basic.daizhx(P1,EP,MP,1,C2);
 							P3 = M3Basic.daizhx(P1,EP,MP,1,C3);
 							P4 = M3Basic.daizhx(P1,EP,MP,1,C4);
+							member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,P4.X,P4.Y,P4.Z));
+							member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,P2.X,P2.Y,P2.Z));
+							member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,P3.X,P3.Y,P3.Z));
+							member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,P1.X,P1.Y,P1.Z));
+							member.BaseFigure.Elements.Add(new VnLine(++iElemLoopCnt, 1, 2));
+							member.BaseFigure.Elements.Add(new VnArc(++iElemLoopCnt,2,3,4));
+							// The straight extension piece from P1 back to SP is added only when its
+							// length is positive. It takes point id 5 and continues from P1, which is
+							// id 4.
+							if(beginningFigure.ExtendLength>0.0)
+							{
+								member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,SP.X,SP.Y,SP.Z));
+								member.BaseFigure.Elements.Add(new VnLine(++iElemLoopCnt, 4, 5));
+							}
 						}
-						member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,P4.X,P4.Y,P4.Z));
-						member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,P2.X,P2.Y,P2.Z));
-						member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,P3.X,P3.Y,P3.Z));
-						member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,P1.X,P1.Y,P1.Z));
-						member.BaseFigure.Elements.Add(new VnLine(++iElemLoopCnt, 1, 2));
-						member.BaseFigure.Elements.Add(new VnArc(++iElemLoopCnt,2,3,4));
-						// The straight extension piece from P1 back to SP is added only when its
-						// length is positive. It takes point id 5 and continues from P1, which is
-						// id 4.
-						if(beginningFigure.ExtendLength>0.0)
+						else
 						{
 							member.BaseFigure.BasePoints.Add(new VnRefPoint(++iPntLoopCnt,SP.X,SP.Y,SP.Z));
-							member.BaseFigure.Elements.Add(new VnLine(++iElemLoopCnt, 4, 5));
 						}
 					}
 				}
@@ -296,9 +306,12 @@ namespace OBDENOR.MM3D.Control
 				MdElement   me        = baseFigure.Elements[i];
 				MdElement   nextMe;
 				MdContinuousPosition mcp = getElementPosition(baseFigure.Elements[i]);
-				// The closing element of a loop is dropped here because the start and end shapes
-				// already describe that corner. An MdLines element is still processed.
-				if(loopFlag && i == itemCount-1 && !(me is MdLines))
+				// The closing element of a loop is dropped here when a start or end hook is
+				// built, because that shape already describes the corner. An MdLines element is
+				// still processed.
+				if(loopFlag && i == itemCount-1 && !(me is MdLines)
+					&& ((string.Compare(beginningFigure.Type,"Hook")==0 && (baseFigure.Elements[0] is MdLine || baseFigure.Elements[0] is MdLines))
+					|| (string.Compare(endingFigure.Type,"Hook")==0 && me is MdLine)))
 				{
 					break;
 				}
