@@ -122,6 +122,29 @@ namespace OBDENOR.MM3D.Control
             return lines.ToArray();
         }
 
+        private void GetElementEndPointIDs(MdElement element, out int startPointID, out int endPointID)
+        {
+            if (element is MdArc)
+            {
+                MdArc arc = (MdArc)element;
+                startPointID = arc.StartPointID;
+                endPointID = arc.EndPointID;
+            }
+            else if (element is MdCircle)
+            {
+                // A circle is a closed loop, so it starts and ends at the same point.
+                MdCircle circle = (MdCircle)element;
+                startPointID = circle.PointID1;
+                endPointID = circle.PointID1;
+            }
+            else
+            {
+                MdLine line = (MdLine)element;
+                startPointID = line.StartPointID;
+                endPointID = line.EndPointID;
+            }
+        }
+
         protected McMesh3D[][] CreateMeshesOfConcMember(MdConcMember member, string target)
         {
             McFace3D[] faces = this.CreateFacesOfConcMember(member);
@@ -241,13 +264,15 @@ namespace OBDENOR.MM3D.Control
                 OBDENORCoord3D lastStartCoord = new OBDENORCoord3D(0.0, 0.0, 0.0);
                 foreach (MdElement el in mesh.Elements)
                 {
-                    MdLine line = (MdLine)el;
+                    int startPointID;
+                    int endPointID;
+                    this.GetElementEndPointIDs(el, out startPointID, out endPointID);
                     McLine3D[] lines = this.CreateLinesOfElement(el, pointTable);
                     // At the start of each loop, record its first point ID and coordinate so the
                     // loop can be closed later.
                     if (continousCount == 0)
                     {
-                        lastID = line.StartPointID;
+                        lastID = startPointID;
                         McLine3D l = lines[0];
                         lastStartCoord = l.StartPoint.ToOBDENORCoord3D();
                     }
@@ -259,12 +284,12 @@ namespace OBDENOR.MM3D.Control
                         baseCoord.Add(lastStartCoord);
                         baseCoord.Add(new OBDENORCoord3D(MOVE_Value, MOVE_Value, MOVE_Value));
                         continousCount = 0;
-                        lastID = line.StartPointID;
+                        lastID = startPointID;
                         McLine3D l2 = lines[0];
                         lastStartCoord = l2.StartPoint.ToOBDENORCoord3D();
                     }
                     continousCount++;
-                    lastLineEndID = line.EndPointID;
+                    lastLineEndID = endPointID;
                     // Only start points are stored. Each segment's end is the next stored point.
                     foreach (McLine3D s in lines)
                     {
@@ -308,11 +333,13 @@ namespace OBDENOR.MM3D.Control
                 OBDENORCoord3D lastStartCoord = new OBDENORCoord3D(0.0, 0.0, 0.0);
                 foreach (MdElement el in mesh.Elements)
                 {
-                    MdLine line = (MdLine)el;
+                    int startPointID;
+                    int endPointID;
+                    this.GetElementEndPointIDs(el, out startPointID, out endPointID);
                     McLine3D[] lines = this.CreateLinesOfElement(el, pointTable);
                     if (continousCount == 0)
                     {
-                        lastID = line.StartPointID;
+                        lastID = startPointID;
                         McLine3D l = lines[0];
                         lastStartCoord = l.StartPoint.ToOBDENORCoord3D();
                     }
@@ -321,12 +348,12 @@ namespace OBDENOR.MM3D.Control
                         baseCoord.Add(lastStartCoord);
                         baseCoord.Add(new OBDENORCoord3D(MOVE_Value, MOVE_Value, MOVE_Value));
                         continousCount = 0;
-                        lastID = line.StartPointID;
+                        lastID = startPointID;
                         McLine3D l2 = lines[0];
                         lastStartCoord = l2.StartPoint.ToOBDENORCoord3D();
                     }
                     continousCount++;
-                    lastLineEndID = line.EndPointID;
+                    lastLineEndID = endPointID;
                     foreach (McLine3D s in lines)
                     {
                         baseCoord.Add(s.StartPoint.ToOBDENORCoord3D());
