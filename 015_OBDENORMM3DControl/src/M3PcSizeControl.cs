@@ -507,7 +507,7 @@ namespace OBDENOR.MM3D.Control
 
                                     // Each merged bar adds one per-bar weight, increases the count
                                     // by one, and adds its volume.
-                                    memberBar1.Weight = memberBar1.Weight + memberBar1.Length * 0.001*memberBar1.Unit;
+                                    memberBar1.Weight = memberBar1.Weight + memberBar2.Length * 0.001*memberBar2.Unit;
                                     memberBar1.Volume = memberBar2.Volume + memberBar1.Volume;
                                     memberBar1.NBar = memberBar1.NBar + 1;
                                 }
@@ -541,7 +541,7 @@ namespace OBDENOR.MM3D.Control
                                 {
                                     bAdd[j] = false;
 
-                                    memberBar1.Weight = memberBar1.Weight + memberBar1.Length * 0.001 * memberBar1.Unit;
+                                    memberBar1.Weight = memberBar1.Weight + memberBar2.Length * 0.001 * memberBar2.Unit;
                                     memberBar1.Volume = memberBar2.Volume + memberBar1.Volume;
                                     memberBar1.NBar = memberBar1.NBar + 1;
                                 }
