@@ -1313,8 +1313,8 @@ namespace OBDENOR.MM3D.Control
                         PPoint2 = new OBDENORPoint3D(0, 0, 0);
                         PPoint3 = new OBDENORPoint3D(0, 0, 0);
                         PHookUpPoint = new OBDENORPoint3D(0, 0, 0);
-                        // When the first element is an arc or circle, PPoint1 to PPoint3 and the
-                        // hook-up point stay at the origin, yet they are still written below.
+                        // The hook is written only when the first element is a line. Otherwise
+                        // the bar starts at its first point.
                         if (baseFigure.Elements[0] is MdLine || baseFigure.Elements[0] is MdLines)
                         {
                             PPoint1 = IxvaBex.GetOnLinePoint(PstartPoint,
@@ -1329,37 +1329,42 @@ namespace OBDENOR.MM3D.Control
                             PPoint2 = M3Basic.daizhx(PPoint1, PendPoint, PPoint, 1, PHookEndPoint);
                             PPoint3 = M3Basic.daizhx(PPoint1, PendPoint, PPoint, 1, PHookStartPoint);
                             PHookUpPoint = M3Basic.daizhx(PPoint1, PendPoint, PPoint, 1, PHookCenPoint);
-                        }
-                        member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
-                                                                           PHookUpPoint.X,
-                                                                           PHookUpPoint.Y,
-                                                                           PHookUpPoint.Z));
-                        member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
-                                                                           PPoint2.X,
-                                                                           PPoint2.Y,
-                                                                           PPoint2.Z));
-                        member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
-                                                                           PPoint3.X,
-                                                                           PPoint3.Y,
-                                                                           PPoint3.Z));
-                        member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
-                                                                           PPoint1.X,
-                                                                           PPoint1.Y,
-                                                                           PPoint1.Z));
-                        member.BaseFigure.Elements.Add(new VnLine(++elementID, 1, 2));
-                        member.BaseFigure.Elements.Add(new VnArc(++elementID, 2, 3, 4));
-                        // Only with an extension is the original start added as point 5. Otherwise
-                        // point 4 (PPoint1) is the last point, and the element loop continues from
-                        // it.
-                        if (beginningFigure.ExtendLength > 0)
-                        {
                             member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
-                                                                            PstartPoint.X,
-                                                                            PstartPoint.Y,
-                                                                            PstartPoint.Z));
-                            member.BaseFigure.Elements.Add(new VnLine(++elementID, 4, 5));
+                                                                               PHookUpPoint.X,
+                                                                               PHookUpPoint.Y,
+                                                                               PHookUpPoint.Z));
+                            member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
+                                                                               PPoint2.X,
+                                                                               PPoint2.Y,
+                                                                               PPoint2.Z));
+                            member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
+                                                                               PPoint3.X,
+                                                                               PPoint3.Y,
+                                                                               PPoint3.Z));
+                            member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
+                                                                               PPoint1.X,
+                                                                               PPoint1.Y,
+                                                                               PPoint1.Z));
+                            member.BaseFigure.Elements.Add(new VnLine(++elementID, 1, 2));
+                            member.BaseFigure.Elements.Add(new VnArc(++elementID, 2, 3, 4));
+                            // Only with an extension is the original start added as point 5. Otherwise
+                            // point 4 (PPoint1) is the last point, and the element loop continues from
+                            // it.
+                            if (beginningFigure.ExtendLength > 0)
+                            {
+                                member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
+                                                                                PstartPoint.X,
+                                                                                PstartPoint.Y,
+                                                                                PstartPoint.Z));
+                                member.BaseFigure.Elements.Add(new VnLine(++elementID, 4, 5));
+                            }
                         }
                     }
+                }
+                // A start shape that adds no point leaves the bar to start at its first point.
+                if (pointID == 0)
+                {
+                    member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID, startPoint.X, startPoint.Y, startPoint.Z));
                 }
             }
             else
@@ -1936,39 +1941,44 @@ namespace OBDENOR.MM3D.Control
                             PPoint2 = M3Basic.daizhx(PPoint1, PendPoint, PPoint, 1, PHookEndPoint);
                             PPoint3 = M3Basic.daizhx(PPoint1, PendPoint, PPoint, 1, PHookStartPoint);
                             PHookUpPoint = M3Basic.daizhx(PPoint1, PendPoint, PPoint, 1, PHookCenPoint);
-                        }
-                        member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
-                                                                           PHookUpPoint.X,
-                                                                           PHookUpPoint.Y,
-                                                                           PHookUpPoint.Z));
-                        member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
-                                                                           PPoint2.X,
-                                                                           PPoint2.Y,
-                                                                           PPoint2.Z));
-                        member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
-                                                                           PPoint3.X,
-                                                                           PPoint3.Y,
-                                                                           PPoint3.Z));
-                        member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
-                                                                           PPoint1.X,
-                                                                           PPoint1.Y,
-                                                                           PPoint1.Z));
-                        member.BaseFigure.Elements.Add(new VnInLine(++elementID, 1, 2, ElementPositon));
-                        int tmpPosition = ElementPositon;
-                        // The hook arc's position is raised to the first element's position when
-                        // it is lower. The hook's straight parts keep the figure's own position.
-                        if (tmpPosition < startElementPositon) tmpPosition = startElementPositon;
-                        member.BaseFigure.Elements.Add(new VnInArc(++elementID, 2, 3, 4, tmpPosition));
-                        if (beginningFigure.ExtendLength > 0)
-                        {
                             member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
-                                                                            PstartPoint.X,
-                                                                            PstartPoint.Y,
-                                                                            PstartPoint.Z));
-                            // Point 5 exists only when there is an extension, as in addWireBase.
-                            member.BaseFigure.Elements.Add(new VnInLine(++elementID, 4, 5, ElementPositon));
+                                                                               PHookUpPoint.X,
+                                                                               PHookUpPoint.Y,
+                                                                               PHookUpPoint.Z));
+                            member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
+                                                                               PPoint2.X,
+                                                                               PPoint2.Y,
+                                                                               PPoint2.Z));
+                            member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
+                                                                               PPoint3.X,
+                                                                               PPoint3.Y,
+                                                                               PPoint3.Z));
+                            member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
+                                                                               PPoint1.X,
+                                                                               PPoint1.Y,
+                                                                               PPoint1.Z));
+                            member.BaseFigure.Elements.Add(new VnInLine(++elementID, 1, 2, ElementPositon));
+                            int tmpPosition = ElementPositon;
+                            // The hook arc's position is raised to the first element's position when
+                            // it is lower. The hook's straight parts keep the figure's own position.
+                            if (tmpPosition < startElementPositon) tmpPosition = startElementPositon;
+                            member.BaseFigure.Elements.Add(new VnInArc(++elementID, 2, 3, 4, tmpPosition));
+                            if (beginningFigure.ExtendLength > 0)
+                            {
+                                member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID,
+                                                                                PstartPoint.X,
+                                                                                PstartPoint.Y,
+                                                                                PstartPoint.Z));
+                                // Point 5 exists only when there is an extension, as in addWireBase.
+                                member.BaseFigure.Elements.Add(new VnInLine(++elementID, 4, 5, ElementPositon));
+                            }
                         }
                     }
+                }
+                // A start shape that adds no point leaves the bar to start at its first point.
+                if (pointID == 0)
+                {
+                    member.BaseFigure.BasePoints.Add(new VnRefPoint(++pointID, startPoint.X, startPoint.Y, startPoint.Z));
                 }
             }
             else
