@@ -579,14 +579,14 @@ namespace OBDENOR.MM3D.Control {
     				    	int cnt = vm.Meshes[k].Points.Count;
 						// Each corner of face k points to normal k, so every face is flat-shaded
 						// with one normal.
-						if(cnt == 3){
+						if(cnt != 4){
 							if(k == memberCnt-1){
-								writer.WriteLine(cnt.ToString() + ";" + 
+								writer.WriteLine("3;" + 
                                                  k.ToString() + ";" + 
                                                  k.ToString() + ";" + 
                                                  k.ToString() + ";;");
                             }else{
-								writer.WriteLine(cnt.ToString() + ";" + 
+								writer.WriteLine("3;" + 
                                                  k.ToString() + ";" + 
                                                  k.ToString() + ";" + 
                                                  k.ToString() + ";,");
