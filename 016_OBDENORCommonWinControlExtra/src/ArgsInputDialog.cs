@@ -111,7 +111,7 @@ namespace OBDENOR.Common.WinControl.Extra
                 // window. The dropped path replaces any existing arguments.
                 Select();
                 textArgs.Select();
-                textArgs.Text = path;
+                textArgs.Text = path.IndexOf(' ') >= 0 ? "\"" + path + "\"" : path;
             }
         }
         #endregion
