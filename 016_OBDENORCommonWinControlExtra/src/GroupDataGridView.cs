@@ -117,6 +117,7 @@ namespace OBDENOR.Common.WinControl.Extra
                             Rectangle rect2 = new Rectangle(left, e.CellBounds.Y, wid - (left - x), HalfHeight);
                             Region region = new Region(rect2);
                             g.Clip = region;
+                            region.Dispose();
                         }
 
                         g.FillRectangle(new SolidBrush(e.CellStyle.BackColor), r2);
@@ -129,6 +130,7 @@ namespace OBDENOR.Common.WinControl.Extra
                         // The +1 offset sits the text below the white highlight line.
                         float PaintTop = r2.Top + ((r2.Height - sizePaintString.Height) * 0.5f) + 1;
                         g.DrawString(columnGroup.GroupHeaderText, e.CellStyle.Font, sb, PaintLeft, PaintTop);
+                        g.Dispose();
                     }
                 }
                 else
