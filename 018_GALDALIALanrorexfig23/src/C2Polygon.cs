@@ -162,7 +162,7 @@ namespace GALDALIA.Lanrorex.fig23
         }
         public void TrimLast(int idx)
         {
-            if (idx < 0 || idx > PgnList.Count - 3) return;
+            if (idx < 2 || idx > PgnList.Count - 3) return;
             base.TrimLast(idx);
             FlgList.RemoveRange(idx, FlgList.Count - idx);
         }
