@@ -81,12 +81,14 @@ namespace GALDALIA.Lanrorex.fig23
 
 			double c = Math.Abs(b);
 			//	cp = 円の中心
-			double d = a * Math.Tan(0.5*Math.PI - b);
+			double d = a * Math.Tan(0.5*Math.PI - c);
 			// A negative bulge turns the arc the other way, so the centre offset flips sign.
 			if (b < 0) d = 0 - d;
 			cp = ps.Rctp2(pe,a,d);
 	
 			r = ps.Leng(cp); Srad = ps.Ftan(cp); Erad = pe.Ftan(cp);
+			// A negative bulge runs clockwise from ps to pe, so the ends swap to keep Srad..Erad counter-clockwise.
+			if (b < 0) { Srad = pe.Ftan(cp); Erad = ps.Ftan(cp); }
 		}
 
     /*  アクセッサメソッド
@@ -277,6 +279,7 @@ namespace GALDALIA.Lanrorex.fig23
             double A = a;
             while( E < s-Eps)  E += 2*Math.PI;  //π＝３．１４１５９２６５３６
             while( A < s-Eps)  A +=  2*Math.PI;
+            while( A > s+2*Math.PI-Eps)  A -= 2*Math.PI;
             // Eps keeps an angle on the end of the sweep counted as inside.
             if(E+Eps >= A)    return true;
             return false;
