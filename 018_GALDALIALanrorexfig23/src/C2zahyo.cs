@@ -587,7 +587,7 @@ namespace GALDALIA.Lanrorex.fig23
             C2zahyo p = new C2zahyo(p2.x - x, p2.y - y);
             C2zahyo q = new C2zahyo(p3.x - x, p3.y - y);
             if (p.Leng() <= Eps && q.Leng() <= Eps) return new C2zahyo(x, y);
-            if (p.Leng() <= Eps) return p2.CrossXY(p3, Lng);
+            if (p.Leng() <= Eps) return p2.CrossXY(p3, -Lng);
             if (q.Leng() <= Eps) return CrossXY(p2, Lng);
             C2line L2 = new C2line(this.CrossXY(p2, Lng), p2.CrossXY(this, -Lng));
             C2line L3 = new C2line(this.CrossXY(p3, -Lng), p3.CrossXY(this, Lng));
