@@ -451,7 +451,7 @@ namespace GALDALIA.Lanrorex.fig23
 
             max = 0.0;
             int idx2 = baseIdx[1] + 1;
-            if (idx2 == Count) idx2 = 0;
+            if (idx2 >= Count) idx2 = 0;
             // The third vertex is searched from just after the edge end, wrapping round, up to
             // just before the edge start, so it can never equal either end.
             for (; idx2 != baseIdx[0]; )
