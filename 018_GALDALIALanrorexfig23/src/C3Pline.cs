@@ -130,11 +130,10 @@ namespace GALDALIA.Lanrorex.fig23
         public void SetData(int n, C3zahyo[] p, int Sidx, int Eidx)
         {
             int Eidx1;
-            // This check runs before Eidx == -1 is mapped to n - 1, so passing -1 always fails the
-            // (Eidx - Sidx) < 1 test and returns early.
-            if (n < 2 || Sidx < 0 || Eidx >= n || (Eidx - Sidx) < 1) return;
+            // Eidx == -1 means the last point and is mapped to n - 1 before the range check.
             Eidx1 = Eidx;
             if (Eidx == -1) Eidx1 = n - 1;
+            if (n < 2 || Sidx < 0 || Eidx1 >= n || (Eidx1 - Sidx) < 1) return;
             Plist.Clear();
             for (int i = Sidx; i <= Eidx1; i++)
             {
@@ -338,7 +337,7 @@ namespace GALDALIA.Lanrorex.fig23
                     break;
                 }
             }
-            if (nIdx >= Plist.Count) return -1;
+            if (nIdx >= Plist.Count - 1 && nC != 20 && nC != 2) return -1;
 
             if (nC == 1 || nC == 2) return 1;
 
@@ -701,7 +700,7 @@ namespace GALDALIA.Lanrorex.fig23
                 dOut = dLng - dPreLeng;
                 C3zahyo s = (C3zahyo)(Plist[0]);
                 C3zahyo r = (C3zahyo)(Plist[1]);
-                Pnt = s.TcLngXY(r, dOut);
+                Pnt = s.TcLngZ(r, dOut);
                 return -1;
             }
             else
@@ -1096,10 +1095,10 @@ namespace GALDALIA.Lanrorex.fig23
                 {
                     // A skipped point is given a copy of the preceding offset point, carrying its
                     // own Z.
-                    C3zahyo p = retA[idx - 1];
+                    C3zahyo p = retA[i - 1];
                     C3zahyo org = (C3zahyo)(Plist[i]);
                     p.Zp = org.Zp;
-                    retA.InsPnt(i, p);   // 点を補う
+                    retA.InsPnt(i - 1, p);   // 点を補う
                 }
             }
             return retA;
