@@ -310,7 +310,7 @@ namespace GALDALIA.Lanrorex.fig23
 			ArrayList fg=new ArrayList();
 			for(int j=PgnList.Count-1;j>=0;j--){
 				p.Add((C3zahyo)PgnList[j]);
-				fg.Add((int)FlgList[j]);
+				fg.Add((int)FlgList[(j+PgnList.Count-1)%PgnList.Count]);
 			}
 			PgnList=p;
 			FlgList=fg;
@@ -593,11 +593,12 @@ namespace GALDALIA.Lanrorex.fig23
 						nNums=nNum;
 						TcDv10(ref nNum,ref Gp,ref nNf,nIdx[0,0],nIdx[0,nDnum[0]-1],
 							ref nMsu,ref nPnum,ref Pnt,ref mFlg);
-						// Stops when the output is full, when a pass removed nothing, or when
-						// fewer than 3 points remain, so the loop cannot spin forever.
-						if(nMsu>nPnum.Length || nNum==nNums || nNum<3) break;
+						// Stops when the output is full or fewer than 3 points remain. A pass that
+						// removed nothing stores the rest as one piece, so the loop cannot spin forever.
+						if(nMsu>=nPnum.Length || nNum<3) break;
 						C3Polygon pgn=new C3Polygon(nNum,Gp);
-						nOre=pgn.TcOidx(ref nDnum,ref nIdx);
+						if(nNum==nNums) nOre=0;
+						else nOre=pgn.TcOidx(ref nDnum,ref nIdx);
 						if(nOre<=0){
 							nPnum[nMsu]=nNum;
 							Pnt[nMsu]=new C3zahyo[nNum];
@@ -1193,7 +1194,7 @@ namespace GALDALIA.Lanrorex.fig23
 			for(i2c=0;i2c<ns;i2c++){
 				double PLeng=0.0;
 				for(i3c=0;i3c<nNumh;i3c++){
-					double dP=hG[i3c].LengXYZ((C3zahyo)PgnList[i2c]);
+					double dP=hG[i3c].LengXYZ((C3zahyo)PgnList[nHs[i2c]]);
 					if(i3c==0){
 						nPgB[i2c]=i3c;
 						PLeng=dP;
@@ -1432,8 +1433,8 @@ namespace GALDALIA.Lanrorex.fig23
 			TcHo31((C3zahyo)hole[j0],(C3zahyo)hole[j1p],Count,Points,ref iP1,ref iP2);
 			// 切り開きポリゴン生成
 			int nS=0;
-			C3zahyo[] Gpp=new C3zahyo[200];
-			int[] nNfp=new int[200];
+			C3zahyo[] Gpp=new C3zahyo[Count+hole.Count];
+			int[] nNfp=new int[Count+hole.Count];
 			// The cut-off piece and the remaining outline use opposite arcs of both loops. The
 			// remainder replaces this polygon through SetData.
 			TcHo32(Count,Points,Flags,iP2,iP1,ref nS,ref Gpp,ref nNfp);
