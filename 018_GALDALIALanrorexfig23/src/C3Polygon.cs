@@ -310,7 +310,7 @@ namespace GALDALIA.Lanrorex.fig23
 			ArrayList fg=new ArrayList();
 			for(int j=PgnList.Count-1;j>=0;j--){
 				p.Add((C3zahyo)PgnList[j]);
-				fg.Add((int)FlgList[j]);
+				fg.Add((int)FlgList[j>0?j-1:PgnList.Count-1]);
 			}
 			PgnList=p;
 			FlgList=fg;
@@ -691,9 +691,6 @@ namespace GALDALIA.Lanrorex.fig23
 				TcDo20(i3c-1,nDv,ref s,ref Gpp,ref nIdx);
 				pgn=new C3Polygon(s,Gpp);
 				pgn.TcMfac(dDst,ref Gpp1);
-				// 中間地点の保存
-				Gp[nDv[i3c-1][0]]=(Gh[0]+Gpp1[0])/2;
-				Gp[nDv[i3c-1][1]]=(Gh[1]+Gpp1[s-1])/2;
 				i2=nDv[i3c-1][0];
 				if(i2>PgnList.Count-1) i2=0;
 				for(int i4c=0;i4c<nIdx;i4c++){
@@ -712,6 +709,9 @@ namespace GALDALIA.Lanrorex.fig23
 					i2++;
 					if(i2>PgnList.Count-1) i2=0;
 				}
+				// 中間地点の保存
+				Gp[nDv[i3c-1][0]]=(Gh[0]+Gpp1[0])/2;
+				Gp[nDv[i3c-1][1]]=(Gh[1]+Gpp1[s-1])/2;
 				Gh[0].Xp=Gpp1[nIdx].Xp;
 				Gh[0].Yp=Gpp1[nIdx].Yp;
 				Gh[0].Zp=Gpp1[nIdx].Zp;
@@ -1193,7 +1193,7 @@ namespace GALDALIA.Lanrorex.fig23
 			for(i2c=0;i2c<ns;i2c++){
 				double PLeng=0.0;
 				for(i3c=0;i3c<nNumh;i3c++){
-					double dP=hG[i3c].LengXYZ((C3zahyo)PgnList[i2c]);
+					double dP=hG[i3c].LengXYZ((C3zahyo)PgnList[nHs[i2c]]);
 					if(i3c==0){
 						nPgB[i2c]=i3c;
 						PLeng=dP;
