@@ -555,9 +555,9 @@ namespace GALDALIA.Lanrorex.fig23
                 return -100;
             }
             double tt;
-            // nTyp2 tells where the foot falls along the line from Pin to the foot. Code 1 snaps
+            // nTyp1 tells where the foot falls along this segment. Code 1 snaps
             // to the start point and code 5 to the end point.
-            if (nTyp2 == 1)
+            if (nTyp1 == 1)
             {
                 nAsi = 1;
                 nCros = 1;
@@ -566,7 +566,7 @@ namespace GALDALIA.Lanrorex.fig23
                 pOut.Yp = ps.Yp;
                 pOut.Zp = ps.Zp;
             }
-            else if (nTyp2 == 5)
+            else if (nTyp1 == 5)
             {
                 nAsi = 1;
                 nCros = 2;
@@ -581,8 +581,8 @@ namespace GALDALIA.Lanrorex.fig23
                 // This gives the 3D distance from Pin to the foot, with the foot's Z interpolated
                 // along the segment.
                 tt = L1.Leng();
-                if (nTyp2 == 2) nCros = 1;
-                else if (nTyp2 == 4) nCros = 2;
+                if (nTyp1 == 2) nCros = 1;
+                else if (nTyp1 == 4) nCros = 2;
                 else nCros = 0;
             }
             return tt;
