@@ -823,7 +823,7 @@ namespace GALDALIA.Lanrorex.fig23{
 		return;
 	    }
 	    C3zahyo p4 = new C3zahyo(p2.x - x,p2.y - y,p2.z - z);
-	    C3zahyo p5 = new C3zahyo(p3.x - x,p3.y - y,p3.z - z);
+	    C3zahyo p5 = new C3zahyo(p3.x - p2.x,p3.y - p2.y,p3.z - p2.z);
 	    if( p4.Leng() <= Eps && p5.Leng() <= Eps){
 		Out1 = new C3zahyo(x,y,z);
 		Out2 = new C3zahyo(p2);
