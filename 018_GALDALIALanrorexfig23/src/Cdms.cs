@@ -59,10 +59,10 @@ namespace GALDALIA.Lanrorex.fig23
 			}
 			else
 			{
-				this.d = (int)(d1 - 0.0000001);
-				// For negative angles the fraction is stored as a positive amount, but Rad then
-				// adds it back. So -1.5° becomes d=-1, m=30, which reads back as -0.5°.
-				d1 = this.d - d1;
+				this.d = (int)Math.Floor(d1 + 0.0000001);
+				// For negative angles the degrees are rounded down, so the positive fraction that
+				// Rad adds back gives the angle. So -1.5° becomes d=-2, m=30.
+				d1 -= this.d;
 			}
 				d1 *= 60;
 			this.m = (int)(d1 + 0.0001);
@@ -125,8 +125,8 @@ namespace GALDALIA.Lanrorex.fig23
 				}
 				else
 				{
-					d = (int)(d1 - 0.0000001);
-					d1 = d - d1;
+					d = (int)Math.Floor(d1 + 0.0000001);
+					d1 -= d;
 				}
 				d1 *= 60;
 				m = (int)(d1 + 0.0001);
@@ -151,8 +151,8 @@ namespace GALDALIA.Lanrorex.fig23
 				}
 				else
 				{
-					d = (int)(d1 - 0.0000001);
-					d1 = d - d1;
+					d = (int)Math.Floor(d1 + 0.0000001);
+					d1 -= d;
 				}
 				d1 *= 60;
 				m = (int)(d1 + 0.0001);
@@ -162,11 +162,13 @@ namespace GALDALIA.Lanrorex.fig23
 		}
 		public static bool operator ==(Cdms r1, Cdms r2)
 		{
+			if (ReferenceEquals(r1, null) || ReferenceEquals(r2, null)) return ReferenceEquals(r1, r2);
 			if ( (r1.d == r2.d && r1.m == r2.m) && r1.s == r2.s ) return true;
 			else	return false;
 		}
 		public static bool operator !=(Cdms r1, Cdms r2)
 		{
+			if (ReferenceEquals(r1, null) || ReferenceEquals(r2, null)) return !ReferenceEquals(r1, r2);
 			if ( (r1.d == r2.d && r1.m == r2.m) && r1.s == r2.s ) return false;
 			else	return true;
 		}
