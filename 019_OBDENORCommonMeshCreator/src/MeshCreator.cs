@@ -193,17 +193,19 @@ namespace OBDENOR.Common.MeshCreator
             }
 
             // Second pass: an outline edge is shared with another member only when both its end
-            // points lie on a single edge of that member. Each point is on the segment when the
-            // two distances to its ends sum to the segment length within 0.5.
+            // points and its midpoint lie on edges of that member. Each point is on the segment when
+            // the two distances to its ends sum to the segment length within 0.5.
             foreach (McFaceMember3D member1 in face.Members)
             {
                 foreach (McLine3D line1 in member1.OutwardLines)
                 {
                     bool isStartThere = false;
                     bool isEndThere = false;
+                    bool isMidThere = false;
 
                     OBDENORCoord3D startCrd1 = line1.StartPoint.ToOBDENORCoord3D();
                     OBDENORCoord3D endCrd1 = line1.EndPoint.ToOBDENORCoord3D();
+                    OBDENORCoord3D midCrd1 = IxvaBexBase.GetCenterCoord(startCrd1, endCrd1);
 
                     // 자신의 멤버가 아닌..
                     for (int k = 0; k < face.Members.Count; k++)
@@ -218,17 +220,15 @@ namespace OBDENOR.Common.MeshCreator
                         }
 
                         List<McLine3D> otherLineList = lineListList[k];
-                        // The flags reset for every member and every line, so both ends must lie
-                        // on the same edge of the same member. Ends on two different neighbour
-                        // edges do not count.
+                        // The flags reset for every member, so both ends must lie on edges of the
+                        // same member. The ends may lie on two different edges of that member; the
+                        // midpoint check keeps an edge that spans a gap of that member unshared.
                         isStartThere = false;
                         isEndThere = false;
+                        isMidThere = false;
 
                         foreach (McLine3D line2 in otherLineList)
                         {
-                            isStartThere = false;
-                            isEndThere = false;
-
                             OBDENORCoord3D startCrd2 = line2.StartPoint.ToOBDENORCoord3D();
                             OBDENORCoord3D endCrd2 = line2.EndPoint.ToOBDENORCoord3D();
 
@@ -237,21 +237,24 @@ namespace OBDENOR.Common.MeshCreator
                                                  IxvaBexBase.GetLengthOfTwoPoint(endCrd2, startCrd1);
                             double lengthEnd = IxvaBexBase.GetLengthOfTwoPoint(startCrd2, endCrd1) +
                                                IxvaBexBase.GetLengthOfTwoPoint(endCrd2, endCrd1);
+                            double lengthMid = IxvaBexBase.GetLengthOfTwoPoint(startCrd2, midCrd1) +
+                                               IxvaBexBase.GetLengthOfTwoPoint(endCrd2, midCrd1);
 
                             // 오차 0.5mm 이내로 모양의 두 점이 겹치는지 체크한다.
                             if (Math.Abs(lengthWhole - lengthStart) < 0.5) isStartThere = true;
                             if (Math.Abs(lengthWhole - lengthEnd) < 0.5) isEndThere = true;
+                            if (Math.Abs(lengthWhole - lengthMid) < 0.5) isMidThere = true;
 
-                            if (isStartThere && isEndThere) break; // 시간 절약을 위해 바로 Break.
+                            if (isStartThere && isEndThere && isMidThere) break; // 시간 절약을 위해 바로 Break.
                         }
 
-                        if (isStartThere && isEndThere) break; // 시간 절약을 위해 바로 Break.
+                        if (isStartThere && isEndThere && isMidThere) break; // 시간 절약을 위해 바로 Break.
                     }
 
                     // Outline edges not shared with another member get the PlateSide bit added to
                     // their existing type. Only these edges generate thickness walls in
                     // CreatePlateSideMeshes.
-                    if (!(isStartThere && isEndThere))
+                    if (!(isStartThere && isEndThere && isMidThere))
                     {
                         // 다른 멤버의 외곽선과 겹치지 않는 선은 판의 두께 방향 선으로 설정한다.
                         McLineTypes settingLineType = (McLineTypes)((byte)line1.LineType | (byte)McLineTypes.PlateSide);
@@ -1693,6 +1696,7 @@ namespace OBDENOR.Common.MeshCreator
                         {
                             McPoint3D startPoint = fillLine.StartPoint;
                             McPoint3D endPoint = fillLine.EndPoint;
+                            McLineTypes curAftTypes = aftLineTypes;
 
                             // Only the first piece keeps the original previous-edge type and only
                             // the last keeps the aft type. All interior spokes become Empty.
@@ -1704,12 +1708,12 @@ namespace OBDENOR.Common.MeshCreator
                             if (!j.Equals(fillPoints.Count))
                             {
                                 endPoint = fillPoints[j];
-                                aftLineTypes = McLineTypes.Empty; // InnerLine
+                                curAftTypes = McLineTypes.Empty; // InnerLine
                             }
 
                             McLine3D[] newLines1 = new McLine3D[3];
                             newLines1[0] = new McLine3D(startPoint, endPoint, fillTypes);
-                            newLines1[1] = new McLine3D(endPoint, aftLine1.EndPoint, aftLineTypes);
+                            newLines1[1] = new McLine3D(endPoint, aftLine1.EndPoint, curAftTypes);
                             newLines1[2] = new McLine3D(aftLine1.EndPoint, startPoint, preLineTypes);
 
                             fillMeshes[j] = new McMesh3D(newLines1);
@@ -1745,6 +1749,7 @@ namespace OBDENOR.Common.MeshCreator
                             {
                                 McPoint3D startPoint = lastLine.StartPoint;
                                 McPoint3D endPoint = lastLine.EndPoint;
+                                McLineTypes curAftTypes1 = aftLineTypes1;
 
                                 if (!j.Equals(0))
                                 {
@@ -1754,12 +1759,12 @@ namespace OBDENOR.Common.MeshCreator
                                 if (!j.Equals(lastPoints.Count))
                                 {
                                     endPoint = lastPoints[j];
-                                    aftLineTypes1 = McLineTypes.Empty; // InnerLine
+                                    curAftTypes1 = McLineTypes.Empty; // InnerLine
                                 }
 
                                 McLine3D[] newLines1 = new McLine3D[3];
                                 newLines1[0] = new McLine3D(startPoint, endPoint, fillTypes1);
-                                newLines1[1] = new McLine3D(endPoint, preLine2.EndPoint, aftLineTypes1);
+                                newLines1[1] = new McLine3D(endPoint, preLine2.EndPoint, curAftTypes1);
                                 newLines1[2] = new McLine3D(preLine2.EndPoint, startPoint, preLineTypes1);
 
                                 fillMeshes1[j] = new McMesh3D(newLines1);
