@@ -504,6 +504,35 @@ namespace Tests.Viewer
             Assert.Contains("\"横桁\\C1\":0", saved);
         }
 
+        [Fact]
+        public void ABookmarkWithAnEmptyMemoIsSavedAndLoadedBesideTheNextOne()
+        {
+            Panels.Open();
+            Form_BookMark form = ViewerApp.Form<Form_BookMark>();
+            ListViewItem first = Create(form, "空メモ");
+            Panels.Answer(Panels.Type(""));
+            form.Popup_Mod_Memo.PerformClick();
+            first.Selected = false;
+            ListViewItem second = Create(form, "次");
+            Panels.Answer(Panels.Type("次のメモ"));
+            form.Popup_Mod_Memo.PerformClick();
+            string[] saved = { Record((int)first.Tag), Record((int)second.Tag) };
+
+            string vnm = Path.Combine(ViewerApp.TempDir("Bookmarks"), "空メモ.vnm");
+            Panels.Answer(Panels.FileName(form.saveFileDialog1, vnm), Panels.Press(DialogResult.OK));
+            form.Popup_Save.PerformClick();
+            string message = null;
+            Panels.Answer(Panels.FileName(form.openFileDialog1, vnm), f =>
+            {
+                message = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                return Panels.Press(DialogResult.OK)(f);
+            });
+            form.Popup_Load.PerformClick();
+
+            Assert.Equal("ブックマークを読み込みました。", message);
+            Assert.Equal(saved, new[] { "空メモ", "次" }.Select(n => Record((int)form.listView1.Items.Cast<ListViewItem>().Single(i => i.Text == n).Tag)).ToArray());
+        }
+
         /// <summary>Everything a bookmark holds, as text (the show states by member name).</summary>
         static unsafe string Record(int id)
         {
