@@ -897,9 +897,7 @@ namespace Viewer
             //クリア変更
             if (iClear == 0)
             {//クリアしない
-                // Removing transparency while keeping visibility should map i3rd to i1st and i4th
-                // to i2nd. This branch maps i4th to i3rd, so a hidden transparent node also
-                // becomes shown.
+                // Removing transparency keeps visibility: i3rd becomes i1st and i4th becomes i2nd.
                 if (pItem.ImageIndex == i3rd)
                 {
                     pItem.ImageIndex = i1st;
@@ -908,8 +906,8 @@ namespace Viewer
                 }
                 else if (pItem.ImageIndex == i4th)
                 {
-                    pItem.ImageIndex = i3rd;
-                    pItem.SelectedImageIndex = i3rd;
+                    pItem.ImageIndex = i2nd;
+                    pItem.SelectedImageIndex = i2nd;
                     return;
                 }
             }
