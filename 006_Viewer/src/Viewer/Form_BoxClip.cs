@@ -200,9 +200,10 @@ namespace Viewer
 		private void Form_BoxClip_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			FormControl_BoxClip.Hide();
-			// Closing only hides the dialog so the same instance and its slider values survive for
-			// the next show.
-			e.Cancel = true;
+			// A user close only hides the dialog so the same instance and its slider values survive
+			// for the next show.
+			if (e.CloseReason == CloseReason.UserClosing)
+				e.Cancel = true;
 		}
 
 		/// <summary>
