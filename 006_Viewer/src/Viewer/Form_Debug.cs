@@ -54,8 +54,9 @@ namespace Viewer
 		private void Form_Debug_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			FormControl_Debug.Hide();
-			// Closing only hides the window, so the same instance and its recording state stay.
-			e.Cancel = true;
+			// A user close only hides the window, so the same instance and its recording state stay.
+			if (e.CloseReason == CloseReason.UserClosing)
+				e.Cancel = true;
 		}
 
 		#region 形状ツリー
