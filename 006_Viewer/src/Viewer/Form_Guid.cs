@@ -36,9 +36,10 @@ namespace Viewer
         unsafe private void Form_Guid_FormClosing(object sender, FormClosingEventArgs e)
         {
             FormControl_Guid.Hide();
-            // Closing is cancelled and the window is only hidden, so the same instance is reused
-            // until Main disposes it.
-            e.Cancel = true;
+            // A user close is cancelled and the window is only hidden, so the same instance is
+            // reused until Main disposes it.
+            if (e.CloseReason == CloseReason.UserClosing)
+                e.Cancel = true;
         }
 
         /// <summary>
