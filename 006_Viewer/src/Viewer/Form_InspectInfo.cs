@@ -51,10 +51,11 @@ namespace Viewer
         //--------------------------------------------------------------------------------------
         private void Form_InspectInfo_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is cancelled and the form is only hidden. The same instance, and its
+            // A user close is cancelled and the form is only hidden. The same instance, and its
             // controls, stay alive for the next time it is shown.
             FormControl_InspectInfo.Hide();
-            e.Cancel = true ; 
+            if (e.CloseReason == CloseReason.UserClosing)
+                e.Cancel = true ; 
         }
 
         //--------------------------------------------------------------------------------------
