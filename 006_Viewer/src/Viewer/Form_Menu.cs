@@ -66,8 +66,9 @@ namespace Viewer
 		private void Form_Menu_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			FormControl_Menu.Hide();
-			// Closing only hides the settings, so the same instance stays registered.
-			e.Cancel = true;
+			// A user close only hides the settings, so the same instance stays registered.
+			if (e.CloseReason == CloseReason.UserClosing)
+				e.Cancel = true;
 		}
 
 		private void Form_Menu_Shown(object sender, EventArgs e)
