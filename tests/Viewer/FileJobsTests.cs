@@ -456,6 +456,28 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void AMemoLinkWithoutAPathAndAnEmptyMemoTakeAClick()
+        {
+            Form_Memo memo = ViewerApp.Form<Form_Memo>();
+            try
+            {
+                // A link line with no path loads as plain text, and a click on it opens nothing.
+                FormControl_Memo.SetText("工事メモ\nリンク=");
+                memo.richTextBox_Memo.Select(memo.richTextBox_Memo.TextLength, 0);
+                FormControl_Memo.richTextBox_Memo_SelectionChanged();
+                Assert.Equal("工事メモ\nリンク=", FormControl_Memo.GetText());
+
+                // Nor does a click on an empty memo.
+                FormControl_Memo.SetText("");
+                FormControl_Memo.richTextBox_Memo_SelectionChanged();
+            }
+            finally
+            {
+                FormControl_Memo.SetText("");
+            }
+        }
+
+        [Fact]
         public void HelpVersionAndSplashShowTheProgramsFiles()
         {
             Form_Version version = ViewerApp.Form<Form_Version>();
