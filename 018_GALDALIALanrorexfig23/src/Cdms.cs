@@ -42,8 +42,8 @@ namespace GALDALIA.Lanrorex.fig23
 			else	this.s = s;
 		}
 		/// <summary>
-		/// Converts radians to d/m/s. Seconds are rounded, so a value such as 59.6 seconds gives s
-		/// = 60, which is not carried into minutes.
+		/// Converts radians to d/m/s. Seconds are rounded, and a rounded 60 seconds is carried
+		/// into minutes.
 		/// </summary>
 		public Cdms(double rad)
 		{
@@ -68,6 +68,8 @@ namespace GALDALIA.Lanrorex.fig23
 			this.m = (int)(d1 + 0.0001);
 			d1 -= this.m;
 			this.s = (int)(d1 * 60 + 0.5);
+			if (this.s >= 60) { this.s -= 60; this.m++; }
+			if (this.m >= 60) { this.m -= 60; this.d++; }
 		}
 		public int Do
 		{
@@ -132,6 +134,8 @@ namespace GALDALIA.Lanrorex.fig23
 				m = (int)(d1 + 0.0001);
 				d1 -= m;
 				s = (int)(d1 * 60 + 0.5);
+				if (s >= 60) { s -= 60; m++; }
+				if (m >= 60) { m -= 60; d++; }
 			}
 		}
 		public double Degree
@@ -158,6 +162,8 @@ namespace GALDALIA.Lanrorex.fig23
 				m = (int)(d1 + 0.0001);
 				d1 -= m;
 				s = (int)(d1 * 60 + 0.5);
+				if (s >= 60) { s -= 60; m++; }
+				if (m >= 60) { m -= 60; d++; }
 			}
 		}
 		public static bool operator ==(Cdms r1, Cdms r2)
