@@ -593,11 +593,12 @@ namespace GALDALIA.Lanrorex.fig23
 						nNums=nNum;
 						TcDv10(ref nNum,ref Gp,ref nNf,nIdx[0,0],nIdx[0,nDnum[0]-1],
 							ref nMsu,ref nPnum,ref Pnt,ref mFlg);
-						// Stops when the output is full, when a pass removed nothing, or when
-						// fewer than 3 points remain, so the loop cannot spin forever.
-						if(nMsu>nPnum.Length || nNum==nNums || nNum<3) break;
+						// Stops when the output is full or fewer than 3 points remain. A pass that
+						// removed nothing stores the rest as one piece, so the loop cannot spin forever.
+						if(nMsu>=nPnum.Length || nNum<3) break;
 						C3Polygon pgn=new C3Polygon(nNum,Gp);
-						nOre=pgn.TcOidx(ref nDnum,ref nIdx);
+						if(nNum==nNums) nOre=0;
+						else nOre=pgn.TcOidx(ref nDnum,ref nIdx);
 						if(nOre<=0){
 							nPnum[nMsu]=nNum;
 							Pnt[nMsu]=new C3zahyo[nNum];
