@@ -1433,8 +1433,8 @@ namespace GALDALIA.Lanrorex.fig23
 			TcHo31((C3zahyo)hole[j0],(C3zahyo)hole[j1p],Count,Points,ref iP1,ref iP2);
 			// 切り開きポリゴン生成
 			int nS=0;
-			C3zahyo[] Gpp=new C3zahyo[200];
-			int[] nNfp=new int[200];
+			C3zahyo[] Gpp=new C3zahyo[Count+hole.Count];
+			int[] nNfp=new int[Count+hole.Count];
 			// The cut-off piece and the remaining outline use opposite arcs of both loops. The
 			// remainder replaces this polygon through SetData.
 			TcHo32(Count,Points,Flags,iP2,iP1,ref nS,ref Gpp,ref nNfp);
