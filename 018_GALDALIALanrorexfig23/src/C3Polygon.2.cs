@@ -692,9 +692,6 @@ namespace GALDALIA.Lanrorex.fig23
 				TcDo20(i3c-1,nDv,ref s,ref Gpp,ref nIdx);
 				pgn=new C3Polygon(s,Gpp);
 				pgn.TcMfac(dDst,ref Gpp1);
-				// 中間地点の保存
-				Gp[nDv[i3c-1][0]]=(Gh[0]+Gpp1[0])/2;
-				Gp[nDv[i3c-1][1]]=(Gh[1]+Gpp1[s-1])/2;
 				i2=nDv[i3c-1][0];
 				if(i2>PgnList.Count-1) i2=0;
 				for(int i4c=0;i4c<nIdx;i4c++){
@@ -713,6 +710,9 @@ namespace GALDALIA.Lanrorex.fig23
 					i2++;
 					if(i2>PgnList.Count-1) i2=0;
 				}
+				// 中間地点の保存
+				Gp[nDv[i3c-1][0]]=(Gh[0]+Gpp1[0])/2;
+				Gp[nDv[i3c-1][1]]=(Gh[1]+Gpp1[s-1])/2;
 				Gh[0].Xp=Gpp1[nIdx].Xp;
 				Gh[0].Yp=Gpp1[nIdx].Yp;
 				Gh[0].Zp=Gpp1[nIdx].Zp;
