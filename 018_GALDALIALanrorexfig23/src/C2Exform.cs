@@ -297,9 +297,9 @@ namespace GALDALIA.Lanrorex.fig23
         /// <param name="idx">トリミング位置のインデックス</param>
         public void TrimLast(int idx)
         {
-            // Points idx..Count-1 are removed, and idx may be at most Count-3. Example: 5 points,
-            // idx 2 leaves 2. idx 0 would clear the whole list, since no count check is made here.
-            if (!(idx >= 0 && idx <= PgnList.Count - 3)) return;
+            // Points idx..Count-1 are removed, and idx runs from 2 to Count-3, so at least 2 points
+            // are kept. Example: 5 points, idx 2 leaves 2.
+            if (!(idx >= 2 && idx <= PgnList.Count - 3)) return;
             PgnList.RemoveRange(idx, PgnList.Count - idx);
         }
         /// <summary>
