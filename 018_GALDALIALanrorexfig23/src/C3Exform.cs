@@ -239,11 +239,11 @@ namespace GALDALIA.Lanrorex.fig23
         }
 
         /// <summary>
-        /// Removes everything from idx to the end.
+        /// Removes everything from idx to the end. idx from 2 keeps at least two points.
         /// </summary>
         public void TrimLast(int idx)
         {
-            if (!(idx >= 0 && idx <= (int)PgnList.Count - 3)) return;
+            if (!(idx >= 2 && idx <= (int)PgnList.Count - 3)) return;
             PgnList.RemoveRange(idx, PgnList.Count - idx);
         }
 
