@@ -292,7 +292,7 @@ namespace GALDALIA.Lanrorex.fig23
 		/// </summary>
 		/// <param name="idx">座標点番号</param>
 		public new void TrimLast(int idx){
-			if(idx<0 || idx>PgnList.Count-3) return;
+			if(idx<2 || idx>PgnList.Count-3) return;
 			base.TrimLast(idx);
 			// Keeps only the first idx flags.
 			FlgList.RemoveRange(idx,FlgList.Count-idx);
