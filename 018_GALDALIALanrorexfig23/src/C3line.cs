@@ -181,17 +181,18 @@ namespace GALDALIA.Lanrorex.fig23
         }
 
         /// <summary>
-        /// The operators dereference both lines, so comparing with a null line throws
-        /// NullReferenceException.
+        /// A null line equals only null.
         /// </summary>
         public static bool operator ==(C3line L1, C3line L2)
         {
+            if (ReferenceEquals(L1, null) || ReferenceEquals(L2, null)) return ReferenceEquals(L1, L2);
             if (L1.ps == L2.ps && L1.pe == L2.pe) return true;
             return false;
         }
 
         public static bool operator !=(C3line L1, C3line L2)
         {
+            if (ReferenceEquals(L1, null) || ReferenceEquals(L2, null)) return !ReferenceEquals(L1, L2);
             if (L1.ps != L2.ps || L1.pe != L2.pe) return true;
             return false;
         }
