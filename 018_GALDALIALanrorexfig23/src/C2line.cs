@@ -140,6 +140,7 @@ namespace GALDALIA.Lanrorex.fig23
 		/// <returns></returns>
 		public static bool operator==(C2line L1, C2line L2)
 		{
+			if(ReferenceEquals(L1, null) || ReferenceEquals(L2, null)) return ReferenceEquals(L1, L2);
 			if((L1.ps == L2.ps) && (L1.pe == L2.pe))
 			{
 				return true;
@@ -151,6 +152,7 @@ namespace GALDALIA.Lanrorex.fig23
 		}
 		public static bool operator!=(C2line L1, C2line L2)
 		{
+			if(ReferenceEquals(L1, null) || ReferenceEquals(L2, null)) return !ReferenceEquals(L1, L2);
 			if((L1.ps != L2.ps) || (L1.pe != L2.pe))
 			{
 				return true;
