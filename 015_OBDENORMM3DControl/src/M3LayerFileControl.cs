@@ -36,7 +36,7 @@ namespace OBDENOR.MM3D.Control
 			try
 			{
 				// FileMode.Open throws if the file does not exist.
-				System.IO.FileStream myFileStream = new System.IO.FileStream(filePathName, System.IO.FileMode.Open);
+				System.IO.FileStream myFileStream = new System.IO.FileStream(filePathName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 				reader = new XmlTextReader(myFileStream);
 				// With no resolver, external entities and DTDs named in the file are not fetched.
 				reader.XmlResolver = null;
