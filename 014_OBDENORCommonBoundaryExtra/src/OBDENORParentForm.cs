@@ -1418,7 +1418,7 @@ namespace OBDENOR.Common.Boundary.Extra {
           // プロセス実行
           try {
             this.openFilePath = this.dialogOpenEditor.FileName;
-            ProcessStartInfo processStartInfo = new ProcessStartInfo(this.envConfig.EditorPath, this.openFilePath);
+            ProcessStartInfo processStartInfo = new ProcessStartInfo(this.envConfig.EditorPath, "\"" + this.openFilePath + "\"");
             Process.Start(processStartInfo);
             // 進捗メッセージ設定
             this.SetStatusMessage(mesOpenEditorEnd);
