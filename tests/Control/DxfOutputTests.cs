@@ -47,5 +47,38 @@ namespace Tests.MM3DControl
                 File.Delete(dxfPath);
             }
         }
+
+        /// <summary>
+        /// A plate of two meshes whose shared edge the right one splits at its middle with a
+        /// corner: the edge stays inner, so only the six outer edges are lines.
+        /// </summary>
+        [Fact]
+        public void SharedEdgeSplitByANeighbourCornerIsNoMoldLine()
+        {
+            M3InputData data;
+            using (XmlTextReader reader = new XmlTextReader(Path.Combine("Data", "Control", "plate2.m3d")))
+            {
+                data = (M3InputData)new XmlSerializer(typeof(M3InputData)).Deserialize(reader);
+            }
+            string dxfPath = Path.Combine(Path.GetTempPath(), "plate2-" + Guid.NewGuid() + ".dxf");
+            data.DxfOutputData.OutputFilePathName = dxfPath;
+            try
+            {
+                Assert.Equal(new[] { "", "" }, new M3DxfOutputControl().Output(data));
+
+                string[] lines = File.ReadAllLines(dxfPath);
+                int start = Array.IndexOf(lines, "ENTITIES");
+                int count = 0;
+                for (int i = start; i + 1 < lines.Length && lines[i] != "ENDSEC"; i++)
+                {
+                    if (lines[i].Trim() == "0" && lines[i + 1] == "LINE") count++;
+                }
+                Assert.Equal(6, count);
+            }
+            finally
+            {
+                File.Delete(dxfPath);
+            }
+        }
     }
 }
