@@ -579,5 +579,32 @@ namespace Tests.MM3D
                 FreshUser();
             }
         }
+
+        /// <summary>
+        /// Settings files that cannot be read are each reported in an error box, and the window
+        /// starts with the default settings: no recent files, no add-in tools.
+        /// </summary>
+        [Fact]
+        public void UnreadableSettingsStartWithTheDefaults()
+        {
+            MainWindowTests.SetPassedCheck();
+            FreshUser();
+            Directory.CreateDirectory(OBDENORBasic.GetUserApplicationDataDirName());
+            File.WriteAllText(UserFile("Environment.config"), "broken");
+            File.WriteAllText(UserFile("AddInTool.config"), "broken");
+            try
+            {
+                int tools = -1;
+                List<string> windows = MainWindowTests.RunMainWindow(Girder, parent =>
+                    tools = ((ToolStripMenuItem)Find(parent.Controls.OfType<MenuStrip>().Single().Items, "menuTool")).DropDownItems.Count);
+
+                Assert.Equal(new[] { "エラー", "エラー" }, windows);
+                Assert.Equal(1, tools);
+            }
+            finally
+            {
+                FreshUser();
+            }
+        }
     }
 }
