@@ -1393,11 +1393,14 @@ namespace OBDENOR.MM3D.Control
                 {
                     if (count == (elementCount - 1))
                     {
-                        if (IsSameMeshOut)
+                        if (IsSameMeshOut &&
+                            (string.Compare(beginningFigure.Type, "Hook") == 0 && (baseFigure.Elements[0] is MdLine || baseFigure.Elements[0] is MdLines) ||
+                             string.Compare(endingFigure.Type, "Hook") == 0 && element is MdLine))
                         {
-                            // On a closed loop the last plain line or arc is not output here.
-                            // Lines made with MdLines are still output, because that branch is
-                            // handled before this check.
+                            // On a closed loop with a start or end hook, the last plain line or
+                            // arc is not output here, as the hook rebuilds that corner. Lines made
+                            // with MdLines are still output, because that branch is handled before
+                            // this check.
                             break;
                         }
                     }
@@ -2006,10 +2009,12 @@ namespace OBDENOR.MM3D.Control
                 {
                     if (count == (elementCount - 1))
                     {
-                        if (IsSameMeshOut)
+                        if (IsSameMeshOut &&
+                            (string.Compare(beginningFigure.Type, "Hook") == 0 && (baseFigure.Elements[0] is MdLine || baseFigure.Elements[0] is MdLines) ||
+                             string.Compare(endingFigure.Type, "Hook") == 0 && element is MdLine))
                         {
-                            // A closed loop skips its last non-MdLines element, matching
-                            // addWireBase.
+                            // A closed loop with a start or end hook skips its last non-MdLines
+                            // element, matching addWireBase.
                             break;
                         }
                     }
