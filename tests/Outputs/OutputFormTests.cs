@@ -140,6 +140,32 @@ namespace Tests.Outputs
         }
 
         /// <summary>
+        /// Venus with the bar closed by a last line back to its first point, its start a Free end
+        /// with an extension: the wire starts at the bar's first point, and its last line ends there.
+        /// </summary>
+        [Fact]
+        public void VenusWireOfAClosedBarStartsAndEndsAtItsFirstPoint()
+        {
+            using (ModelCopy model = new ModelCopy())
+            {
+                File.WriteAllText(model.Path, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(model.Path),
+                    @"</Elements>(\s+</BaseFigure>\s+<BeginningFigure>\s+<Type>Free</Type>\s+<ExtendLength>)0<",
+                    "<Line StartID=\"3\" EndID=\"1\" PositionID=\"0\" /></Elements>${1}100<"));
+                List<string> windows = Run(model, (parent, form) => Click(form, "buttonOutputVenus"));
+
+                Assert.Equal(new[] { "出力完了", "確認" }, windows);
+                VnModel vns;
+                using (StreamReader reader = new StreamReader(System.IO.Path.ChangeExtension(model.Path, ".vns"), ModelCopy.Sjis))
+                {
+                    vns = (VnModel)new XmlSerializer(typeof(VnModel)).Deserialize(reader);
+                }
+                VnWireBaseFigure bar = ((VnWireMember)vns.Members[2]).BaseFigure;
+                VnRefPoint last = bar.BasePoints.Single(p => p.PointID == ((VnLine)bar.Elements.Last()).EndPointID);
+                Assert.Equal(new[] { "0,2000,50", "0,2000,50" }, new[] { bar.BasePoints[0], last }.Select(p => p.X + "," + p.Y + "," + p.Z));
+            }
+        }
+
+        /// <summary>
         /// Without a key file the Bcos button is refused (the other features' BeCIM rule does not
         /// cover it); behind the check the form's code writes the file: the window's options into
         /// the model, then the control's CheckError and Output.
