@@ -239,5 +239,27 @@ namespace Tests.Outputs
                 Assert.Equal(4, lines.Count(l => l.Contains("= IFCEXTRUDEDAREASOLID(")));
             }
         }
+
+        /// <summary>
+        /// IFCファイル出力 with a latitude typed with a fraction of a second: the site holds it, the
+        /// fraction in millionths of a second.
+        /// </summary>
+        [Fact]
+        public void IfcSiteHoldsALatitudeWithAFractionOfASecond()
+        {
+            using (ModelCopy model = new ModelCopy())
+            {
+                List<string> windows = Run(model, form =>
+                {
+                    Find<CheckBox>(form, "checkLocate").Checked = true;
+                    Find<ComboBox>(form, "comboLocationID").SelectedIndex = 9;
+                    Find<TextBox>(form, "ifc_ido").Text = "36度0分12.5秒";
+                    Find<Button>(form, "button2").PerformClick();
+                });
+
+                Assert.Equal(new[] { "出力完了" }, windows);
+                Assert.EndsWith(".ELEMENT.,(36,0,12,500000),(139,50,0),$, $, $);", model.Lines(".ifc").Single(l => l.Contains("= IFCSITE(")));
+            }
+        }
     }
 }
