@@ -140,6 +140,32 @@ namespace Tests.Outputs
         }
 
         /// <summary>
+        /// Venus with one side of the slab's top an arc (through a new point 9): the top is output,
+        /// its outline along the arc.
+        /// </summary>
+        [Fact]
+        public void VenusSlabTopWithAnArcSideIsOutput()
+        {
+            using (ModelCopy model = new ModelCopy())
+            {
+                string text = File.ReadAllText(model.Path).Replace("<Point ID=\"8\" X=\"0\" Y=\"5000\" Z=\"200\" />",
+                    "<Point ID=\"8\" X=\"0\" Y=\"5000\" Z=\"200\" /><Point ID=\"9\" X=\"2100\" Y=\"4500\" Z=\"200\" />");
+                File.WriteAllText(model.Path, new System.Text.RegularExpressions.Regex("<Line StartID=\"6\" EndID=\"7\"")
+                    .Replace(text, "<Arc StartID=\"6\" MidID=\"9\" EndID=\"7\"", 1));
+                List<string> windows = Run(model, (parent, form) => Click(form, "buttonOutputVenus"));
+
+                Assert.Equal(new[] { "出力完了", "確認" }, windows);
+                VnModel vns;
+                using (StreamReader reader = new StreamReader(System.IO.Path.ChangeExtension(model.Path, ".vns"), ModelCopy.Sjis))
+                {
+                    vns = (VnModel)new XmlSerializer(typeof(VnModel)).Deserialize(reader);
+                }
+                VnMember top = (VnMember)vns.Members.Single(m => m.Name == @"Bridge\Slab\S1\床版上面");
+                Assert.Contains(top.Meshes.SelectMany(m => m.Points), p => p.X > 2050 && p.Z == 200);
+            }
+        }
+
+        /// <summary>
         /// Venus with the bar closed by a last line back to its first point, its start a Free end
         /// with an extension: the wire starts at the bar's first point, and its last line ends there.
         /// </summary>
