@@ -1,153 +1,91 @@
 using System;
-using System.Collections.Generic;
-using OBDENOR.Common.Entity.Geometry;
 using System.Xml.Serialization;
+using System.Collections.Generic;
 
 namespace OBDENOR.MM3D.Model.Entity
 {
-    /// <summary>
-    /// A class standing for the mesh of surface.
-    /// </summary>
-    [Serializable]
-    public class MdMesh
-    {
-        /// <summary>
-        /// The mesh index in surface.
-        /// </summary>
-        private int meshIndex;
-        /// <summary>
-        /// The colculation type.
-        /// </summary>
-        private int colculationType;
-        /// <summary>
-        /// The point list.
-        /// </summary>
-        private List<int> pointList;
-        /// <summary>
-        /// The quality property list.
-        /// </summary>
-        private List<MdQualityProperty> qualityPropertyList;
+	/// <summary>
+	/// 판부재의 테두리 정보를 표현합니다.
+	/// </summary>
+	[Serializable]
+	public class MdMesh : System.ICloneable
+	{
+		/// <summary>
+		/// Mesh의 고유번호.
+		/// </summary>
+		int meshID;
+		/// <summary>
+		/// Mesh의 Element 정보.
+		/// </summary>
+		List<MdElement> elementList;
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="MdMesh"/> class.
-        /// </summary>
-        public MdMesh()
-            : this(-1,-1)
-        {
-        }
-        /// <summary>
-        /// Initializes a new instance of the <see cref="MdMesh"/> class.
-        /// </summary>
-        /// <param name="meshIndex">The mesh index.</param>
-        /// <param name="colculationType">Type of the colculation.</param>
-        public MdMesh(int meshIndex, int colculationType)
-        {
-            // The parameterless constructor passes -1 for both the index and the type.
-            this.meshIndex = meshIndex;
-            this.colculationType = colculationType;
-            // The lists have no setters, so XmlSerializer fills them in place when reading.
-            pointList = new List<int>();
-            qualityPropertyList = new List<MdQualityProperty>();
-        }
+		/// <summary>
+		/// 판부재의 테두리 정보를 표현하기 위한 기본 생성자.
+		/// </summary>
+		public MdMesh() :
+			this(0) { }
+		/// <summary>
+		/// 판부재의 테두리 정보를 표현하기 위한 생성자.
+		/// </summary>
+		/// <param name="meshID">Mesh 고유번호.</param>
+		public MdMesh(int meshID)
+		{
+			this.meshID = meshID;
+			// The list is created here and Elements has no setter, so it is never null and
+			// XmlSerializer fills the existing list on load.
+			this.elementList = new List<MdElement>();
+		}
 
-        #region Property
-        /// <summary>
-        /// Gets or sets the mesh index.
-        /// </summary>
-        /// <value>The mesh index.</value>
-        [XmlAttribute]
-        public int MeshIndex
-        {
-            get{return this.meshIndex;}
-            set{this.meshIndex=value;}
-        }
-        /// <summary>
-        /// Gets or sets the type of the colculation.
-        /// </summary>
-        /// <value>The type of the colculation.</value>
-        [XmlAttribute("CalType")]
-        public int ColculationType
-        {
-            get { return this.colculationType; }
-            set { this.colculationType = value; }
-        }
-        /// <summary>
-        /// Gets the point list.
-        /// </summary>
-        /// <value>The point list.</value>
-        [XmlArrayItem("p")]
-        [XmlArray]
-        public List<int> PointList
-        {
-            // The entries are plain ints, each written as a "p" element. They are compared exactly
-            // and in order.
-            get { return this.pointList; }
-        }
-        /// <summary>
-        /// Gets the quality list.
-        /// </summary>
-        /// <value>The quality list.</value>
-        [XmlArray]
-        [XmlArrayItem("Quality",typeof(MdQualityProperty))]
-        [XmlArrayItem("Property",typeof(MdProperty))]
-        public List<MdQualityProperty> QualityProperties
-        {
-            get { return this.qualityPropertyList; }
-        }
-        #endregion
+		/// <summary>
+		/// Mesh의 고유번호.
+		/// </summary>
+		[XmlAttribute("ID")]
+		public int MeshID
+		{
+			get { return this.meshID; }
+			set { this.meshID = value; }
+		}
+		/// <summary>
+		/// Mesh의 Element 정보.
+		/// </summary>
+		[XmlArray]
+		[XmlArrayItem("Line", Type = typeof(MdLine))]
+		[XmlArrayItem("Arc", Type = typeof(MdArc))]
+		[XmlArrayItem("Circle", Type = typeof(MdCircle))]
+		public List<MdElement> Elements
+		{
+			get { return this.elementList; }
+		}
 
-        #region Method
-        /// <summary>
-        /// Determines whether specified <see cref="MdMesh"/> has the same value with current data object
-        /// </summary>
-        /// <param name="data">The <see cref="MdMesh"/> data.null is treated unequal.</param>
-        /// <returns><c>true</c> the <see cref="MdMesh"/> has equal value with current data; otherwise, <c>false</c>.</returns>
-        public bool ValueEquals(MdMesh data)
-        {
-            int pointCount, qualityCount,i;
-            if (data == null) return false;
+		public bool ValueEquals(MdMesh data)
+		{
+			if (data == null) return false;
+			if (!this.MeshID.Equals(data.MeshID)) return false;
 
-            pointCount = this.PointList.Count;
-            qualityCount = this.QualityProperties.Count;
-            // Index and type are compared exactly, with no tolerance.
-            if (!this.MeshIndex.Equals(data.MeshIndex)) return false;
-            if (!this.ColculationType.Equals(data.ColculationType)) return false;
-            if (!pointCount.Equals(data.PointList.Count)) return false;
-            // Both counts are checked before looping, so the indexed reads of data's lists stay in
-            // range.
-            if (!qualityCount.Equals(data.QualityProperties.Count)) return false;
-            for (i = 0; i < pointCount; i++)
-            {
-                // The order of the point indices matters, so a rotated index list counts as
-                // unequal.
-                if (!this.PointList[i].Equals(data.PointList[i])) return false;
-            }
-            for (i = 0; i < qualityCount; i++)
-            {
-                // Quality values are compared as their one-decimal text.
-                if (!this.QualityProperties[i].ValueEquals(data.QualityProperties[i])) return false;
-            }
+			// Elements are compared in order with no tolerance, because an element holds only
+			// integer point IDs.
+			int count = this.Elements.Count;
+			if (!count.Equals(data.Elements.Count)) return false;
+			int i = 0;
+			while (i < count)
+			{
+				MdElement thisElem = this.Elements[i];
+				MdElement dataElem = data.Elements[i];
+				if (!thisElem.ValueEquals(dataElem))
+					return false;
+				i++;
+			}
 
-            return true;
-        }
-        /// <summary>
-        /// Copy current instance.
-        /// </summary>
-        /// <returns>
-        /// A new object that is a copy of this instance.
-        /// </returns>
-        public object Clone()
-        {
-            MdMesh result = new MdMesh();
-            result.MeshIndex = this.MeshIndex;
-            result.ColculationType = this.ColculationType;
-            // The ints are copied by value, while each quality property is cloned, so the copy
-            // shares no mutable object with this mesh.
-            foreach (int i in this.PointList) result.PointList.Add(i);
-            foreach (MdQualityProperty q in this.QualityProperties)
-                result.QualityProperties.Add((MdQualityProperty)q.Clone());
-            return result;
-        }
-        #endregion
-    }
+			return true;
+		}
+
+		public object Clone()
+		{
+			MdMesh clone = new MdMesh(this.MeshID);
+			// Each element is deep-copied, so editing the clone never changes this mesh.
+			foreach (MdElement elem in this.Elements)
+				clone.Elements.Add((MdElement)elem.Clone());
+			return clone;
+		}
+	}
 }
