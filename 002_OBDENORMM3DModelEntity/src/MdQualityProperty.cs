@@ -1,44 +1,79 @@
-using System;
-using System.Xml.Serialization;
-using OBDENOR.Common;
-using OBDENOR.Common.Mathematics;
-
-
 namespace OBDENOR.MM3D.Model.Entity
 {
+    using System;
+    using System.ComponentModel;
+    using System.Xml.Serialization;
+
     /// <summary>
-    /// A class standing for the quality property attacheds to model members.
+    /// Material property whose value is stored in the inherited Value string and written as the XML
+    /// element text.
     /// </summary>
-    [Serializable]
-    public class MdQualityProperty : MdWeightProperty, ICloneable
+    [Serializable()]
+    public class MdQualityProperty : MdProperty, ICloneable
     {
-        /// <summary>
-        /// Initializes a new instance of the <see cref="MdQualityProperty"/> class.
-        /// </summary>
+
+        #region Construction
+
         public MdQualityProperty()
-        {
-        }
+            : base()
+        { }
+
+        public MdQualityProperty(String propertyName, String qualityName)
+            : base(propertyName, qualityName)
+        { }
+        #endregion
+
+
+        #region Public Properties
+
+
         /// <summary>
-        /// Initializes a new instance of the <see cref="MdQualityProperty"/> class.
+        /// 部材属性の値
         /// </summary>
-        /// <param name="propertyName">Name of the property.</param>
-        /// <param name="weight">The property value.</param>
-        public MdQualityProperty(string propertyName, double weight)
-            : base(propertyName, weight)
+        [XmlText()]
+        [Browsable(false)]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public override String Value
         {
+            get { return base.Value; }
+            set { base.Value = value; }
         }
+
         /// <summary>
-        /// Copy current instance.
+        /// 材質名称
         /// </summary>
-        /// <returns>
-        /// A new object that is a copy of this instance.
-        /// </returns>
-        public override object Clone()
+        [XmlIgnore()]
+        public String QualityName
         {
-            // This uses the MdQualityProperty constructor so the copy keeps its runtime type and
-            // is written under the same XML element name as the original.
-            MdQualityProperty data = new MdQualityProperty(this.Name, this.Weight);
-            return data;
+            // QualityName is another name for Value, so setting either one changes both; only
+            // Value is serialized.
+            get { return base.Value; }
+            set { base.Value = value; }
         }
-    }
-}
+
+        #endregion Public Properties
+
+        #region Public Methods
+
+        /// <summary>
+        /// 値を比較
+        /// </summary>
+        /// <param name="data"></param>
+        /// <returns></returns>
+        public Boolean ValueEquals(MdQualityProperty data)
+        {
+            // No extra fields exist, so the base comparison of name and value is the whole check.
+            return base.ValueEquals(data);
+        }
+
+        public override Object Clone()
+        {
+            // Passing Value to the constructor puts the material name back into the base value
+            // slot.
+            MdQualityProperty clone = new MdQualityProperty(this.Name, this.Value);
+            return clone;
+        }
+        #endregion Public Methods
+
+    } // end of class
+} // end of namespace
