@@ -34,7 +34,7 @@ internal partial class Module1
     /// 4 the used count and offset 8 the data pointer. Initialising zeroes all three and allocates
     /// nothing.
     /// </summary>
-    internal static unsafe ba* diy(ba* list) {
+    internal static unsafe UIntArray* diy(UIntArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -45,7 +45,7 @@ internal partial class Module1
     /// Resets both counts, frees the buffer if one was allocated, and clears the pointer so a
     /// second call does not free it twice.
     /// </summary>
-    internal static unsafe void diz(ba* list) {
+    internal static unsafe void diz(UIntArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -55,14 +55,14 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe eu* djd(eu* list) {
+    internal static unsafe CharArray* djd(CharArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
       return list;
     }
-    internal static unsafe void dje(eu* list) {
+    internal static unsafe void dje(CharArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -72,13 +72,13 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe void djf(eu* list) {
+    internal static unsafe void djf(CharArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
     }
-    internal static unsafe void djg(eu* list) {
+    internal static unsafe void djg(CharArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -104,7 +104,7 @@ internal partial class Module1
     /// Releases the buffer as above. If bit 0 of flags is set it also deletes the list object
     /// itself. The pointer is returned either way.
     /// </summary>
-    internal static unsafe void* dju(hg* list, uint flags) {
+    internal static unsafe void* dju(IntArray* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -324,7 +324,7 @@ internal partial class Module1
 
       return VenusViewer.VVL_Movie_CallBack.CallBack(nIndex, nCnt);
     }
-    internal static unsafe void* dkp(ba* list, uint flags) {
+    internal static unsafe void* dkp(UIntArray* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -338,7 +338,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dkq(bb* list, uint flags) {
+    internal static unsafe void* dkq(DoubleArray* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -352,7 +352,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dkr(bc* list, uint flags) {
+    internal static unsafe void* dkr(Point3Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -366,7 +366,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dks(bd* list, uint flags) {
+    internal static unsafe void* dks(Vect3Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -380,7 +380,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dkt(hh* list, uint flags) {
+    internal static unsafe void* dkt(Point2Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -394,7 +394,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dku(be* list, uint flags) {
+    internal static unsafe void* dku(Vect2Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -408,7 +408,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dkv(bf* list, uint flags) {
+    internal static unsafe void* dkv(Line2Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -422,7 +422,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dkw(bg* list, uint flags) {
+    internal static unsafe void* dkw(Line3Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -463,7 +463,7 @@ internal partial class Module1
       }
       return model;
     }
-    internal static unsafe std.bw* cyb(std.bw* iter) {
+    internal static unsafe std.AnsiStringVectorIterator* cyb(std.AnsiStringVectorIterator* iter) {
 
       *(int*)iter = 0;
       return iter;
@@ -471,19 +471,19 @@ internal partial class Module1
     /// <summary>
     /// Iterators are raw pointers over 64-byte elements, so an offset of n moves by n * 64 bytes.
     /// </summary>
-    internal static unsafe std.bw* dla(std.bw* iter, int _Off) {
+    internal static unsafe std.AnsiStringVectorIterator* dla(std.AnsiStringVectorIterator* iter, int _Off) {
 
       *(int*)iter += _Off * 64;
       return iter;
     }
-    internal static unsafe bd* dlb(bd* list) {
+    internal static unsafe Vect3Array* dlb(Vect3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
       return list;
     }
-    internal static unsafe void dlc(bd* list) {
+    internal static unsafe void dlc(Vect3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -497,7 +497,7 @@ internal partial class Module1
     /// Frees the buffer, then zeroes all three fields, which leaves the list in its freshly
     /// initialised state.
     /// </summary>
-    internal static unsafe void dld(bd* list) {
+    internal static unsafe void dld(Vect3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -515,7 +515,7 @@ internal partial class Module1
     /// valid on return. Pointers from earlier calls may move after a growth. Each element is 24
     /// bytes.
     /// </summary>
-    internal static unsafe DVECT3* dle(bd* list, uint idx) {
+    internal static unsafe DVECT3* dle(Vect3Array* list, uint idx) {
 
       uint required;
 
@@ -525,14 +525,14 @@ internal partial class Module1
       }
       return (DVECT3*)((int)(idx * 24u) + *(int*)((byte*)list + 8));
     }
-    internal static unsafe be* dlf(be* list) {
+    internal static unsafe Vect2Array* dlf(Vect2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
       return list;
     }
-    internal static unsafe void dlg(be* list) {
+    internal static unsafe void dlg(Vect2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -545,7 +545,7 @@ internal partial class Module1
     /// <summary>
     /// Same grow-on-access rule, with 16-byte elements.
     /// </summary>
-    internal static unsafe DVECT2* dhj(be* list, uint idx) {
+    internal static unsafe DVECT2* dhj(Vect2Array* list, uint idx) {
 
       uint required;
 
@@ -558,7 +558,7 @@ internal partial class Module1
     /// <summary>
     /// Same grow-on-access rule, with 4-byte elements.
     /// </summary>
-    internal static unsafe uint* dhk(ba* list, uint idx) {
+    internal static unsafe uint* dhk(UIntArray* list, uint idx) {
 
       uint required;
 
@@ -568,14 +568,14 @@ internal partial class Module1
       }
       return (uint*)((int)(idx * 4u) + *(int*)((byte*)list + 8));
     }
-    internal static unsafe bf* dlh(bf* list) {
+    internal static unsafe Line2Array* dlh(Line2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
       return list;
     }
-    internal static unsafe void dli(bf* list) {
+    internal static unsafe void dli(Line2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -585,7 +585,7 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe void dlj(bf* list) {
+    internal static unsafe void dlj(Line2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -601,7 +601,7 @@ internal partial class Module1
     /// <summary>
     /// Same grow-on-access rule, with 32-byte elements.
     /// </summary>
-    internal static unsafe DLINE2* dhn(bf* list, uint idx) {
+    internal static unsafe DLINE2* dhn(Line2Array* list, uint idx) {
 
       uint required;
 
@@ -611,14 +611,14 @@ internal partial class Module1
       }
       return (DLINE2*)((int)(idx * 32u) + *(int*)((byte*)list + 8));
     }
-    internal static unsafe bg* dll(bg* list) {
+    internal static unsafe Line3Array* dll(Line3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
       return list;
     }
-    internal static unsafe void dlm(bg* list) {
+    internal static unsafe void dlm(Line3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -628,7 +628,7 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe void dln(bg* list) {
+    internal static unsafe void dln(Line3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -644,14 +644,14 @@ internal partial class Module1
     /// <summary>
     /// Returns the used count at offset 4, not the allocated count.
     /// </summary>
-    internal static unsafe uint dlo(bg* list) {
+    internal static unsafe uint dlo(Line3Array* list) {
 
       return (uint)*(int*)((byte*)list + 4);
     }
     /// <summary>
     /// Same grow-on-access rule, with 48-byte elements.
     /// </summary>
-    internal static unsafe DLINE3* dlp(bg* list, uint idx) {
+    internal static unsafe DLINE3* dlp(Line3Array* list, uint idx) {
 
       uint required;
 
@@ -661,7 +661,7 @@ internal partial class Module1
       }
       return (DLINE3*)((int)(idx * 48u) + *(int*)((byte*)list + 8));
     }
-    internal static unsafe DPOINT2* dhy(hh* list, uint idx) {
+    internal static unsafe DPOINT2* dhy(Point2Array* list, uint idx) {
 
       uint required;
 
@@ -671,23 +671,23 @@ internal partial class Module1
       }
       return (DPOINT2*)((int)(idx * 16u) + *(int*)((byte*)list + 8));
     }
-    internal static unsafe std.am* cyh(std.am* iter) {
+    internal static unsafe std.AnsiStringVectorConstIterator* cyh(std.AnsiStringVectorConstIterator* iter) {
 
       *(int*)iter = 0;
       return iter;
     }
-    internal static unsafe std.am* dlq(std.am* iter, int _Off) {
+    internal static unsafe std.AnsiStringVectorConstIterator* dlq(std.AnsiStringVectorConstIterator* iter, int _Off) {
 
       *(int*)iter += _Off * 64;
       return iter;
     }
-    internal static unsafe void dlr(bd* list) {
+    internal static unsafe void dlr(Vect3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
     }
-    internal static unsafe void dls(bd* list) {
+    internal static unsafe void dls(Vect3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -697,19 +697,19 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe void dlt(bf* list) {
+    internal static unsafe void dlt(Line2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
     }
-    internal static unsafe void dlu(bg* list) {
+    internal static unsafe void dlu(Line3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
     }
-    internal static unsafe void dlv(bg* list) {
+    internal static unsafe void dlv(Line3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -719,12 +719,12 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe std.bw* dlw(std.ee* vector, std.bw* result, std.am _Where, AnsiString* _Val) {
+    internal static unsafe std.AnsiStringVectorIterator* dlw(std.AnsiStringVector* vector, std.AnsiStringVectorIterator* result, std.AnsiStringVectorConstIterator _Where, AnsiString* _Val) {
 
       dlx(vector, result, _Where, _Val);
       return result;
     }
-    internal static unsafe std.bw* dma(std.bw* iter, int _Off) {
+    internal static unsafe std.AnsiStringVectorIterator* dma(std.AnsiStringVectorIterator* iter, int _Off) {
 
       *(int*)iter += _Off * -64;
       return iter;
@@ -733,7 +733,7 @@ internal partial class Module1
     /// Appends a copy of _Val. Offset 4 is the end pointer and offset 8 the capacity end, and when
     /// they are equal the storage grows by one element first.
     /// </summary>
-    internal static unsafe void dmb(std.ee* vector, AnsiString* _Val) {
+    internal static unsafe void dmb(std.AnsiStringVector* vector, AnsiString* _Val) {
 
       if (*(int*)((byte*)vector + 4) == *(int*)((byte*)vector + 8)) {
         cxu(vector, 1u);
@@ -753,7 +753,7 @@ internal partial class Module1
       }
       *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 64;
     }
-    internal static unsafe std.random_access_iterator_tag* dme(std.random_access_iterator_tag* tag, std.bw* iter) {
+    internal static unsafe std.random_access_iterator_tag* dme(std.random_access_iterator_tag* tag, std.AnsiStringVectorIterator* iter) {
 
       return tag;
     }
@@ -761,11 +761,11 @@ internal partial class Module1
 
       dmk(_First, _Mid, _Last, 0, 0);
     }
-    internal static unsafe void dmh(std.bw* _Where, int _Off) {
+    internal static unsafe void dmh(std.AnsiStringVectorIterator* _Where, int _Off) {
 
       *(int*)_Where += _Off * 64;
     }
-    internal static unsafe AnsiString* dmi(std.bw* iter) {
+    internal static unsafe AnsiString* dmi(std.AnsiStringVectorIterator* iter) {
 
       return (AnsiString*)*(int*)iter;
     }
@@ -773,18 +773,18 @@ internal partial class Module1
 
       return null;
     }
-    internal static unsafe void dmm(std.bw* _Where, int _Off, std.random_access_iterator_tag __unnamed002) {
+    internal static unsafe void dmm(std.AnsiStringVectorIterator* _Where, int _Off, std.random_access_iterator_tag __unnamed002) {
 
       *(int*)_Where += _Off * 64;
     }
     /// <summary>
     /// The byte distance is shifted right by 6 to give a count of 64-byte elements.
     /// </summary>
-    internal static unsafe int dlz(std.bw* iter, std.am* _Right) {
+    internal static unsafe int dlz(std.AnsiStringVectorIterator* iter, std.AnsiStringVectorConstIterator* _Right) {
 
       return *(int*)iter - *(int*)_Right >> 6;
     }
-    internal static unsafe int dmn(std.am* iter, std.am* _Right) {
+    internal static unsafe int dmn(std.AnsiStringVectorConstIterator* iter, std.AnsiStringVectorConstIterator* _Right) {
 
       return *(int*)iter - *(int*)_Right >> 6;
     }
@@ -922,14 +922,14 @@ internal partial class Module1
     internal static unsafe int dou() {
 
       if (ccu != null) {
-        bb* list, owned;
+        DoubleArray* list, owned;
         int index = 0;
         if (0 < ccg) {
           do {
             uint ownedData, data;
-            bb** slot;
+            DoubleArray** slot;
             var offset = index * 4;
-            slot = (bb**)((byte*)ccu + offset);
+            slot = (DoubleArray**)((byte*)ccu + offset);
             list = *slot;
             *(int*)list = 0;
             *(int*)((byte*)list + 4) = 0;
@@ -975,7 +975,7 @@ internal partial class Module1
       }
       return result;
     }
-    internal static unsafe void dpd(bb* list) {
+    internal static unsafe void dpd(DoubleArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -1088,7 +1088,7 @@ internal partial class Module1
 
       return dsg(bEndTag, pTag);
     }
-    internal static unsafe DVECT3* dle(bd* list, int idx) {
+    internal static unsafe DVECT3* dle(Vect3Array* list, int idx) {
 
       int required;
 

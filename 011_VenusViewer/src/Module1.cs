@@ -6,7 +6,7 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static AnsiString* CopyStringRange(AnsiString* _First, AnsiString* _Last, AnsiString* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003) {
         while (_First != _Last) {
-            cuq((std.cw*)_Dest, (std.cw*)_First, 0u, uint.MaxValue);
+            cuq((std.StdString*)_Dest, (std.StdString*)_First, 0u, uint.MaxValue);
             _Dest = (AnsiString*)((nint)_Dest + 64);
             _First = (AnsiString*)((nint)_First + 64);
         }
@@ -16,13 +16,13 @@ internal partial class Module1 {
     /// Runs the string destructor over each 64-byte element in [_First, _Last). The memory itself
     /// is not freed here.
     /// </summary>
-    internal unsafe static void DestroyStringRange(AnsiString* _First, AnsiString* _Last, std.em* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003) {
+    internal unsafe static void DestroyStringRange(AnsiString* _First, AnsiString* _Last, std.AnsiStringAllocator* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003) {
         while (_First != _Last) {
             ctp(_First);
             _First = (AnsiString*)((nint)_First + 64);
         }
     }
-    internal unsafe static AnsiString* UninitializedCopyStrings(AnsiString* _First, AnsiString* _Last, AnsiString* _Dest, std.em* _Al) {
+    internal unsafe static AnsiString* UninitializedCopyStrings(AnsiString* _First, AnsiString* _Last, AnsiString* _Dest, std.AnsiStringAllocator* _Al) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
         return czd(_First, _Last, _Dest, _Al, 0, tag);
     }
@@ -47,16 +47,16 @@ internal partial class Module1 {
     internal unsafe static AnsiString* ForwardString(AnsiString* _Arg) {
         return _Arg;
     }
-    internal unsafe static void DestroyElement(std.em* _Alval, AnsiString* _Pdest) {
+    internal unsafe static void DestroyElement(std.AnsiStringAllocator* _Alval, AnsiString* _Pdest) {
         ctp(_Pdest);
     }
     internal unsafe static AnsiString* GetNullString(AnsiString* str) {
         return null;
     }
-    internal unsafe static void AllocatorDestroy(std.em* allocator, AnsiString* _Ptr) {
+    internal unsafe static void AllocatorDestroy(std.AnsiStringAllocator* allocator, AnsiString* _Ptr) {
         ctp(_Ptr);
     }
-    internal unsafe static void ConstructElement(std.em* _Alval, AnsiString* _Pdest, AnsiString* _Src) {
+    internal unsafe static void ConstructElement(std.AnsiStringAllocator* _Alval, AnsiString* _Pdest, AnsiString* _Src) {
         bool constructed = false;
         try {
             if (_Pdest != null) {
@@ -84,7 +84,7 @@ internal partial class Module1 {
         }
         return (void*)str;
     }
-    internal unsafe static void AllocatorConstruct(std.em* allocator, AnsiString* _Ptr, AnsiString* _Val) {
+    internal unsafe static void AllocatorConstruct(std.AnsiStringAllocator* allocator, AnsiString* _Ptr, AnsiString* _Val) {
         bool constructed = false;
         try {
             if (_Ptr != null) {
@@ -139,7 +139,7 @@ internal partial class Module1 {
     internal static int SetWaitProgress(int nPos) {
         return Bridge_Library.BL_CallBack_FormControl_Wait_Set_Progress.CallBack(nPos);
     }
-    internal unsafe static int CompareStrings(std.cw* target, std.cw* _Right) {
+    internal unsafe static int CompareStrings(std.StdString* target, std.StdString* _Right) {
         // The length is read from offset 16, so embedded zero bytes take part in the comparison,
         // unlike the zero-terminated walks elsewhere in this file.
         uint rightLength = *(uint*)((nint)_Right + 16);
@@ -147,7 +147,7 @@ internal partial class Module1 {
         return ctx(target, 0u, *(uint*)((nint)target + 16), rightText, rightLength);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool StringsEqual(std.cw* _Left, std.cw* _Right) {
+    internal unsafe static bool StringsEqual(std.StdString* _Left, std.StdString* _Right) {
         uint rightLength = *(uint*)((nint)_Right + 16);
         sbyte* rightText = 16u <= *(uint*)((nint)_Right + 20) ? *(sbyte**)_Right : (sbyte*)_Right;
         return ctx(_Left, 0u, *(uint*)((nint)_Left + 16), rightText, rightLength) == 0;
@@ -175,7 +175,7 @@ internal partial class Module1 {
     /// The dynamic arrays here share one layout: capacity at offset 0, count at 4 and the data
     /// pointer at 8. A zeroed header means an empty array with no buffer.
     /// </summary>
-    internal unsafe static hg* InitIntArray(hg* array) {
+    internal unsafe static IntArray* InitIntArray(IntArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
@@ -185,7 +185,7 @@ internal partial class Module1 {
     /// Frees the buffer and zeroes capacity and count. Calling it again is harmless, because the
     /// data pointer is cleared after the free.
     /// </summary>
-    internal unsafe static void FreeIntArray(hg* array) {
+    internal unsafe static void FreeIntArray(IntArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -194,7 +194,7 @@ internal partial class Module1 {
             *(int*)((nint)array + 8) = 0;
         }
     }
-    internal unsafe static void ClearIntArray(hg* array) {
+    internal unsafe static void ClearIntArray(IntArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -206,14 +206,14 @@ internal partial class Module1 {
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
     }
-    internal unsafe static uint IntArrayCount(hg* array) {
+    internal unsafe static uint IntArrayCount(IntArray* array) {
         return *(uint*)((nint)array + 4);
     }
     /// <summary>
     /// Grows the array on demand so that idx is always addressable; asking for index 9 makes sure
     /// capacity is at least 10. The count at offset 4 is not changed here.
     /// </summary>
-    internal unsafe static int* IntArrayAt(hg* array, uint idx) {
+    internal unsafe static int* IntArrayAt(IntArray* array, uint idx) {
         uint required = idx + 1u;
         if (required > *(uint*)array) {
             dao(array, required);
@@ -224,14 +224,14 @@ internal partial class Module1 {
     /// A negative idx turns into a huge unsigned request when cast, so it always triggers growth
     /// rather than being caught as out of range.
     /// </summary>
-    internal unsafe static int* IntArrayAt(hg* array, int idx) {
+    internal unsafe static int* IntArrayAt(IntArray* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
             dao(array, (uint)required);
         }
         return *(int**)((nint)array + 8) + idx;
     }
-    internal unsafe static int* IntArrayItem(hg* array, int idx) {
+    internal unsafe static int* IntArrayItem(IntArray* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
             dao(array, (uint)required);
@@ -242,12 +242,12 @@ internal partial class Module1 {
     /// Only zeroes the header and does not free the buffer. Use it on memory that has not been
     /// initialised, or where another owner holds the buffer, or the buffer leaks.
     /// </summary>
-    internal unsafe static void ResetIntArray(hg* array) {
+    internal unsafe static void ResetIntArray(IntArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
     }
-    internal unsafe static void ReleaseIntArray(hg* array) {
+    internal unsafe static void ReleaseIntArray(IntArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -264,7 +264,7 @@ internal partial class Module1 {
     /// routine sees a valid object. _Ptr must not be null, because the terminator scan dereferences
     /// it.
     /// </summary>
-    internal unsafe static std.cw* ConstructFromCString(std.cw* target, sbyte* _Ptr) {
+    internal unsafe static std.StdString* ConstructFromCString(std.StdString* target, sbyte* _Ptr) {
         *(int*)((nint)target + 20) = 15;
         *(int*)((nint)target + 16) = 0;
         *(sbyte*)target = 0;
@@ -275,14 +275,14 @@ internal partial class Module1 {
         cuq(target, _Ptr, (uint)(end - _Ptr));
         return target;
     }
-    internal unsafe static std.cw* MoveAssign(std.cw* target, std.cw* _Right) {
+    internal unsafe static std.StdString* MoveAssign(std.StdString* target, std.StdString* _Right) {
         return MoveString(target, _Right);
     }
     /// <summary>
     /// Shrinking erases the tail from _Newsize onward. Growing appends zero bytes, so going from 3
     /// to 5 adds 2 NULs.
     /// </summary>
-    internal unsafe static void ResizeString(std.cw* target, uint _Newsize) {
+    internal unsafe static void ResizeString(std.StdString* target, uint _Newsize) {
         uint length = *(uint*)((nint)target + 16);
         if (_Newsize <= length) {
             ctv(target, _Newsize, uint.MaxValue);
@@ -290,7 +290,7 @@ internal partial class Module1 {
             cxf(target, _Newsize - length, (sbyte)0);
         }
     }
-    internal unsafe static uint FindInString(std.cw* target, sbyte* _Ptr, uint _Off) {
+    internal unsafe static uint FindInString(std.StdString* target, sbyte* _Ptr, uint _Off) {
         sbyte* end = _Ptr;
         while (*end != 0) {
             end++;
@@ -302,7 +302,7 @@ internal partial class Module1 {
     /// empty inline string, capacity 15 and length 0, so destroying it cannot free the moved buffer
     /// twice.
     /// </summary>
-    internal unsafe static std.cw* MoveString(std.cw* target, std.cw* _Right) {
+    internal unsafe static std.StdString* MoveString(std.StdString* target, std.StdString* _Right) {
         // Self-move is skipped; otherwise the target's buffer would be released and the source
         // would then point at freed memory.
         if (target != _Right) {
@@ -330,7 +330,7 @@ internal partial class Module1 {
         }
         return target;
     }
-    internal unsafe static void ResizeString(std.cw* target, uint _Newsize, sbyte _Ch) {
+    internal unsafe static void ResizeString(std.StdString* target, uint _Newsize, sbyte _Ch) {
         uint length = *(uint*)((nint)target + 16);
         if (_Newsize <= length) {
             ctv(target, _Newsize, uint.MaxValue);
@@ -338,21 +338,21 @@ internal partial class Module1 {
             cxf(target, _Newsize - length, _Ch);
         }
     }
-    internal unsafe static std.ei* GetAllocator(std.cw* target, std.ei* allocator) {
+    internal unsafe static std.CharAllocator* GetAllocator(std.StdString* target, std.CharAllocator* allocator) {
         return allocator;
     }
-    internal unsafe static std.cw* ForwardStdString(std.cw* _Arg) {
+    internal unsafe static std.StdString* ForwardStdString(std.StdString* _Arg) {
         return _Arg;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool AllocatorsDiffer(std.ei* _Left, std.ei* _Right) {
+    internal unsafe static bool AllocatorsDiffer(std.CharAllocator* _Left, std.CharAllocator* _Right) {
         return false;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal unsafe static bool AllocatorsEqual(std.ei* left, std.ei* right) {
+    internal unsafe static bool AllocatorsEqual(std.CharAllocator* left, std.CharAllocator* right) {
         return true;
     }
-    internal unsafe static void DisposeIntArray(hg* array) {
+    internal unsafe static void DisposeIntArray(IntArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -377,7 +377,7 @@ internal partial class Module1 {
             }
             int length = (int)(end - text);
             if (nIndex <= length && nCount > 0) {
-                ctv((std.cw*)target, (uint)(nIndex - 1), (uint)nCount);
+                ctv((std.StdString*)target, (uint)(nIndex - 1), (uint)nCount);
             }
         }
         return target;
@@ -404,7 +404,7 @@ internal partial class Module1 {
         while (*sourceEnd != 0) {
             sourceEnd++;
         }
-        dby((std.cw*)target, (uint)(nIndex - 1), source, (uint)(sourceEnd - source));
+        dby((std.StdString*)target, (uint)(nIndex - 1), source, (uint)(sourceEnd - source));
         return target;
     }
     internal unsafe static void RegisterCleanup2() {
@@ -415,10 +415,10 @@ internal partial class Module1 {
         return 0;
     }
     internal unsafe static int ResetDefaultEntityState() {
-        dbv(axn, 0, -1, 0, 0, 0, 0, 0);
+        dbv(g_nDataParentSpaceId, 0, -1, 0, 0, 0, 0, 0);
         return 0;
     }
-    internal unsafe static std.cw* InsertCString(std.cw* target, uint _Off, sbyte* _Ptr) {
+    internal unsafe static std.StdString* InsertCString(std.StdString* target, uint _Off, sbyte* _Ptr) {
         sbyte* end = _Ptr;
         while (*end != 0) {
             end++;
@@ -428,10 +428,10 @@ internal partial class Module1 {
     /// <summary>
     /// Elements sit 64 bytes apart with no bounds check, so _Pos must be below the vector's size.
     /// </summary>
-    internal unsafe static AnsiString* StringVectorAt(std.ee* vector, uint _Pos) {
+    internal unsafe static AnsiString* StringVectorAt(std.AnsiStringVector* vector, uint _Pos) {
         return (AnsiString*)(*(byte**)vector + _Pos * 64u);
     }
-    internal unsafe static void DisposeUIntArray(ba* array) {
+    internal unsafe static void DisposeUIntArray(UIntArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -443,18 +443,18 @@ internal partial class Module1 {
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
     }
-    internal unsafe static uint UIntArrayCount(ba* array) {
+    internal unsafe static uint UIntArrayCount(UIntArray* array) {
         return *(uint*)((nint)array + 4);
     }
-    internal unsafe static int* IntArrayData(hg* array) {
+    internal unsafe static int* IntArrayData(IntArray* array) {
         return *(int**)((nint)array + 8);
     }
-    internal unsafe static void ResetUIntArray(ba* array) {
+    internal unsafe static void ResetUIntArray(UIntArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
     }
-    internal unsafe static void FreeUIntArray(ba* array) {
+    internal unsafe static void FreeUIntArray(UIntArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -465,24 +465,24 @@ internal partial class Module1 {
     }
     /// <summary>
     /// Each line group is updated only when its id is positive, so ids of zero or below are left
-    /// out. All groups get the same visibility flag, axv.
+    /// out. All groups get the same visibility flag, g_nGridShow.
     /// </summary>
     internal unsafe static int ApplyLineVisibility() {
-        if (axu > 0) {
-            VenusViewer.VVL_GeometryData.SetLineShowFlg(axu, axv);
+        if (g_nGridLineId1 > 0) {
+            VenusViewer.VVL_GeometryData.SetLineShowFlg(g_nGridLineId1, g_nGridShow);
         }
-        if (axw > 0) {
-            VenusViewer.VVL_GeometryData.SetLineShowFlg(axw, axv);
+        if (g_nGridLineId2 > 0) {
+            VenusViewer.VVL_GeometryData.SetLineShowFlg(g_nGridLineId2, g_nGridShow);
         }
-        if (axz > 0) {
-            VenusViewer.VVL_GeometryData.SetLineShowFlg(axz, axv);
+        if (g_nGridLineId3 > 0) {
+            VenusViewer.VVL_GeometryData.SetLineShowFlg(g_nGridLineId3, g_nGridShow);
         }
-        if (axy > 0) {
-            VenusViewer.VVL_GeometryData.SetLineShowFlg(axy, axv);
+        if (g_nGridLineId4 > 0) {
+            VenusViewer.VVL_GeometryData.SetLineShowFlg(g_nGridLineId4, g_nGridShow);
         }
         return 0;
     }
-    internal unsafe static void DisposeValueArray(bc* array) {
+    internal unsafe static void DisposeValueArray(Point3Array* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -494,7 +494,7 @@ internal partial class Module1 {
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
     }
-    internal unsafe static uint* UIntArrayData(ba* array) {
+    internal unsafe static uint* UIntArrayData(UIntArray* array) {
         return *(uint**)((nint)array + 8);
     }
     /// <summary>
@@ -522,10 +522,10 @@ internal partial class Module1 {
     internal unsafe static void RegisterCleanup7() {
         _atexit_m((delegate*<void>)(&ddw));
     }
-    internal unsafe static DVECT3* Vect3ArrayData(bd* array) {
+    internal unsafe static DVECT3* Vect3ArrayData(Vect3Array* array) {
         return *(DVECT3**)((nint)array + 8);
     }
-    internal unsafe static DLINE3* Line3ArrayData(bg* array) {
+    internal unsafe static DLINE3* Line3ArrayData(Line3Array* array) {
         return *(DLINE3**)((nint)array + 8);
     }
     internal unsafe static int CompareAnsiStrings(AnsiString* left, AnsiString* rhs) {
@@ -540,7 +540,7 @@ internal partial class Module1 {
         }
         return *text > *right ? 1 : -1;
     }
-    internal unsafe static std.cw* AssignString(std.cw* target, std.cw* _Right) {
+    internal unsafe static std.StdString* AssignString(std.StdString* target, std.StdString* _Right) {
         return cxf(target, _Right, 0u, uint.MaxValue);
     }
     internal unsafe static void RegisterCleanup8() {
@@ -549,13 +549,13 @@ internal partial class Module1 {
     internal unsafe static void RegisterCleanup9() {
         _atexit_m((delegate*<void>)(&dfu));
     }
-    internal unsafe static bb* InitBuffer(bb* array) {
+    internal unsafe static DoubleArray* InitBuffer(DoubleArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
         return array;
     }
-    internal unsafe static void FreeBuffer(bb* array) {
+    internal unsafe static void FreeBuffer(DoubleArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -564,7 +564,7 @@ internal partial class Module1 {
             *(int*)((nint)array + 8) = 0;
         }
     }
-    internal unsafe static void DisposeBuffer(bb* array) {
+    internal unsafe static void DisposeBuffer(DoubleArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -576,7 +576,7 @@ internal partial class Module1 {
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
     }
-    internal unsafe static void ResetBuffer(bb* array) {
+    internal unsafe static void ResetBuffer(DoubleArray* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
@@ -618,13 +618,13 @@ internal partial class Module1 {
         }
         return _First;
     }
-    internal unsafe static char* WideStringAt(std.dh* str, uint _Off) {
+    internal unsafe static char* WideStringAt(std.StdWideString* str, uint _Off) {
         // Wide strings switch to a heap buffer once the capacity reaches 8 chars, because the
         // 16-byte inline area holds 8 UTF-16 units.
         char* text = 8u <= *(uint*)((nint)str + 20) ? *(char**)str : (char*)str;
         return text + _Off;
     }
-    internal unsafe static void ResizeWideString(std.dh* str, uint _Newsize) {
+    internal unsafe static void ResizeWideString(std.StdWideString* str, uint _Newsize) {
         uint length = *(uint*)((nint)str + 16);
         if (_Newsize <= length) {
             cvn(str, _Newsize, uint.MaxValue);
@@ -632,7 +632,7 @@ internal partial class Module1 {
             dgl(str, _Newsize - length, '\0');
         }
     }
-    internal unsafe static void ResizeWideString(std.dh* str, uint _Newsize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Ch) {
+    internal unsafe static void ResizeWideString(std.StdWideString* str, uint _Newsize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Ch) {
         uint length = *(uint*)((nint)str + 16);
         if (_Newsize <= length) {
             cvn(str, _Newsize, uint.MaxValue);
@@ -643,7 +643,7 @@ internal partial class Module1 {
     /// <summary>
     /// No bounds check; _Off + _Count must stay within the current length.
     /// </summary>
-    internal unsafe static void FillWideString(std.dh* str, uint _Off, uint _Count, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Ch) {
+    internal unsafe static void FillWideString(std.StdWideString* str, uint _Off, uint _Count, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Ch) {
         char* text = 8u <= *(uint*)((nint)str + 20) ? *(char**)str : (char*)str;
         if (_Count == 1u) {
             text[_Off] = _Ch;
@@ -735,10 +735,10 @@ internal partial class Module1 {
     internal unsafe static ViPartsUnit* PartsUnitAt(ViPartsUnits* units, int idx) {
         return (ViPartsUnit*)(*(byte**)((nint)units + 8) + idx * 272);
     }
-    internal unsafe static uint Vect3ArrayCount(bd* array) {
+    internal unsafe static uint Vect3ArrayCount(Vect3Array* array) {
         return *(uint*)((nint)array + 4);
     }
-    internal unsafe static void DisposeVect2Array(be* array) {
+    internal unsafe static void DisposeVect2Array(Vect2Array* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -750,40 +750,40 @@ internal partial class Module1 {
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
     }
-    internal unsafe static uint Vect2ArrayCount(be* array) {
+    internal unsafe static uint Vect2ArrayCount(Vect2Array* array) {
         return *(uint*)((nint)array + 4);
     }
-    internal unsafe static DVECT2* Vect2ArrayData(be* array) {
+    internal unsafe static DVECT2* Vect2ArrayData(Vect2Array* array) {
         return *(DVECT2**)((nint)array + 8);
     }
     /// <summary>
     /// Elements are 16 bytes wide, so index 3 sits at byte offset 48. The capacity grows to idx + 1
     /// when needed.
     /// </summary>
-    internal unsafe static DVECT2* Vect2ArrayAt(be* array, int idx) {
+    internal unsafe static DVECT2* Vect2ArrayAt(Vect2Array* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
             dib(array, (uint)required);
         }
         return (DVECT2*)(*(byte**)((nint)array + 8) + idx * 16);
     }
-    internal unsafe static uint* UIntArrayAt(ba* array, int idx) {
+    internal unsafe static uint* UIntArrayAt(UIntArray* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
             dck(array, (uint)required);
         }
         return *(uint**)((nint)array + 8) + idx;
     }
-    internal unsafe static sbyte* CharArrayData(eu* array) {
+    internal unsafe static sbyte* CharArrayData(CharArray* array) {
         return *(sbyte**)((nint)array + 8);
     }
-    internal unsafe static uint Line2ArrayCount(bf* array) {
+    internal unsafe static uint Line2ArrayCount(Line2Array* array) {
         return *(uint*)((nint)array + 4);
     }
     /// <summary>
     /// Line elements are 32 bytes wide, so index 2 is at byte offset 64.
     /// </summary>
-    internal unsafe static DLINE2* Line2ArrayAt(bf* array, int idx) {
+    internal unsafe static DLINE2* Line2ArrayAt(Line2Array* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
             dic(array, (uint)required);
@@ -793,22 +793,22 @@ internal partial class Module1 {
     internal unsafe static uint GetItemCount(eg* array) {
         return *(uint*)((nint)array + 4);
     }
-    internal unsafe static uint PartsFigureCount(zr* array) {
+    internal unsafe static uint PartsFigureCount(PartsFigureArray* array) {
         return *(uint*)((nint)array + 4);
     }
     /// <summary>
     /// Figures are 24 bytes apart, with no bounds check and no growth.
     /// </summary>
-    internal unsafe static ViPartsFigure* PartsFigureAt(zr* array, int idx) {
+    internal unsafe static ViPartsFigure* PartsFigureAt(PartsFigureArray* array, int idx) {
         return (ViPartsFigure*)(*(byte**)((nint)array + 8) + idx * 24);
     }
-    internal unsafe static hh* InitPoint2Array(hh* array) {
+    internal unsafe static Point2Array* InitPoint2Array(Point2Array* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
         return array;
     }
-    internal unsafe static void FreePoint2Array(hh* array) {
+    internal unsafe static void FreePoint2Array(Point2Array* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -817,19 +817,7 @@ internal partial class Module1 {
             *(int*)((nint)array + 8) = 0;
         }
     }
-    internal unsafe static void DisposePoint2Array(hh* array) {
-        *(int*)array = 0;
-        *(int*)((nint)array + 4) = 0;
-        void* data = *(void**)((nint)array + 8);
-        if (data != null) {
-            free(data);
-            *(int*)((nint)array + 8) = 0;
-        }
-        *(int*)array = 0;
-        *(int*)((nint)array + 4) = 0;
-        *(int*)((nint)array + 8) = 0;
-    }
-    internal unsafe static void ClearPoint2Array(hh* array) {
+    internal unsafe static void DisposePoint2Array(Point2Array* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -841,25 +829,37 @@ internal partial class Module1 {
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
     }
-    internal unsafe static uint Point2ArrayCount(hh* array) {
+    internal unsafe static void ClearPoint2Array(Point2Array* array) {
+        *(int*)array = 0;
+        *(int*)((nint)array + 4) = 0;
+        void* data = *(void**)((nint)array + 8);
+        if (data != null) {
+            free(data);
+            *(int*)((nint)array + 8) = 0;
+        }
+        *(int*)array = 0;
+        *(int*)((nint)array + 4) = 0;
+        *(int*)((nint)array + 8) = 0;
+    }
+    internal unsafe static uint Point2ArrayCount(Point2Array* array) {
         return *(uint*)((nint)array + 4);
     }
-    internal unsafe static DPOINT2* Point2ArrayData(hh* array) {
+    internal unsafe static DPOINT2* Point2ArrayData(Point2Array* array) {
         return *(DPOINT2**)((nint)array + 8);
     }
-    internal unsafe static DPOINT2* Point2ArrayAt(hh* array, int idx) {
+    internal unsafe static DPOINT2* Point2ArrayAt(Point2Array* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
             dif(array, (uint)required);
         }
         return (DPOINT2*)(*(byte**)((nint)array + 8) + idx * 16);
     }
-    internal unsafe static void ResetVect2Array(be* array) {
+    internal unsafe static void ResetVect2Array(Vect2Array* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
     }
-    internal unsafe static void FreeVect2Array(be* array) {
+    internal unsafe static void FreeVect2Array(Vect2Array* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -868,12 +868,12 @@ internal partial class Module1 {
             *(int*)((nint)array + 8) = 0;
         }
     }
-    internal unsafe static void ResetPoint2Array(hh* array) {
+    internal unsafe static void ResetPoint2Array(Point2Array* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         *(int*)((nint)array + 8) = 0;
     }
-    internal unsafe static void ReleasePoint2Array(hh* array) {
+    internal unsafe static void ReleasePoint2Array(Point2Array* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);
@@ -882,7 +882,7 @@ internal partial class Module1 {
             *(int*)((nint)array + 8) = 0;
         }
     }
-    internal unsafe static void FreeLine2Array(bf* array) {
+    internal unsafe static void FreeLine2Array(Line2Array* array) {
         *(int*)array = 0;
         *(int*)((nint)array + 4) = 0;
         void* data = *(void**)((nint)array + 8);

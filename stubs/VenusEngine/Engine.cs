@@ -77,7 +77,7 @@ internal partial class Module1
     }
     internal static unsafe int VI_GetPartsObj(int a0, int a1, int a2, int a3) { return -1; }
     internal static unsafe int VI_GetPlan(int a0, int a1, void* a2) { return -1; }
-    internal static unsafe int VI_Interference_Check(int a0, ViPolygon3* a1, int a2, ViPolygon3* a3, DBOX3* a4, int* a5, int* a6, bc* a7) { return -1; }
+    internal static unsafe int VI_Interference_Check(int a0, ViPolygon3* a1, int a2, ViPolygon3* a3, DBOX3* a4, int* a5, int* a6, Point3Array* a7) { return -1; }
     internal static unsafe int VI_ModCombInfo(int a0, int a1, int a2, void* a3) { return 0; }
     internal static unsafe int VI_Move3DVwCurEyes(int a0, int a1, int a2, double a3) { return 0; }
     internal static unsafe int VI_NoclipAll() { return 0; }
@@ -113,8 +113,8 @@ internal partial class Module1
     internal static unsafe int VG_ChkDspLstNo(int a0, int a1, int* a2) { return -1; }
     internal static unsafe int VG_DelTextureObj(int a0, int a1, int* a2) { return 0; }
     /// <summary>The parameter control: mode 10 lists the members' properties (VnsData.cs); other modes are accepted.</summary>
-    internal static unsafe int dbv(int a0, int a1, int a2, int a3, int a4, hg* a5, TStringList* a6, void* a7) { return a1 == 10 ? VenusEngine.Vns.PropertyList(a6) : 0; }
-    internal static unsafe int djt(int a0, int a1, int a2, int* a3, int* a4, bc* a5, bb* a6) { return -1; }
+    internal static unsafe int dbv(int a0, int a1, int a2, int a3, int a4, IntArray* a5, TStringList* a6, void* a7) { return a1 == 10 ? VenusEngine.Vns.PropertyList(a6) : 0; }
+    internal static unsafe int djt(int a0, int a1, int a2, int* a3, int* a4, Point3Array* a5, DoubleArray* a6) { return -1; }
 
     // ---- geometry routines with no plain meaning here: the engine's error ----
     internal static unsafe int VM_AdjPolyLoop(int a0, double a1, DPOINT3* a2) { return -1; }

@@ -21,7 +21,7 @@ internal partial class Module1
     /// <summary>The placed models, copies and logs of the last plan are forgotten.</summary>
     internal static void NewPlan()
     {
-        foreach (int nSpace in new[] { g_nLocateModelParentSpaceId, awa, g_nLogParentSpaceId })
+        foreach (int nSpace in new[] { g_nLocateModelParentSpaceId, g_nCopyModelParentSpaceId, g_nLogParentSpaceId })
         {
             while (VenusStore.FirstChild(nSpace) != -1) VenusStore.Delete(VenusStore.FirstChild(nSpace));
         }
@@ -31,7 +31,7 @@ internal partial class Module1
     internal static unsafe void FitReadData()
     {
         DBOX3 tBox = default(DBOX3);
-        VenusViewer.VVL_ReadData_XML_Bridge.GetData(axn, null, null, null, &tBox);
+        VenusViewer.VVL_ReadData_XML_Bridge.GetData(g_nDataParentSpaceId, null, null, null, &tBox);
         VI_FitView(g_nRendId, MainView, (int)VenusViewer.VVL_VIEWMODE.DIAGONAL, 0.2, tBox);
     }
 
@@ -39,7 +39,7 @@ internal partial class Module1
     private static List<int> PlanEntities()
     {
         List<int> ids = new List<int>();
-        foreach (int nSpace in new[] { axn, VenusV.VI_RouteLine.vaSpaceId, g_nLocateModelParentSpaceId, awa }) AddTree(ids, nSpace);
+        foreach (int nSpace in new[] { g_nDataParentSpaceId, VenusV.VI_RouteLine.vaSpaceId, g_nLocateModelParentSpaceId, g_nCopyModelParentSpaceId }) AddTree(ids, nSpace);
         return ids;
     }
 
@@ -62,7 +62,7 @@ internal partial class Module1
             PartsObject p = VI_GetPartsObj(n);
             lines.Add("#model\t" + Esc(p.Model) + "\t" + Nums(new[] { p.Width, p.Height, p.Depth }.Concat(Flat(new[] { p.Pos })).Concat(Flat(new[] { p.Scale, p.Rot }))));
         }
-        for (int n = VenusStore.FirstChild(awa); n != -1; n = VenusStore.NextBrother(n))
+        for (int n = VenusStore.FirstChild(g_nCopyModelParentSpaceId); n != -1; n = VenusStore.NextBrother(n))
         {
             CopyRecord r = VenusStore.Recall("copy/" + n) as CopyRecord;
             lines.Add("#copy\t" + Esc(r.FormerKey) + "\t" + Esc(r.FormerName) + "\t" + Nums(Flat(new[] { r.Move })));

@@ -3,21 +3,21 @@
 // capacity (elements) at +0, count at +4, data pointer at +8, 12 bytes in all. The pointer is kept
 // in 32 bits; the engine stand-in's memory lies below 2 GiB (see Memory.cs).
 // The engine's typedef names of the same lists.
-global using LONGs = hg;
-global using ULONGs = ba;
-global using DOUBLEs = bb;
-global using DPOINT3s = bc;
-global using DVECT3s = bd;
-global using DVECT2s = be;
-global using DLINE2s = bf;
-global using DLINE3s = bg;
-global using DPOINT2s = hh;
+global using LONGs = IntArray;
+global using ULONGs = UIntArray;
+global using DOUBLEs = DoubleArray;
+global using DPOINT3s = Point3Array;
+global using DVECT3s = Vect3Array;
+global using DVECT2s = Vect2Array;
+global using DLINE2s = Line2Array;
+global using DLINE3s = Line3Array;
+global using DPOINT2s = Point2Array;
 
 using System.Runtime.InteropServices;
 
 /// <summary>整数の可変長配列（LONGs）</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)]
-public unsafe struct hg
+public unsafe struct IntArray
 {
     [FieldOffset(0)] public int cb;
     [FieldOffset(4)] public uint nCount;
@@ -27,7 +27,7 @@ public unsafe struct hg
 
 /// <summary>符号なし整数の可変長配列（ULONGs）</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)]
-public unsafe struct ba
+public unsafe struct UIntArray
 {
     [FieldOffset(0)] public int cb;
     [FieldOffset(4)] public uint nCount;
@@ -37,7 +37,7 @@ public unsafe struct ba
 
 /// <summary>実数の可変長配列（DOUBLEs）</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)]
-public unsafe struct bb
+public unsafe struct DoubleArray
 {
     [FieldOffset(0)] public int cb;
     [FieldOffset(4)] public uint nCount;
@@ -47,7 +47,7 @@ public unsafe struct bb
 
 /// <summary>3次元点の可変長配列（DPOINT3s）</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)]
-public unsafe struct bc
+public unsafe struct Point3Array
 {
     [FieldOffset(0)] public int cb;
     [FieldOffset(4)] public uint nCount;
@@ -59,7 +59,7 @@ public unsafe struct bc
 
 /// <summary>3次元ベクトルの可変長配列（DVECT3s）</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)]
-public unsafe struct bd
+public unsafe struct Vect3Array
 {
     [FieldOffset(0)] public int cb;
     [FieldOffset(4)] public uint nCount;
@@ -69,7 +69,7 @@ public unsafe struct bd
 
 /// <summary>2次元ベクトルの可変長配列（DVECT2s）</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)]
-public unsafe struct be
+public unsafe struct Vect2Array
 {
     [FieldOffset(0)] public int cb;
     [FieldOffset(4)] public uint nCount;
@@ -79,7 +79,7 @@ public unsafe struct be
 
 /// <summary>2次元線分の可変長配列（DLINE2s）</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)]
-public unsafe struct bf
+public unsafe struct Line2Array
 {
     [FieldOffset(0)] public int cb;
     [FieldOffset(4)] public uint nCount;
@@ -89,7 +89,7 @@ public unsafe struct bf
 
 /// <summary>3次元線分の可変長配列（DLINE3s）</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)]
-public unsafe struct bg
+public unsafe struct Line3Array
 {
     [FieldOffset(0)] public int cb;
     [FieldOffset(4)] public uint nCount;
@@ -99,7 +99,7 @@ public unsafe struct bg
 
 /// <summary>2次元点の可変長配列（DPOINT2s）</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)]
-public unsafe struct hh
+public unsafe struct Point2Array
 {
     [FieldOffset(0)] public int cb;
     [FieldOffset(4)] public uint nCount;
@@ -108,9 +108,9 @@ public unsafe struct hh
     public DPOINT2* pList { get { return (DPOINT2*)_pData; } set { _pData = (uint)value; } }
 }
 
-/// <summary>整数の可変長配列（eu）</summary>
+/// <summary>文字の可変長配列（CharArray）</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)]
-public unsafe struct eu
+public unsafe struct CharArray
 {
     [FieldOffset(0)] public int cb;
     [FieldOffset(4)] public uint nCount;
@@ -128,9 +128,9 @@ public unsafe struct eg
     public int* pData { get { return (int*)_pData; } set { _pData = (uint)value; } }
 }
 
-/// <summary>部品図形の可変長配列（zr）</summary>
+/// <summary>部品図形の可変長配列（PartsFigureArray）</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)]
-public unsafe struct zr
+public unsafe struct PartsFigureArray
 {
     [FieldOffset(0)] public int cb;
     [FieldOffset(4)] public uint nCount;

@@ -60,13 +60,13 @@ public struct VD_LIGHT_NOTE_V2
 }
 
 /// <summary>
-/// 頂点群（ViPolygon3 と同じ配置）：頂点 bc@168, テクスチャ座標 be@192, 頂点インデックス ba@204,
-/// テクスチャ座標インデックス ba@228, 数値 short@272,274,276。
+/// 頂点群（ViPolygon3 と同じ配置）：頂点 Point3Array@168, テクスチャ座標 Vect2Array@192, 頂点インデックス UIntArray@204,
+/// テクスチャ座標インデックス UIntArray@228, 数値 short@272,274,276。
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 280)]
 public unsafe struct ViVtx3
 {
-    [FieldOffset(168)] public bc vs;
+    [FieldOffset(168)] public Point3Array vs;
     [FieldOffset(176)] internal uint _pPnt;
     public DPOINT3* pPnt { get { return (DPOINT3*)_pPnt; } set { _pPnt = (uint)value; } }
 }
@@ -75,7 +75,7 @@ public unsafe struct ViVtx3
 [StructLayout(LayoutKind.Explicit, Size = 280)]
 public struct ViPolygon3
 {
-    [FieldOffset(168)] public bc vs;
+    [FieldOffset(168)] public Point3Array vs;
 }
 
 /// <summary>部品モデル</summary>
@@ -130,23 +130,23 @@ namespace std
 {
     /// <summary>std::string：16 バイト未満は内部（SSO）、以上はヒープ（先頭に 32 ビットのポインタ）。長さ +16, 容量 +20。</summary>
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    public struct cw { }
+    public struct StdString { }
     /// <summary>std::wstring：容量 7 以下は内部。長さ +16, 容量 +20。</summary>
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    public struct dh { }
+    public struct StdWideString { }
     /// <summary>std::vector&lt;AnsiString&gt;：先頭 +0, 末尾 +4, 容量末尾 +8</summary>
     [StructLayout(LayoutKind.Sequential, Size = 12)]
-    public struct ee { }
+    public struct AnsiStringVector { }
     /// <summary>vector の反復子（32 ビットのポインタ）</summary>
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    public struct bw { }
+    public struct AnsiStringVectorIterator { }
     /// <summary>vector の const 反復子（32 ビットのポインタ）</summary>
     [StructLayout(LayoutKind.Sequential, Size = 4)]
-    public struct am { }
+    public struct AnsiStringVectorConstIterator { }
     /// <summary>allocator&lt;AnsiString&gt;（空）</summary>
-    public struct em { }
+    public struct AnsiStringAllocator { }
     /// <summary>allocator&lt;char&gt;（空）</summary>
-    public struct ei { }
+    public struct CharAllocator { }
     public struct random_access_iterator_tag { }
     public struct _Nonscalar_ptr_iterator_tag { }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the native Venus engine's string containers: the C++ standard library routines over
-// std::string (std.cw), std::wstring (std.dh), AnsiString (a std::string first, 64 bytes in all),
-// std::vector<AnsiString> (std.ee) and TStringList (a vector of AnsiString), in their 32-bit
+// std::string (std.StdString), std::wstring (std.StdWideString), AnsiString (a std::string first, 64 bytes in all),
+// std::vector<AnsiString> (std.AnsiStringVector) and TStringList (a vector of AnsiString), in their 32-bit
 // layouts: text inline while the capacity at +20 is below the inline size (16 bytes), else a
 // 32-bit pointer at +0 to a heap buffer; length at +16. Names are those 011's code calls.
 using System;
@@ -147,19 +147,19 @@ internal partial class Module1
     // ---- std::string ----
 
     /// <summary>assign(_Ptr, _Count)</summary>
-    internal static unsafe void cuq(std.cw* target, sbyte* _Ptr, uint _Count)
+    internal static unsafe void cuq(std.StdString* target, sbyte* _Ptr, uint _Count)
     {
         StrAssign(target, 1, (byte*)_Ptr, _Count);
     }
 
     /// <summary>assign(_Right, _Roff, _Count)</summary>
-    internal static unsafe void cuq(std.cw* target, std.cw* _Right, uint _Roff, uint _Count)
+    internal static unsafe void cuq(std.StdString* target, std.StdString* _Right, uint _Roff, uint _Count)
     {
         cxf(target, _Right, _Roff, _Count);
     }
 
     /// <summary>assign(_Right, _Roff, _Count), returning the target</summary>
-    internal static unsafe std.cw* cxf(std.cw* target, std.cw* _Right, uint _Roff, uint _Count)
+    internal static unsafe std.StdString* cxf(std.StdString* target, std.StdString* _Right, uint _Roff, uint _Count)
     {
         uint len = StrLen(_Right);
         if (_Roff > len)
@@ -171,19 +171,19 @@ internal partial class Module1
     }
 
     /// <summary>append(_Count, _Ch)</summary>
-    internal static unsafe void cxf(std.cw* target, uint _Count, sbyte _Ch)
+    internal static unsafe void cxf(std.StdString* target, uint _Count, sbyte _Ch)
     {
         StrAppendFill(target, 1, _Count, _Ch);
     }
 
     /// <summary>erase(_Off, _Count)</summary>
-    internal static unsafe void ctv(std.cw* target, uint _Off, uint _Count)
+    internal static unsafe void ctv(std.StdString* target, uint _Off, uint _Count)
     {
         StrErase(target, 1, _Off, _Count);
     }
 
     /// <summary>compare(_Off, _N0, _Ptr, _Count): negative, 0 or positive</summary>
-    internal static unsafe int ctx(std.cw* target, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+    internal static unsafe int ctx(std.StdString* target, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
     {
         uint len = StrLen(target);
         if (_Off > len)
@@ -204,7 +204,7 @@ internal partial class Module1
     }
 
     /// <summary>find(_Ptr, _Off, _Count): position or npos</summary>
-    internal static unsafe uint daw(std.cw* target, sbyte* _Ptr, uint _Off, uint _Count)
+    internal static unsafe uint daw(std.StdString* target, sbyte* _Ptr, uint _Off, uint _Count)
     {
         uint len = StrLen(target);
         byte* buf = StrBuf(target, 1);
@@ -228,7 +228,7 @@ internal partial class Module1
     }
 
     /// <summary>insert(_Off, _Ptr, _Count)</summary>
-    internal static unsafe std.cw* dby(std.cw* target, uint _Off, sbyte* _Ptr, uint _Count)
+    internal static unsafe std.StdString* dby(std.StdString* target, uint _Off, sbyte* _Ptr, uint _Count)
     {
         StrInsert(target, 1, _Off, (byte*)_Ptr, _Count);
         return target;
@@ -248,13 +248,13 @@ internal partial class Module1
     }
 
     /// <summary>erase(_Off, _Count)</summary>
-    internal static unsafe void cvn(std.dh* target, uint _Off, uint _Count)
+    internal static unsafe void cvn(std.StdWideString* target, uint _Off, uint _Count)
     {
         StrErase(target, 2, _Off, _Count);
     }
 
     /// <summary>append(_Count, _Ch)</summary>
-    internal static unsafe void dgl(std.dh* target, uint _Count, char _Ch)
+    internal static unsafe void dgl(std.StdWideString* target, uint _Count, char _Ch)
     {
         StrAppendFill(target, 2, _Count, _Ch);
     }
@@ -276,7 +276,7 @@ internal partial class Module1
     }
 
     /// <summary>Uninitialized copy of [_First, _Last) to _Dest; returns the end of the copies.</summary>
-    internal static unsafe AnsiString* czd(AnsiString* _First, AnsiString* _Last, AnsiString* _Dest, std.em* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe AnsiString* czd(AnsiString* _First, AnsiString* _Last, AnsiString* _Dest, std.AnsiStringAllocator* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (AnsiString*)((byte*)_First + 64), _Dest = (AnsiString*)((byte*)_Dest + 64))
         {
@@ -315,7 +315,7 @@ internal partial class Module1
     private static unsafe uint VecEnd(void* v) { return *(uint*)((byte*)v + 8); }
 
     /// <summary>Grows the storage to hold _Count more elements.</summary>
-    internal static unsafe void cxu(std.ee* vector, uint _Count)
+    internal static unsafe void cxu(std.AnsiStringVector* vector, uint _Count)
     {
         uint size = (VecLast(vector) - VecFirst(vector)) / 64u;
         uint cap = (VecEnd(vector) - VecFirst(vector)) / 64u;
@@ -336,7 +336,7 @@ internal partial class Module1
     }
 
     /// <summary>insert(_Where, _Val); *result is the inserted element.</summary>
-    internal static unsafe void dlx(std.ee* vector, std.bw* result, std.am _Where, AnsiString* _Val)
+    internal static unsafe void dlx(std.AnsiStringVector* vector, std.AnsiStringVectorIterator* result, std.AnsiStringVectorConstIterator _Where, AnsiString* _Val)
     {
         AnsiString* val = (AnsiString*)malloc(64);
         cto(val, _Val);
@@ -460,7 +460,7 @@ internal partial class Module1
         return AnsiEncoding.GetString((byte*)text, n);
     }
 
-    /// <summary>The text of an AnsiString (std.cw) up to its length.</summary>
+    /// <summary>The text of an AnsiString (std.StdString) up to its length.</summary>
     internal static unsafe string AnsiText(void* s)
     {
         if (s == null)
@@ -485,7 +485,7 @@ internal partial class Module1
         return s == null ? null : (sbyte*)StrBuf(s, 1);
     }
 
-    /// <summary>Writes text into an AnsiString (std.cw). A null target is skipped.</summary>
+    /// <summary>Writes text into an AnsiString (std.StdString). A null target is skipped.</summary>
     internal static unsafe void SetAnsiText(void* s, string text)
     {
         if (s == null)
@@ -515,7 +515,7 @@ internal partial class Module1
         AnsiString* tmp = (AnsiString*)malloc(64);
         StrInitEmpty(tmp, 1);
         SetAnsiText(tmp, text);
-        dmb((std.ee*)list, tmp);
+        dmb((std.AnsiStringVector*)list, tmp);
         ctp(tmp);
         free(tmp);
     }

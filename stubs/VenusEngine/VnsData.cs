@@ -3,7 +3,7 @@
 // full name, kind, colour and properties, its interference records (with their checked flags), its
 // bolt holes, the names of properties kept out of the trees, the route lines, and the extent of the
 // points. Each member becomes a group entity named by its full name under the model space
-// (Module1.axn), each of its meshes a geometry entity under it that keeps the mesh's box, its bolt
+// (Module1.g_nDataParentSpaceId), each of its meshes a geometry entity under it that keeps the mesh's box, its bolt
 // holes one bolt entity under it (each hole round as read); each route line an entity under the
 // route-line space. The file's lengths are millimetres, kept in the engine's metres (an
 // interference's length stays in millimetres). No other shape is built and nothing is drawn. A file
@@ -92,7 +92,7 @@ namespace VenusEngine
         {
             get
             {
-                Entity e = VenusStore.Get(Module1.axn);
+                Entity e = VenusStore.Get(Module1.g_nDataParentSpaceId);
                 return e == null ? null : Prop<VnsModel>(e, "vns-model");
             }
         }
@@ -133,7 +133,7 @@ namespace VenusEngine
         internal static List<int> Members()
         {
             List<int> ids = new List<int>();
-            Entity space = VenusStore.Get(Module1.axn);
+            Entity space = VenusStore.Get(Module1.g_nDataParentSpaceId);
             if (space != null)
             {
                 foreach (int n in space.Children)
@@ -256,7 +256,7 @@ namespace VenusEngine
         /// <summary>Drops the model and the route lines read before.</summary>
         internal static void Clear()
         {
-            VenusStore.Delete(Module1.axn);
+            VenusStore.Delete(Module1.g_nDataParentSpaceId);
             VenusStore.Delete(VenusV.VI_RouteLine.vaSpaceId);
             VenusV.VI_RouteLine.vaSpaceId = -1;
             VenusV.VI_RouteLine.vaLineId = -1;
@@ -283,8 +283,8 @@ namespace VenusEngine
 
             if (Model == null)
             {
-                Module1.axn = VenusStore.Create(-1, 3, 9, 0, "Model");
-                VenusStore.Get(Module1.axn).Props["vns-model"] = new VnsModel();
+                Module1.g_nDataParentSpaceId = VenusStore.Create(-1, 3, 9, 0, "Model");
+                VenusStore.Get(Module1.g_nDataParentSpaceId).Props["vns-model"] = new VnsModel();
                 VenusV.VI_RouteLine.vaSpaceId = VenusStore.Create(-1, 3, 9, 0, "RouteLine");
             }
             VnsModel model = Model;
@@ -369,7 +369,7 @@ namespace VenusEngine
                 m.Triangles += Math.Max(0, mesh.GetElementsByTagName("Point").Count - 2);
                 if (int.TryParse(mesh.GetAttribute("ID"), out nId) && PointBox(mesh) != null) m.MeshBoxes[nId] = PointBox(mesh);
             }
-            int nMember = VenusStore.Create(Module1.axn, 3, 9, 0, m.Name);
+            int nMember = VenusStore.Create(Module1.g_nDataParentSpaceId, 3, 9, 0, m.Name);
             VenusStore.Get(nMember).Props["vns-member"] = m;
             // The shapes a pick finds (EnginePick.cs): a geometry entity under the member for each
             // mesh's box, or for the member's box when it has no mesh.

@@ -12,7 +12,7 @@ namespace Tests.VenusViewer
             byte[] b = Module1.AnsiEncoding.GetBytes(text + "\0");
             fixed (byte* p = b)
             {
-                Module1.InsertCString((std.cw*)s.pString, offset, (sbyte*)p);
+                Module1.InsertCString((std.StdString*)s.pString, offset, (sbyte*)p);
             }
         }
 

@@ -25,7 +25,7 @@ namespace Tests.Viewer
         {
             Apli_Manager.Term2(1);
             typeof(Bridge_Library.Apli_Reference_Env).TypeInitializer.Invoke(null, null);
-            Module1.g_nBackColor = Module1.ayb = Module1.ayc = 0;
+            Module1.g_nBackColor = Module1.g_nHighlightColorFlag = Module1.g_nHighlightTextureFlag = 0;
 
             Bridge_Library.Apli_MainView.RedrawOFF();
             Apli_CallBack.Init();

@@ -9,7 +9,7 @@ namespace Bridge_Library
         /// 干渉点：自部材のメッシュ nSelfId と相手部材のメッシュ nTargetId（無ければ部材全体）の範囲が重なる部分の中心。
         /// 離れている軸は向かい合う面の中間。重ならないとき、近傍（bNearCheck）でなければ *pHit = 0
         /// </summary>
-        public static unsafe int GetHitPnt(int nEntyId1, int nEntyId2, int nSelfId, int nTargetId, int nSelfType, int nTargetType, int nCheckMode, int bNearCheck, int* pHit, bc* pOutPnts)
+        public static unsafe int GetHitPnt(int nEntyId1, int nEntyId2, int nSelfId, int nTargetId, int nSelfType, int nTargetType, int nCheckMode, int bNearCheck, int* pHit, Point3Array* pOutPnts)
         {
             VnsMember m1 = Vns.Member(nEntyId1), m2 = Vns.Member(nEntyId2);
             if (m1 == null || m2 == null || pHit == null) return -1;

@@ -15,7 +15,7 @@ namespace Bridge_Library
         }
 
         /// <summary> 点検データのある部材ID（ID順） </summary>
-        public static unsafe int GetAllData(hg* pEntyIds)
+        public static unsafe int GetAllData(IntArray* pEntyIds)
         {
             int[] ids = VenusStore.All.Select(e => e.Id).Where(i => VenusStore.Recall(RecordKey(i)) is string).OrderBy(i => i).ToArray();
             fixed (int* p = ids) Module1.dce(pEntyIds, (uint)ids.Length, p);

@@ -208,7 +208,7 @@ namespace Bridge_Library
         {
             if (VenusStore.Get(nEntyId) == null) return -1;
             string sName = vName == null ? "" : vName.sString;
-            int nCopyId = VenusStore.Create(VenusStore.Space(ref Module1.awa, "CopyModel"), (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, sName);
+            int nCopyId = VenusStore.Create(VenusStore.Space(ref Module1.g_nCopyModelParentSpaceId, "CopyModel"), (int)VVL_ENTYTYPE.GROUP, (int)VVL_ENTYTYPE_MJR.GROUP, 0, sName);
             VenusStore.Keep("copy/" + nCopyId, new CopyRecord { Former = nEntyId, FormerKey = vKey == null ? "" : vKey.sString, FormerName = sName });
             if (pCopyId != null) *pCopyId = nCopyId;
             Module1.VI_PlanEdit();
@@ -238,7 +238,7 @@ namespace Bridge_Library
         /// <summary> 移動物を全て非表示 </summary>
         public static int AllNoShow()
         {
-            for (int c = VenusStore.FirstChild(Module1.awa); c != -1; c = VenusStore.NextBrother(c)) VVL_Entity.NoShow(c, 1);
+            for (int c = VenusStore.FirstChild(Module1.g_nCopyModelParentSpaceId); c != -1; c = VenusStore.NextBrother(c)) VVL_Entity.NoShow(c, 1);
             return 0;
         }
     }

@@ -45,14 +45,14 @@ namespace Bridge_Library
             return VenusStore.Recall(RecordKey(nEntyId)) as LogRecord;
         }
 
-        private static unsafe int[] Ints(hg* pList)
+        private static unsafe int[] Ints(IntArray* pList)
         {
             int[] a = new int[pList == null ? 0 : pList->nCount];
             for (int i = 0; i < a.Length; i++) a[i] = pList->pData[i];
             return a;
         }
 
-        private static unsafe void PutInts(hg* pList, int[] a)
+        private static unsafe void PutInts(IntArray* pList, int[] a)
         {
             if (pList == null) return;
             fixed (int* p = a) Module1.dce(pList, (uint)a.Length, p);
@@ -230,7 +230,7 @@ namespace Bridge_Library
 
         #region 表示状態（部材・配置モデル）
 
-        internal static unsafe int SetEditData(int nEntyId, hg* pMemberId, hg* pShow, hg* pMat, hg* pCol)
+        internal static unsafe int SetEditData(int nEntyId, IntArray* pMemberId, IntArray* pShow, IntArray* pMat, IntArray* pCol)
         {
             LogRecord r = Record(nEntyId);
             if (r == null) return -1;
@@ -273,7 +273,7 @@ namespace Bridge_Library
             return new[] { ids.ToArray(), shows.ToArray(), mats.ToArray(), cols.ToArray() };
         }
 
-        private static unsafe int GetEdit(int[][] a, int* pTotalCnt, hg* pId, hg* pShow, hg* pMat, hg* pCol)
+        private static unsafe int GetEdit(int[][] a, int* pTotalCnt, IntArray* pId, IntArray* pShow, IntArray* pMat, IntArray* pCol)
         {
             if (a == null) return -1;
             if (pTotalCnt != null) *pTotalCnt = a[0].Length;
@@ -284,13 +284,13 @@ namespace Bridge_Library
             return 0;
         }
 
-        internal static unsafe int GetEditData(int nEntyId, int* pTotalCnt, hg* pMemberId, hg* pShow, hg* pMat, hg* pCol)
+        internal static unsafe int GetEditData(int nEntyId, int* pTotalCnt, IntArray* pMemberId, IntArray* pShow, IntArray* pMat, IntArray* pCol)
         {
             LogRecord r = Record(nEntyId);
             return r == null ? -1 : GetEdit(r.Edit, pTotalCnt, pMemberId, pShow, pMat, pCol);
         }
 
-        internal static unsafe int GetLocateEditData(int nEntyId, int* pTotalCnt, hg* pLocateId, hg* pShow, hg* pMat, hg* pCol)
+        internal static unsafe int GetLocateEditData(int nEntyId, int* pTotalCnt, IntArray* pLocateId, IntArray* pShow, IntArray* pMat, IntArray* pCol)
         {
             LogRecord r = Record(nEntyId);
             return r == null ? -1 : GetEdit(r.LocateEdit, pTotalCnt, pLocateId, pShow, pMat, pCol);
@@ -299,12 +299,12 @@ namespace Bridge_Library
         /// <summary> 表示状態の記録があるか（0：あり） </summary>
         public static unsafe int GetEditData(int nEntyId)
         {
-            return GetEditData(nEntyId, null, (hg*)null, null, null, null);
+            return GetEditData(nEntyId, null, (IntArray*)null, null, null, null);
         }
 
         public static unsafe int GetLocateEditData(int nEntyId)
         {
-            return GetLocateEditData(nEntyId, null, (hg*)null, null, null, null);
+            return GetLocateEditData(nEntyId, null, (IntArray*)null, null, null, null);
         }
 
         public static unsafe int GetEditData(int nEntyId, out int nTotalCnt, VVL_LONGs vMemberId, VVL_LONGs vShow, VVL_LONGs vMat, VVL_LONGs vCol)
@@ -369,7 +369,7 @@ namespace Bridge_Library
                 else VVL_Entity.NoShow(a[0][i]);
                 if (VenusStore.Get(a[0][i]) == null) continue;
                 // マテリアルはマテリアルの変更・リセットと同じく（部材は部材に、ほかはエンジンに）
-                Apli_Data.ParamControl(a[0][i], a[2][i] == -1 ? (int)BL_PARAMCONTROL.RESET_MAT : (int)BL_PARAMCONTROL.MOD_MAT, a[2][i], null, (hg*)null, null, null, null);
+                Apli_Data.ParamControl(a[0][i], a[2][i] == -1 ? (int)BL_PARAMCONTROL.RESET_MAT : (int)BL_PARAMCONTROL.MOD_MAT, a[2][i], null, (IntArray*)null, null, null, null);
                 VnsMember m = Vns.Member(a[0][i]);
                 if (m != null) m.Color = a[3][i];
             }
@@ -395,13 +395,13 @@ namespace Bridge_Library
 
         private static unsafe T[] Items<T>(void* pList, int nSize) where T : unmanaged
         {
-            hg* p = (hg*)pList;
+            IntArray* p = (IntArray*)pList;
             T[] a = new T[p == null ? 0 : p->nCount];
             for (int i = 0; i < a.Length; i++) a[i] = ((T*)p->pData)[i];
             return a;
         }
 
-        internal static unsafe int SetMeasureData(int nEntyId, int nType, int nSnap1, int nSnap2, hg* pPicks, bc* pPnts, bg* pLines, bd* pVecs, bb* pDiss, double dAngle, double dRadius1, double dRadius2)
+        internal static unsafe int SetMeasureData(int nEntyId, int nType, int nSnap1, int nSnap2, IntArray* pPicks, Point3Array* pPnts, Line3Array* pLines, Vect3Array* pVecs, DoubleArray* pDiss, double dAngle, double dRadius1, double dRadius2)
         {
             LogRecord r = Record(nEntyId);
             if (r == null) return -1;
@@ -415,7 +415,7 @@ namespace Bridge_Library
             return 0;
         }
 
-        internal static unsafe int GetMeasureData(int nEntyId, int* pType, int* pSnap1, int* pSnap2, hg* pPicks, bc* pPnts, bg* pLines, bd* pVecs, bb* pDiss, double* pAngle, double* pRadius1, double* pRadius2)
+        internal static unsafe int GetMeasureData(int nEntyId, int* pType, int* pSnap1, int* pSnap2, IntArray* pPicks, Point3Array* pPnts, Line3Array* pLines, Vect3Array* pVecs, DoubleArray* pDiss, double* pAngle, double* pRadius1, double* pRadius2)
         {
             LogRecord r = Record(nEntyId);
             if (r == null || r.MeasureInt == null) return -1;
@@ -436,7 +436,7 @@ namespace Bridge_Library
         /// <summary> 計測モードだけ取得（計測の記録が無ければ -1） </summary>
         public static unsafe int GetMeasureData(int nEntyId, int* pType)
         {
-            return GetMeasureData(nEntyId, pType, null, null, (hg*)null, null, null, null, null, null, null, null);
+            return GetMeasureData(nEntyId, pType, null, null, (IntArray*)null, null, null, null, null, null, null, null);
         }
 
         public static unsafe int GetMeasureData(int nEntyId, out int nType, out int nSnap1, out int nSnap2, VVL_LONGs vPicks, VVL_DPOINT3s vPnts, VVL_DLINE3s vLines,
@@ -461,7 +461,7 @@ namespace Bridge_Library
 
         #region 位置マーカー
 
-        internal static unsafe int Create_PosModel(int nEntyId, DPOINT3 tPos, DVECT3 tVec, hg* pEntyIds)
+        internal static unsafe int Create_PosModel(int nEntyId, DPOINT3 tPos, DVECT3 tVec, IntArray* pEntyIds)
         {
             LogRecord r = Record(nEntyId);
             if (r == null) return -1;
@@ -470,7 +470,7 @@ namespace Bridge_Library
             return 0;
         }
 
-        internal static unsafe int Get_PosParentId(int nEntyId, hg* pPosIds)
+        internal static unsafe int Get_PosParentId(int nEntyId, IntArray* pPosIds)
         {
             LogRecord r = Record(nEntyId);
             if (r == null || r.Pos == null) return -1;

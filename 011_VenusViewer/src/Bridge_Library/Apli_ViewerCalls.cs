@@ -56,7 +56,7 @@ namespace Bridge_Library
         /// <summary> 配置モデル（nShow 0）・移動物（1）の表示（nMode 1）・非表示（0）：nEntyId のもの（-1 はその全て） </summary>
         public static int ShowControl2(int nMode, int nShow, int nEntyId)
         {
-            int nSpace = nShow == 0 ? Module1.g_nLocateModelParentSpaceId : Module1.awa;
+            int nSpace = nShow == 0 ? Module1.g_nLocateModelParentSpaceId : Module1.g_nCopyModelParentSpaceId;
             for (int c = VenusStore.FirstChild(nSpace); c != -1; c = VenusStore.NextBrother(c))
                 if (nEntyId == -1 || c == nEntyId) VenusStore.Get(c).Show = nMode == 1;
             return 0;
@@ -231,13 +231,13 @@ namespace Bridge_Library
         /// <summary> 選択表示のテクスチャ・色のフラグと色（-1・null は変えない）。GetInfo で読み返す </summary>
         public static unsafe int SetInfo(int nTextureFlg, int nColorFlg, uint* pR, uint* pG, uint* pB)
         {
-            if (nTextureFlg != -1) Module1.ayc = nTextureFlg;
-            if (nColorFlg != -1) Module1.ayb = nColorFlg;
+            if (nTextureFlg != -1) Module1.g_nHighlightTextureFlag = nTextureFlg;
+            if (nColorFlg != -1) Module1.g_nHighlightColorFlag = nColorFlg;
             if (pR != null && pG != null && pB != null)
             {
                 int nColor;
                 VVL_Color.GetIndexfromRGB(*pR, *pG, *pB, &nColor);
-                Module1.aya = nColor;
+                Module1.g_nHighlightColor = nColor;
             }
             return 0;
         }

@@ -25,12 +25,12 @@ namespace Bridge_Library
         /// 表示・非表示はエンティティ（配下も）に、マテリアル（透過など）の変更・リセットは
         /// 部材に（部材でないもの、配置モデルなどはエンジンに）預ける。ほかの操作はエンジンが受け付ける
         /// </summary>
-        internal static unsafe int ParamControl(int nTopEntyId, int nModType, int nSet, int* pGet, hg* hMem, DBOX3* pBox, TStringList* pList, void* pData)
+        internal static unsafe int ParamControl(int nTopEntyId, int nModType, int nSet, int* pGet, IntArray* hMem, DBOX3* pBox, TStringList* pList, void* pData)
         {
             VenusEngine.VnsMember m = VenusEngine.Vns.Member(nTopEntyId);
             switch (nModType)
             {
-                case (int)BL_PARAMCONTROL.RESET_COL_H: Module1.axm = -1; break;
+                case (int)BL_PARAMCONTROL.RESET_COL_H: Module1.g_nHighlightEntyId = -1; break;
                 case (int)BL_PARAMCONTROL.SHOW: VenusViewer.VVL_Entity.Show(nTopEntyId, 1); break;
                 case (int)BL_PARAMCONTROL.NOSHOW: VenusViewer.VVL_Entity.NoShow(nTopEntyId, 1); break;
                 case (int)BL_PARAMCONTROL.MOD_MAT:
@@ -54,7 +54,7 @@ namespace Bridge_Library
         }
 
         /// <summary> 視点を、名称（pSerch）とプロパティ（pFilter）の組ごとの部材の範囲に合わせる </summary>
-        public static unsafe int ViewFitControl_Ex(TStringList* pSerch, TStringList* pFilter, int nGrpId, hg* hMem, DBOX3* pSetBox, int bViewBox, DBOX3* pOutBox)
+        public static unsafe int ViewFitControl_Ex(TStringList* pSerch, TStringList* pFilter, int nGrpId, IntArray* hMem, DBOX3* pSetBox, int bViewBox, DBOX3* pOutBox)
         {
             System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
             for (uint i = 0; i < Module1.StringListCount(pSerch); i++)
@@ -95,7 +95,7 @@ namespace Bridge_Library
         /// <summary> エンティティ nAxm をハイライト（GetPickInfo で読み返す。Clear の ParamControl 13 で -1 に戻る） </summary>
         public static unsafe int Set(int nAxm)
         {
-            Module1.axm = nAxm;
+            Module1.g_nHighlightEntyId = nAxm;
             return 0;
         }
     }

@@ -1137,13 +1137,13 @@ namespace Bridge_Library
         public static int SetFlag( int nFlag )
             {
             // Only the low byte of nFlag is tested, so a value such as 0x100 still counts as OFF
-            // here and resets avw to 0, even though avv keeps the full value including the high
+            // here and resets avw to 0, even though g_nAreaZoomFlag keeps the full value including the high
             // bits.
             if( (nFlag & 0xFF) == 0x00 )
                 Module1.avw = 0x00;
-            // avv is stored unconditionally after the low-byte check, so GetFlag returns exactly
+            // g_nAreaZoomFlag is stored unconditionally after the low-byte check, so GetFlag returns exactly
             // what was passed in, not a normalised 0/1.
-            Module1.avv = nFlag;
+            Module1.g_nAreaZoomFlag = nFlag;
             return 0;
             }
 
@@ -1155,7 +1155,7 @@ namespace Bridge_Library
         /// <returns>0 固定</returns>
         public static unsafe int GetFlag( int* pFlag )
             {
-            *pFlag = Module1.avv;
+            *pFlag = Module1.g_nAreaZoomFlag;
             // pFlag must not be null; it is written without a check.
             return 0;
             }
@@ -1361,15 +1361,15 @@ namespace Bridge_Library
         /// <br>-1 : 取得失敗</returns>
         public static unsafe int GetParentSpaceId( int* pParentSpaceId )
             {
-            // awa equal to -1 means nothing is selected; the out value is set to -1 as well so
+            // g_nCopyModelParentSpaceId equal to -1 means nothing is selected; the out value is set to -1 as well so
             // callers that ignore the return code still see the failure.
-            if( Module1.awa == -1 )
+            if( Module1.g_nCopyModelParentSpaceId == -1 )
                 {
                 *pParentSpaceId = -1;
                 return -1;
                 }
 
-            *pParentSpaceId = Module1.awa;
+            *pParentSpaceId = Module1.g_nCopyModelParentSpaceId;
             return 0;
             }
 
@@ -1439,7 +1439,7 @@ namespace Bridge_Library
         /// <returns>戻り値</returns>
         public static unsafe int GetParentSpaceId( int* pSpaceId )
             {
-            *pSpaceId = Module1.axn;
+            *pSpaceId = Module1.g_nDataParentSpaceId;
             // pSpaceId must not be null; it is written without a check.
             return 0;
             }
@@ -1458,7 +1458,7 @@ namespace Bridge_Library
         public static unsafe int GetData( AnsiString* pJobName , AnsiString* pFabName , AnsiString* pJobMark , DBOX3* pBox )
             {
             // VenusViewerに依頼する
-            return VenusViewer.VVL_ReadData_XML_Bridge.GetData( Module1.axn, pJobName , pFabName , pJobMark , pBox );
+            return VenusViewer.VVL_ReadData_XML_Bridge.GetData( Module1.g_nDataParentSpaceId, pJobName , pFabName , pJobMark , pBox );
             }
 
         /// <summary>
@@ -1486,7 +1486,7 @@ namespace Bridge_Library
             if( vBox != null ) pBox = vBox.pBox;
 
             // VenusViewerに依頼する
-            return VenusViewer.VVL_ReadData_XML_Bridge.GetData( Module1.axn, pJobName , pFabName , pJobMark , pBox );
+            return VenusViewer.VVL_ReadData_XML_Bridge.GetData( Module1.g_nDataParentSpaceId, pJobName , pFabName , pJobMark , pBox );
             }
 
         /// <summary>
@@ -1500,7 +1500,7 @@ namespace Bridge_Library
         public static unsafe int ModData( DBOX3* pBox )
             {
             // VenusViewerに依頼する(Jobname,Fabname,Jobmark有無不明だからNULLで渡す)
-            return VenusViewer.VVL_ReadData_XML_Bridge.ModData( Module1.axn, (AnsiString*)0 , (AnsiString*)0 , (AnsiString*)0 , pBox );
+            return VenusViewer.VVL_ReadData_XML_Bridge.ModData( Module1.g_nDataParentSpaceId, (AnsiString*)0 , (AnsiString*)0 , (AnsiString*)0 , pBox );
             }
 
         /// <summary>
@@ -1521,7 +1521,7 @@ namespace Bridge_Library
         public static unsafe int ModData( AnsiString* pJobName , AnsiString* pFabName , AnsiString* pJobMark , DBOX3* pBox )
             {
             // VenusViewerに依頼する(Jobname,Fabname,Jobmark有無不明)
-            return VenusViewer.VVL_ReadData_XML_Bridge.ModData( Module1.axn, pJobName , pFabName , pJobMark , pBox );
+            return VenusViewer.VVL_ReadData_XML_Bridge.ModData( Module1.g_nDataParentSpaceId, pJobName , pFabName , pJobMark , pBox );
             }
 
         /// <summary>
@@ -1553,7 +1553,7 @@ namespace Bridge_Library
             if( vBox != null ) pBox = vBox.pBox;
 
             // VenusViewerに依頼する(Jobname,Fabname,Jobmark有無不明)
-            return VenusViewer.VVL_ReadData_XML_Bridge.ModData( Module1.axn, pJobName , pFabName , pJobMark , pBox );
+            return VenusViewer.VVL_ReadData_XML_Bridge.ModData( Module1.g_nDataParentSpaceId, pJobName , pFabName , pJobMark , pBox );
             }
 
         /// <summary>
@@ -1565,7 +1565,7 @@ namespace Bridge_Library
         public static unsafe int GetBoltLens( TStringList* pBoltList )
             {
             // VenusViewerに依頼する
-            return VenusViewer.VVL_ReadData_XML_Bridge.GetBoltLens( Module1.axn, pBoltList );
+            return VenusViewer.VVL_ReadData_XML_Bridge.GetBoltLens( Module1.g_nDataParentSpaceId, pBoltList );
             }
 
         /// <summary>
@@ -1582,7 +1582,7 @@ namespace Bridge_Library
             TStringList* pBoltList = vBoltList.pStringList;
 
             // VenusViewerに依頼する
-            return VenusViewer.VVL_ReadData_XML_Bridge.GetBoltLens( Module1.axn, pBoltList );
+            return VenusViewer.VVL_ReadData_XML_Bridge.GetBoltLens( Module1.g_nDataParentSpaceId, pBoltList );
             }
 
         /// <summary>
@@ -1670,7 +1670,7 @@ namespace Bridge_Library
             if( vFilter == null ) return -1;
             TStringList* pFilter = vFilter.pStringList;
             // A null vEntyIds reaches the pointer overload as a null list handle.
-            hg* hMem = null;
+            IntArray* hMem = null;
             if( vEntyIds != null ) hMem = vEntyIds.pList;
             DBOX3* pSetBox = null;
             if( vSetBox != null ) pSetBox = vSetBox.pBox;
@@ -1691,8 +1691,8 @@ namespace Bridge_Library
             Module1.dbv( -1, 3, -1, 0, 0, null , null , null );
 
             // 対象をハイライト表示する。
-            if( Module1.axm != -1 )
-                Apli_Highlight.Set( Module1.axm );
+            if( Module1.g_nHighlightEntyId != -1 )
+                Apli_Highlight.Set( Module1.g_nHighlightEntyId );
 
             return 0;
             }
@@ -1706,7 +1706,7 @@ namespace Bridge_Library
             {
             // ハイライト形状 取得
             if( pPickId != null )
-                *pPickId = Module1.axm;
+                *pPickId = Module1.g_nHighlightEntyId;
             return 0;
             }
 
@@ -1731,7 +1731,7 @@ namespace Bridge_Library
             {
             // Null output wrappers become null pointers, so the corresponding value is not
             // fetched, as the remarks state.
-            hg* hMem = null;
+            IntArray* hMem = null;
             if( vGets != null ) hMem = vGets.pList;
             DBOX3* pBox = null;
             if( vBox != null ) pBox = vBox.pBox;
@@ -1775,7 +1775,7 @@ namespace Bridge_Library
         /// <returns>戻り値</returns>
         public static int SetInspectMode( int nFlag )
             {
-            Module1.axl = nFlag;
+            Module1.g_nInspectMode = nFlag;
             return 0;
             }
 
@@ -1911,14 +1911,14 @@ namespace Bridge_Library
         public static int Initialize( int nSpaceId )
             {
             // All four grid line IDs are marked as not created, so SetShow and Mod_YPos skip them
-            // until they are assigned; the show flag axv is left as it was.
-            Module1.axu = -1;
-            Module1.axw = -1;
-            Module1.axz = -1;
-            Module1.axy = -1;
+            // until they are assigned; the show flag g_nGridShow is left as it was.
+            Module1.g_nGridLineId1 = -1;
+            Module1.g_nGridLineId2 = -1;
+            Module1.g_nGridLineId3 = -1;
+            Module1.g_nGridLineId4 = -1;
             // The space ID is recorded last; the line IDs must already be cleared so stale IDs
             // from an earlier space are never touched.
-            Module1.axx = nSpaceId;
+            Module1.g_nGridSpaceId = nSpaceId;
             return 0; 
             }
 
@@ -1929,7 +1929,7 @@ namespace Bridge_Library
         /// <returns>0 固定</returns>
         public static unsafe int GetShow( int* pShow )
             {
-            *pShow = Module1.axv;
+            *pShow = Module1.g_nGridShow;
             // pShow must not be null; it is written without a check.
             return 0; 
             }
@@ -1945,19 +1945,19 @@ namespace Bridge_Library
             // other value is normalised so that only 1 means shown and everything else becomes 0.
             if( nShow != -1 )
                 {
-                Module1.axv = ( nShow == 1 ? ( 1 ) : ( 0 ) );
+                Module1.g_nGridShow = ( nShow == 1 ? ( 1 ) : ( 0 ) );
                 }
 
             // Each of the four line IDs is reset to -1 by Initialize, so only lines that have
             // actually been created (ID above 0) are updated; an ID of 0 is skipped too.
-            if( Module1.axu > 0 )
-                VVL_GeometryData.SetLineShowFlg( Module1.axu, Module1.axv );
-            if( Module1.axw > 0 )
-                VVL_GeometryData.SetLineShowFlg( Module1.axw, Module1.axv );
-            if( Module1.axz > 0 )
-                VVL_GeometryData.SetLineShowFlg( Module1.axz, Module1.axv );
-            if( Module1.axy > 0 )
-                VVL_GeometryData.SetLineShowFlg( Module1.axy, Module1.axv );
+            if( Module1.g_nGridLineId1 > 0 )
+                VVL_GeometryData.SetLineShowFlg( Module1.g_nGridLineId1, Module1.g_nGridShow );
+            if( Module1.g_nGridLineId2 > 0 )
+                VVL_GeometryData.SetLineShowFlg( Module1.g_nGridLineId2, Module1.g_nGridShow );
+            if( Module1.g_nGridLineId3 > 0 )
+                VVL_GeometryData.SetLineShowFlg( Module1.g_nGridLineId3, Module1.g_nGridShow );
+            if( Module1.g_nGridLineId4 > 0 )
+                VVL_GeometryData.SetLineShowFlg( Module1.g_nGridLineId4, Module1.g_nGridShow );
             return 0; 
             }
 
@@ -1970,17 +1970,17 @@ namespace Bridge_Library
             {
             // The same new height is applied to all four grid lines; lines whose ID is still -1 or
             // 0 are skipped, so calling this before the lines exist does nothing.
-            if( Module1.axu > 0 )
-                VVL_GeometryData.ModLinePos_AbsY( Module1.axu, fHeight );
+            if( Module1.g_nGridLineId1 > 0 )
+                VVL_GeometryData.ModLinePos_AbsY( Module1.g_nGridLineId1, fHeight );
 
-            if( Module1.axw > 0 )
-                VVL_GeometryData.ModLinePos_AbsY( Module1.axw, fHeight );
+            if( Module1.g_nGridLineId2 > 0 )
+                VVL_GeometryData.ModLinePos_AbsY( Module1.g_nGridLineId2, fHeight );
 
-            if( Module1.axz > 0 )
-                VVL_GeometryData.ModLinePos_AbsY( Module1.axz, fHeight );
+            if( Module1.g_nGridLineId3 > 0 )
+                VVL_GeometryData.ModLinePos_AbsY( Module1.g_nGridLineId3, fHeight );
 
-            if( Module1.axy > 0 )
-                VVL_GeometryData.ModLinePos_AbsY( Module1.axy, fHeight );
+            if( Module1.g_nGridLineId4 > 0 )
+                VVL_GeometryData.ModLinePos_AbsY( Module1.g_nGridLineId4, fHeight );
             return 0; 
             }
 
@@ -2042,21 +2042,21 @@ namespace Bridge_Library
         /// <returns>処理結果</returns>
         public static unsafe int Clear( int nEntyId )
             {
-            // flag becomes the stored highlight colour only when the colour-change flag ayb is
+            // flag becomes the stored highlight colour only when the colour-change flag g_nHighlightColorFlag is
             // exactly 1; otherwise -1 is passed as the setting value.
             int flag;					// フラグ
 
             // 強調表示フラグがONの場合は、元の状態にもどす
-            if( Module1.ayb == 1 )
-                flag = Module1.aya;
+            if( Module1.g_nHighlightColorFlag == 1 )
+                flag = Module1.g_nHighlightColor;
             else
                 flag = -1;
 
             // ハイライト処理
-            Apli_Data.ParamControl( nEntyId , 13 , flag , null , (hg*)null , null , null , null );	// 色状態設定
+            Apli_Data.ParamControl( nEntyId , 13 , flag , null , (IntArray*)null , null , null , null );	// 色状態設定
 
             // 強調表示アニメーションのON/OFF状態を設定
-            Apli_Data.ParamControl( nEntyId , 14 , -1 , null , (hg*)null , null , null , null );
+            Apli_Data.ParamControl( nEntyId , 14 , -1 , null , (IntArray*)null , null , null , null );
 
             // ポップメニューの制御
             FormControl_Main.PopMenuShowControl( );
@@ -2093,15 +2093,15 @@ namespace Bridge_Library
             // パラメータが指定された場合は値を設定
             // 強調表示アニメーションの ON/OFF 状態取得
             if( pTextureFlg != null )
-                *pTextureFlg = Module1.ayc;
+                *pTextureFlg = Module1.g_nHighlightTextureFlag;
 
             // 強調表示色変更フラグの ON/OFF 状態取得
             if( pColorFlg != null )
-                *pColorFlg = Module1.ayb;
+                *pColorFlg = Module1.g_nHighlightColorFlag;
 
             // 強調表示色データ取得
             if( pColor != null )
-                *pColor = Module1.aya;
+                *pColor = Module1.g_nHighlightColor;
             return 0;
             }
 

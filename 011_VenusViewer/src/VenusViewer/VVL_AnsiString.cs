@@ -21,7 +21,7 @@ namespace VenusViewer
         {
             pString = (AnsiString*)Module1.@new((uint)sizeof(AnsiString));
             sbyte empty = 0;
-            Module1.ConstructFromCString((std.cw*)pString, &empty);
+            Module1.ConstructFromCString((std.StdString*)pString, &empty);
         }
 
         unsafe private void deletedA()

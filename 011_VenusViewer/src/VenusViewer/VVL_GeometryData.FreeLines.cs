@@ -5,14 +5,14 @@ namespace VenusViewer
     partial class VVL_GeometryData
     {
         // 線のVtxデータを取得：頂点群（pVtx）、点リスト（pPnts）、呼び出し側の配列（nLineCount 点の pPos）のいずれか一つに返す
-        public unsafe static int GetLinePos(int nLineId, ViVtx3* pVtx, bc* pPnts, int nLineCount, DPOINT3* pPos)
+        public unsafe static int GetLinePos(int nLineId, ViVtx3* pVtx, Point3Array* pPnts, int nLineCount, DPOINT3* pPos)
         {
             DPOINT3[] pnts = VenusEngine.VenusStore.Recall("line/" + nLineId) as DPOINT3[];
             if (pnts == null)
             {
                 return -1;
             }
-            bc* pList = pVtx != null ? &pVtx->vs : pPnts;
+            Point3Array* pList = pVtx != null ? &pVtx->vs : pPnts;
             if (pList != null)
             {
                 pList->nCount = 0;

@@ -42,7 +42,7 @@ namespace VenusViewer
             return 0;
         }
 
-        public static unsafe int SetLineShowFlg(int axu, int axv)
+        public static unsafe int SetLineShowFlg(int g_nGridLineId1, int g_nGridShow)
         {
             return 0;
         }
@@ -72,7 +72,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetBoundingBox(hg* pEntyIds, DBOX3* pBox)
+        public static unsafe int GetBoundingBox(IntArray* pEntyIds, DBOX3* pBox)
         {
             return -1;
         }
@@ -87,7 +87,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetBoxLine(DBOX3 tBox, bc* pLine)
+        public static unsafe int GetBoxLine(DBOX3 tBox, Point3Array* pLine)
         {
             return -1;
         }
@@ -97,7 +97,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetPartsObj_AllAttr(int nPartsObjID, hg* pUnitIds, hg* pColors, hg* pMaterials, hg* pTextures)
+        public static unsafe int GetPartsObj_AllAttr(int nPartsObjID, IntArray* pUnitIds, IntArray* pColors, IntArray* pMaterials, IntArray* pTextures)
         {
             return -1;
         }
@@ -117,12 +117,12 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetPoint(int nSpaceId, bc* pPnts)
+        public static unsafe int GetPoint(int nSpaceId, Point3Array* pPnts)
         {
             return -1;
         }
 
-        public static unsafe int GetPolygonIndexFromLoopPnts(bc* pPnts, hg* pIdxs)
+        public static unsafe int GetPolygonIndexFromLoopPnts(Point3Array* pPnts, IntArray* pIdxs)
         {
             return -1;
         }
@@ -147,7 +147,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetWindowLine_Pos(int nLineId, hh* pPos)
+        public static unsafe int GetWindowLine_Pos(int nLineId, Point2Array* pPos)
         {
             return -1;
         }

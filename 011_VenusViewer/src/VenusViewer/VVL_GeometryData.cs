@@ -114,10 +114,10 @@ namespace VenusViewer
         {
             // The four lists are optional outputs. A null wrapper becomes a null pointer and that
             // attribute is not collected.
-            hg* pUnitIds = null;
-            hg* pColors = null;
-            hg* pMaterials = null;
-            hg* pTextures = null;
+            IntArray* pUnitIds = null;
+            IntArray* pColors = null;
+            IntArray* pMaterials = null;
+            IntArray* pTextures = null;
 
             if (vUnitIds != null)
             {
@@ -303,7 +303,7 @@ namespace VenusViewer
         }
 
         // 線のVtxデータを取得
-        public unsafe static int GetLinePos(int nLineId, bc* pPnts)
+        public unsafe static int GetLinePos(int nLineId, Point3Array* pPnts)
         {
             // The list overloads pass a count of 0, so the native side takes the size from the
             // list itself.
@@ -317,7 +317,7 @@ namespace VenusViewer
             {
                 return -1;
             }
-            bc* pPnts = vPnts.pList;
+            Point3Array* pPnts = vPnts.pList;
             return GetLinePos(nLineId, null, pPnts, 0, null);
         }
 
@@ -900,7 +900,7 @@ namespace VenusViewer
                 return -1;
             }
             // The vertex count comes from the list, so it always matches the point array.
-            bc* pPnts = vPnts.pList;
+            Point3Array* pPnts = vPnts.pList;
             DPOINT3* pPnt = pPnts->pList;
             int nVertex = pPnts->nVertex;
             DBOX3* pBox = vBox.pBox;
@@ -995,7 +995,7 @@ namespace VenusViewer
         }
 
         // 二点間を結ぶ直線の破線パターンを算出する
-        public unsafe static int GetDashLine(DPOINT3 t1st, DPOINT3 t2nd, bb* pPitches, bc* pLines)
+        public unsafe static int GetDashLine(DPOINT3 t1st, DPOINT3 t2nd, DoubleArray* pPitches, Point3Array* pLines)
         {
             // This delegates to VVL_Line, so the dash pitches and result list come from the
             // caller.

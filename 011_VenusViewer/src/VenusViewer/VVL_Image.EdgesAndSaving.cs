@@ -8,12 +8,12 @@ namespace VenusViewer
         {
         }
 
-        public static unsafe int CreateEdge(int nRendId, int nTempDataSpaceId, int nEdgeColor, hg* pEdgeIds)
+        public static unsafe int CreateEdge(int nRendId, int nTempDataSpaceId, int nEdgeColor, IntArray* pEdgeIds)
         {
             return 0;
         }
 
-        public static unsafe int DeleteEdge(hg* pEdgeIds)
+        public static unsafe int DeleteEdge(IntArray* pEdgeIds)
         {
             return 0;
         }

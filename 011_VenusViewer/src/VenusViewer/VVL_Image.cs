@@ -6,7 +6,7 @@ namespace VenusViewer
 	public partial class VVL_Image : IDisposable
 	{
 		/// <summary>
-		/// Construction only runs Init_a; the native buffer in Module1.bum is allocated and
+		/// Construction only runs Init_a; the native buffer in Module1.g_pImageBuffer is allocated and
 		/// released elsewhere.
 		/// </summary>
 		private VVL_Image()
@@ -19,10 +19,10 @@ namespace VenusViewer
 		/// </summary>
 		private unsafe void Destroy()
 		{
-			if (Module1.bum != null)
+			if (Module1.g_pImageBuffer != null)
 			{
-				Module1.VB_FreePrivMem((void*)Module1.bum);
-				Module1.bum = null;
+				Module1.VB_FreePrivMem((void*)Module1.g_pImageBuffer);
+				Module1.g_pImageBuffer = null;
 			}
 		}
 		/// <summary>
@@ -31,10 +31,10 @@ namespace VenusViewer
 		/// </summary>
 		private unsafe void Init()
 		{
-			if (Module1.bum != null)
+			if (Module1.g_pImageBuffer != null)
 			{
-				Module1.VB_FreePrivMem((void*)Module1.bum);
-				Module1.bum = null;
+				Module1.VB_FreePrivMem((void*)Module1.g_pImageBuffer);
+				Module1.g_pImageBuffer = null;
 			}
 			this.Init_a();
 		}
@@ -43,10 +43,10 @@ namespace VenusViewer
 		/// </summary>
 		private unsafe void Term_a()
 		{
-			if (Module1.bum != null)
+			if (Module1.g_pImageBuffer != null)
 			{
-				Module1.VB_FreePrivMem((void*)Module1.bum);
-				Module1.bum = null;
+				Module1.VB_FreePrivMem((void*)Module1.g_pImageBuffer);
+				Module1.g_pImageBuffer = null;
 			}
 		}
 		/// <summary>
@@ -70,15 +70,15 @@ namespace VenusViewer
 			return VVL_Image.DeleteEdge(vEdgeIds.pList);
 		}
 		/// <summary>
-		/// Releases the shared image buffer held in Module1.bum. Always returns 0, even when
+		/// Releases the shared image buffer held in Module1.g_pImageBuffer. Always returns 0, even when
 		/// nothing was held.
 		/// </summary>
 		public static unsafe int GetImageEnd()
 		{
-			if (Module1.bum != null)
+			if (Module1.g_pImageBuffer != null)
 			{
-				Module1.VB_FreePrivMem((void*)Module1.bum);
-				Module1.bum = null;
+				Module1.VB_FreePrivMem((void*)Module1.g_pImageBuffer);
+				Module1.g_pImageBuffer = null;
 			}
 			return 0;
 		}

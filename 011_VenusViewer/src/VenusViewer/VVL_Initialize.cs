@@ -26,13 +26,13 @@ namespace VenusViewer
 		{
 			if (pState != null)
 			{
-				*pState = Module1.bwi;
+				*pState = Module1.g_bLibraryActive;
 			}
 			return 0;
 		}
 		public unsafe static int SetMainWindowHandle(void* hWnd)
 		{
-			Module1.bwj = hWnd;
+			Module1.g_hMainWnd = hWnd;
 			return 0;
 		}
 		/// <summary>
@@ -48,7 +48,7 @@ namespace VenusViewer
 			VVL_ViewManage.ViewInit();
 			VVL_ViewManage.RedrawOFF();
 			VVL_EnvFile.SystemEnvLoad();
-			Module1.bwi = 1;
+			Module1.g_bLibraryActive = 1;
 			return 0;
 		}
 		/// <summary>
@@ -106,7 +106,7 @@ namespace VenusViewer
 			VVL_Message.MessageTerm();
 			VVL_Map.ClearOctreeMap();
 			Module1.VI_Term();
-			Module1.bwi = 0;
+			Module1.g_bLibraryActive = 0;
 			return 0;
 		}
 		/// <summary>
@@ -114,18 +114,18 @@ namespace VenusViewer
 		/// </summary>
 		public static int Shutdown()
 		{
-			Module1.bwi = 0;
+			Module1.g_bLibraryActive = 0;
 			Module1.exit(1);
 			return 0;
 		}
 		public static int SetLogFileOut(int bLogOut)
 		{
-			Module1.bwk = bLogOut;
+			Module1.g_bLogFileOut = bLogOut;
 			return 0;
 		}
 		public static int SetMessageShow(int nShow)
 		{
-			Module1.bwl = nShow;
+			Module1.g_nMessageShow = nShow;
 			return 0;
 		}
 		public static unsafe int GetVenusConditionCode(int* pCC)

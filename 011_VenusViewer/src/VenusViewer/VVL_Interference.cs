@@ -23,7 +23,7 @@ namespace VenusViewer
 		/// Thin pass-through to the native interference check. The hit, on-state, box and point
 		/// results come back through the pointers.
 		/// </summary>
-		public unsafe static int Check(int nBaseEntyId, ViPolygon3* pvBasePolg3, int nCheckEntyId, ViPolygon3* pvCheckPolg3, DBOX3* pIntBox, int* pHit, int* pOn, bc* pIntPnts)
+		public unsafe static int Check(int nBaseEntyId, ViPolygon3* pvBasePolg3, int nCheckEntyId, ViPolygon3* pvCheckPolg3, DBOX3* pIntBox, int* pHit, int* pOn, Point3Array* pIntPnts)
 		{
 			return Module1.VI_Interference_Check(nBaseEntyId, pvBasePolg3, nCheckEntyId, pvCheckPolg3, pIntBox, pHit, pOn, pIntPnts);
 		}

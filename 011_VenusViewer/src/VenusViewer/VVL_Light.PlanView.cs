@@ -8,7 +8,7 @@ namespace VenusViewer
         {
         }
 
-        public static unsafe int GetPlanViewLightNo(hg* pLightNos)
+        public static unsafe int GetPlanViewLightNo(IntArray* pLightNos)
         {
             return -1;
         }

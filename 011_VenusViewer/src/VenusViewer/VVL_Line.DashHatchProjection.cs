@@ -8,22 +8,22 @@ namespace VenusViewer
         {
         }
 
-        public static unsafe int GetDashLine(DPOINT3 tV1st, DPOINT3 tV2nd, bb* pPitches, bc* pLines)
+        public static unsafe int GetDashLine(DPOINT3 tV1st, DPOINT3 tV2nd, DoubleArray* pPitches, Point3Array* pLines)
         {
             return -1;
         }
 
-        public static unsafe int GetHatchLine(bc* pRegion, double dPitch, double a2, bc* pLines)
+        public static unsafe int GetHatchLine(Point3Array* pRegion, double dPitch, double a2, Point3Array* pLines)
         {
             return -1;
         }
 
-        public static unsafe int ProjectionTo2D(int bInXY, int bInYZ, bc* pPoints)
+        public static unsafe int ProjectionTo2D(int bInXY, int bInYZ, Point3Array* pPoints)
         {
             return 0;
         }
 
-        public static unsafe int ProjectionToPlane(DPOINT3 tPlanePnt, DVECT3 tPlaneDir, bc* pPoints)
+        public static unsafe int ProjectionToPlane(DPOINT3 tPlanePnt, DVECT3 tPlaneDir, Point3Array* pPoints)
         {
             return 0;
         }

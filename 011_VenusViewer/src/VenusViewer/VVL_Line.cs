@@ -47,7 +47,7 @@ namespace VenusViewer
 		/// Needs both pointers. Fails with -1 when the value at byte offset 4 is below 2. When the
 		/// value at offset 0 is below 1, cvh is called with 1. pOut is never written here.
 		/// </summary>
-		public unsafe static int MergeLineData(bc* pLines, bc* pOut)
+		public unsafe static int MergeLineData(Point3Array* pLines, Point3Array* pOut)
 		{
 			if (pLines != null && pOut != null)
 			{
@@ -73,7 +73,7 @@ namespace VenusViewer
 			{
 				return -1;
 			}
-			bc* pLines = vLines.pList;
+			Point3Array* pLines = vLines.pList;
 			int result;
 			if (pLines != null && vOut.pList != null)
 			{
@@ -119,7 +119,7 @@ namespace VenusViewer
 		/// <summary>
 		/// Uses a fixed hatch angle of 45.0.
 		/// </summary>
-		public unsafe static int GetHatchLine(bc* pRegion, double dPitch, bc* pLines)
+		public unsafe static int GetHatchLine(Point3Array* pRegion, double dPitch, Point3Array* pLines)
 		{
 			return VVL_Line.GetHatchLine(pRegion, dPitch, 45.0, pLines);
 		}

@@ -8,7 +8,7 @@ namespace VenusViewer
         {
         }
 
-        public static unsafe int GetLinkFrom(int nLinkToId, hg* pLinkFromIds)
+        public static unsafe int GetLinkFrom(int nLinkToId, IntArray* pLinkFromIds)
         {
             return -1;
         }

@@ -12,22 +12,22 @@ namespace VenusViewer
         {
         }
 
-        public static unsafe int GetDepthMap(int nRendId, int nVport, int* pWid, int* pHgt, bb* pDepthMap)
+        public static unsafe int GetDepthMap(int nRendId, int nVport, int* pWid, int* pHgt, DoubleArray* pDepthMap)
         {
             return -1;
         }
 
-        public static unsafe int GetEntyIdMap_Ex(int nRendId, int nVport, int* pWid, int* pHgt, hg* pEntyIdMap)
+        public static unsafe int GetEntyIdMap_Ex(int nRendId, int nVport, int* pWid, int* pHgt, IntArray* pEntyIdMap)
         {
             return -1;
         }
 
-        public static unsafe int GetEntyIdMap(int nRendId, int nVport, int* pWid, int* pHgt, hg* pEntyIdMap)
+        public static unsafe int GetEntyIdMap(int nRendId, int nVport, int* pWid, int* pHgt, IntArray* pEntyIdMap)
         {
             return -1;
         }
 
-        public static unsafe int GetFaceIndexMap(int nRendId, int nVport, int* pWid, int* pHgt, ba* pFaceIndexMap)
+        public static unsafe int GetFaceIndexMap(int nRendId, int nVport, int* pWid, int* pHgt, UIntArray* pFaceIndexMap)
         {
             return -1;
         }

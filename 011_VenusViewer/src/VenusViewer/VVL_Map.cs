@@ -17,18 +17,18 @@ namespace VenusViewer
 			this.Init_a();
 		}
 		/// <summary>
-		/// djt mode 0 fills a bc map. Mode 1 (normal map) also fills bc, and mode 2 (ambient
-		/// occlusion) fills a bb map. The unused output is always passed as null.
+		/// djt mode 0 fills a Point3Array map. Mode 1 (normal map) also fills Point3Array, and mode 2 (ambient
+		/// occlusion) fills a DoubleArray map. The unused output is always passed as null.
 		/// </summary>
-		public static unsafe int GetWorldMap(int nRendId, int nVport, int* pWid, int* pHgt, bc* pWorldMap)
+		public static unsafe int GetWorldMap(int nRendId, int nVport, int* pWid, int* pHgt, Point3Array* pWorldMap)
 		{
 			return Module1.djt(0, nRendId, nVport, pWid, pHgt, pWorldMap, null);
 		}
-		public static unsafe int GetNormalMap(int nRendId, int nVport, int* pWid, int* pHgt, bc* pNormalMap)
+		public static unsafe int GetNormalMap(int nRendId, int nVport, int* pWid, int* pHgt, Point3Array* pNormalMap)
 		{
 			return Module1.djt(1, nRendId, nVport, pWid, pHgt, pNormalMap, null);
 		}
-		public static unsafe int GetAmbientOcclusionMap(int nRendId, int nVport, int* pWid, int* pHgt, bb* pAmbientOcclusionMap)
+		public static unsafe int GetAmbientOcclusionMap(int nRendId, int nVport, int* pWid, int* pHgt, DoubleArray* pAmbientOcclusionMap)
 		{
 			return Module1.djt(2, nRendId, nVport, pWid, pHgt, null, pAmbientOcclusionMap);
 		}
@@ -56,7 +56,7 @@ namespace VenusViewer
 		/// left and up by nSide (2*nRing) steps. Outputs start as -1, 0, 0. Those values are kept,
 		/// and 0 is still returned, when nothing is found.
 		/// </summary>
-		public unsafe static int GetNearEntyFromPos(int nWid, int nHgt, hg* pEntyIdMap, int nX, int nY, int* pEntyId, int* pX, int* pY)
+		public unsafe static int GetNearEntyFromPos(int nWid, int nHgt, IntArray* pEntyIdMap, int nX, int nY, int* pEntyId, int* pX, int* pY)
 		{
 			if (pEntyId != null)
 			{
@@ -180,7 +180,7 @@ namespace VenusViewer
 		/// full area. Returns -1 for a null map, a zero size, or a map whose length is not
 		/// nWid*nHgt.
 		/// </summary>
-		public unsafe static int GetEntyIdMapExistArea(int nWid, int nHgt, hg* pEntyIdMap, int* pTop, int* pBottom, int* pLeft, int* pRight)
+		public unsafe static int GetEntyIdMapExistArea(int nWid, int nHgt, IntArray* pEntyIdMap, int* pTop, int* pBottom, int* pLeft, int* pRight)
 		{
 			if (pTop != null)
 			{

@@ -26,7 +26,7 @@ namespace VenusViewer
 
 		/// <summary>
 		/// Returns -1 when the message queue cannot be opened; the message file path and the flag
-		/// in bwy are then left untouched.
+		/// in g_bMessageInit are then left untouched.
 		/// </summary>
 		public unsafe static int MessageInit(sbyte* pOwnName, sbyte* pMsgFilePath)
 		{
@@ -38,9 +38,9 @@ namespace VenusViewer
 			else
 			{
 				Module1.VC_Message_SetFilePath(pMsgFilePath);
-				// bwy is set only after the queue opened and the file path was stored, so it never
+				// g_bMessageInit is set only after the queue opened and the file path was stored, so it never
 				// marks a half-done setup.
-				Module1.bwy = 1;
+				Module1.g_bMessageInit = 1;
 				result = 0;
 			}
 			return result;

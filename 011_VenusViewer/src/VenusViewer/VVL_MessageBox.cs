@@ -26,15 +26,15 @@ namespace VenusViewer
 
 		public static int SetMode(int nMode)
 		{
-			// Any mode other than 1 is stored as 0, so bxb only ever holds 0 or 1.
-			Module1.bxb = ((nMode == 1) ? 1 : 0);
+			// Any mode other than 1 is stored as 0, so g_nMessageBoxMode only ever holds 0 or 1.
+			Module1.g_nMessageBoxMode = ((nMode == 1) ? 1 : 0);
 			return 0;
 		}
 
 		public unsafe static int SetWin32Api(int bWin32Api, HWND__* hHandle)
 		{
-			Module1.bwz = bWin32Api;
-			Module1.bxa = hHandle;
+			Module1.g_bWin32ApiMessageBox = bWin32Api;
+			Module1.g_hMessageBoxOwner = hHandle;
 			return 0;
 		}
 
@@ -44,8 +44,8 @@ namespace VenusViewer
 		/// </summary>
 		public unsafe static int SetWin32Api(VVL_IS vWin32Api, void* hHandle)
 		{
-			Module1.bwz = (int)vWin32Api;
-			Module1.bxa = (HWND__*)hHandle;
+			Module1.g_bWin32ApiMessageBox = (int)vWin32Api;
+			Module1.g_hMessageBoxOwner = (HWND__*)hHandle;
 			return 0;
 		}
 

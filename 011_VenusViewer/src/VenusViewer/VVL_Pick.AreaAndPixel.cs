@@ -4,7 +4,7 @@ namespace VenusViewer
 {
     partial class VVL_Pick
     {
-        public static unsafe int AreaPick_End(hg* pEntyIds)
+        public static unsafe int AreaPick_End(IntArray* pEntyIds)
         {
             return -1;
         }

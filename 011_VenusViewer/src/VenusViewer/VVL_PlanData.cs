@@ -25,7 +25,7 @@ namespace VenusViewer
 		}
 
 		/// <summary>
-		/// This reports the native plan save state, not bze: a result of 1 from VI_InqPlanSave
+		/// This reports the native plan save state, not g_nPlanEditState: a result of 1 from VI_InqPlanSave
 		/// means no pending edit.
 		/// </summary>
 		public unsafe static int GetEditState_Venus(int* pEdit)
@@ -45,7 +45,7 @@ namespace VenusViewer
 
 		public unsafe static int GetEditState(int* pEdit)
 		{
-			*pEdit = Module1.bze;
+			*pEdit = Module1.g_nPlanEditState;
 			return 0;
 		}
 
@@ -56,12 +56,12 @@ namespace VenusViewer
 		{
 			if (nEdit == 1)
 			{
-				Module1.bze = 1;
+				Module1.g_nPlanEditState = 1;
 				Module1.VI_PlanEdit();
 			}
 			else if (nEdit == 0)
 			{
-				Module1.bze = 0;
+				Module1.g_nPlanEditState = 0;
 				Module1.VI_PlanSaveLast();
 			}
 			return 0;
@@ -69,21 +69,21 @@ namespace VenusViewer
 
 		public static int SetInitParam(uint nPlanInfoSize)
 		{
-			Module1.bzb = nPlanInfoSize;
+			Module1.g_nPlanInfoSize = nPlanInfoSize;
 			return 0;
 		}
 
 		/// <summary>
-		/// The flag is cleared and the last state saved even when no plan is held, that is when bzd
+		/// The flag is cleared and the last state saved even when no plan is held, that is when g_nPlanId
 		/// is -1.
 		/// </summary>
 		public static int Delete()
 		{
-			if (Module1.bzd != -1)
+			if (Module1.g_nPlanId != -1)
 			{
-				Module1.VI_DelPlan(Module1.bzd);
+				Module1.VI_DelPlan(Module1.g_nPlanId);
 			}
-			Module1.bze = 0;
+			Module1.g_nPlanEditState = 0;
 			Module1.VI_PlanSaveLast();
 			return 0;
 		}
@@ -91,14 +91,14 @@ namespace VenusViewer
 		public unsafe static int GetPlanInfo(void* pPlanInfo)
 		{
 			int result;
-			if (Module1.bzd == -1)
+			if (Module1.g_nPlanId == -1)
 			{
 				result = -1;
 			}
 			else
 			{
 				int status = -1;
-				if (Module1.VI_GetPlan(Module1.bzd, 0, pPlanInfo) == 0)
+				if (Module1.VI_GetPlan(Module1.g_nPlanId, 0, pPlanInfo) == 0)
 				{
 					// ~(-1) is 0, so success is 0 and failure stays -1.
 					status = ~status;

@@ -25,38 +25,38 @@ namespace VenusViewer
 		}
 
 		/// <summary>
-		/// Each axis setting is optional: a null pointer leaves the stored value in ccb, cck or cce
+		/// Each axis setting is optional: a null pointer leaves the stored value in g_nReadDxfAxisXY, g_nReadDxfAxisYZ or g_nReadDxfAxisZX
 		/// as it was.
 		/// </summary>
 		public unsafe static int SetParam_Axis(int* pAxisXY, int* pAxisYZ, int* pAxisZX)
 		{
 			if (pAxisXY != null)
 			{
-				Module1.ccb = *pAxisXY;
+				Module1.g_nReadDxfAxisXY = *pAxisXY;
 			}
 			if (pAxisYZ != null)
 			{
-				Module1.cck = *pAxisYZ;
+				Module1.g_nReadDxfAxisYZ = *pAxisYZ;
 			}
 			if (pAxisZX != null)
 			{
-				Module1.cce = *pAxisZX;
+				Module1.g_nReadDxfAxisZX = *pAxisZX;
 			}
 			return 0;
 		}
 
 		/// <summary>
-		/// A null pointer leaves the stored ccy or ccx setting unchanged.
+		/// A null pointer leaves the stored g_nReadDxfSepText or g_nReadDxfOffsetStartPoint setting unchanged.
 		/// </summary>
 		public unsafe static int SetParam_SepText(int* pSepText, int* pOffsetStartPnt)
 		{
 			if (pSepText != null)
 			{
-				Module1.ccy = *pSepText;
+				Module1.g_nReadDxfSepText = *pSepText;
 			}
 			if (pOffsetStartPnt != null)
 			{
-				Module1.ccx = *pOffsetStartPnt;
+				Module1.g_nReadDxfOffsetStartPoint = *pOffsetStartPnt;
 			}
 			return 0;
 		}

@@ -10,7 +10,7 @@ namespace VenusViewer
         /// <summary> ボルト径の一覧（読んだ .vns のボルト孔の径、mm の文字列で一つずつ）。モデルが無ければ -1 </summary>
         public static unsafe int GetBoltLens(int nAxn, TStringList* pBoltList)
         {
-            if (nAxn != Module1.axn || Vns.Model == null) return -1;
+            if (nAxn != Module1.g_nDataParentSpaceId || Vns.Model == null) return -1;
             List<string> lens = new List<string>();
             foreach (int n in Vns.Bolts(-1))
             {
@@ -28,7 +28,7 @@ namespace VenusViewer
         /// <summary> 工事情報と全部材の範囲（読んだ .vns のもの、ModData で書かれたものはそちら。無ければ -1） </summary>
         internal static unsafe int GetData(int nAxn, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
         {
-            VnsModel model = nAxn == Module1.axn ? Vns.Model : null;
+            VnsModel model = nAxn == Module1.g_nDataParentSpaceId ? Vns.Model : null;
             string[] sNames = model != null ? new[] { model.JobName, model.FabName, model.JobMark } : VenusEngine.VenusStore.Recall("plan-data-names") as string[];
             if (sNames == null) return -1;
             if (pJobName != null) Module1.SetAnsiText(pJobName, sNames[0]);
@@ -69,7 +69,7 @@ namespace VenusViewer
         /// <summary> 工事名・会社名・工事符号の変更（null は変えない） </summary>
         public static unsafe int ModData(int nAxn, AnsiString* a1, AnsiString* a2, AnsiString* a3, DBOX3* pBox)
         {
-            VnsModel model = nAxn == Module1.axn ? Vns.Model : null;
+            VnsModel model = nAxn == Module1.g_nDataParentSpaceId ? Vns.Model : null;
             string[] sNames = model != null ? new[] { model.JobName, model.FabName, model.JobMark }
                 : VenusEngine.VenusStore.Recall("plan-data-names") as string[] ?? new[] { "", "", "" };
             if (a1 != null) sNames[0] = Module1.AnsiText(a1);
@@ -97,7 +97,7 @@ namespace VenusViewer
         /// ボルトエンティティの孔：*pBoltCnt に孔の数、リストをその孔で置き換える（boltLen は x:径(m) z:形状 3:▲ 4:◆ ほか:●、
         /// boltPnt1・boltPnt2 は表・裏の中心）。ボルトエンティティでなければ -1
         /// </summary>
-        public static unsafe int GetBoltData(int nEntyId, int* pBoltCnt, bc* boltLen, bc* boltPnt1, bc* boltPnt2)
+        public static unsafe int GetBoltData(int nEntyId, int* pBoltCnt, Point3Array* boltLen, Point3Array* boltPnt1, Point3Array* boltPnt2)
         {
             List<VnsBoltHole> holes = Vns.BoltHoles(nEntyId);
             if (holes == null) return -1;
@@ -132,7 +132,7 @@ namespace VenusViewer
         }
 
         /// <summary> 干渉の確認済みフラグ（nIndex：干渉の番号、-1 なら全干渉をリストに）。種類は 0:干渉 1:近傍 </summary>
-        public static unsafe int GetMemberHitCheckData(int nEntyId, int nIndex, int* pCheck, int* pHitType, hg* checks, hg* hitTypes)
+        public static unsafe int GetMemberHitCheckData(int nEntyId, int nIndex, int* pCheck, int* pHitType, IntArray* checks, IntArray* hitTypes)
         {
             VnsMember m = Vns.Member(nEntyId);
             if (m == null || nIndex >= m.Hits.Count) return -1;
@@ -152,7 +152,7 @@ namespace VenusViewer
         /// 部材の干渉：*pHit に干渉数、*pNear に近傍数、リストに自メッシュID・相手メッシュID・種類（1:干渉 2:近傍）・
         /// 長さ(mm)・干渉点（未計算は double.MaxValue）・相手部材キー。nSerchMode 0:全部 1:干渉のみ 2:近傍のみ
         /// </summary>
-        internal static unsafe int GetMemberHitData(int nEntyId, int nSerchMode, int* pHit, int* pNear, hg* selfIds, hg* targetIds, hg* hitTypes, hg* lengths, bc* hitPnts, TStringList* targetKeys)
+        internal static unsafe int GetMemberHitData(int nEntyId, int nSerchMode, int* pHit, int* pNear, IntArray* selfIds, IntArray* targetIds, IntArray* hitTypes, IntArray* lengths, Point3Array* hitPnts, TStringList* targetKeys)
         {
             VnsMember m = Vns.Member(nEntyId);
             if (m == null) return -1;

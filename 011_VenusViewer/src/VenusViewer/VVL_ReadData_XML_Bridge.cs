@@ -26,25 +26,25 @@ namespace VenusViewer
 
 		public static int SetInfo_PipeDivLevel(int nLevel)
 		{
-			Module1.cma = nLevel;
+			Module1.g_nPipeDivLevel = nLevel;
 			return 0;
 		}
 
 		public static int SetInfo_PipeFigType(int nType)
 		{
-			Module1.cir = nType;
+			Module1.g_nPipeFigType = nType;
 			return 0;
 		}
 
 		public static int SetInfo_PipeOneSideFlag(int nFlag)
 		{
-			Module1.cil = nFlag;
+			Module1.g_nPipeOneSideFlag = nFlag;
 			return 0;
 		}
 
 		public static int SetInfo_ConcreteRevOneSideFlag(int nFlag)
 		{
-			Module1.cjh = nFlag;
+			Module1.g_nConcreteRevOneSideFlag = nFlag;
 			return 0;
 		}
 
@@ -54,7 +54,7 @@ namespace VenusViewer
 		/// </summary>
 		public unsafe static int GetInfo_PipeDiv(double dRadius, int* pDiv)
 		{
-			if (Module1.cma != 2)
+			if (Module1.g_nPipeDivLevel != 2)
 			{
 				if (dRadius >= 0.25)
 				{
@@ -83,9 +83,9 @@ namespace VenusViewer
 		public unsafe static int GetInfo_PipeMajorDiv(double dAngle, double dRadius, int* pDiv)
 		{
 			double step;
-			if (Module1.cma != 1)
+			if (Module1.g_nPipeDivLevel != 1)
 			{
-				if (Module1.cma != 2)
+				if (Module1.g_nPipeDivLevel != 2)
 				{
 					step = 15.0;
 				}
@@ -124,7 +124,7 @@ namespace VenusViewer
 
 		public static int SetInfo_InspectLineWidth(double dWidth)
 		{
-			Module1.clk = dWidth;
+			Module1.g_dInspectLineWidth = dWidth;
 			return 0;
 		}
 
@@ -191,7 +191,7 @@ namespace VenusViewer
 		/// The list stores four ints per element: id, start, mid and end. A byte size at offset 4
 		/// that is not a multiple of 4 is rejected with -1.
 		/// </summary>
-		public unsafe static int GetElementsInfo(hg* pPipeInfo, int* pElementCnt, int nIndex, int* pId, int* pStartId, int* pMidId, int* pEndId)
+		public unsafe static int GetElementsInfo(IntArray* pPipeInfo, int* pElementCnt, int nIndex, int* pId, int* pStartId, int* pMidId, int* pEndId)
 		{
 			int result;
 			if (pPipeInfo == null)
@@ -342,11 +342,11 @@ namespace VenusViewer
 		/// </summary>
 		public unsafe static int GetMemberHitData(int nEntyId, int nSerchMode, int* pHit, int* pNear, VVL_LONGs vSelfIds, VVL_LONGs vTargetIds, VVL_LONGs vHitTypes, VVL_LONGs vLength, VVL_DPOINT3s vHitPnts, VVL_TStringList vTargetKeys)
 		{
-			hg* selfIds = null;
-			hg* targetIds = null;
-			hg* hitTypes = null;
-			hg* lengths = null;
-			bc* hitPnts = null;
+			IntArray* selfIds = null;
+			IntArray* targetIds = null;
+			IntArray* hitTypes = null;
+			IntArray* lengths = null;
+			Point3Array* hitPnts = null;
 			TStringList* targetKeys = null;
 			if (vSelfIds != null)
 			{
@@ -392,14 +392,14 @@ namespace VenusViewer
 		/// <summary>
 		/// These overloads pass null for the hit-type outputs.
 		/// </summary>
-		public unsafe static int GetMemberHitCheckData(int nEntyId, int nIndex, int* pCheck, hg* pChecks)
+		public unsafe static int GetMemberHitCheckData(int nEntyId, int nIndex, int* pCheck, IntArray* pChecks)
 		{
 			return GetMemberHitCheckData(nEntyId, nIndex, pCheck, null, pChecks, null);
 		}
 
 		public unsafe static int GetMemberHitCheckData(int nEntyId, int nIndex, int* pCheck, VVL_LONGs vChecks)
 		{
-			hg* checks = null;
+			IntArray* checks = null;
 			if (vChecks != null)
 			{
 				checks = vChecks.pList;
@@ -409,8 +409,8 @@ namespace VenusViewer
 
 		public unsafe static int GetMemberHitCheckData(int nEntyId, int nIndex, int* pCheck, int* pHitType, VVL_LONGs vChecks, VVL_LONGs vHitTypes)
 		{
-			hg* checks = null;
-			hg* hitTypes = null;
+			IntArray* checks = null;
+			IntArray* hitTypes = null;
 			if (vChecks != null)
 			{
 				checks = vChecks.pList;
@@ -424,9 +424,9 @@ namespace VenusViewer
 
 		public unsafe static int GetBoltData(int nEntyId, int* pBoltCnt, VVL_DPOINT3s vBoltLen, VVL_DPOINT3s vBoltPnt1, VVL_DPOINT3s vBoltPnt2)
 		{
-			bc* boltLen = null;
-			bc* boltPnt1 = null;
-			bc* boltPnt2 = null;
+			Point3Array* boltLen = null;
+			Point3Array* boltPnt1 = null;
+			Point3Array* boltPnt2 = null;
 			if (vBoltLen != null)
 			{
 				boltLen = vBoltLen.pList;

@@ -36,7 +36,7 @@ namespace VenusViewer
         }
 
         // 子エンティティIDリストを取得
-        public static unsafe int GetChildren(int nEntyId, hg* pEntyIds)
+        public static unsafe int GetChildren(int nEntyId, IntArray* pEntyIds)
         {
             Entity e = VenusStore.Get(nEntyId);
             if (e == null || pEntyIds == null)

@@ -4,7 +4,7 @@ namespace VenusViewer
 {
     partial class VVL_Texture
     {
-        public static unsafe int ClearTextureData_ByTextureIds(hg* pTextureIds)
+        public static unsafe int ClearTextureData_ByTextureIds(IntArray* pTextureIds)
         {
             return 0;
         }
@@ -14,7 +14,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetTextureVertex(int nEntyId, int nCntV, DPOINT3* a2, int nCntIdx, uint* vtxIdx, be* texVtx)
+        public static unsafe int GetTextureVertex(int nEntyId, int nCntV, DPOINT3* a2, int nCntIdx, uint* vtxIdx, Vect2Array* texVtx)
         {
             return -1;
         }

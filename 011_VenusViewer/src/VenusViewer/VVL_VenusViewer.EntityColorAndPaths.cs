@@ -4,7 +4,7 @@ namespace VenusViewer
 {
     partial class VVL_Color
     {
-        public static unsafe int GetVertexColor(int nType, int nColor1, int nColor2, int a3, DPOINT3* a4, hg* pColorRGB)
+        public static unsafe int GetVertexColor(int nType, int nColor1, int nColor2, int a3, DPOINT3* a4, IntArray* pColorRGB)
         {
             return -1;
         }
@@ -13,7 +13,7 @@ namespace VenusViewer
         {
         }
 
-        public static unsafe int SetVertexColor(int nEntyId, hg* pColorRGB)
+        public static unsafe int SetVertexColor(int nEntyId, IntArray* pColorRGB)
         {
             return 0;
         }

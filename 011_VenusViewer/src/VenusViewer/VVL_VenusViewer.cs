@@ -154,7 +154,7 @@ namespace VenusViewer
 			}
 			return SetVertexColor(nEntyId, vColorRGB.pList);
 		}
-		public static unsafe int GetVertexColor(int nType, int nColor1, int nColor2, bc* pVtx, hg* pColorRGB)
+		public static unsafe int GetVertexColor(int nType, int nColor1, int nColor2, Point3Array* pVtx, IntArray* pColorRGB)
 		{
 			if (pVtx == null) {
 				return -1;
@@ -171,8 +171,8 @@ namespace VenusViewer
 			if (vColorRGB == null) {
 				return -1;
 			}
-			hg* pColorRGB = vColorRGB.pList;
-			bc* pList = vVtx.pList;
+			IntArray* pColorRGB = vColorRGB.pList;
+			Point3Array* pList = vVtx.pList;
 			int result;
 			// A wrapper without a native list yields -1 before the raw count and address are read.
 			if (pList == null) {

@@ -31,7 +31,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetRendInfoEx(hg* pMdlEntys)
+        public static unsafe int GetRendInfoEx(IntArray* pMdlEntys)
         {
             return -1;
         }

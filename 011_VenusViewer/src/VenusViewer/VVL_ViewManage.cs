@@ -34,7 +34,7 @@ public partial class VVL_ViewManage : IDisposable {
     /// without running any creation step here.
     /// </summary>
     public static int EnableToUseWithoutInit(int nRendId) {
-        Module1.cqq = nRendId;
+        Module1.g_nCurRendAreaId = nRendId;
         return 0;
     }
 
@@ -43,7 +43,7 @@ public partial class VVL_ViewManage : IDisposable {
     /// that cleanup runs only after a successful delete.
     /// </summary>
     public static int RendAreaDelete() {
-        if (Module1.VI_DelRendArea(Module1.cqq) != 0) {
+        if (Module1.VI_DelRendArea(Module1.g_nCurRendAreaId) != 0) {
             return -1;
         }
         Module1.dup();
@@ -56,7 +56,7 @@ public partial class VVL_ViewManage : IDisposable {
     /// </summary>
     public static int ViewCreate() {
         int result = -1;
-        if (Module1.dum(1, Module1.cqq, Module1.cqi) == 0) {
+        if (Module1.dum(1, Module1.g_nCurRendAreaId, Module1.cqi) == 0) {
             result = ~result;
         }
         return result;
@@ -67,7 +67,7 @@ public partial class VVL_ViewManage : IDisposable {
     /// </summary>
     public static unsafe int GetRendId(int* pRendId) {
         if (pRendId != null) {
-            *pRendId = Module1.cqq;
+            *pRendId = Module1.g_nCurRendAreaId;
         }
         return 0;
     }
@@ -119,11 +119,11 @@ public partial class VVL_ViewManage : IDisposable {
     /// </summary>
     public static int RedrawON_Force() {
         do {
-            Module1.cqg--;
-        } while (Module1.cqg > 0);
-        Module1.cqg = 0;
+            Module1.g_nRedrawOffCount--;
+        } while (Module1.g_nRedrawOffCount > 0);
+        Module1.g_nRedrawOffCount = 0;
         int result = -1;
-        if (VVL_Rendering.RedrawON(Module1.cqq) == 0) {
+        if (VVL_Rendering.RedrawON(Module1.g_nCurRendAreaId) == 0) {
             result = ~result;
         }
         return result;
@@ -135,11 +135,11 @@ public partial class VVL_ViewManage : IDisposable {
     /// pending, so callers must pair every RedrawOFF with one RedrawON.
     /// </summary>
     public static int RedrawON() {
-        Module1.cqg--;
-        if (Module1.cqg <= 0) {
-            Module1.cqg = 0;
+        Module1.g_nRedrawOffCount--;
+        if (Module1.g_nRedrawOffCount <= 0) {
+            Module1.g_nRedrawOffCount = 0;
             int result = -1;
-            if (VVL_Rendering.RedrawON(Module1.cqq) == 0) {
+            if (VVL_Rendering.RedrawON(Module1.g_nCurRendAreaId) == 0) {
                 result = ~result;
             }
             return result;
@@ -152,9 +152,9 @@ public partial class VVL_ViewManage : IDisposable {
     /// to balance it.
     /// </summary>
     public static int RedrawOFF() {
-        Module1.cqg++;
+        Module1.g_nRedrawOffCount++;
         int result = -1;
-        if (VVL_Rendering.RedrawOFF(Module1.cqq) == 0) {
+        if (VVL_Rendering.RedrawOFF(Module1.g_nCurRendAreaId) == 0) {
             result = ~result;
         }
         return result;
@@ -166,14 +166,14 @@ public partial class VVL_ViewManage : IDisposable {
     /// </summary>
     public static int IsRedrawON() {
         int result = 0;
-        if (Module1.cqg > 0) {
+        if (Module1.g_nRedrawOffCount > 0) {
             result = ~result;
         }
         return result;
     }
 
     public static int Redraw() {
-        return Module1.duq(Module1.cqq);
+        return Module1.duq(Module1.g_nCurRendAreaId);
     }
 
     /// <summary>
@@ -184,7 +184,7 @@ public partial class VVL_ViewManage : IDisposable {
     }
 
     public static unsafe int FirstRedraw(void* pCallBack) {
-        return VVL_Rendering.FirstRedraw(Module1.cqq, pCallBack);
+        return VVL_Rendering.FirstRedraw(Module1.g_nCurRendAreaId, pCallBack);
     }
 
     /// <summary>
@@ -195,20 +195,20 @@ public partial class VVL_ViewManage : IDisposable {
     public static unsafe int FirstRedraw(VVL_Delegate_CallBack_Log vCallBack) {
         void* pCallBack = null;
         if (vCallBack != null) {
-            pCallBack = (void*)Module1.cqu;
+            pCallBack = (void*)Module1.g_pLogCallBack;
             VVL_Log_CallBack.SetCallBack(vCallBack);
         }
-        int result = VVL_Rendering.FirstRedraw(Module1.cqq, pCallBack);
+        int result = VVL_Rendering.FirstRedraw(Module1.g_nCurRendAreaId, pCallBack);
         VVL_Log_CallBack.SetCallBack(null);
         return result;
     }
 
     public static int AntiAlias_Redraw() {
-        return VVL_Rendering.AntiAlias_Redraw(Module1.cqq);
+        return VVL_Rendering.AntiAlias_Redraw(Module1.g_nCurRendAreaId);
     }
 
     public static int SetAntiAliasRedraw(int nOnOff) {
-        return VVL_Rendering.SetAntiAliasRedraw(Module1.cqq, nOnOff);
+        return VVL_Rendering.SetAntiAliasRedraw(Module1.g_nCurRendAreaId, nOnOff);
     }
 
     public static unsafe int GetRedrawLog(
@@ -232,31 +232,31 @@ public partial class VVL_ViewManage : IDisposable {
     /// </summary>
     /// <param name="pTime">(O)所要時間(ミリ秒)</param>
     public static unsafe int GetRedrawTime(uint* pTime) {
-        return VVL_Rendering.GetRedrawTime(Module1.cqq, pTime);
+        return VVL_Rendering.GetRedrawTime(Module1.g_nCurRendAreaId, pTime);
     }
 
     public static int RedrawNoShow() {
         // The sprite flag is raised around the draw and cleared after it; leaving it set would
         // affect later draws.
         Module1.VG_D3D_SetDrawSpriteWithoutDrawModeFlag(1);
-        Module1.VG_DrwRendArea(Module1.cqq, 0, 524288U);
+        Module1.VG_DrwRendArea(Module1.g_nCurRendAreaId, 0, 524288U);
         Module1.VG_D3D_SetDrawSpriteWithoutDrawModeFlag(0);
         return 0;
     }
 
     public static int ClearDisplayData() {
-        return Module1.VG_ClearDspLstByRend(Module1.cqq);
+        return Module1.VG_ClearDspLstByRend(Module1.g_nCurRendAreaId);
     }
 
     public static unsafe int GetTotalPlgnCnt(
         int nVport,
         uint* pTotal
     ) {
-        return VVL_Viewing.GetTotalPlgnCnt(Module1.cqq, nVport, pTotal);
+        return VVL_Viewing.GetTotalPlgnCnt(Module1.g_nCurRendAreaId, nVport, pTotal);
     }
 
     public static unsafe int GetViewBox(int nVport, DBOX3* pBox) {
-        return VVL_Viewing.GetViewBox(Module1.cqq, nVport, pBox);
+        return VVL_Viewing.GetViewBox(Module1.g_nCurRendAreaId, nVport, pBox);
     }
 
     public static unsafe int GetViewBox(int nVport, VVL_DBOX3 vBox) {
@@ -264,30 +264,30 @@ public partial class VVL_ViewManage : IDisposable {
         if (vBox != null) {
             pBox = vBox.pBox;
         }
-        return VVL_Viewing.GetViewBox(Module1.cqq, nVport, pBox);
+        return VVL_Viewing.GetViewBox(Module1.g_nCurRendAreaId, nVport, pBox);
     }
 
     /// <summary>
     /// -1 marks an unset render area id; the size check is not run for it.
     /// </summary>
     public static unsafe int SetDispLstTblSize(int nSize) {
-        if (Module1.cqq == -1) {
+        if (Module1.g_nCurRendAreaId == -1) {
             return -1;
         }
-        return Module1.VG_ChkDspLstNo(Module1.cqq, nSize, null);
+        return Module1.VG_ChkDspLstNo(Module1.g_nCurRendAreaId, nSize, null);
     }
 
     public static unsafe int GetViewVolumeVtx(int nVport, DPOINT3* pPnts) {
-        return VVL_Viewing.GetViewVolumeVtx(Module1.cqq, nVport, pPnts);
+        return VVL_Viewing.GetViewVolumeVtx(Module1.g_nCurRendAreaId, nVport, pPnts);
     }
 
     //View
     public static int ModViewLayout(int nMode) {
-        return VVL_Rendering.ModViewLayout(Module1.cqq, nMode);
+        return VVL_Rendering.ModViewLayout(Module1.g_nCurRendAreaId, nMode);
     }
 
     public static int ModViewLayoutNo(int nNo) {
-        return VVL_Rendering.ModViewLayoutNo(Module1.cqq, nNo);
+        return VVL_Rendering.ModViewLayoutNo(Module1.g_nCurRendAreaId, nNo);
     }
 
     /// <summary>
@@ -295,18 +295,18 @@ public partial class VVL_ViewManage : IDisposable {
     /// returning 0.
     /// </summary>
     public static int ModViewBorder(int nMode) {
-        VVL_Viewing.ModViewBorder(Module1.cqq, 1, nMode);
-        VVL_Viewing.ModViewBorder(Module1.cqq, 2, nMode);
-        VVL_Viewing.ModViewBorder(Module1.cqq, 3, nMode);
-        VVL_Viewing.ModViewBorder(Module1.cqq, 4, nMode);
+        VVL_Viewing.ModViewBorder(Module1.g_nCurRendAreaId, 1, nMode);
+        VVL_Viewing.ModViewBorder(Module1.g_nCurRendAreaId, 2, nMode);
+        VVL_Viewing.ModViewBorder(Module1.g_nCurRendAreaId, 3, nMode);
+        VVL_Viewing.ModViewBorder(Module1.g_nCurRendAreaId, 4, nMode);
         return 0;
     }
 
     public static int ModViewBorder(VVL_FLAG vShow) {
-        VVL_Viewing.ModViewBorder(Module1.cqq, 1, (int)vShow);
-        VVL_Viewing.ModViewBorder(Module1.cqq, 2, (int)vShow);
-        VVL_Viewing.ModViewBorder(Module1.cqq, 3, (int)vShow);
-        VVL_Viewing.ModViewBorder(Module1.cqq, 4, (int)vShow);
+        VVL_Viewing.ModViewBorder(Module1.g_nCurRendAreaId, 1, (int)vShow);
+        VVL_Viewing.ModViewBorder(Module1.g_nCurRendAreaId, 2, (int)vShow);
+        VVL_Viewing.ModViewBorder(Module1.g_nCurRendAreaId, 3, (int)vShow);
+        VVL_Viewing.ModViewBorder(Module1.g_nCurRendAreaId, 4, (int)vShow);
         return 0;
     }
 
@@ -315,46 +315,46 @@ public partial class VVL_ViewManage : IDisposable {
     /// reported.
     /// </summary>
     public static int ModViewAxis(int nShow) {
-        VVL_Viewing.ModViewAxis(Module1.cqq, 1, nShow);
-        VVL_Viewing.ModViewAxis(Module1.cqq, 2, nShow);
-        VVL_Viewing.ModViewAxis(Module1.cqq, 3, nShow);
-        VVL_Viewing.ModViewAxis(Module1.cqq, 4, nShow);
+        VVL_Viewing.ModViewAxis(Module1.g_nCurRendAreaId, 1, nShow);
+        VVL_Viewing.ModViewAxis(Module1.g_nCurRendAreaId, 2, nShow);
+        VVL_Viewing.ModViewAxis(Module1.g_nCurRendAreaId, 3, nShow);
+        VVL_Viewing.ModViewAxis(Module1.g_nCurRendAreaId, 4, nShow);
         return 0;
     }
 
     public static int ModViewAxis(VVL_FLAG vShow) {
-        VVL_Viewing.ModViewAxis(Module1.cqq, 1, (int)vShow);
-        VVL_Viewing.ModViewAxis(Module1.cqq, 2, (int)vShow);
-        VVL_Viewing.ModViewAxis(Module1.cqq, 3, (int)vShow);
-        VVL_Viewing.ModViewAxis(Module1.cqq, 4, (int)vShow);
+        VVL_Viewing.ModViewAxis(Module1.g_nCurRendAreaId, 1, (int)vShow);
+        VVL_Viewing.ModViewAxis(Module1.g_nCurRendAreaId, 2, (int)vShow);
+        VVL_Viewing.ModViewAxis(Module1.g_nCurRendAreaId, 3, (int)vShow);
+        VVL_Viewing.ModViewAxis(Module1.g_nCurRendAreaId, 4, (int)vShow);
         return 0;
     }
 
     public static int ModDrawMode(int nMode) {
-        return VVL_Rendering.ModDrawMode(Module1.cqq, nMode);
+        return VVL_Rendering.ModDrawMode(Module1.g_nCurRendAreaId, nMode);
     }
 
     public static int ModDrawMode(VVL_DRAWMODE_SURF vMode) {
-        return VVL_Rendering.ModDrawMode(Module1.cqq, (int)vMode);
+        return VVL_Rendering.ModDrawMode(Module1.g_nCurRendAreaId, (int)vMode);
     }
 
     /// <summary>
     /// 10 and 11 are the all-viewport blend on/off mode values passed to the engine.
     /// </summary>
     public static int ModDrawModeBlendOn() {
-        return VVL_Rendering.ModDrawMode_AllViewPort(Module1.cqq, 10);
+        return VVL_Rendering.ModDrawMode_AllViewPort(Module1.g_nCurRendAreaId, 10);
     }
 
     public static int ModDrawModeBlendOff() {
-        return VVL_Rendering.ModDrawMode_AllViewPort(Module1.cqq, 11);
+        return VVL_Rendering.ModDrawMode_AllViewPort(Module1.g_nCurRendAreaId, 11);
     }
 
     public static int SetSmooth(int nFlg, float fAngle) {
-        return VVL_Rendering.SetSmooth(Module1.cqq, nFlg, fAngle);
+        return VVL_Rendering.SetSmooth(Module1.g_nCurRendAreaId, nFlg, fAngle);
     }
 
     public static int SetSmooth(VVL_FLAG vFlg, float fAngle) {
-        return VVL_Rendering.SetSmooth(Module1.cqq, (int)vFlg, fAngle);
+        return VVL_Rendering.SetSmooth(Module1.g_nCurRendAreaId, (int)vFlg, fAngle);
     }
 
     public static int SetSoftwareVertexProcessing(int bSet) {
@@ -369,7 +369,7 @@ public partial class VVL_ViewManage : IDisposable {
     ) {
         // The window-mode flag is stored before the engine call, so it is kept even if the mode
         // change fails.
-        Module1.cqp = bWindowMode;
+        Module1.g_bWindowMode = bWindowMode;
         return VVL_Rendering.ModDisplayMode(bWindowMode, pHeight, pWidth, pRefreshRate);
     }
 
@@ -377,22 +377,22 @@ public partial class VVL_ViewManage : IDisposable {
         int nVportID,
         double dZoomUnit
     ) {
-        return Module1.VI_ZoomScrn(Module1.cqq, nVportID, dZoomUnit);
+        return Module1.VI_ZoomScrn(Module1.g_nCurRendAreaId, nVportID, dZoomUnit);
     }
 
     public static unsafe int GetScreenWHRatio(int nVport, double* pWHRatio) {
-        return VVL_Viewing.GetWHRatio(Module1.cqq, nVport, pWHRatio);
+        return VVL_Viewing.GetWHRatio(Module1.g_nCurRendAreaId, nVport, pWHRatio);
     }
 
     public static int SetScreenWHRatio(int nVport, double dWHRatio) {
-        return VVL_Viewing.SetWHRatio(Module1.cqq, nVport, dWHRatio);
+        return VVL_Viewing.SetWHRatio(Module1.g_nCurRendAreaId, nVport, dWHRatio);
     }
 
     /// <summary>
     /// On failure the entity id is forced to -1, so pEntyId must not be null on this path.
     /// </summary>
     public static unsafe int Pick_GetId(int nX, int nY, int* pEntyId, int* pAddInfo) {
-        if (VVL_Pick.Pick(Module1.cqq, nX, nY, pEntyId, pAddInfo) != 0) {
+        if (VVL_Pick.Pick(Module1.g_nCurRendAreaId, nX, nY, pEntyId, pAddInfo) != 0) {
             *pEntyId = -1;
             return -1;
         }
@@ -406,7 +406,7 @@ public partial class VVL_ViewManage : IDisposable {
     /// <returns>(O)エラーコード(0成功：0以外失敗)</returns>
     public static unsafe int AreaPick_Init(int nVport, NPOINT2* pStart, NPOINT2* pEnd, double* pPickdepth) {
         int result = -1;
-        if (VVL_Pick.AreaPick_Start(Module1.cqq, nVport, pStart, pEnd, pPickdepth) == 0) {
+        if (VVL_Pick.AreaPick_Start(Module1.g_nCurRendAreaId, nVport, pStart, pEnd, pPickdepth) == 0) {
             result = ~result;
         }
         return result;
@@ -432,7 +432,7 @@ public partial class VVL_ViewManage : IDisposable {
     ///複数円・箱指定Pick終了
     /// </summary>
     /// <returns>(O)エラーコード(0成功：0以外失敗)</returns>
-    public static unsafe int AreaPick_GetId(hg* pEntyIds) {
+    public static unsafe int AreaPick_GetId(IntArray* pEntyIds) {
         int result = -1;
         if (VVL_Pick.AreaPick_End(pEntyIds) == 0) {
             result = ~result;
@@ -451,7 +451,7 @@ public partial class VVL_ViewManage : IDisposable {
         DPOINT3* p3rd
 ) {
         int result = -1;
-        if (VVL_Pick.GetPixelInfo(Module1.cqq, nVport, nX, nY, pEntyId, pPos, p1st, p2nd, p3rd) == 0) {
+        if (VVL_Pick.GetPixelInfo(Module1.g_nCurRendAreaId, nVport, nX, nY, pEntyId, pPos, p1st, p2nd, p3rd) == 0) {
             result = ~result;
         }
         return result;
@@ -484,7 +484,7 @@ public partial class VVL_ViewManage : IDisposable {
             p3rd = v3rd.pPnt;
         }
         int result = -1;
-        if (VVL_Pick.GetPixelInfo(Module1.cqq, nVport, nX, nY, pEntyId, pPos, p1st, p2nd, p3rd) == 0) {
+        if (VVL_Pick.GetPixelInfo(Module1.g_nCurRendAreaId, nVport, nX, nY, pEntyId, pPos, p1st, p2nd, p3rd) == 0) {
             result = ~result;
         }
         return result;
@@ -492,7 +492,7 @@ public partial class VVL_ViewManage : IDisposable {
 
     public static unsafe int Pick_GetPixelPos(int nVport, DPOINT3 tPos, int* pX, int* pY) {
         int result = -1;
-        if (VVL_Pick.GetPixelPos(Module1.cqq, nVport, tPos, pX, pY) == 0) {
+        if (VVL_Pick.GetPixelPos(Module1.g_nCurRendAreaId, nVport, tPos, pX, pY) == 0) {
             result = ~result;
         }
         return result;
@@ -505,7 +505,7 @@ public partial class VVL_ViewManage : IDisposable {
         // Only the first point of the wrapper is used.
         DPOINT3 pos = vPos.pPnt[0];
         int result = -1;
-        if (VVL_Pick.GetPixelPos(Module1.cqq, nVport, pos, pX, pY) == 0) {
+        if (VVL_Pick.GetPixelPos(Module1.g_nCurRendAreaId, nVport, pos, pX, pY) == 0) {
             result = ~result;
         }
         return result;
@@ -513,7 +513,7 @@ public partial class VVL_ViewManage : IDisposable {
 
     public static unsafe int Pick_GetPixelPos(int nVport, int nX, int nY, DPOINT3* pPos) {
         int result = -1;
-        if (VVL_Pick.GetPixelPos(Module1.cqq, nVport, nX, nY, pPos) == 0) {
+        if (VVL_Pick.GetPixelPos(Module1.g_nCurRendAreaId, nVport, nX, nY, pPos) == 0) {
             result = ~result;
         }
         return result;
@@ -525,7 +525,7 @@ public partial class VVL_ViewManage : IDisposable {
         }
         DPOINT3* pPos = vPos.pPnt;
         int result = -1;
-        if (VVL_Pick.GetPixelPos(Module1.cqq, nVport, nX, nY, pPos) == 0) {
+        if (VVL_Pick.GetPixelPos(Module1.g_nCurRendAreaId, nVport, nX, nY, pPos) == 0) {
             result = ~result;
         }
         return result;
@@ -539,7 +539,7 @@ public partial class VVL_ViewManage : IDisposable {
         DPOINT3* pPos
     ) {
         int result = -1;
-        if (VVL_Pick.GetGroundPos(Module1.cqq, nVport, nX, nY, dGroundPos, pPos) == 0) {
+        if (VVL_Pick.GetGroundPos(Module1.g_nCurRendAreaId, nVport, nX, nY, dGroundPos, pPos) == 0) {
             result = ~result;
         }
         return result;
@@ -557,7 +557,7 @@ public partial class VVL_ViewManage : IDisposable {
         }
         DPOINT3* pPos = vPos.pPnt;
         int result = -1;
-        if (VVL_Pick.GetGroundPos(Module1.cqq, nVport, nX, nY, dGroundPos, pPos) == 0) {
+        if (VVL_Pick.GetGroundPos(Module1.g_nCurRendAreaId, nVport, nX, nY, dGroundPos, pPos) == 0) {
             result = ~result;
         }
         return result;
@@ -565,11 +565,11 @@ public partial class VVL_ViewManage : IDisposable {
 
     //Clipping
     public static int ClippingOff(int nVport) {
-        return VVL_Clipping.Off(Module1.cqq, nVport);
+        return VVL_Clipping.Off(Module1.g_nCurRendAreaId, nVport);
     }
 
     public static int SetClipping(int nVport, int nClipNo, DVECT3 tDir, DPOINT3 tPos) {
-        return VVL_Clipping.Set(Module1.cqq, nVport, nClipNo, tDir, tPos);
+        return VVL_Clipping.Set(Module1.g_nCurRendAreaId, nVport, nClipNo, tDir, tPos);
     }
 
     /// <summary>
@@ -586,18 +586,18 @@ public partial class VVL_ViewManage : IDisposable {
         DVECT3 dir;
         DPOINT3 pos = vPos.pPnt[0];
         dir = vDir.pDir[0];
-        return VVL_Clipping.Set(Module1.cqq, nVport, nClipNo, dir, pos);
+        return VVL_Clipping.Set(Module1.g_nCurRendAreaId, nVport, nClipNo, dir, pos);
     }
 
     public static unsafe int GetClipping(int nVport, int nClipNo, double* pEqn) {
-        return VVL_Clipping.Get(Module1.cqq, nVport, nClipNo, pEqn);
+        return VVL_Clipping.Get(Module1.g_nCurRendAreaId, nVport, nClipNo, pEqn);
     }
 
     public static int GetClipping(int nVport, int nClipNo, VVL_DOUBLEs vPlane) {
         if (vPlane == null) {
             return -1;
         }
-        return VVL_Clipping.Get(Module1.cqq, nVport, nClipNo, vPlane);
+        return VVL_Clipping.Get(Module1.g_nCurRendAreaId, nVport, nClipNo, vPlane);
     }
 
     //View
@@ -605,30 +605,30 @@ public partial class VVL_ViewManage : IDisposable {
         // After any change to projection, eye position, angle or ortho size, the view depth is
         // refitted to the stored model bounds and the fullscreen correction is applied. Skipping
         // either step can clip the model.
-        VVL_Viewing.ModViewProject(Module1.cqq, nVport, nMode);
-        DBOX3 minMax = Module1.cqb;
-        VVL_Viewing.CorrectViewDepth(Module1.cqq, nVport, minMax);
+        VVL_Viewing.ModViewProject(Module1.g_nCurRendAreaId, nVport, nMode);
+        DBOX3 minMax = Module1.g_tModelBox;
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
         CorrectView_Fullscreen();
         return 0;
     }
 
     public static int ModViewProject(int nVport, VVL_VIEWPROJECT vMode) {
-        VVL_Viewing.ModViewProject(Module1.cqq, nVport, (int)vMode);
-        DBOX3 minMax = Module1.cqb;
-        VVL_Viewing.CorrectViewDepth(Module1.cqq, nVport, minMax);
+        VVL_Viewing.ModViewProject(Module1.g_nCurRendAreaId, nVport, (int)vMode);
+        DBOX3 minMax = Module1.g_tModelBox;
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
         CorrectView_Fullscreen();
         return 0;
     }
 
     public static unsafe int GetViewProject(int nVport, int* pMode) {
-        VVL_Viewing.GetViewProject(Module1.cqq, nVport, pMode);
+        VVL_Viewing.GetViewProject(Module1.g_nCurRendAreaId, nVport, pMode);
         return 0;
     }
 
     public static int SetViewpoint(int nVport, DPOINT3 tV, DPOINT3 tRef, DVECT3 tUp) {
-        VVL_Viewing.SetViewEyes(Module1.cqq, nVport, tV, tRef, tUp);
-        DBOX3 minMax = Module1.cqb;
-        VVL_Viewing.CorrectViewDepth(Module1.cqq, nVport, minMax);
+        VVL_Viewing.SetViewEyes(Module1.g_nCurRendAreaId, nVport, tV, tRef, tUp);
+        DBOX3 minMax = Module1.g_tModelBox;
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
         CorrectView_Fullscreen();
         return 0;
     }
@@ -660,11 +660,11 @@ public partial class VVL_ViewManage : IDisposable {
         if (vUp == null) {
             return -1;
         }
-        return VVL_Viewing.SetViewEyes(Module1.cqq, nVport, vV.pPnt[0], vRef.pPnt[0], vUp.pDir[0]);
+        return VVL_Viewing.SetViewEyes(Module1.g_nCurRendAreaId, nVport, vV.pPnt[0], vRef.pPnt[0], vUp.pDir[0]);
     }
 
     public static unsafe int GetViewpoint(int nVport, DPOINT3* pV, DPOINT3* pRef, DVECT3* pUp) {
-        return Module1.VI_Get3DVwCurEyes(Module1.cqq, nVport, pV, pRef, pUp);
+        return Module1.VI_Get3DVwCurEyes(Module1.g_nCurRendAreaId, nVport, pV, pRef, pUp);
     }
 
     /// <summary>
@@ -683,44 +683,44 @@ public partial class VVL_ViewManage : IDisposable {
         if (vUp != null) {
             pUp = vUp.pDir;
         }
-        return Module1.VI_Get3DVwCurEyes(Module1.cqq, nVport, pV, pRef, pUp);
+        return Module1.VI_Get3DVwCurEyes(Module1.g_nCurRendAreaId, nVport, pV, pRef, pUp);
     }
 
     public static int ModViewAngle(int nVport, double dAngle) {
-        VVL_Viewing.ModViewAngle(Module1.cqq, nVport, dAngle);
-        DBOX3 minMax = Module1.cqb;
-        VVL_Viewing.CorrectViewDepth(Module1.cqq, nVport, minMax);
+        VVL_Viewing.ModViewAngle(Module1.g_nCurRendAreaId, nVport, dAngle);
+        DBOX3 minMax = Module1.g_tModelBox;
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
         CorrectView_Fullscreen();
         return 0;
     }
 
     public static unsafe int GetViewAngle(int nVport, double* pAngle) {
-        VVL_Viewing.GetViewAngle(Module1.cqq, nVport, pAngle);
+        VVL_Viewing.GetViewAngle(Module1.g_nCurRendAreaId, nVport, pAngle);
         return 0;
     }
 
     public static unsafe int SetViewDepth(int nVport, double* pNear, double* pDepth) {
-        VVL_Viewing.SetViewDepth(Module1.cqq, nVport, pNear, pDepth);
+        VVL_Viewing.SetViewDepth(Module1.g_nCurRendAreaId, nVport, pNear, pDepth);
         return 0;
     }
 
     public static unsafe int GetViewDepth(int nVport, double* pNear, double* pDepth) {
-        VVL_Viewing.GetViewDepth(Module1.cqq, nVport, pNear, pDepth);
+        VVL_Viewing.GetViewDepth(Module1.g_nCurRendAreaId, nVport, pNear, pDepth);
         return 0;
     }
 
     public static int UpdateViewing(int nVport) {
-        return VVL_Viewing.MoveViewEyesDummy(Module1.cqq, nVport);
+        return VVL_Viewing.MoveViewEyesDummy(Module1.g_nCurRendAreaId, nVport);
     }
 
     public static int CorrectView(
         int nVport
     ) {
-        return VVL_Viewing.CorrectView(Module1.cqq, nVport);
+        return VVL_Viewing.CorrectView(Module1.g_nCurRendAreaId, nVport);
     }
 
     public static int CorrectViewDepth(int nVport, DBOX3 tMinMax) {
-        VVL_Viewing.CorrectViewDepth(Module1.cqq, nVport, tMinMax);
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, tMinMax);
         CorrectView_Fullscreen();
         return 0;
     }
@@ -730,7 +730,7 @@ public partial class VVL_ViewManage : IDisposable {
     /// </summary>
     public static unsafe int CorrectViewDepth(int nVport, VVL_DBOX3 vMinMax) {
         DBOX3 minMax = vMinMax.pBox[0];
-        VVL_Viewing.CorrectViewDepth(Module1.cqq, nVport, minMax);
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
         CorrectView_Fullscreen();
         return 0;
     }
@@ -824,9 +824,9 @@ public partial class VVL_ViewManage : IDisposable {
             default:
                 return -1;
         }
-        VVL_Viewing.ModOrthoViewSize(Module1.cqq, nVport, dSize);
-        DBOX3 minMax = Module1.cqb;
-        VVL_Viewing.CorrectViewDepth(Module1.cqq, nVport, minMax);
+        VVL_Viewing.ModOrthoViewSize(Module1.g_nCurRendAreaId, nVport, dSize);
+        DBOX3 minMax = Module1.g_tModelBox;
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
         CorrectView_Fullscreen();
         return 0;
     }
@@ -850,17 +850,17 @@ public partial class VVL_ViewManage : IDisposable {
     /// <returns>(O)0：指定したサイズを設定 -1：パラメータエラー</returns>
     public static int SetOrthoViewSize(int nVport, double dWid, double dHgt) {
         // On failure the depth and fullscreen corrections are skipped.
-        if (VVL_Viewing.SetOrthoViewSize(Module1.cqq, nVport, dWid, dHgt) != 0) {
+        if (VVL_Viewing.SetOrthoViewSize(Module1.g_nCurRendAreaId, nVport, dWid, dHgt) != 0) {
             return -1;
         }
-        DBOX3 minMax = Module1.cqb;
-        VVL_Viewing.CorrectViewDepth(Module1.cqq, nVport, minMax);
+        DBOX3 minMax = Module1.g_tModelBox;
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
         CorrectView_Fullscreen();
         return 0;
     }
 
     public static unsafe int GetOrthoViewSize(int nVport, double* pWid, double* pHgt) {
-        return VVL_Viewing.GetOrthoViewSize(Module1.cqq, nVport, pWid, pHgt);
+        return VVL_Viewing.GetOrthoViewSize(Module1.g_nCurRendAreaId, nVport, pWid, pHgt);
     }
 
     public static int SetFittingView(int nVport, VVL_VIEWMODE vMode) {
@@ -880,7 +880,7 @@ public partial class VVL_ViewManage : IDisposable {
         if (vMinMax != null) {
             return SetFittingView_Ex(nVport, (int)vMode, dMargin, *vMinMax.pBox);
         }
-        return SetFittingView_Ex(nVport, (int)vMode, dMargin, Module1.cqb);
+        return SetFittingView_Ex(nVport, (int)vMode, dMargin, Module1.g_tModelBox);
     }
 
     /// <summary>
@@ -893,16 +893,16 @@ public partial class VVL_ViewManage : IDisposable {
     /// <param name="nEndY">(I)エリアズームを行う矩形の終点Y（画面座標）</param>
     /// <returns>(O)0：成功 -1：引数のエラー</returns>
     public static int AreaZoom(int nVport, int nStartX, int nStartY, int nEndX, int nEndY) {
-        return VVL_Viewing.AreaZoom(Module1.cqq, nVport, nStartX, nStartY, nEndX, nEndY);
+        return VVL_Viewing.AreaZoom(Module1.g_nCurRendAreaId, nVport, nStartX, nStartY, nEndX, nEndY);
     }
 
     public static unsafe int GetEntyIdMap(
         int nVport,
         int* pWid,
         int* pHgt,
-        hg* pEntyIdMap
+        IntArray* pEntyIdMap
     ) {
-        return VVL_Map.GetEntyIdMap(Module1.cqq, nVport, pWid, pHgt, pEntyIdMap);
+        return VVL_Map.GetEntyIdMap(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pEntyIdMap);
     }
 
     public static unsafe int GetEntyIdMap(
@@ -916,17 +916,17 @@ public partial class VVL_ViewManage : IDisposable {
         if (vEntyIdMap == null) {
             return -1;
         }
-        hg* pEntyIdMap = vEntyIdMap.pList;
-        return VVL_Map.GetEntyIdMap(Module1.cqq, nVport, pWid, pHgt, pEntyIdMap);
+        IntArray* pEntyIdMap = vEntyIdMap.pList;
+        return VVL_Map.GetEntyIdMap(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pEntyIdMap);
     }
 
     public static unsafe int GetEntyIdMap_Ex(
         int nVport,
         int* pWid,
         int* pHgt,
-        hg* pEntyIdMap
+        IntArray* pEntyIdMap
     ) {
-        return VVL_Map.GetEntyIdMap_Ex(Module1.cqq, nVport, pWid, pHgt, pEntyIdMap);
+        return VVL_Map.GetEntyIdMap_Ex(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pEntyIdMap);
     }
 
     public static unsafe int GetEntyIdMap_Ex(
@@ -938,17 +938,17 @@ public partial class VVL_ViewManage : IDisposable {
         if (vEntyIdMap == null) {
             return -1;
         }
-        hg* pEntyIdMap = vEntyIdMap.pList;
-        return VVL_Map.GetEntyIdMap_Ex(Module1.cqq, nVport, pWid, pHgt, pEntyIdMap);
+        IntArray* pEntyIdMap = vEntyIdMap.pList;
+        return VVL_Map.GetEntyIdMap_Ex(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pEntyIdMap);
     }
 
     public static unsafe int GetFaceIndexMap(
         int nVport,
         int* pWid,
         int* pHgt,
-        ba* pFaceIndexMap
+        UIntArray* pFaceIndexMap
     ) {
-        return VVL_Map.GetFaceIndexMap(Module1.cqq, nVport, pWid, pHgt, pFaceIndexMap);
+        return VVL_Map.GetFaceIndexMap(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pFaceIndexMap);
     }
 
     public static unsafe int GetFaceIndexMap(
@@ -960,17 +960,17 @@ public partial class VVL_ViewManage : IDisposable {
         if (vFaceIndexMap == null) {
             return -1;
         }
-        ba* pFaceIndexMap = vFaceIndexMap.pList;
-        return VVL_Map.GetFaceIndexMap(Module1.cqq, nVport, pWid, pHgt, pFaceIndexMap);
+        UIntArray* pFaceIndexMap = vFaceIndexMap.pList;
+        return VVL_Map.GetFaceIndexMap(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pFaceIndexMap);
     }
 
     public static unsafe int GetWorldMap(
         int nVport,
         int* pWid,
         int* pHgt,
-        bc* pWorldMap
+        Point3Array* pWorldMap
     ) {
-        return VVL_Map.GetWorldMap(Module1.cqq, nVport, pWid, pHgt, pWorldMap);
+        return VVL_Map.GetWorldMap(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pWorldMap);
     }
 
     public static unsafe int GetWorldMap(
@@ -982,17 +982,17 @@ public partial class VVL_ViewManage : IDisposable {
         if (vWorldMap == null) {
             return -1;
         }
-        bc* pWorldMap = vWorldMap.pList;
-        return VVL_Map.GetWorldMap(Module1.cqq, nVport, pWid, pHgt, pWorldMap);
+        Point3Array* pWorldMap = vWorldMap.pList;
+        return VVL_Map.GetWorldMap(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pWorldMap);
     }
 
     public static unsafe int GetNormalMap(
         int nVport,
         int* pWid,
         int* pHgt,
-        bc* pNormalMap
+        Point3Array* pNormalMap
 ) {
-        return VVL_Map.GetNormalMap(Module1.cqq, nVport, pWid, pHgt, pNormalMap);
+        return VVL_Map.GetNormalMap(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pNormalMap);
     }
 
     public static unsafe int GetNormalMap(
@@ -1004,26 +1004,26 @@ public partial class VVL_ViewManage : IDisposable {
         if (vNormalMap == null) {
             return -1;
         }
-        bc* pNormalMap = vNormalMap.pList;
-        return VVL_Map.GetNormalMap(Module1.cqq, nVport, pWid, pHgt, pNormalMap);
+        Point3Array* pNormalMap = vNormalMap.pList;
+        return VVL_Map.GetNormalMap(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pNormalMap);
     }
 
     public static unsafe int GetAmbientOcclusionMap(
         int nVport,
         int* pWid,
         int* pHgt,
-        bb* pAmbientOcclusionMap
+        DoubleArray* pAmbientOcclusionMap
 ) {
-        return VVL_Map.GetAmbientOcclusionMap(Module1.cqq, nVport, pWid, pHgt, pAmbientOcclusionMap);
+        return VVL_Map.GetAmbientOcclusionMap(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pAmbientOcclusionMap);
     }
 
     public static unsafe int GetDepthMap(
         int nVport,
         int* pWid,
         int* pHgt,
-        bb* pDepthMap
+        DoubleArray* pDepthMap
 ) {
-        return VVL_Map.GetDepthMap(Module1.cqq, nVport, pWid, pHgt, pDepthMap);
+        return VVL_Map.GetDepthMap(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pDepthMap);
     }
 
     public static unsafe int GetDepthMap(
@@ -1035,8 +1035,8 @@ public partial class VVL_ViewManage : IDisposable {
         if (vDepthMap == null) {
             return -1;
         }
-        bb* pDepthMap = vDepthMap.pList;
-        return VVL_Map.GetDepthMap(Module1.cqq, nVport, pWid, pHgt, pDepthMap);
+        DoubleArray* pDepthMap = vDepthMap.pList;
+        return VVL_Map.GetDepthMap(Module1.g_nCurRendAreaId, nVport, pWid, pHgt, pDepthMap);
     }
 
     /// <summary>
@@ -1045,7 +1045,7 @@ public partial class VVL_ViewManage : IDisposable {
     public static unsafe int GetNearPosDataFromEntyIdMap(
         int nWid,
         int nHgt,
-        hg* pEntyIdMap,
+        IntArray* pEntyIdMap,
         int nX,
         int nY,
         int* pEntyId,
@@ -1068,7 +1068,7 @@ public partial class VVL_ViewManage : IDisposable {
         if (vEntyIdMap == null) {
             return -1;
         }
-        hg* pEntyIdMap = vEntyIdMap.pList;
+        IntArray* pEntyIdMap = vEntyIdMap.pList;
         return VVL_Map.GetNearEntyFromPos(nWid, nHgt, pEntyIdMap, nX, nY, pEntyId, pX, pY);
     }
 

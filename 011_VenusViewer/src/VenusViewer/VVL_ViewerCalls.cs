@@ -271,7 +271,7 @@ namespace VenusViewer
         public static unsafe int SetViewpoint(uint nVport, VVL_DPOINT3 vV, VVL_DPOINT3 vRef)
         {
             DVECT3 tUp;
-            if (Module1.VI_Get3DVwCurEyes(Module1.cqq, (int)nVport, null, null, &tUp) != 0)
+            if (Module1.VI_Get3DVwCurEyes(Module1.g_nCurRendAreaId, (int)nVport, null, null, &tUp) != 0)
                 tUp = new DVECT3 { u = 0, v = 0, n = 1 };
             return SetViewpoint((int)nVport, *vV.pPnt, *vRef.pPnt, tUp);
         }

@@ -288,13 +288,13 @@ namespace VenusViewer
 
 		public static int SetUpsideDownMode(int bUpsideDown)
 		{
-			Module1.cor = bUpsideDown;
+			Module1.g_bUpsideDownMode = bUpsideDown;
 			return 0;
 		}
 
 		public static int SetKeepCurHeightMode(int bKeepCurHeight)
 		{
-			Module1.cpg = bKeepCurHeight;
+			Module1.g_bKeepCurHeightMode = bKeepCurHeight;
 			return 0;
 		}
 
@@ -305,21 +305,21 @@ namespace VenusViewer
 		{
 			if (pHitCheck != null)
 			{
-				*pHitCheck = Module1.cpi;
+				*pHitCheck = Module1.g_nHitCheckMode;
 			}
 			return 0;
 		}
 
 		public static int SetViewDirModeGain(double dVDIR_Gain)
 		{
-			Module1.cof = dVDIR_Gain;
+			Module1.g_dViewDirGain = dVDIR_Gain;
 			return 0;
 		}
 
 		public static int SetViewAngleGain(int bVAGL_Gain, double dVAGL_Gain)
 		{
-			Module1.coh = bVAGL_Gain;
-			Module1.cpj = dVAGL_Gain;
+			Module1.g_bUseViewAngleGain = bVAGL_Gain;
+			Module1.g_dViewAngleGain = dVAGL_Gain;
 			return 0;
 		}
 
@@ -346,8 +346,8 @@ namespace VenusViewer
 
 		public static int ModViewAngleMinMax(double dMin, double dMax)
 		{
-			Module1.cop = dMin;
-			Module1.cpb = dMax;
+			Module1.g_dViewAngleMin = dMin;
+			Module1.g_dViewAngleMax = dMax;
 			return 0;
 		}
 
@@ -418,73 +418,73 @@ namespace VenusViewer
 			case 0:
 				if (bShift == 1)
 				{
-					*pItem = Module1.cou;
+					*pItem = Module1.g_nShiftUpKeyMoveItem;
 				}
 				else if (bCtrl == 1)
 				{
-					*pItem = Module1.coj;
+					*pItem = Module1.g_nCtrlUpKeyMoveItem;
 				}
 				else if (bAlt == 1)
 				{
-					*pItem = Module1.coo;
+					*pItem = Module1.g_nAltUpKeyMoveItem;
 				}
 				else
 				{
-					*pItem = Module1.cob;
+					*pItem = Module1.g_nUpKeyMoveItem;
 				}
 				break;
 			case 1:
 				if (bShift == 1)
 				{
-					*pItem = Module1.cpf;
+					*pItem = Module1.g_nShiftDownKeyMoveItem;
 				}
 				else if (bCtrl == 1)
 				{
-					*pItem = Module1.cnz;
+					*pItem = Module1.g_nCtrlDownKeyMoveItem;
 				}
 				else if (bAlt == 1)
 				{
-					*pItem = Module1.cpo;
+					*pItem = Module1.g_nAltDownKeyMoveItem;
 				}
 				else
 				{
-					*pItem = Module1.coc;
+					*pItem = Module1.g_nDownKeyMoveItem;
 				}
 				break;
 			case 2:
 				if (bShift == 1)
 				{
-					*pItem = Module1.cot;
+					*pItem = Module1.g_nShiftLeftKeyMoveItem;
 				}
 				else if (bCtrl == 1)
 				{
-					*pItem = Module1.coa;
+					*pItem = Module1.g_nCtrlLeftKeyMoveItem;
 				}
 				else if (bAlt == 1)
 				{
-					*pItem = Module1.cph;
+					*pItem = Module1.g_nAltLeftKeyMoveItem;
 				}
 				else
 				{
-					*pItem = Module1.cov;
+					*pItem = Module1.g_nLeftKeyMoveItem;
 				}
 				break;
 			case 3:
 				if (bShift == 1)
 				{
-					*pItem = Module1.coz;
+					*pItem = Module1.g_nShiftRightKeyMoveItem;
 				}
 				else if (bCtrl == 1)
 				{
-					*pItem = Module1.coe;
+					*pItem = Module1.g_nCtrlRightKeyMoveItem;
 				}
 				else if (bAlt == 1)
 				{
-					*pItem = Module1.cpa;
+					*pItem = Module1.g_nAltRightKeyMoveItem;
 				}
 				else
 				{
-					*pItem = Module1.cok;
+					*pItem = Module1.g_nRightKeyMoveItem;
 				}
 				break;
 			}
@@ -519,37 +519,37 @@ namespace VenusViewer
 			case 0:
 				if (nButton == 0)
 				{
-					*pItem = Module1.cpc;
+					*pItem = Module1.g_nLeftDragUpMoveItem;
 				}
 				else if (nButton == 1)
 				{
-					*pItem = Module1.cpm;
+					*pItem = Module1.g_nRightDragUpMoveItem;
 				}
 				else if (nButton == 2)
 				{
-					*pItem = Module1.cow;
+					*pItem = Module1.g_nCenterDragUpMoveItem;
 				}
 				else
 				{
-					*pItem = Module1.cod;
+					*pItem = Module1.g_nOtherDragUpMoveItem;
 				}
 				break;
 			case 1:
 				if (nButton == 0)
 				{
-					*pItem = Module1.cny;
+					*pItem = Module1.g_nLeftDragDownMoveItem;
 				}
 				else if (nButton == 1)
 				{
-					*pItem = Module1.cpe;
+					*pItem = Module1.g_nRightDragDownMoveItem;
 				}
 				else if (nButton == 2)
 				{
-					*pItem = Module1.col;
+					*pItem = Module1.g_nCenterDragDownMoveItem;
 				}
 				else
 				{
-					*pItem = Module1.cpd;
+					*pItem = Module1.g_nOtherDragDownMoveItem;
 				}
 				break;
 			// Mouse values 2 and 3 have no entry for an unknown button and give -1, while 0 and 1
@@ -557,15 +557,15 @@ namespace VenusViewer
 			case 2:
 				if (nButton == 0)
 				{
-					*pItem = Module1.cpp;
+					*pItem = Module1.g_nLeftDragLeftMoveItem;
 				}
 				else if (nButton == 1)
 				{
-					*pItem = Module1.coi;
+					*pItem = Module1.g_nRightDragLeftMoveItem;
 				}
 				else if (nButton == 2)
 				{
-					*pItem = Module1.con;
+					*pItem = Module1.g_nCenterDragLeftMoveItem;
 				}
 				else
 				{
@@ -575,15 +575,15 @@ namespace VenusViewer
 			case 3:
 				if (nButton == 0)
 				{
-					*pItem = Module1.cog;
+					*pItem = Module1.g_nLeftDragRightMoveItem;
 				}
 				else if (nButton == 1)
 				{
-					*pItem = Module1.com;
+					*pItem = Module1.g_nRightDragRightMoveItem;
 				}
 				else if (nButton == 2)
 				{
-					*pItem = Module1.cpl;
+					*pItem = Module1.g_nCenterDragRightMoveItem;
 				}
 				else
 				{

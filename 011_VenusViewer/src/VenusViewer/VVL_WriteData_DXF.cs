@@ -38,7 +38,7 @@ public partial class VVL_WriteData_DXF : IDisposable {
     /// </summary>
     public static unsafe int SetParam(double* pScale) {
         if (pScale != null) {
-            Module1.auk = *pScale;
+            Module1.g_dWriteDxfScale = *pScale;
         }
         return 0;
     }

@@ -23,7 +23,7 @@ namespace VenusViewer
         public static unsafe void SetValue(double nBph)
         {
             // 透過率（GetSaveVal で読み返す）
-            Module1.bph = nBph;
+            Module1.g_dClearMaterialRate = nBph;
         }
     }
     partial class VVL_Clipping
@@ -63,7 +63,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetPolygonByClipPlane(int nRendId, int nVport, int nTargetSpaceId, int nTempSpaceId, int bLine, hg* pPolygonIds)
+        public static unsafe int GetPolygonByClipPlane(int nRendId, int nVport, int nTargetSpaceId, int nTempSpaceId, int bLine, IntArray* pPolygonIds)
         {
             return -1;
         }

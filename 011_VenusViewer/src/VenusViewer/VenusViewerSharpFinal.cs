@@ -66,7 +66,7 @@ namespace VenusViewer
             {
                 // The array header at byte 168 holds a capacity int, a count int at +4 and a data
                 // pointer at +8. This is the layout that ClearVs and the count getters read.
-                Module1.cug((bc*)(((uint)localPtr0)+168), vPnt.pPnt);
+                Module1.cug((Point3Array*)(((uint)localPtr0)+168), vPnt.pPnt);
             }
 
             return 0;
@@ -91,7 +91,7 @@ namespace VenusViewer
 
             if (localPtr0 != null)
             {
-                Module1.cuh((bc*)(((uint)localPtr0)+168), nIdx);
+                Module1.cuh((Point3Array*)(((uint)localPtr0)+168), nIdx);
             }
 
             return 0;
@@ -303,7 +303,7 @@ namespace VenusViewer
                         // buffer.
                         for (ii=1; ii<= nVertexCnt; ii++, jj+=24)
                         {
-                            bc* pVtxBuffer = (bc*)(((uint)vViVtx3.pVtx) + 168);
+                            Point3Array* pVtxBuffer = (Point3Array*)(((uint)vViVtx3.pVtx) + 168);
                             // Makes sure the source buffer can hold ii elements before element ii
                             // minus 1 is read.
                             if (ii > (uint)*(int*)pVtxBuffer)
@@ -312,7 +312,7 @@ namespace VenusViewer
                             }
 
                             // 데이터 추가
-                            Module1.cug((bc*)(((uint)pVtx) + 168), *(int*)(((uint)pVtxBuffer) + 8) + jj);
+                            Module1.cug((Point3Array*)(((uint)pVtx) + 168), *(int*)(((uint)pVtxBuffer) + 8) + jj);
                         }
                     }
                     // 좌표별 인덱스
@@ -325,14 +325,14 @@ namespace VenusViewer
                         // Index entries are 4 bytes each, so jj moves by 4.
                         for (ii = 1; ii <= nVertexIdxCnt; ii++, jj += 4)
                         {
-                            ba* pVtxIdxBuffer = (ba*)(((uint)vViVtx3.pVtx) + 204);
+                            UIntArray* pVtxIdxBuffer = (UIntArray*)(((uint)vViVtx3.pVtx) + 204);
                             if (ii > (uint)*(int*)pVtxIdxBuffer)
                             {
                                 Module1.dck(pVtxIdxBuffer, ii);
                             }
 
                             // 데이터 추가
-                            Module1.dct((ba*)(((uint)pVtx) + 204), *(int*)(((uint)pVtxIdxBuffer) + 8) + jj);
+                            Module1.dct((UIntArray*)(((uint)pVtx) + 204), *(int*)(((uint)pVtxIdxBuffer) + 8) + jj);
                         }
                     }
                     // Texcoord
@@ -345,14 +345,14 @@ namespace VenusViewer
                         // Texture coordinates are 16 bytes each, so jj moves by 16.
                         for (ii = 1; ii <= nTexcoordCnt; ii++, jj += 16)
                         {
-                            be* pTexcoordBuffer = (be*)(((uint)vViVtx3.pVtx) + 192);
+                            Vect2Array* pTexcoordBuffer = (Vect2Array*)(((uint)vViVtx3.pVtx) + 192);
                             if (ii > (uint)*(int*)pTexcoordBuffer)
                             {
                                 Module1.dib(pTexcoordBuffer, ii);
                             }
 
                             // 데이터 추가
-                            Module1.dhh((be*)(((uint)pVtx) + 192), *(int*)(((uint)pTexcoordBuffer) + 8) + jj);
+                            Module1.dhh((Vect2Array*)(((uint)pVtx) + 192), *(int*)(((uint)pTexcoordBuffer) + 8) + jj);
                         }
                     }
                     // TexcoordIndex
@@ -364,14 +364,14 @@ namespace VenusViewer
 
                         for (ii = 1; ii <= nTexcoordIdxCnt; ii++, jj += 4)
                         {
-                            ba* pTexcoordIdxBuffer = (ba*)(((uint)vViVtx3.pVtx) + 228);
+                            UIntArray* pTexcoordIdxBuffer = (UIntArray*)(((uint)vViVtx3.pVtx) + 228);
                             if (ii > (uint)*(int*)pTexcoordIdxBuffer)
                             {
                                 Module1.dck(pTexcoordIdxBuffer, ii);
                             }
 
                             // 데이터 추가
-                            Module1.dct((ba*)(((uint)pVtx) + 228), *(int*)(((uint)pTexcoordIdxBuffer) + 8) + jj);
+                            Module1.dct((UIntArray*)(((uint)pVtx) + 228), *(int*)(((uint)pTexcoordIdxBuffer) + 8) + jj);
                         }
                     }
                 }
@@ -384,7 +384,7 @@ namespace VenusViewer
 
             if (localPtr0 != null)
             {
-                Module1.cug((bc*)(((uint)localPtr0) + 168), vPnt.pPnt);
+                Module1.cug((Point3Array*)(((uint)localPtr0) + 168), vPnt.pPnt);
             }
 
             return 0;
@@ -395,7 +395,7 @@ namespace VenusViewer
 
             if (localPtr0 != null)
             {
-                Module1.dhh((be*)(((uint)localPtr0) + 192), vPnt.pDir);
+                Module1.dhh((Vect2Array*)(((uint)localPtr0) + 192), vPnt.pDir);
             }
 
             return 0;
@@ -444,7 +444,7 @@ namespace VenusViewer
 
             if (localPtr0 != null)
             {
-                Module1.cuh((bc*)(((uint)localPtr0) + 168), nIdx);
+                Module1.cuh((Point3Array*)(((uint)localPtr0) + 168), nIdx);
             }
 
             return 0;
@@ -1303,32 +1303,32 @@ namespace VenusViewer
         {
         }
         /// <summary>
-        /// The material number is process-wide state in Module1.bpi, shared by every caller.
+        /// The material number is process-wide state in Module1.g_nClearMaterialNo, shared by every caller.
         /// </summary>
         unsafe public static int GetNo(int* pMat)
         {
-            *pMat = Module1.bpi;
+            *pMat = Module1.g_nClearMaterialNo;
 
             return 0;
         }
         public static int SetNo(int nMat)
         {
-            Module1.bpi = nMat;
+            Module1.g_nClearMaterialNo = nMat;
 
             return 0;
         }
         unsafe public static int GetSaveVal(double* pSaveVal)
         {
-            *pSaveVal = Module1.bph;
+            *pSaveVal = Module1.g_dClearMaterialRate;
 
             return 0;
         }
         /// <summary>
-        /// Applies the value saved in Module1.bph again through SetValue.
+        /// Applies the value saved in Module1.g_dClearMaterialRate again through SetValue.
         /// </summary>
         public static int SetSaveVal()
         {
-            SetValue(Module1.bph);
+            SetValue(Module1.g_dClearMaterialRate);
 
             return 0;
         }
