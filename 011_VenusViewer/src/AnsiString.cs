@@ -12,12 +12,12 @@ public struct AnsiString
     [SpecialName]
     public static unsafe void CopyFrom(AnsiString* self, AnsiString* source)
     {
-        Module1.cto(self, source);
+        Module1.CopyAnsiString(self, source);
     }
 
     [SpecialName]
     public static unsafe void Destroy(AnsiString* self)
     {
-        Module1.ctp(self);
+        Module1.DestroyAnsiString(self);
     }
 }

@@ -441,7 +441,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* dkx(ViVtx3* vertex, uint flags) {
 
-      dxn(vertex);
+      DestroyViVtx3(vertex);
       if ((flags & 1u) != 0u) {
         delete(vertex);
       }
@@ -449,7 +449,7 @@ internal partial class Module1
     }
     internal static unsafe void* dky(ViPolygon3* polygon, uint flags) {
 
-      dxr(polygon);
+      DestroyViPolygon3(polygon);
       if ((flags & 1u) != 0u) {
         delete(polygon);
       }
@@ -457,7 +457,7 @@ internal partial class Module1
     }
     internal static unsafe void* dkz(ViPartsMdl* model, uint flags) {
 
-      dxu(model);
+      DestroyViPartsMdl(model);
       if ((flags & 1u) != 0u) {
         delete(model);
       }
@@ -521,7 +521,7 @@ internal partial class Module1
 
       required = idx + 1u;
       if (required > (uint)*(int*)list) {
-        deb(list, required);
+        ReserveVect3Array(list, required);
       }
       return (DVECT3*)((int)(idx * 24u) + *(int*)((byte*)list + 8));
     }
@@ -551,7 +551,7 @@ internal partial class Module1
 
       required = idx + 1u;
       if (required > (uint)*(int*)list) {
-        dib(list, required);
+        ReserveVect2Array(list, required);
       }
       return (DVECT2*)((int)(idx * 16u) + *(int*)((byte*)list + 8));
     }
@@ -564,7 +564,7 @@ internal partial class Module1
 
       required = idx + 1u;
       if (required > (uint)*(int*)list) {
-        dck(list, required);
+        ReserveUIntArray(list, required);
       }
       return (uint*)((int)(idx * 4u) + *(int*)((byte*)list + 8));
     }
@@ -607,7 +607,7 @@ internal partial class Module1
 
       required = idx + 1u;
       if (required > (uint)*(int*)list) {
-        dic(list, required);
+        ReserveLine2Array(list, required);
       }
       return (DLINE2*)((int)(idx * 32u) + *(int*)((byte*)list + 8));
     }
@@ -657,7 +657,7 @@ internal partial class Module1
 
       required = idx + 1u;
       if (required > (uint)*(int*)list) {
-        dec(list, required);
+        ReserveLine3Array(list, required);
       }
       return (DLINE3*)((int)(idx * 48u) + *(int*)((byte*)list + 8));
     }
@@ -667,7 +667,7 @@ internal partial class Module1
 
       required = idx + 1u;
       if (required > (uint)*(int*)list) {
-        dif(list, required);
+        ReservePoint2Array(list, required);
       }
       return (DPOINT2*)((int)(idx * 16u) + *(int*)((byte*)list + 8));
     }
@@ -721,7 +721,7 @@ internal partial class Module1
     }
     internal static unsafe std.AnsiStringVectorIterator* dlw(std.AnsiStringVector* vector, std.AnsiStringVectorIterator* result, std.AnsiStringVectorConstIterator _Where, AnsiString* _Val) {
 
-      dlx(vector, result, _Where, _Val);
+      StringVectorInsertValue(vector, result, _Where, _Val);
       return result;
     }
     internal static unsafe std.AnsiStringVectorIterator* dma(std.AnsiStringVectorIterator* iter, int _Off) {
@@ -736,14 +736,14 @@ internal partial class Module1
     internal static unsafe void dmb(std.AnsiStringVector* vector, AnsiString* _Val) {
 
       if (*(int*)((byte*)vector + 4) == *(int*)((byte*)vector + 8)) {
-        cxu(vector, 1u);
+        GrowStringVector(vector, 1u);
       }
       var slot = (AnsiString*)*(int*)((byte*)vector + 4);
       var constructed = false;
       try {
         // A null slot is skipped but still counted, since the end pointer always advances by 64.
         if (slot != null) {
-          cto(slot, _Val);
+          CopyAnsiString(slot, _Val);
         }
         constructed = true;
       } finally {
@@ -759,7 +759,7 @@ internal partial class Module1
     }
     internal static unsafe void dmf(AnsiString* _First, AnsiString* _Mid, AnsiString* _Last, std.random_access_iterator_tag __unnamed003) {
 
-      dmk(_First, _Mid, _Last, 0, 0);
+      RotateStrings(_First, _Mid, _Last, 0, 0);
     }
     internal static unsafe void dmh(std.AnsiStringVectorIterator* _Where, int _Off) {
 
@@ -881,11 +881,11 @@ internal partial class Module1
     }
     internal static unsafe int doc(_iobuf* pFp, ViPolygon3* pOutPnts, int nBlockIdx) {
 
-      return doe(pFp, 1, pOutPnts, nBlockIdx);
+      return ReadPolygonBlock(pFp, 1, pOutPnts, nBlockIdx);
     }
     internal static unsafe int dod(_iobuf* pFp, ViPolygon3* pOutPnts, int nBlockIdx) {
 
-      return doe(pFp, 0, pOutPnts, nBlockIdx);
+      return ReadPolygonBlock(pFp, 0, pOutPnts, nBlockIdx);
     }
     /// <summary>
     /// Frees every polygon in the cda table, then the table itself, and resets the counts so the
@@ -898,10 +898,10 @@ internal partial class Module1
         if (0 < ccc) {
           do {
             // This runs on each entry before the polygon is destroyed.
-            dxs(*(int*)((byte*)cda + index * 4));
+            ReleasePolygon(*(int*)((byte*)cda + index * 4));
             var polygon = (ViPolygon3*)*(int*)((byte*)cda + index * 4);
             if (polygon != null) {
-              dxr(polygon);
+              DestroyViPolygon3(polygon);
               delete(polygon);
             }
             *(int*)((byte*)cda + index * 4) = 0;
@@ -1094,7 +1094,7 @@ internal partial class Module1
 
       required = idx + 1;
       if ((uint)required > (uint)*(int*)list) {
-        deb(list, (uint)required);
+        ReserveVect3Array(list, (uint)required);
       }
       return (DVECT3*)(idx * 24 + *(int*)((byte*)list + 8));
     }

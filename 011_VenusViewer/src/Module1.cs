@@ -6,7 +6,7 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static AnsiString* CopyStringRange(AnsiString* _First, AnsiString* _Last, AnsiString* _Dest, std._Nonscalar_ptr_iterator_tag __unnamed003) {
         while (_First != _Last) {
-            cuq((std.StdString*)_Dest, (std.StdString*)_First, 0u, uint.MaxValue);
+            AssignChars((std.StdString*)_Dest, (std.StdString*)_First, 0u, uint.MaxValue);
             _Dest = (AnsiString*)((nint)_Dest + 64);
             _First = (AnsiString*)((nint)_First + 64);
         }
@@ -18,13 +18,13 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static void DestroyStringRange(AnsiString* _First, AnsiString* _Last, std.AnsiStringAllocator* _Al, std._Nonscalar_ptr_iterator_tag __unnamed003) {
         while (_First != _Last) {
-            ctp(_First);
+            DestroyAnsiString(_First);
             _First = (AnsiString*)((nint)_First + 64);
         }
     }
     internal unsafe static AnsiString* UninitializedCopyStrings(AnsiString* _First, AnsiString* _Last, AnsiString* _Dest, std.AnsiStringAllocator* _Al) {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
-        return czd(_First, _Last, _Dest, _Al, 0, tag);
+        return ConstructStringRange(_First, _Last, _Dest, _Al, 0, tag);
     }
     /// <summary>
     /// Placement copy-construct. If the copy throws, the finally block releases the slot through
@@ -35,7 +35,7 @@ internal partial class Module1 {
         bool constructed = false;
         try {
             if (_Ptr != null) {
-                cto(_Ptr, _Val);
+                CopyAnsiString(_Ptr, _Val);
             }
             constructed = true;
         } finally {
@@ -48,19 +48,19 @@ internal partial class Module1 {
         return _Arg;
     }
     internal unsafe static void DestroyElement(std.AnsiStringAllocator* _Alval, AnsiString* _Pdest) {
-        ctp(_Pdest);
+        DestroyAnsiString(_Pdest);
     }
     internal unsafe static AnsiString* GetNullString(AnsiString* str) {
         return null;
     }
     internal unsafe static void AllocatorDestroy(std.AnsiStringAllocator* allocator, AnsiString* _Ptr) {
-        ctp(_Ptr);
+        DestroyAnsiString(_Ptr);
     }
     internal unsafe static void ConstructElement(std.AnsiStringAllocator* _Alval, AnsiString* _Pdest, AnsiString* _Src) {
         bool constructed = false;
         try {
             if (_Pdest != null) {
-                cto(_Pdest, _Src);
+                CopyAnsiString(_Pdest, _Src);
             }
             constructed = true;
         } finally {
@@ -70,7 +70,7 @@ internal partial class Module1 {
         }
     }
     internal unsafe static void DestroyString(AnsiString* _Ptr) {
-        ctp(_Ptr);
+        DestroyAnsiString(_Ptr);
     }
     /// <summary>
     /// A set bit 0 in flags means the object was heap-allocated and its memory is freed after
@@ -78,7 +78,7 @@ internal partial class Module1 {
     /// convention.
     /// </summary>
     internal unsafe static void* DeleteString(AnsiString* str, uint flags) {
-        ctp(str);
+        DestroyAnsiString(str);
         if ((flags & 1u) != 0u) {
             delete((void*)str);
         }
@@ -88,7 +88,7 @@ internal partial class Module1 {
         bool constructed = false;
         try {
             if (_Ptr != null) {
-                cto(_Ptr, _Val);
+                CopyAnsiString(_Ptr, _Val);
             }
             constructed = true;
         } finally {
@@ -124,7 +124,7 @@ internal partial class Module1 {
     /// Same flag rule as DeleteString: bit 0 frees the list's memory after tearing it down.
     /// </summary>
     internal unsafe static void* DeleteStringList(TStringList* list, uint flags) {
-        czk(list);
+        DestroyStringList(list);
         if ((flags & 1u) != 0u) {
             delete((void*)list);
         }
@@ -144,13 +144,13 @@ internal partial class Module1 {
         // unlike the zero-terminated walks elsewhere in this file.
         uint rightLength = *(uint*)((nint)_Right + 16);
         sbyte* rightText = 16u <= *(uint*)((nint)_Right + 20) ? *(sbyte**)_Right : (sbyte*)_Right;
-        return ctx(target, 0u, *(uint*)((nint)target + 16), rightText, rightLength);
+        return CompareChars(target, 0u, *(uint*)((nint)target + 16), rightText, rightLength);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal unsafe static bool StringsEqual(std.StdString* _Left, std.StdString* _Right) {
         uint rightLength = *(uint*)((nint)_Right + 16);
         sbyte* rightText = 16u <= *(uint*)((nint)_Right + 20) ? *(sbyte**)_Right : (sbyte*)_Right;
-        return ctx(_Left, 0u, *(uint*)((nint)_Left + 16), rightText, rightLength) == 0;
+        return CompareChars(_Left, 0u, *(uint*)((nint)_Left + 16), rightText, rightLength) == 0;
     }
     /// <summary>
     /// Counts up to the first zero byte, not the stored length, so a string with embedded zeros
@@ -216,7 +216,7 @@ internal partial class Module1 {
     internal unsafe static int* IntArrayAt(IntArray* array, uint idx) {
         uint required = idx + 1u;
         if (required > *(uint*)array) {
-            dao(array, required);
+            ReserveIntArray(array, required);
         }
         return *(int**)((nint)array + 8) + idx;
     }
@@ -227,14 +227,14 @@ internal partial class Module1 {
     internal unsafe static int* IntArrayAt(IntArray* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
-            dao(array, (uint)required);
+            ReserveIntArray(array, (uint)required);
         }
         return *(int**)((nint)array + 8) + idx;
     }
     internal unsafe static int* IntArrayItem(IntArray* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
-            dao(array, (uint)required);
+            ReserveIntArray(array, (uint)required);
         }
         return *(int**)((nint)array + 8) + idx;
     }
@@ -272,7 +272,7 @@ internal partial class Module1 {
         while (*end != 0) {
             end++;
         }
-        cuq(target, _Ptr, (uint)(end - _Ptr));
+        AssignChars(target, _Ptr, (uint)(end - _Ptr));
         return target;
     }
     internal unsafe static std.StdString* MoveAssign(std.StdString* target, std.StdString* _Right) {
@@ -285,7 +285,7 @@ internal partial class Module1 {
     internal unsafe static void ResizeString(std.StdString* target, uint _Newsize) {
         uint length = *(uint*)((nint)target + 16);
         if (_Newsize <= length) {
-            ctv(target, _Newsize, uint.MaxValue);
+            EraseChars(target, _Newsize, uint.MaxValue);
         } else {
             cxf(target, _Newsize - length, (sbyte)0);
         }
@@ -295,7 +295,7 @@ internal partial class Module1 {
         while (*end != 0) {
             end++;
         }
-        return daw(target, _Ptr, _Off, (uint)(end - _Ptr));
+        return FindChars(target, _Ptr, _Off, (uint)(end - _Ptr));
     }
     /// <summary>
     /// Steals the right-hand buffer instead of copying it. Afterwards the right side is reset to an
@@ -333,7 +333,7 @@ internal partial class Module1 {
     internal unsafe static void ResizeString(std.StdString* target, uint _Newsize, sbyte _Ch) {
         uint length = *(uint*)((nint)target + 16);
         if (_Newsize <= length) {
-            ctv(target, _Newsize, uint.MaxValue);
+            EraseChars(target, _Newsize, uint.MaxValue);
         } else {
             cxf(target, _Newsize - length, _Ch);
         }
@@ -377,7 +377,7 @@ internal partial class Module1 {
             }
             int length = (int)(end - text);
             if (nIndex <= length && nCount > 0) {
-                ctv((std.StdString*)target, (uint)(nIndex - 1), (uint)nCount);
+                EraseChars((std.StdString*)target, (uint)(nIndex - 1), (uint)nCount);
             }
         }
         return target;
@@ -404,18 +404,18 @@ internal partial class Module1 {
         while (*sourceEnd != 0) {
             sourceEnd++;
         }
-        dby((std.StdString*)target, (uint)(nIndex - 1), source, (uint)(sourceEnd - source));
+        InsertChars((std.StdString*)target, (uint)(nIndex - 1), source, (uint)(sourceEnd - source));
         return target;
     }
     internal unsafe static void RegisterCleanup2() {
         _atexit_m((delegate*<void>)(&dbo));
     }
     internal unsafe static int ResetEntityState(int nEntyId) {
-        dbv(nEntyId, 22, -1, 0, 0, 0, 0, 0);
+        EntityParamControl(nEntyId, 22, -1, 0, 0, 0, 0, 0);
         return 0;
     }
     internal unsafe static int ResetDefaultEntityState() {
-        dbv(g_nDataParentSpaceId, 0, -1, 0, 0, 0, 0, 0);
+        EntityParamControl(g_nDataParentSpaceId, 0, -1, 0, 0, 0, 0, 0);
         return 0;
     }
     internal unsafe static std.StdString* InsertCString(std.StdString* target, uint _Off, sbyte* _Ptr) {
@@ -423,7 +423,7 @@ internal partial class Module1 {
         while (*end != 0) {
             end++;
         }
-        return dby(target, _Off, _Ptr, (uint)(end - _Ptr));
+        return InsertChars(target, _Off, _Ptr, (uint)(end - _Ptr));
     }
     /// <summary>
     /// Elements sit 64 bytes apart with no bounds check, so _Pos must be below the vector's size.
@@ -627,17 +627,17 @@ internal partial class Module1 {
     internal unsafe static void ResizeWideString(std.StdWideString* str, uint _Newsize) {
         uint length = *(uint*)((nint)str + 16);
         if (_Newsize <= length) {
-            cvn(str, _Newsize, uint.MaxValue);
+            EraseWideChars(str, _Newsize, uint.MaxValue);
         } else {
-            dgl(str, _Newsize - length, '\0');
+            AppendWideChars(str, _Newsize - length, '\0');
         }
     }
     internal unsafe static void ResizeWideString(std.StdWideString* str, uint _Newsize, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U2)] char _Ch) {
         uint length = *(uint*)((nint)str + 16);
         if (_Newsize <= length) {
-            cvn(str, _Newsize, uint.MaxValue);
+            EraseWideChars(str, _Newsize, uint.MaxValue);
         } else {
-            dgl(str, _Newsize - length, _Ch);
+            AppendWideChars(str, _Newsize - length, _Ch);
         }
     }
     /// <summary>
@@ -763,14 +763,14 @@ internal partial class Module1 {
     internal unsafe static DVECT2* Vect2ArrayAt(Vect2Array* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
-            dib(array, (uint)required);
+            ReserveVect2Array(array, (uint)required);
         }
         return (DVECT2*)(*(byte**)((nint)array + 8) + idx * 16);
     }
     internal unsafe static uint* UIntArrayAt(UIntArray* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
-            dck(array, (uint)required);
+            ReserveUIntArray(array, (uint)required);
         }
         return *(uint**)((nint)array + 8) + idx;
     }
@@ -786,7 +786,7 @@ internal partial class Module1 {
     internal unsafe static DLINE2* Line2ArrayAt(Line2Array* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
-            dic(array, (uint)required);
+            ReserveLine2Array(array, (uint)required);
         }
         return (DLINE2*)(*(byte**)((nint)array + 8) + idx * 32);
     }
@@ -850,7 +850,7 @@ internal partial class Module1 {
     internal unsafe static DPOINT2* Point2ArrayAt(Point2Array* array, int idx) {
         int required = idx + 1;
         if ((uint)required > *(uint*)array) {
-            dif(array, (uint)required);
+            ReservePoint2Array(array, (uint)required);
         }
         return (DPOINT2*)(*(byte**)((nint)array + 8) + idx * 16);
     }

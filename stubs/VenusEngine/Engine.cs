@@ -99,22 +99,22 @@ internal partial class Module1
     internal static unsafe int VI_UpdDspLstFlag(int a0, int a1) { return 0; }
     internal static unsafe int VI_UpdDspLstFlag(int a0, sbyte a1) { return 0; }
     internal static unsafe int VI_ZoomScrn(int a0, int a1, double a2) { return 0; }
-    internal static unsafe int dbv(int a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7) { return 0; }
+    internal static unsafe int EntityParamControl(int a0, int a1, int a2, int a3, int a4, int a5, int a6, int a7) { return 0; }
     internal static unsafe int dgx(int a0, int a1) { return 0; }
     internal static unsafe int dix(int a0, int a1, int a2, int a3, byte* a4, byte** a5, int a6) { return 0; }
-    internal static unsafe int djo() { return 0; }
-    internal static unsafe int djq(int a0, int a1, int a2, float a3, int a4) { return 0; }
-    internal static unsafe int doe(_iobuf* a0, int a1, ViPolygon3* a2, int a3) { return 0; }
+    internal static unsafe int InitEngine() { return 0; }
+    internal static unsafe int ModPlanViewLight(int a0, int a1, int a2, float a3, int a4) { return 0; }
+    internal static unsafe int ReadPolygonBlock(_iobuf* a0, int a1, ViPolygon3* a2, int a3) { return 0; }
     internal static unsafe int dsg(int a0, sbyte* a1) { return 0; }
-    internal static unsafe int dum(int a0, int a1, int a2) { return 0; }
+    internal static unsafe int CreateRendAreaView(int a0, int a1, int a2) { return 0; }
     internal static unsafe int dup() { return 0; }
-    internal static unsafe int duq(int a0) { return 0; }
+    internal static unsafe int RedrawRendArea(int a0) { return 0; }
     internal static unsafe int tc_online(DPOINT2* a0) { return 0; }
     internal static unsafe int VG_ChkDspLstNo(int a0, int a1, int* a2) { return -1; }
     internal static unsafe int VG_DelTextureObj(int a0, int a1, int* a2) { return 0; }
     /// <summary>The parameter control: mode 10 lists the members' properties (VnsData.cs); other modes are accepted.</summary>
-    internal static unsafe int dbv(int a0, int a1, int a2, int a3, int a4, IntArray* a5, TStringList* a6, void* a7) { return a1 == 10 ? VenusEngine.Vns.PropertyList(a6) : 0; }
-    internal static unsafe int djt(int a0, int a1, int a2, int* a3, int* a4, Point3Array* a5, DoubleArray* a6) { return -1; }
+    internal static unsafe int EntityParamControl(int a0, int a1, int a2, int a3, int a4, IntArray* a5, TStringList* a6, void* a7) { return a1 == 10 ? VenusEngine.Vns.PropertyList(a6) : 0; }
+    internal static unsafe int GetViewportMap(int a0, int a1, int a2, int* a3, int* a4, Point3Array* a5, DoubleArray* a6) { return -1; }
 
     // ---- geometry routines with no plain meaning here: the engine's error ----
     internal static unsafe int VM_AdjPolyLoop(int a0, double a1, DPOINT3* a2) { return -1; }

@@ -53,29 +53,29 @@ internal partial class Module1
     }
 
     // ---- growth ----
-    internal static unsafe void cvh(Point3Array* list, uint required) { ListGrow(list, 24, required); }
-    internal static unsafe void dao(IntArray* list, uint required) { ListGrow(list, 4, required); }
-    internal static unsafe void dck(UIntArray* list, uint required) { ListGrow(list, 4, required); }
-    internal static unsafe void deb(Vect3Array* list, uint required) { ListGrow(list, 24, required); }
-    internal static unsafe void dec(Line3Array* list, uint required) { ListGrow(list, 48, required); }
-    internal static unsafe void dib(Vect2Array* list, uint required) { ListGrow(list, 16, required); }
-    internal static unsafe void dic(Line2Array* list, uint required) { ListGrow(list, 32, required); }
-    internal static unsafe void dif(Point2Array* list, uint required) { ListGrow(list, 16, required); }
+    internal static unsafe void ReservePoint3Array(Point3Array* list, uint required) { ListGrow(list, 24, required); }
+    internal static unsafe void ReserveIntArray(IntArray* list, uint required) { ListGrow(list, 4, required); }
+    internal static unsafe void ReserveUIntArray(UIntArray* list, uint required) { ListGrow(list, 4, required); }
+    internal static unsafe void ReserveVect3Array(Vect3Array* list, uint required) { ListGrow(list, 24, required); }
+    internal static unsafe void ReserveLine3Array(Line3Array* list, uint required) { ListGrow(list, 48, required); }
+    internal static unsafe void ReserveVect2Array(Vect2Array* list, uint required) { ListGrow(list, 16, required); }
+    internal static unsafe void ReserveLine2Array(Line2Array* list, uint required) { ListGrow(list, 32, required); }
+    internal static unsafe void ReservePoint2Array(Point2Array* list, uint required) { ListGrow(list, 16, required); }
 
     // ---- add (a copy of the element; an int argument is the element's address) ----
-    internal static unsafe void cug(Point3Array* list, DPOINT3* elem) { ListAdd(list, 24, elem); }
-    internal static unsafe void cug(Point3Array* list, int elem) { ListAdd(list, 24, (void*)(uint)elem); }
-    internal static unsafe void dct(UIntArray* list, int elem) { ListAdd(list, 4, (void*)(uint)elem); }
-    internal static unsafe void ddx(Vect3Array* list, DVECT3* elem) { ListAdd(list, 24, elem); }
-    internal static unsafe void ddz(Line3Array* list, DLINE3* elem) { ListAdd(list, 48, elem); }
-    internal static unsafe void dhh(Vect2Array* list, DVECT2* elem) { ListAdd(list, 16, elem); }
-    internal static unsafe void dhh(Vect2Array* list, int elem) { ListAdd(list, 16, (void*)(uint)elem); }
-    internal static unsafe void dhw(Point2Array* list, DPOINT2* elem) { ListAdd(list, 16, elem); }
-    internal static unsafe void dlk(Line2Array* list, DLINE2* elem) { ListAdd(list, 32, elem); }
+    internal static unsafe void Point3ArrayAdd(Point3Array* list, DPOINT3* elem) { ListAdd(list, 24, elem); }
+    internal static unsafe void Point3ArrayAdd(Point3Array* list, int elem) { ListAdd(list, 24, (void*)(uint)elem); }
+    internal static unsafe void UIntArrayAdd(UIntArray* list, int elem) { ListAdd(list, 4, (void*)(uint)elem); }
+    internal static unsafe void Vect3ArrayAdd(Vect3Array* list, DVECT3* elem) { ListAdd(list, 24, elem); }
+    internal static unsafe void Line3ArrayAdd(Line3Array* list, DLINE3* elem) { ListAdd(list, 48, elem); }
+    internal static unsafe void Vect2ArrayAdd(Vect2Array* list, DVECT2* elem) { ListAdd(list, 16, elem); }
+    internal static unsafe void Vect2ArrayAdd(Vect2Array* list, int elem) { ListAdd(list, 16, (void*)(uint)elem); }
+    internal static unsafe void Point2ArrayAdd(Point2Array* list, DPOINT2* elem) { ListAdd(list, 16, elem); }
+    internal static unsafe void Line2ArrayAdd(Line2Array* list, DLINE2* elem) { ListAdd(list, 32, elem); }
     internal static unsafe void DoublesAdd(DoubleArray* list, double* elem) { ListAdd(list, 8, elem); }
 
     /// <summary>Appends count ints from data.</summary>
-    internal static unsafe void dce(IntArray* list, uint count, int* data)
+    internal static unsafe void IntArrayAddRange(IntArray* list, uint count, int* data)
     {
         for (uint i = 0; i < count; i++)
         {
@@ -84,11 +84,11 @@ internal partial class Module1
     }
 
     // ---- delete at an index (later elements move down) ----
-    internal static unsafe void cuh(Point3Array* list, uint idx) { ListDelete(list, 24, idx); }
-    internal static unsafe void dcf(IntArray* list, uint idx) { ListDelete(list, 4, idx); }
+    internal static unsafe void Point3ArrayRemoveAt(Point3Array* list, uint idx) { ListDelete(list, 24, idx); }
+    internal static unsafe void IntArrayRemoveAt(IntArray* list, uint idx) { ListDelete(list, 4, idx); }
 
     /// <summary>Element idx, growing the capacity so that idx is addressable.</summary>
-    internal static unsafe int* dal(IntArray* list, int idx)
+    internal static unsafe int* IntArrayElementAt(IntArray* list, int idx)
     {
         ListGrow(list, 4, (uint)idx + 1u);
         return (int*)*(uint*)((byte*)list + 8) + idx;

@@ -147,13 +147,13 @@ internal partial class Module1
     // ---- std::string ----
 
     /// <summary>assign(_Ptr, _Count)</summary>
-    internal static unsafe void cuq(std.StdString* target, sbyte* _Ptr, uint _Count)
+    internal static unsafe void AssignChars(std.StdString* target, sbyte* _Ptr, uint _Count)
     {
         StrAssign(target, 1, (byte*)_Ptr, _Count);
     }
 
     /// <summary>assign(_Right, _Roff, _Count)</summary>
-    internal static unsafe void cuq(std.StdString* target, std.StdString* _Right, uint _Roff, uint _Count)
+    internal static unsafe void AssignChars(std.StdString* target, std.StdString* _Right, uint _Roff, uint _Count)
     {
         cxf(target, _Right, _Roff, _Count);
     }
@@ -177,13 +177,13 @@ internal partial class Module1
     }
 
     /// <summary>erase(_Off, _Count)</summary>
-    internal static unsafe void ctv(std.StdString* target, uint _Off, uint _Count)
+    internal static unsafe void EraseChars(std.StdString* target, uint _Off, uint _Count)
     {
         StrErase(target, 1, _Off, _Count);
     }
 
     /// <summary>compare(_Off, _N0, _Ptr, _Count): negative, 0 or positive</summary>
-    internal static unsafe int ctx(std.StdString* target, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+    internal static unsafe int CompareChars(std.StdString* target, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
     {
         uint len = StrLen(target);
         if (_Off > len)
@@ -204,7 +204,7 @@ internal partial class Module1
     }
 
     /// <summary>find(_Ptr, _Off, _Count): position or npos</summary>
-    internal static unsafe uint daw(std.StdString* target, sbyte* _Ptr, uint _Off, uint _Count)
+    internal static unsafe uint FindChars(std.StdString* target, sbyte* _Ptr, uint _Off, uint _Count)
     {
         uint len = StrLen(target);
         byte* buf = StrBuf(target, 1);
@@ -228,7 +228,7 @@ internal partial class Module1
     }
 
     /// <summary>insert(_Off, _Ptr, _Count)</summary>
-    internal static unsafe std.StdString* dby(std.StdString* target, uint _Off, sbyte* _Ptr, uint _Count)
+    internal static unsafe std.StdString* InsertChars(std.StdString* target, uint _Off, sbyte* _Ptr, uint _Count)
     {
         StrInsert(target, 1, _Off, (byte*)_Ptr, _Count);
         return target;
@@ -237,7 +237,7 @@ internal partial class Module1
     // ---- std::wstring ----
 
     /// <summary>assign(_Right, _Roff, _Count)</summary>
-    internal static unsafe void cuy(std.TextBuffer* target, std.TextBuffer* _Right, uint _Roff, uint _Count)
+    internal static unsafe void AssignWideChars(std.TextBuffer* target, std.TextBuffer* _Right, uint _Roff, uint _Count)
     {
         uint len = StrLen(_Right);
         if (_Roff > len)
@@ -248,13 +248,13 @@ internal partial class Module1
     }
 
     /// <summary>erase(_Off, _Count)</summary>
-    internal static unsafe void cvn(std.StdWideString* target, uint _Off, uint _Count)
+    internal static unsafe void EraseWideChars(std.StdWideString* target, uint _Off, uint _Count)
     {
         StrErase(target, 2, _Off, _Count);
     }
 
     /// <summary>append(_Count, _Ch)</summary>
-    internal static unsafe void dgl(std.StdWideString* target, uint _Count, char _Ch)
+    internal static unsafe void AppendWideChars(std.StdWideString* target, uint _Count, char _Ch)
     {
         StrAppendFill(target, 2, _Count, _Ch);
     }
@@ -262,7 +262,7 @@ internal partial class Module1
     // ---- AnsiString ----
 
     /// <summary>Copy-constructs an AnsiString.</summary>
-    internal static unsafe void cto(AnsiString* self, AnsiString* source)
+    internal static unsafe void CopyAnsiString(AnsiString* self, AnsiString* source)
     {
         StrInitEmpty(self, 1);
         StrAssign(self, 1, StrBuf(source, 1), StrLen(source));
@@ -270,23 +270,23 @@ internal partial class Module1
     }
 
     /// <summary>Destroys an AnsiString (frees its text, leaves it empty).</summary>
-    internal static unsafe void ctp(AnsiString* self)
+    internal static unsafe void DestroyAnsiString(AnsiString* self)
     {
         StrFree(self, 1);
     }
 
     /// <summary>Uninitialized copy of [_First, _Last) to _Dest; returns the end of the copies.</summary>
-    internal static unsafe AnsiString* czd(AnsiString* _First, AnsiString* _Last, AnsiString* _Dest, std.AnsiStringAllocator* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
+    internal static unsafe AnsiString* ConstructStringRange(AnsiString* _First, AnsiString* _Last, AnsiString* _Dest, std.AnsiStringAllocator* _Al, int unused, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First != _Last; _First = (AnsiString*)((byte*)_First + 64), _Dest = (AnsiString*)((byte*)_Dest + 64))
         {
-            cto(_Dest, _First);
+            CopyAnsiString(_Dest, _First);
         }
         return _Dest;
     }
 
     /// <summary>Rotates [_First, _Last) so that _Mid comes first (elements move bitwise).</summary>
-    internal static unsafe void dmk(AnsiString* _First, AnsiString* _Mid, AnsiString* _Last, int unused1, int unused2)
+    internal static unsafe void RotateStrings(AnsiString* _First, AnsiString* _Mid, AnsiString* _Last, int unused1, int unused2)
     {
         ReverseStrings(_First, _Mid);
         ReverseStrings(_Mid, _Last);
@@ -315,7 +315,7 @@ internal partial class Module1
     private static unsafe uint VecEnd(void* v) { return *(uint*)((byte*)v + 8); }
 
     /// <summary>Grows the storage to hold _Count more elements.</summary>
-    internal static unsafe void cxu(std.AnsiStringVector* vector, uint _Count)
+    internal static unsafe void GrowStringVector(std.AnsiStringVector* vector, uint _Count)
     {
         uint size = (VecLast(vector) - VecFirst(vector)) / 64u;
         uint cap = (VecEnd(vector) - VecFirst(vector)) / 64u;
@@ -336,12 +336,12 @@ internal partial class Module1
     }
 
     /// <summary>insert(_Where, _Val); *result is the inserted element.</summary>
-    internal static unsafe void dlx(std.AnsiStringVector* vector, std.AnsiStringVectorIterator* result, std.AnsiStringVectorConstIterator _Where, AnsiString* _Val)
+    internal static unsafe void StringVectorInsertValue(std.AnsiStringVector* vector, std.AnsiStringVectorIterator* result, std.AnsiStringVectorConstIterator _Where, AnsiString* _Val)
     {
         AnsiString* val = (AnsiString*)malloc(64);
-        cto(val, _Val);
+        CopyAnsiString(val, _Val);
         uint index = (*(uint*)&_Where - VecFirst(vector)) / 64u;
-        cxu(vector, 1u);
+        GrowStringVector(vector, 1u);
         byte* slot = (byte*)VecFirst(vector) + index * 64u;
         byte* last = (byte*)VecLast(vector);
         Buffer.MemoryCopy(slot, slot + 64, last - slot, last - slot);
@@ -352,11 +352,11 @@ internal partial class Module1
     }
 
     /// <summary>Destroys a TStringList: every string and the storage.</summary>
-    internal static unsafe void czk(TStringList* list)
+    internal static unsafe void DestroyStringList(TStringList* list)
     {
         for (uint p = VecFirst(list); p != 0 && p < VecLast(list); p += 64u)
         {
-            ctp((AnsiString*)p);
+            DestroyAnsiString((AnsiString*)p);
         }
         if (VecFirst(list) != 0)
         {
@@ -368,7 +368,7 @@ internal partial class Module1
     }
 
     /// <summary>TStringList::Sort: ascending, ignoring case.</summary>
-    internal static unsafe void dko(TStringList* list)
+    internal static unsafe void StringListSort(TStringList* list)
     {
         uint count = StringListCount(list);
         string[] items = new string[count];
@@ -404,7 +404,7 @@ internal partial class Module1
     }
 
     /// <summary>TStringList::Move: the string at nFrom moves to nTo. Indexes out of range do nothing.</summary>
-    internal static unsafe void dkn(TStringList* list, int nFrom, int nTo)
+    internal static unsafe void StringListMove(TStringList* list, int nFrom, int nTo)
     {
         uint count = StringListCount(list);
         if (nFrom == nTo || (uint)nFrom >= count || (uint)nTo >= count)
@@ -414,11 +414,11 @@ internal partial class Module1
         AnsiString* first = StringListAt(list, 0);
         if (nFrom < nTo)
         {
-            dmk(StringListAt(list, (uint)nFrom), StringListAt(list, (uint)nFrom + 1), StringListAt(list, (uint)nTo + 1), 0, 0);
+            RotateStrings(StringListAt(list, (uint)nFrom), StringListAt(list, (uint)nFrom + 1), StringListAt(list, (uint)nTo + 1), 0, 0);
         }
         else
         {
-            dmk(StringListAt(list, (uint)nTo), StringListAt(list, (uint)nFrom), StringListAt(list, (uint)nFrom + 1), 0, 0);
+            RotateStrings(StringListAt(list, (uint)nTo), StringListAt(list, (uint)nFrom), StringListAt(list, (uint)nFrom + 1), 0, 0);
         }
     }
 
@@ -516,7 +516,7 @@ internal partial class Module1
         StrInitEmpty(tmp, 1);
         SetAnsiText(tmp, text);
         dmb((std.AnsiStringVector*)list, tmp);
-        ctp(tmp);
+        DestroyAnsiString(tmp);
         free(tmp);
     }
 }

@@ -65,7 +65,7 @@ internal partial class Module1
     }
 
     /// <summary>ViVtx3: vertices, texture coordinates and both index lists.</summary>
-    internal static unsafe void dxn(ViVtx3* pVtx)
+    internal static unsafe void DestroyViVtx3(ViVtx3* pVtx)
     {
         FreeList((byte*)pVtx + 168);
         FreeList((byte*)pVtx + 192);
@@ -74,18 +74,18 @@ internal partial class Module1
     }
 
     /// <summary>ViPolygon3: the same lists as ViVtx3.</summary>
-    internal static unsafe void dxr(ViPolygon3* pPlg)
+    internal static unsafe void DestroyViPolygon3(ViPolygon3* pPlg)
     {
-        dxn((ViVtx3*)pPlg);
+        DestroyViVtx3((ViVtx3*)pPlg);
     }
 
     /// <summary>ViPartsMdl: the stand-in fills no parts model, so it holds nothing to free.</summary>
-    internal static unsafe void dxu(ViPartsMdl* pMdl)
+    internal static unsafe void DestroyViPartsMdl(ViPartsMdl* pMdl)
     {
     }
 
     /// <summary>Releases the engine's hold on a polygon read from a file (nothing is held here).</summary>
-    internal static void dxs(int pPlg)
+    internal static void ReleasePolygon(int pPlg)
     {
     }
 }

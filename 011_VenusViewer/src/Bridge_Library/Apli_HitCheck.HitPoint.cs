@@ -28,7 +28,7 @@ namespace Bridge_Library
             }
             if (bApart && bNearCheck == 0) return 0;
             DPOINT3 tPnt = new DPOINT3 { x = p[0], y = p[1], z = p[2] };
-            if (pOutPnts != null) Module1.cug(pOutPnts, &tPnt);
+            if (pOutPnts != null) Module1.Point3ArrayAdd(pOutPnts, &tPnt);
             *pHit = 1;
             return 0;
         }

@@ -18,7 +18,7 @@ namespace Bridge_Library
         public static unsafe int GetAllData(IntArray* pEntyIds)
         {
             int[] ids = VenusStore.All.Select(e => e.Id).Where(i => VenusStore.Recall(RecordKey(i)) is string).OrderBy(i => i).ToArray();
-            fixed (int* p = ids) Module1.dce(pEntyIds, (uint)ids.Length, p);
+            fixed (int* p = ids) Module1.IntArrayAddRange(pEntyIds, (uint)ids.Length, p);
             return 0;
         }
 

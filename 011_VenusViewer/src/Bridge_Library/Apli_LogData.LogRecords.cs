@@ -55,7 +55,7 @@ namespace Bridge_Library
         private static unsafe void PutInts(IntArray* pList, int[] a)
         {
             if (pList == null) return;
-            fixed (int* p = a) Module1.dce(pList, (uint)a.Length, p);
+            fixed (int* p = a) Module1.IntArrayAddRange(pList, (uint)a.Length, p);
         }
 
         /// <summary> ログのエンティティを作る（親 -1：ログ空間の直下。ログ空間は初回に作る） </summary>
@@ -423,9 +423,9 @@ namespace Bridge_Library
             if (pSnap1 != null) *pSnap1 = r.MeasureInt[1];
             if (pSnap2 != null) *pSnap2 = r.MeasureInt[2];
             PutInts(pPicks, r.MeasurePicks);
-            if (pPnts != null) foreach (DPOINT3 t in r.MeasurePnts) { DPOINT3 c = t; Module1.cug(pPnts, &c); }
-            if (pLines != null) foreach (DLINE3 t in r.MeasureLines) { DLINE3 c = t; Module1.ddz(pLines, &c); }
-            if (pVecs != null) foreach (DVECT3 t in r.MeasureVecs) { DVECT3 c = t; Module1.ddx(pVecs, &c); }
+            if (pPnts != null) foreach (DPOINT3 t in r.MeasurePnts) { DPOINT3 c = t; Module1.Point3ArrayAdd(pPnts, &c); }
+            if (pLines != null) foreach (DLINE3 t in r.MeasureLines) { DLINE3 c = t; Module1.Line3ArrayAdd(pLines, &c); }
+            if (pVecs != null) foreach (DVECT3 t in r.MeasureVecs) { DVECT3 c = t; Module1.Vect3ArrayAdd(pVecs, &c); }
             if (pDiss != null) foreach (double t in r.MeasureDiss) { double c = t; Module1.DoublesAdd(pDiss, &c); }
             if (pAngle != null) *pAngle = r.MeasureReal[0];
             if (pRadius1 != null) *pRadius1 = r.MeasureReal[1];
@@ -475,7 +475,7 @@ namespace Bridge_Library
             LogRecord r = Record(nEntyId);
             if (r == null || r.Pos == null) return -1;
             int n = nEntyId;
-            Module1.dce(pPosIds, 1u, &n);
+            Module1.IntArrayAddRange(pPosIds, 1u, &n);
             return 0;
         }
 

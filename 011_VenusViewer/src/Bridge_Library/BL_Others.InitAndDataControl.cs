@@ -46,11 +46,11 @@ namespace Bridge_Library
                     foreach (int n in VenusEngine.Vns.Bolts(nTopEntyId))
                     {
                         int nBolt = n;
-                        if (hMem != null) Module1.dce(hMem, 1u, &nBolt);
+                        if (hMem != null) Module1.IntArrayAddRange(hMem, 1u, &nBolt);
                     }
                     break;
             }
-            return Module1.dbv(nTopEntyId, nModType, nSet, 0, 0, hMem, pList, pData);
+            return Module1.EntityParamControl(nTopEntyId, nModType, nSet, 0, 0, hMem, pList, pData);
         }
 
         /// <summary> 視点を、名称（pSerch）とプロパティ（pFilter）の組ごとの部材の範囲に合わせる </summary>

@@ -639,7 +639,7 @@ namespace Bridge_Library
         /// <param name="sInFolder">(i  ) 出力画像フォルダ</param>
         public static unsafe void OutPutHitReportImage( int nAAImage , int nWaitForm , AnsiString* sInFolder )
             {
-            Module1.ctp( sInFolder );
+            Module1.DestroyAnsiString( sInFolder );
             }
 
         /// <summary>
@@ -773,7 +773,7 @@ namespace Bridge_Library
         /// <param name="sVersion">(  o) バージョン情報</param>
         public static unsafe void ControlFunction( AnsiString* sVersion )
             {
-            Module1.ctp( sVersion );
+            Module1.DestroyAnsiString( sVersion );
             return;
             }
 
@@ -809,7 +809,7 @@ namespace Bridge_Library
         /// <returns>-1 : エラー終了(処理を継続しない)</returns>
         public static unsafe int SetStatusBarText( AnsiString* sText )
             {
-            Module1.ctp( sText );
+            Module1.DestroyAnsiString( sText );
             // Always returns -1 after passing the text on, which by the documented contract tells
             // the caller not to continue processing.
             return -1;
@@ -870,7 +870,7 @@ namespace Bridge_Library
         /// <param name="sPath">(i  ) パス名</param>
         public static unsafe void SetFilePathName( AnsiString* sPath )
             {
-            Module1.ctp( sPath );
+            Module1.DestroyAnsiString( sPath );
             return;
             }
 
@@ -1688,7 +1688,7 @@ namespace Bridge_Library
         public static unsafe int ResetClearMaterial( )
             {
             // 保存した情報を開放する。
-            Module1.dbv( -1, 3, -1, 0, 0, null , null , null );
+            Module1.EntityParamControl( -1, 3, -1, 0, 0, null , null , null );
 
             // 対象をハイライト表示する。
             if( Module1.g_nHighlightEntyId != -1 )
@@ -1751,7 +1751,7 @@ namespace Bridge_Library
             {
             // This is the same engine call with the same arguments as the wrapper overload below,
             // so both overloads must stay in step.
-            return Module1.dbv( -1, 10, -1, 0, 0, null , pList , null );
+            return Module1.EntityParamControl( -1, 10, -1, 0, 0, null , pList , null );
             }
 
         /// <summary>
@@ -1765,7 +1765,7 @@ namespace Bridge_Library
             if( vList == null ) return -1;
             TStringList* pList = vList.pStringList;
 
-            return Module1.dbv( -1, 10, -1, 0, 0, null , pList , null );
+            return Module1.EntityParamControl( -1, 10, -1, 0, 0, null , pList , null );
             }
 
         /// <summary>

@@ -36,9 +36,9 @@ namespace VenusViewer
             {
                 localPtr0 = localPtr1;
 
-                // Module1.ctp runs before Module1.delete. The object has to be torn down while its
+                // Module1.DestroyAnsiString runs before Module1.delete. The object has to be torn down while its
                 // memory is still valid.
-                Module1.ctp(localPtr0);
+                Module1.DestroyAnsiString(localPtr0);
 
                 Module1.delete(localPtr0);
                 // Setting the field to null stops later calls from freeing the same block twice.
@@ -55,7 +55,7 @@ namespace VenusViewer
             {
                 localPtr0 = localPtr1;
 
-                Module1.ctp(localPtr0);
+                Module1.DestroyAnsiString(localPtr0);
 
                 Module1.delete(localPtr0);
                 pString = (AnsiString*)0;

@@ -66,7 +66,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                Module1.dlk(pList, vVal.pLine);
+                Module1.Line2ArrayAdd(pList, vVal.pLine);
             }
             return 0;
         }

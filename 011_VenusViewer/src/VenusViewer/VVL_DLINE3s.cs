@@ -68,7 +68,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                Module1.ddz(pList, vVal.pLine);
+                Module1.Line3ArrayAdd(pList, vVal.pLine);
             }
             return 0;
         }

@@ -66,7 +66,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                Module1.dhw(pList, vVal.pPnt);
+                Module1.Point2ArrayAdd(pList, vVal.pPnt);
             }
             return 0;
         }

@@ -66,7 +66,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                Module1.cug(pList, vVal.pPnt);
+                Module1.Point3ArrayAdd(pList, vVal.pPnt);
             }
             return 0;
         }

@@ -66,7 +66,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                Module1.dhh(pList, vVal.pDir);
+                Module1.Vect2ArrayAdd(pList, vVal.pDir);
             }
             return 0;
         }

@@ -66,7 +66,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                Module1.ddx(pList, vVal.pDir);
+                Module1.Vect3ArrayAdd(pList, vVal.pDir);
             }
             return 0;
         }

@@ -19,7 +19,7 @@ namespace VenusViewer
                 for (int i = 0; i < pnts.Length; i++)
                 {
                     DPOINT3 p = pnts[i];
-                    Module1.cug(pList, &p);
+                    Module1.Point3ArrayAdd(pList, &p);
                 }
             }
             else if (pPos != null)

@@ -36,12 +36,12 @@ namespace VenusViewer
 			return 0;
 		}
 		/// <summary>
-		/// Fails with -1 if djo reports nonzero. Otherwise the view is set up with redraw off
+		/// Fails with -1 if InitEngine reports nonzero. Otherwise the view is set up with redraw off
 		/// before the environment file loads, and only then is the library marked active.
 		/// </summary>
 		public static int PreInit()
 		{
-			if (Module1.djo() != 0)
+			if (Module1.InitEngine() != 0)
 			{
 				return -1;
 			}
@@ -57,7 +57,7 @@ namespace VenusViewer
 		/// </summary>
 		public static int Reset(int bPreProc)
 		{
-			if (Module1.djo() != 0)
+			if (Module1.InitEngine() != 0)
 			{
 				return -1;
 			}

@@ -91,7 +91,7 @@ namespace VenusViewer
             // to nCount fails as well.
             if (pList != null && (uint)nIndex < (uint)pList->nCount)
             {
-                Module1.dcf(pList, (uint)nIndex);
+                Module1.IntArrayRemoveAt(pList, (uint)nIndex);
             }
             return 0;
         }
@@ -116,7 +116,7 @@ namespace VenusViewer
             // pL2 is not checked for null, so vIn must still hold a native list.
             pL2 = vIn.pList;
 
-            Module1.dce(this.pList, pL2->nCount, pL2->pData);
+            Module1.IntArrayAddRange(this.pList, pL2->nCount, pL2->pData);
 
             return this;
         }
@@ -125,7 +125,7 @@ namespace VenusViewer
         {
             if (pList != null)
             {
-                Module1.dce(pList, 1u, &nVal);
+                Module1.IntArrayAddRange(pList, 1u, &nVal);
             }
             return 0;
         }

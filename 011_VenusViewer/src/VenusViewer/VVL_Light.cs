@@ -24,11 +24,11 @@ namespace VenusViewer
 			return Module1.VI_UndefGlbLgt_PV(nLightNo);
 		}
 		/// <summary>
-		/// All other djq arguments are fixed here; only the gain varies.
+		/// All other ModPlanViewLight arguments are fixed here; only the gain varies.
 		/// </summary>
 		public unsafe static int ModPlanViewLight_Bright_ViewPntLight(float fGain)
 		{
-			return Module1.djq(0, 1, 0, fGain, 0);
+			return Module1.ModPlanViewLight(0, 1, 0, fGain, 0);
 		}
 		public unsafe static int GetPlanViewLightNo(VVL_LONGs vLightNos)
 		{

@@ -45,7 +45,7 @@ namespace VenusViewer
 		}
 		/// <summary>
 		/// Needs both pointers. Fails with -1 when the value at byte offset 4 is below 2. When the
-		/// value at offset 0 is below 1, cvh is called with 1. pOut is never written here.
+		/// value at offset 0 is below 1, ReservePoint3Array is called with 1. pOut is never written here.
 		/// </summary>
 		public unsafe static int MergeLineData(Point3Array* pLines, Point3Array* pOut)
 		{
@@ -57,7 +57,7 @@ namespace VenusViewer
 				}
 				if (1u > *(uint*)pLines)
 				{
-					Module1.cvh(pLines, 1u);
+					Module1.ReservePoint3Array(pLines, 1u);
 				}
 				return 0;
 			}
@@ -85,7 +85,7 @@ namespace VenusViewer
 				{
 					if (1u > *(uint*)pLines)
 					{
-						Module1.cvh(pLines, 1u);
+						Module1.ReservePoint3Array(pLines, 1u);
 					}
 					result = 0;
 				}

@@ -17,20 +17,20 @@ namespace VenusViewer
 			this.Init_a();
 		}
 		/// <summary>
-		/// djt mode 0 fills a Point3Array map. Mode 1 (normal map) also fills Point3Array, and mode 2 (ambient
+		/// GetViewportMap mode 0 fills a Point3Array map. Mode 1 (normal map) also fills Point3Array, and mode 2 (ambient
 		/// occlusion) fills a DoubleArray map. The unused output is always passed as null.
 		/// </summary>
 		public static unsafe int GetWorldMap(int nRendId, int nVport, int* pWid, int* pHgt, Point3Array* pWorldMap)
 		{
-			return Module1.djt(0, nRendId, nVport, pWid, pHgt, pWorldMap, null);
+			return Module1.GetViewportMap(0, nRendId, nVport, pWid, pHgt, pWorldMap, null);
 		}
 		public static unsafe int GetNormalMap(int nRendId, int nVport, int* pWid, int* pHgt, Point3Array* pNormalMap)
 		{
-			return Module1.djt(1, nRendId, nVport, pWid, pHgt, pNormalMap, null);
+			return Module1.GetViewportMap(1, nRendId, nVport, pWid, pHgt, pNormalMap, null);
 		}
 		public static unsafe int GetAmbientOcclusionMap(int nRendId, int nVport, int* pWid, int* pHgt, DoubleArray* pAmbientOcclusionMap)
 		{
-			return Module1.djt(2, nRendId, nVport, pWid, pHgt, null, pAmbientOcclusionMap);
+			return Module1.GetViewportMap(2, nRendId, nVport, pWid, pHgt, null, pAmbientOcclusionMap);
 		}
 		/// <summary>
 		/// Either box wrapper may be null; it is then passed as a null pointer.
@@ -112,11 +112,11 @@ namespace VenusViewer
 				int nOffsetX = 0;
 				int nOffsetY = 0;
 				// Only indexes from 1 up to the map size are read.
-				if (0 < nIndex && nIndex <= nMapSize && *Module1.dal(pEntyIdMap, nIndex) != -1)
+				if (0 < nIndex && nIndex <= nMapSize && *Module1.IntArrayElementAt(pEntyIdMap, nIndex) != -1)
 				{
 					if (pEntyId != null)
 					{
-						*pEntyId = *Module1.dal(pEntyIdMap, nIndex);
+						*pEntyId = *Module1.IntArrayElementAt(pEntyIdMap, nIndex);
 					}
 					if (pX != null)
 					{
@@ -152,11 +152,11 @@ namespace VenusViewer
 							nIndex -= nWid;
 							nOffsetY--;
 						}
-						if (0 < nIndex && nIndex <= nMapSize && *Module1.dal(pEntyIdMap, nIndex) != -1)
+						if (0 < nIndex && nIndex <= nMapSize && *Module1.IntArrayElementAt(pEntyIdMap, nIndex) != -1)
 						{
 							if (pEntyId != null)
 							{
-								*pEntyId = *Module1.dal(pEntyIdMap, nIndex);
+								*pEntyId = *Module1.IntArrayElementAt(pEntyIdMap, nIndex);
 							}
 							if (pX != null)
 							{

@@ -108,9 +108,9 @@ namespace VenusViewer
             foreach (VnsBoltHole h in holes)
             {
                 DPOINT3 tLen = new DPOINT3 { x = h.Diameter, z = h.Shape }, tFront = PickHit.Point(h.Front), tBack = PickHit.Point(h.Back);
-                if (boltLen != null) Module1.cug(boltLen, &tLen);
-                if (boltPnt1 != null) Module1.cug(boltPnt1, &tFront);
-                if (boltPnt2 != null) Module1.cug(boltPnt2, &tBack);
+                if (boltLen != null) Module1.Point3ArrayAdd(boltLen, &tLen);
+                if (boltPnt1 != null) Module1.Point3ArrayAdd(boltPnt1, &tFront);
+                if (boltPnt2 != null) Module1.Point3ArrayAdd(boltPnt2, &tBack);
             }
             return 0;
         }
@@ -142,8 +142,8 @@ namespace VenusViewer
                 int nCheck = m.Hits[i].Check, nType = m.Hits[i].IsNear ? 1 : 0;
                 if (pCheck != null) *pCheck = nCheck;
                 if (pHitType != null) *pHitType = nType;
-                if (checks != null) Module1.dce(checks, 1u, &nCheck);
-                if (hitTypes != null) Module1.dce(hitTypes, 1u, &nType);
+                if (checks != null) Module1.IntArrayAddRange(checks, 1u, &nCheck);
+                if (hitTypes != null) Module1.IntArrayAddRange(hitTypes, 1u, &nType);
             }
             return 0;
         }
@@ -163,11 +163,11 @@ namespace VenusViewer
                 if (h.IsNear) nNear++; else nHit++;
                 int nSelf = h.SelfId, nTarget = h.TargetId, nType = h.IsNear ? 2 : 1, nLength = (int)Math.Round(h.Length);
                 DPOINT3 tPnt = new DPOINT3 { x = h.Pnt[0], y = h.Pnt[1], z = h.Pnt[2] };
-                if (selfIds != null) Module1.dce(selfIds, 1u, &nSelf);
-                if (targetIds != null) Module1.dce(targetIds, 1u, &nTarget);
-                if (hitTypes != null) Module1.dce(hitTypes, 1u, &nType);
-                if (lengths != null) Module1.dce(lengths, 1u, &nLength);
-                if (hitPnts != null) Module1.cug(hitPnts, &tPnt);
+                if (selfIds != null) Module1.IntArrayAddRange(selfIds, 1u, &nSelf);
+                if (targetIds != null) Module1.IntArrayAddRange(targetIds, 1u, &nTarget);
+                if (hitTypes != null) Module1.IntArrayAddRange(hitTypes, 1u, &nType);
+                if (lengths != null) Module1.IntArrayAddRange(lengths, 1u, &nLength);
+                if (hitPnts != null) Module1.Point3ArrayAdd(hitPnts, &tPnt);
                 if (targetKeys != null) Module1.StringListAdd(targetKeys, h.TargetKey);
             }
             if (pHit != null) *pHit = nHit;

@@ -222,22 +222,22 @@ namespace VenusViewer
 					{
 						if (pId != null)
 						{
-							int* idPtr = Module1.dal(pPipeInfo, nIndex << 2);
+							int* idPtr = Module1.IntArrayElementAt(pPipeInfo, nIndex << 2);
 							*pId = *idPtr;
 						}
 						if (pStartId != null)
 						{
-							int* startIdPtr = Module1.dal(pPipeInfo, nIndex * 4 + 1);
+							int* startIdPtr = Module1.IntArrayElementAt(pPipeInfo, nIndex * 4 + 1);
 							*pStartId = *startIdPtr;
 						}
 						if (pMidId != null)
 						{
-							int* midIdPtr = Module1.dal(pPipeInfo, nIndex * 4 + 2);
+							int* midIdPtr = Module1.IntArrayElementAt(pPipeInfo, nIndex * 4 + 2);
 							*pMidId = *midIdPtr;
 						}
 						if (pEndId != null)
 						{
-							int* endIdPtr = Module1.dal(pPipeInfo, nIndex * 4 + 3);
+							int* endIdPtr = Module1.IntArrayElementAt(pPipeInfo, nIndex * 4 + 3);
 							*pEndId = *endIdPtr;
 						}
 						result = 0;

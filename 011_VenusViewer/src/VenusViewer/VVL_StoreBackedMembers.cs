@@ -47,7 +47,7 @@ namespace VenusViewer
             foreach (int id in e.Children)
             {
                 int child = id;
-                Module1.dce(pEntyIds, 1u, &child);
+                Module1.IntArrayAddRange(pEntyIds, 1u, &child);
             }
             return 0;
         }

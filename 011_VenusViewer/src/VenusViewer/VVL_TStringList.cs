@@ -31,9 +31,9 @@ namespace VenusViewer
             {
                 localPtr0 = localPtr1;
 
-                // Module1.czk runs on the list before Module1.delete releases its memory. Keep
+                // Module1.DestroyStringList runs on the list before Module1.delete releases its memory. Keep
                 // that order.
-                Module1.czk(localPtr0);
+                Module1.DestroyStringList(localPtr0);
 
                 Module1.delete(localPtr0);
                 pStringList = (TStringList*)0;
@@ -48,7 +48,7 @@ namespace VenusViewer
             {
                 localPtr0 = localPtr1;
 
-                Module1.czk(localPtr0);
+                Module1.DestroyStringList(localPtr0);
 
                 Module1.delete(localPtr0);
                 pStringList = (TStringList*)0;
@@ -64,7 +64,7 @@ namespace VenusViewer
             
             if (localPtr0 != null)
             {
-                Module1.dko(localPtr0);
+                Module1.StringListSort(localPtr0);
             }
 
             return 0;
@@ -79,7 +79,7 @@ namespace VenusViewer
 
             if (localPtr0 != null)
             {
-                Module1.dkn(localPtr0, nFrom, nTo);
+                Module1.StringListMove(localPtr0, nFrom, nTo);
             }
 
             return 0;
@@ -128,7 +128,7 @@ namespace VenusViewer
         {
             if (pStringList != null)
             {
-                Module1.czk(pStringList);
+                Module1.DestroyStringList(pStringList);
             }
             return 0;
         }

@@ -56,7 +56,7 @@ public partial class VVL_ViewManage : IDisposable {
     /// </summary>
     public static int ViewCreate() {
         int result = -1;
-        if (Module1.dum(1, Module1.g_nCurRendAreaId, Module1.cqi) == 0) {
+        if (Module1.CreateRendAreaView(1, Module1.g_nCurRendAreaId, Module1.cqi) == 0) {
             result = ~result;
         }
         return result;
@@ -173,14 +173,14 @@ public partial class VVL_ViewManage : IDisposable {
     }
 
     public static int Redraw() {
-        return Module1.duq(Module1.g_nCurRendAreaId);
+        return Module1.RedrawRendArea(Module1.g_nCurRendAreaId);
     }
 
     /// <summary>
     /// Same as Redraw but for an explicit render area id instead of the current one.
     /// </summary>
     public static int RedrawSub(int nRendId) {
-        return Module1.duq(nRendId);
+        return Module1.RedrawRendArea(nRendId);
     }
 
     public static unsafe int FirstRedraw(void* pCallBack) {

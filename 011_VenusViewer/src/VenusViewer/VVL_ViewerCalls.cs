@@ -292,7 +292,7 @@ namespace VenusViewer
             DPOINT3* p = stackalloc DPOINT3[8];
             int nResult = GetViewVolumeVtx((int)nVport, p);
             if (nResult != 0) return nResult;
-            for (int i = 0; i < 8; i++) Module1.cug(vPnts.pList, p + i);
+            for (int i = 0; i < 8; i++) Module1.Point3ArrayAdd(vPnts.pList, p + i);
             return 0;
         }
 

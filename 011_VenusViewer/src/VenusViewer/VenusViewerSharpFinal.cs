@@ -20,7 +20,7 @@ namespace VenusViewer
         }
 
         /// <summary>
-        /// Module1.dxn runs before the block is freed. The field is then set to null so a repeated
+        /// Module1.DestroyViVtx3 runs before the block is freed. The field is then set to null so a repeated
         /// Dispose cannot free it twice.
         /// </summary>
         unsafe private void deletedA()
@@ -33,7 +33,7 @@ namespace VenusViewer
             {
                 localPtr0 = localPtr1;
 
-                Module1.dxn(localPtr0);
+                Module1.DestroyViVtx3(localPtr0);
                 Module1.delete(localPtr0);
                 pVtx = (ViVtx3*)0;
             }
@@ -48,7 +48,7 @@ namespace VenusViewer
             {
                 localPtr0 = localPtr1;
 
-                Module1.dxn(localPtr0);
+                Module1.DestroyViVtx3(localPtr0);
                 Module1.delete(localPtr0);
                 pVtx = (ViVtx3*)0;
             }
@@ -66,7 +66,7 @@ namespace VenusViewer
             {
                 // The array header at byte 168 holds a capacity int, a count int at +4 and a data
                 // pointer at +8. This is the layout that ClearVs and the count getters read.
-                Module1.cug((Point3Array*)(((uint)localPtr0)+168), vPnt.pPnt);
+                Module1.Point3ArrayAdd((Point3Array*)(((uint)localPtr0)+168), vPnt.pPnt);
             }
 
             return 0;
@@ -91,7 +91,7 @@ namespace VenusViewer
 
             if (localPtr0 != null)
             {
-                Module1.cuh((Point3Array*)(((uint)localPtr0)+168), nIdx);
+                Module1.Point3ArrayRemoveAt((Point3Array*)(((uint)localPtr0)+168), nIdx);
             }
 
             return 0;
@@ -258,7 +258,7 @@ namespace VenusViewer
             {
                 localPtr0 = localPtr1;
 
-                Module1.dxr(localPtr0);
+                Module1.DestroyViPolygon3(localPtr0);
                 Module1.delete(localPtr0);
                 pVtx = (ViPolygon3*)0;
             }
@@ -273,7 +273,7 @@ namespace VenusViewer
             {
                 localPtr0 = localPtr1;
 
-                Module1.dxr(localPtr0);
+                Module1.DestroyViPolygon3(localPtr0);
                 Module1.delete(localPtr0);
                 pVtx = (ViPolygon3*)0;
             }
@@ -308,11 +308,11 @@ namespace VenusViewer
                             // minus 1 is read.
                             if (ii > (uint)*(int*)pVtxBuffer)
                             {
-                                Module1.cvh(pVtxBuffer, ii);
+                                Module1.ReservePoint3Array(pVtxBuffer, ii);
                             }
 
                             // 데이터 추가
-                            Module1.cug((Point3Array*)(((uint)pVtx) + 168), *(int*)(((uint)pVtxBuffer) + 8) + jj);
+                            Module1.Point3ArrayAdd((Point3Array*)(((uint)pVtx) + 168), *(int*)(((uint)pVtxBuffer) + 8) + jj);
                         }
                     }
                     // 좌표별 인덱스
@@ -328,11 +328,11 @@ namespace VenusViewer
                             UIntArray* pVtxIdxBuffer = (UIntArray*)(((uint)vViVtx3.pVtx) + 204);
                             if (ii > (uint)*(int*)pVtxIdxBuffer)
                             {
-                                Module1.dck(pVtxIdxBuffer, ii);
+                                Module1.ReserveUIntArray(pVtxIdxBuffer, ii);
                             }
 
                             // 데이터 추가
-                            Module1.dct((UIntArray*)(((uint)pVtx) + 204), *(int*)(((uint)pVtxIdxBuffer) + 8) + jj);
+                            Module1.UIntArrayAdd((UIntArray*)(((uint)pVtx) + 204), *(int*)(((uint)pVtxIdxBuffer) + 8) + jj);
                         }
                     }
                     // Texcoord
@@ -348,11 +348,11 @@ namespace VenusViewer
                             Vect2Array* pTexcoordBuffer = (Vect2Array*)(((uint)vViVtx3.pVtx) + 192);
                             if (ii > (uint)*(int*)pTexcoordBuffer)
                             {
-                                Module1.dib(pTexcoordBuffer, ii);
+                                Module1.ReserveVect2Array(pTexcoordBuffer, ii);
                             }
 
                             // 데이터 추가
-                            Module1.dhh((Vect2Array*)(((uint)pVtx) + 192), *(int*)(((uint)pTexcoordBuffer) + 8) + jj);
+                            Module1.Vect2ArrayAdd((Vect2Array*)(((uint)pVtx) + 192), *(int*)(((uint)pTexcoordBuffer) + 8) + jj);
                         }
                     }
                     // TexcoordIndex
@@ -367,11 +367,11 @@ namespace VenusViewer
                             UIntArray* pTexcoordIdxBuffer = (UIntArray*)(((uint)vViVtx3.pVtx) + 228);
                             if (ii > (uint)*(int*)pTexcoordIdxBuffer)
                             {
-                                Module1.dck(pTexcoordIdxBuffer, ii);
+                                Module1.ReserveUIntArray(pTexcoordIdxBuffer, ii);
                             }
 
                             // 데이터 추가
-                            Module1.dct((UIntArray*)(((uint)pVtx) + 228), *(int*)(((uint)pTexcoordIdxBuffer) + 8) + jj);
+                            Module1.UIntArrayAdd((UIntArray*)(((uint)pVtx) + 228), *(int*)(((uint)pTexcoordIdxBuffer) + 8) + jj);
                         }
                     }
                 }
@@ -384,7 +384,7 @@ namespace VenusViewer
 
             if (localPtr0 != null)
             {
-                Module1.cug((Point3Array*)(((uint)localPtr0) + 168), vPnt.pPnt);
+                Module1.Point3ArrayAdd((Point3Array*)(((uint)localPtr0) + 168), vPnt.pPnt);
             }
 
             return 0;
@@ -395,7 +395,7 @@ namespace VenusViewer
 
             if (localPtr0 != null)
             {
-                Module1.dhh((Vect2Array*)(((uint)localPtr0) + 192), vPnt.pDir);
+                Module1.Vect2ArrayAdd((Vect2Array*)(((uint)localPtr0) + 192), vPnt.pDir);
             }
 
             return 0;
@@ -444,7 +444,7 @@ namespace VenusViewer
 
             if (localPtr0 != null)
             {
-                Module1.cuh((Point3Array*)(((uint)localPtr0) + 168), nIdx);
+                Module1.Point3ArrayRemoveAt((Point3Array*)(((uint)localPtr0) + 168), nIdx);
             }
 
             return 0;
@@ -609,7 +609,7 @@ namespace VenusViewer
         }
     }
     /// <summary>
-    /// Owns a native ViPartsMdl. Module1.dxu runs before the memory is freed, and the pointer is
+    /// Owns a native ViPartsMdl. Module1.DestroyViPartsMdl runs before the memory is freed, and the pointer is
     /// then set to null.
     /// </summary>
     public class VVL_ViPartsMdl : System.IDisposable
@@ -634,7 +634,7 @@ namespace VenusViewer
             {
                 localPtr0 = localPtr1;
 
-                Module1.dxu(localPtr0);
+                Module1.DestroyViPartsMdl(localPtr0);
                 Module1.delete(localPtr0);
                 pPartsMdl = (ViPartsMdl*)0;
             }
@@ -648,7 +648,7 @@ namespace VenusViewer
             {
                 localPtr0 = localPtr1;
 
-                Module1.dxu(localPtr0);
+                Module1.DestroyViPartsMdl(localPtr0);
                 Module1.delete(localPtr0);
                 pPartsMdl = (ViPartsMdl*)0;
             }

@@ -24,7 +24,7 @@ namespace std
             *(short*)self = 0;
             // The buffer is set to empty inline state first, so the copy starts from a valid empty
             // string. uint.MaxValue as the count copies the whole source.
-            Module1.cuy(self, source, 0u, uint.MaxValue);
+            Module1.AssignWideChars(self, source, 0u, uint.MaxValue);
         }
 
         [SpecialName]
