@@ -34,7 +34,7 @@ internal partial class Module1
     /// 4 the used count and offset 8 the data pointer. Initialising zeroes all three and allocates
     /// nothing.
     /// </summary>
-    internal static unsafe UIntArray* diy(UIntArray* list) {
+    internal static unsafe UIntArray* InitUIntArray(UIntArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -45,7 +45,7 @@ internal partial class Module1
     /// Resets both counts, frees the buffer if one was allocated, and clears the pointer so a
     /// second call does not free it twice.
     /// </summary>
-    internal static unsafe void diz(UIntArray* list) {
+    internal static unsafe void ReleaseUIntArray(UIntArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -55,14 +55,14 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe CharArray* djd(CharArray* list) {
+    internal static unsafe CharArray* InitCharArray(CharArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
       return list;
     }
-    internal static unsafe void dje(CharArray* list) {
+    internal static unsafe void FreeCharArray(CharArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -72,13 +72,13 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe void djf(CharArray* list) {
+    internal static unsafe void ResetCharArray(CharArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
     }
-    internal static unsafe void djg(CharArray* list) {
+    internal static unsafe void ReleaseCharArray(CharArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -88,11 +88,11 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe int dji(tm* _Tm, long* _Time) {
+    internal static unsafe int localtime_s(tm* _Tm, long* _Time) {
 
       return _localtime64_s(_Tm, _Time);
     }
-    internal static unsafe long djj(long* _Time) {
+    internal static unsafe long CurrentTime(long* _Time) {
 
       return _time64(_Time);
     }
@@ -104,7 +104,7 @@ internal partial class Module1
     /// Releases the buffer as above. If bit 0 of flags is set it also deletes the list object
     /// itself. The pointer is returned either way.
     /// </summary>
-    internal static unsafe void* dju(IntArray* list, uint flags) {
+    internal static unsafe void* DeleteIntArray(IntArray* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -122,19 +122,19 @@ internal partial class Module1
     /// Returns the linear octree index of the smallest cell that holds both corners. Levels are
     /// stored one after another: all cells of level 0, then level 1, and so on.
     /// </summary>
-    internal static unsafe uint djx(DBOX3* pBox, DPOINT3* pMin, DPOINT3* pMax) {
+    internal static unsafe uint OctreeCellIndex(DBOX3* pBox, DPOINT3* pMin, DPOINT3* pMax) {
 
       uint level, remaining, cellCount, shift, diffLevels;
       int depth;
 
-      var maxCode = djy(pBox, pMax);
+      var maxCode = PointMortonCode(pBox, pMax);
       uint parentCode;
       // Bits that differ between the two Morton codes show at which levels the corners fall into
       // different cells.
-      var diffCode = djy(pBox, pMin) ^ maxCode;
+      var diffCode = PointMortonCode(pBox, pMin) ^ maxCode;
       diffLevels = 0u;
       level = 0u;
-      if (0u < bws) {
+      if (0u < g_nOctreeLevel) {
         shift = 0u;
         // Each level takes 3 bits, one each for x, y and z. diffLevels ends as one past the
         // highest level with a difference, or 0 if the codes are equal.
@@ -144,13 +144,13 @@ internal partial class Module1
           }
           level = level + 1u;
           shift = shift + 3u;
-        } while (level < bws);
+        } while (level < g_nOctreeLevel);
       }
       // Dropping the differing levels leaves the code of the shared parent cell.
       parentCode = maxCode >> (int)diffLevels * 3;
       cellCount = 1u;
-      // This is the depth of the parent in the tree. With bws = 3 and equal codes it is 3.
-      depth = (int)(bws - diffLevels);
+      // This is the depth of the parent in the tree. With g_nOctreeLevel = 3 and equal codes it is 3.
+      depth = (int)(g_nOctreeLevel - diffLevels);
       if (0 < depth) {
         remaining = (uint)depth;
         do {
@@ -164,18 +164,18 @@ internal partial class Module1
       return (cellCount - 1u) / 7u + parentCode;
     }
     /// <summary>
-    /// Morton code of the finest-level cell (2^bws cells per axis) that contains the point. The box
+    /// Morton code of the finest-level cell (2^g_nOctreeLevel cells per axis) that contains the point. The box
     /// holds min x, y, z at byte offsets 0, 8, 16 and max x, y, z at 24, 32, 40.
     /// </summary>
-    internal static unsafe uint djy(DBOX3* pBox, DPOINT3* pPnt) {
+    internal static unsafe uint PointMortonCode(DBOX3* pBox, DPOINT3* pPnt) {
 
       int cells;
       byte zIndex, yIndex, xIndex;
       double divisions;
 
-      cells = 1 << (int)bws;
+      cells = 1 << (int)g_nOctreeLevel;
       divisions = cells;
-      // Index = (p - min) / (extent / cells). For x in 0..10 with bws = 2, cells = 4, each cell is
+      // Index = (p - min) / (extent / cells). For x in 0..10 with g_nOctreeLevel = 2, cells = 4, each cell is
       // 2.5 wide, and x = 7.5 gives index 3.
       xIndex = (byte)((uint)((*(double*)pPnt - *(double*)pBox) / ((*(double*)((byte*)pBox + 24) - *(double*)pBox) / divisions)) & 255u);
       yIndex = (byte)((uint)((*(double*)((byte*)pPnt + 8) - *(double*)((byte*)pBox + 8)) / ((*(double*)((byte*)pBox + 32) - *(double*)((byte*)pBox + 8)) / divisions)) & 255u);
@@ -190,12 +190,12 @@ internal partial class Module1
       if (zIndex >= (uint)cells) {
         zIndex = (byte)(cells - 1);
       }
-      return dka(xIndex, yIndex, zIndex);
+      return MortonCode3D(xIndex, yIndex, zIndex);
     }
     /// <summary>
     /// Writes into pBoxCell the bounds of cell nNo at level nLevel of pBoxBase. Always returns 0.
     /// </summary>
-    internal static unsafe int djz(uint nLevel, uint nNo, DBOX3* pBoxBase, DBOX3* pBoxCell) {
+    internal static unsafe int OctreeCellBox(uint nLevel, uint nNo, DBOX3* pBoxBase, DBOX3* pBoxCell) {
 
       uint shifted2 = nNo >> 2;
       double divisions;
@@ -245,7 +245,7 @@ internal partial class Module1
     /// Interleaves x, y and z into one Morton code, x in the lowest bit of each 3-bit group, then
     /// y, then z. Each mask step spreads the bits of the byte further apart.
     /// </summary>
-    internal static uint dka(byte x, byte y, byte z) {
+    internal static uint MortonCode3D(byte x, byte y, byte z) {
 
       uint zBits, yBits;
       uint xBits;
@@ -259,14 +259,14 @@ internal partial class Module1
       zBits = z;
       zBits = (zBits << 8 | zBits) & 61455u;
       zBits = (zBits << 4 | zBits) & 798915u;
-      // This combined form gives the same result as or-ing dkc(x) | dkc(y) << 1 | dkc(z) << 2.
+      // This combined form gives the same result as or-ing SpreadBits3D(x) | SpreadBits3D(y) << 1 | SpreadBits3D(z) << 2.
       return ((((zBits << 2 | zBits) & 2396745u | ((yBits & 599186u) << 1) | (xBits & 599186u)) << 1) | (yBits & 2396745u)) << 1 | (xBits & 2396745u);
     }
     /// <summary>
-    /// Inverse of the low 9 bits of dka. It writes the three axis indices, each 0..7, and always
+    /// Inverse of the low 9 bits of MortonCode3D. It writes the three axis indices, each 0..7, and always
     /// returns 0.
     /// </summary>
-    internal static unsafe int dkb(uint nNo, byte* px, byte* py, byte* pz) {
+    internal static unsafe int DecodeMortonCode(uint nNo, byte* px, byte* py, byte* pz) {
 
       var shifted2 = nNo >> 2;
       *(sbyte*)px = (sbyte)(nNo >> 4 & 4u | shifted2 & 2u | nNo & 1u);
@@ -279,7 +279,7 @@ internal partial class Module1
     /// Spreads the bits of n so each input bit lands at every third position, ready to be or-ed
     /// with the other axes.
     /// </summary>
-    internal static uint dkc(byte n) {
+    internal static uint SpreadBits3D(byte n) {
 
       uint bits;
 
@@ -289,9 +289,9 @@ internal partial class Module1
       return (bits << 2 | bits) & 2396745u;
     }
     /// <summary>
-    /// Gathers bits 0, 3 and 6 of n back into a 3-bit value. It undoes dkc only for n below 8.
+    /// Gathers bits 0, 3 and 6 of n back into a 3-bit value. It undoes SpreadBits3D only for n below 8.
     /// </summary>
-    internal static byte dkd(uint n) {
+    internal static byte GatherBits3D(uint n) {
 
       return (byte)(n >> 4 & 4u | n >> 2 & 2u | n & 1u);
     }
@@ -299,7 +299,7 @@ internal partial class Module1
     /// Returns 8^nLevel, the number of cells at that level. nLevel &lt;= 0 gives 1, and nLevel
     /// above 10 overflows 32 bits.
     /// </summary>
-    internal static uint dke(int nLevel) {
+    internal static uint CellCountAtLevel(int nLevel) {
 
       int remaining;
       uint count = 1u;
@@ -320,11 +320,11 @@ internal partial class Module1
 
       return System.Math.Abs(_X);
     }
-    internal static int dki(int nIndex, int nCnt) {
+    internal static int MovieCallBack(int nIndex, int nCnt) {
 
       return VenusViewer.VVL_Movie_CallBack.CallBack(nIndex, nCnt);
     }
-    internal static unsafe void* dkp(UIntArray* list, uint flags) {
+    internal static unsafe void* DeleteUIntArray(UIntArray* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -338,7 +338,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dkq(DoubleArray* list, uint flags) {
+    internal static unsafe void* DeleteDoubleArray(DoubleArray* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -352,7 +352,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dkr(Point3Array* list, uint flags) {
+    internal static unsafe void* DeletePoint3Array(Point3Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -366,7 +366,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dks(Vect3Array* list, uint flags) {
+    internal static unsafe void* DeleteVect3Array(Vect3Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -380,7 +380,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dkt(Point2Array* list, uint flags) {
+    internal static unsafe void* DeletePoint2Array(Point2Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -394,7 +394,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dku(Vect2Array* list, uint flags) {
+    internal static unsafe void* DeleteVect2Array(Vect2Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -408,7 +408,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dkv(Line2Array* list, uint flags) {
+    internal static unsafe void* DeleteLine2Array(Line2Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -422,7 +422,7 @@ internal partial class Module1
       }
       return list;
     }
-    internal static unsafe void* dkw(Line3Array* list, uint flags) {
+    internal static unsafe void* DeleteLine3Array(Line3Array* list, uint flags) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -439,7 +439,7 @@ internal partial class Module1
     /// <summary>
     /// Runs the vertex cleanup first, then deletes the object only when bit 0 of flags is set.
     /// </summary>
-    internal static unsafe void* dkx(ViVtx3* vertex, uint flags) {
+    internal static unsafe void* DeleteVertexGroup(ViVtx3* vertex, uint flags) {
 
       DestroyViVtx3(vertex);
       if ((flags & 1u) != 0u) {
@@ -447,7 +447,7 @@ internal partial class Module1
       }
       return vertex;
     }
-    internal static unsafe void* dky(ViPolygon3* polygon, uint flags) {
+    internal static unsafe void* DeletePolygon(ViPolygon3* polygon, uint flags) {
 
       DestroyViPolygon3(polygon);
       if ((flags & 1u) != 0u) {
@@ -455,7 +455,7 @@ internal partial class Module1
       }
       return polygon;
     }
-    internal static unsafe void* dkz(ViPartsMdl* model, uint flags) {
+    internal static unsafe void* DeletePartsModel(ViPartsMdl* model, uint flags) {
 
       DestroyViPartsMdl(model);
       if ((flags & 1u) != 0u) {
@@ -463,7 +463,7 @@ internal partial class Module1
       }
       return model;
     }
-    internal static unsafe std.AnsiStringVectorIterator* cyb(std.AnsiStringVectorIterator* iter) {
+    internal static unsafe std.AnsiStringVectorIterator* InitIterator(std.AnsiStringVectorIterator* iter) {
 
       *(int*)iter = 0;
       return iter;
@@ -471,19 +471,19 @@ internal partial class Module1
     /// <summary>
     /// Iterators are raw pointers over 64-byte elements, so an offset of n moves by n * 64 bytes.
     /// </summary>
-    internal static unsafe std.AnsiStringVectorIterator* dla(std.AnsiStringVectorIterator* iter, int _Off) {
+    internal static unsafe std.AnsiStringVectorIterator* AdvanceIterator(std.AnsiStringVectorIterator* iter, int _Off) {
 
       *(int*)iter += _Off * 64;
       return iter;
     }
-    internal static unsafe Vect3Array* dlb(Vect3Array* list) {
+    internal static unsafe Vect3Array* InitVect3Array(Vect3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
       return list;
     }
-    internal static unsafe void dlc(Vect3Array* list) {
+    internal static unsafe void FreeVect3Array(Vect3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -497,7 +497,7 @@ internal partial class Module1
     /// Frees the buffer, then zeroes all three fields, which leaves the list in its freshly
     /// initialised state.
     /// </summary>
-    internal static unsafe void dld(Vect3Array* list) {
+    internal static unsafe void DisposeVect3Array(Vect3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -515,7 +515,7 @@ internal partial class Module1
     /// valid on return. Pointers from earlier calls may move after a growth. Each element is 24
     /// bytes.
     /// </summary>
-    internal static unsafe DVECT3* dle(Vect3Array* list, uint idx) {
+    internal static unsafe DVECT3* Vect3ArrayAt(Vect3Array* list, uint idx) {
 
       uint required;
 
@@ -525,14 +525,14 @@ internal partial class Module1
       }
       return (DVECT3*)((int)(idx * 24u) + *(int*)((byte*)list + 8));
     }
-    internal static unsafe Vect2Array* dlf(Vect2Array* list) {
+    internal static unsafe Vect2Array* InitVect2Array(Vect2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
       return list;
     }
-    internal static unsafe void dlg(Vect2Array* list) {
+    internal static unsafe void ReleaseVect2Array(Vect2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -545,7 +545,7 @@ internal partial class Module1
     /// <summary>
     /// Same grow-on-access rule, with 16-byte elements.
     /// </summary>
-    internal static unsafe DVECT2* dhj(Vect2Array* list, uint idx) {
+    internal static unsafe DVECT2* Vect2ArrayAt(Vect2Array* list, uint idx) {
 
       uint required;
 
@@ -558,7 +558,7 @@ internal partial class Module1
     /// <summary>
     /// Same grow-on-access rule, with 4-byte elements.
     /// </summary>
-    internal static unsafe uint* dhk(UIntArray* list, uint idx) {
+    internal static unsafe uint* UIntArrayAt(UIntArray* list, uint idx) {
 
       uint required;
 
@@ -568,14 +568,14 @@ internal partial class Module1
       }
       return (uint*)((int)(idx * 4u) + *(int*)((byte*)list + 8));
     }
-    internal static unsafe Line2Array* dlh(Line2Array* list) {
+    internal static unsafe Line2Array* InitLine2Array(Line2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
       return list;
     }
-    internal static unsafe void dli(Line2Array* list) {
+    internal static unsafe void ReleaseLine2Array(Line2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -585,7 +585,7 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe void dlj(Line2Array* list) {
+    internal static unsafe void DisposeLine2Array(Line2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -601,7 +601,7 @@ internal partial class Module1
     /// <summary>
     /// Same grow-on-access rule, with 32-byte elements.
     /// </summary>
-    internal static unsafe DLINE2* dhn(Line2Array* list, uint idx) {
+    internal static unsafe DLINE2* Line2ArrayAt(Line2Array* list, uint idx) {
 
       uint required;
 
@@ -611,14 +611,14 @@ internal partial class Module1
       }
       return (DLINE2*)((int)(idx * 32u) + *(int*)((byte*)list + 8));
     }
-    internal static unsafe Line3Array* dll(Line3Array* list) {
+    internal static unsafe Line3Array* InitLine3Array(Line3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
       return list;
     }
-    internal static unsafe void dlm(Line3Array* list) {
+    internal static unsafe void FreeLine3Array(Line3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -628,7 +628,7 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe void dln(Line3Array* list) {
+    internal static unsafe void DisposeLine3Array(Line3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -644,14 +644,14 @@ internal partial class Module1
     /// <summary>
     /// Returns the used count at offset 4, not the allocated count.
     /// </summary>
-    internal static unsafe uint dlo(Line3Array* list) {
+    internal static unsafe uint Line3ArrayCount(Line3Array* list) {
 
       return (uint)*(int*)((byte*)list + 4);
     }
     /// <summary>
     /// Same grow-on-access rule, with 48-byte elements.
     /// </summary>
-    internal static unsafe DLINE3* dlp(Line3Array* list, uint idx) {
+    internal static unsafe DLINE3* Line3ArrayAt(Line3Array* list, uint idx) {
 
       uint required;
 
@@ -661,7 +661,7 @@ internal partial class Module1
       }
       return (DLINE3*)((int)(idx * 48u) + *(int*)((byte*)list + 8));
     }
-    internal static unsafe DPOINT2* dhy(Point2Array* list, uint idx) {
+    internal static unsafe DPOINT2* Point2ArrayAt(Point2Array* list, uint idx) {
 
       uint required;
 
@@ -671,23 +671,23 @@ internal partial class Module1
       }
       return (DPOINT2*)((int)(idx * 16u) + *(int*)((byte*)list + 8));
     }
-    internal static unsafe std.AnsiStringVectorConstIterator* cyh(std.AnsiStringVectorConstIterator* iter) {
+    internal static unsafe std.AnsiStringVectorConstIterator* InitConstIterator(std.AnsiStringVectorConstIterator* iter) {
 
       *(int*)iter = 0;
       return iter;
     }
-    internal static unsafe std.AnsiStringVectorConstIterator* dlq(std.AnsiStringVectorConstIterator* iter, int _Off) {
+    internal static unsafe std.AnsiStringVectorConstIterator* AdvanceConstIterator(std.AnsiStringVectorConstIterator* iter, int _Off) {
 
       *(int*)iter += _Off * 64;
       return iter;
     }
-    internal static unsafe void dlr(Vect3Array* list) {
+    internal static unsafe void ResetVect3Array(Vect3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
     }
-    internal static unsafe void dls(Vect3Array* list) {
+    internal static unsafe void ReleaseVect3Array(Vect3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -697,19 +697,19 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe void dlt(Line2Array* list) {
+    internal static unsafe void ResetLine2Array(Line2Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
     }
-    internal static unsafe void dlu(Line3Array* list) {
+    internal static unsafe void ResetLine3Array(Line3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
     }
-    internal static unsafe void dlv(Line3Array* list) {
+    internal static unsafe void ReleaseLine3Array(Line3Array* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -719,12 +719,12 @@ internal partial class Module1
         *(int*)((byte*)list + 8) = 0;
       }
     }
-    internal static unsafe std.AnsiStringVectorIterator* dlw(std.AnsiStringVector* vector, std.AnsiStringVectorIterator* result, std.AnsiStringVectorConstIterator _Where, AnsiString* _Val) {
+    internal static unsafe std.AnsiStringVectorIterator* StringVectorInsert(std.AnsiStringVector* vector, std.AnsiStringVectorIterator* result, std.AnsiStringVectorConstIterator _Where, AnsiString* _Val) {
 
       StringVectorInsertValue(vector, result, _Where, _Val);
       return result;
     }
-    internal static unsafe std.AnsiStringVectorIterator* dma(std.AnsiStringVectorIterator* iter, int _Off) {
+    internal static unsafe std.AnsiStringVectorIterator* RetreatIterator(std.AnsiStringVectorIterator* iter, int _Off) {
 
       *(int*)iter += _Off * -64;
       return iter;
@@ -733,7 +733,7 @@ internal partial class Module1
     /// Appends a copy of _Val. Offset 4 is the end pointer and offset 8 the capacity end, and when
     /// they are equal the storage grows by one element first.
     /// </summary>
-    internal static unsafe void dmb(std.AnsiStringVector* vector, AnsiString* _Val) {
+    internal static unsafe void StringVectorAdd(std.AnsiStringVector* vector, AnsiString* _Val) {
 
       if (*(int*)((byte*)vector + 4) == *(int*)((byte*)vector + 8)) {
         GrowStringVector(vector, 1u);
@@ -753,19 +753,19 @@ internal partial class Module1
       }
       *(int*)((byte*)vector + 4) = *(int*)((byte*)vector + 4) + 64;
     }
-    internal static unsafe std.random_access_iterator_tag* dme(std.random_access_iterator_tag* tag, std.AnsiStringVectorIterator* iter) {
+    internal static unsafe std.random_access_iterator_tag* IteratorCategory(std.random_access_iterator_tag* tag, std.AnsiStringVectorIterator* iter) {
 
       return tag;
     }
-    internal static unsafe void dmf(AnsiString* _First, AnsiString* _Mid, AnsiString* _Last, std.random_access_iterator_tag __unnamed003) {
+    internal static unsafe void RotateStringRange(AnsiString* _First, AnsiString* _Mid, AnsiString* _Last, std.random_access_iterator_tag __unnamed003) {
 
       RotateStrings(_First, _Mid, _Last, 0, 0);
     }
-    internal static unsafe void dmh(std.AnsiStringVectorIterator* _Where, int _Off) {
+    internal static unsafe void Advance(std.AnsiStringVectorIterator* _Where, int _Off) {
 
       *(int*)_Where += _Off * 64;
     }
-    internal static unsafe AnsiString* dmi(std.AnsiStringVectorIterator* iter) {
+    internal static unsafe AnsiString* DereferenceIterator(std.AnsiStringVectorIterator* iter) {
 
       return (AnsiString*)*(int*)iter;
     }
@@ -773,18 +773,18 @@ internal partial class Module1
 
       return null;
     }
-    internal static unsafe void dmm(std.AnsiStringVectorIterator* _Where, int _Off, std.random_access_iterator_tag __unnamed002) {
+    internal static unsafe void AdvanceRandomAccess(std.AnsiStringVectorIterator* _Where, int _Off, std.random_access_iterator_tag __unnamed002) {
 
       *(int*)_Where += _Off * 64;
     }
     /// <summary>
     /// The byte distance is shifted right by 6 to give a count of 64-byte elements.
     /// </summary>
-    internal static unsafe int dlz(std.AnsiStringVectorIterator* iter, std.AnsiStringVectorConstIterator* _Right) {
+    internal static unsafe int IteratorDistance(std.AnsiStringVectorIterator* iter, std.AnsiStringVectorConstIterator* _Right) {
 
       return *(int*)iter - *(int*)_Right >> 6;
     }
-    internal static unsafe int dmn(std.AnsiStringVectorConstIterator* iter, std.AnsiStringVectorConstIterator* _Right) {
+    internal static unsafe int ConstIteratorDistance(std.AnsiStringVectorConstIterator* iter, std.AnsiStringVectorConstIterator* _Right) {
 
       return *(int*)iter - *(int*)_Right >> 6;
     }
@@ -800,11 +800,11 @@ internal partial class Module1
 
       return DispatchMessageW(lpMsg);
     }
-    internal static unsafe D3DXMATRIX* dmw(D3DXMATRIX* matrix) {
+    internal static unsafe D3DXMATRIX* AddressOfMatrix(D3DXMATRIX* matrix) {
 
       return matrix;
     }
-    internal static unsafe D3DXQUATERNION* dmx(D3DXQUATERNION* quaternion) {
+    internal static unsafe D3DXQUATERNION* AddressOfQuaternion(D3DXQUATERNION* quaternion) {
 
       return quaternion;
     }
@@ -851,11 +851,11 @@ internal partial class Module1
 
       return unchecked((float)(System.Math.Acos(_X)));
     }
-    internal static unsafe D3DXVECTOR4* dmy(D3DXVECTOR4* vector) {
+    internal static unsafe D3DXVECTOR4* AddressOfVector4(D3DXVECTOR4* vector) {
 
       return vector;
     }
-    internal static unsafe D3DXVECTOR3* dgn(D3DXVECTOR3* vector, float x, float y, float z) {
+    internal static unsafe D3DXVECTOR3* InitVector(D3DXVECTOR3* vector, float x, float y, float z) {
 
       *(float*)vector = x;
       *(float*)((byte*)vector + 4) = y;
@@ -875,7 +875,7 @@ internal partial class Module1
 
       _atexit_m((delegate*<void>)(&dnc));
     }
-    internal static unsafe int dnl(sbyte* pLog, int* pVal) {
+    internal static unsafe int LogCallBack(sbyte* pLog, int* pVal) {
 
       return VenusViewer.VVL_Log_CallBack.CallBack(pLog, pVal);
     }
@@ -888,48 +888,48 @@ internal partial class Module1
       return ReadPolygonBlock(pFp, 0, pOutPnts, nBlockIdx);
     }
     /// <summary>
-    /// Frees every polygon in the cda table, then the table itself, and resets the counts so the
+    /// Frees every polygon in the g_pPolygonTable table, then the table itself, and resets the counts so the
     /// call can be repeated. When the table is null it does nothing. It always returns 0.
     /// </summary>
-    internal static unsafe int dor() {
+    internal static unsafe int FreePolygonTable() {
 
-      if (cda != null) {
+      if (g_pPolygonTable != null) {
         int index = 0;
-        if (0 < ccc) {
+        if (0 < g_nPolygonCount) {
           do {
             // This runs on each entry before the polygon is destroyed.
-            ReleasePolygon(*(int*)((byte*)cda + index * 4));
-            var polygon = (ViPolygon3*)*(int*)((byte*)cda + index * 4);
+            ReleasePolygon(*(int*)((byte*)g_pPolygonTable + index * 4));
+            var polygon = (ViPolygon3*)*(int*)((byte*)g_pPolygonTable + index * 4);
             if (polygon != null) {
               DestroyViPolygon3(polygon);
               delete(polygon);
             }
-            *(int*)((byte*)cda + index * 4) = 0;
+            *(int*)((byte*)g_pPolygonTable + index * 4) = 0;
             index = index + 1;
-          } while (index < ccc);
+          } while (index < g_nPolygonCount);
         }
-        VB_FreePrivMem(cda);
-        cda = null;
-        ccc = 0;
+        VB_FreePrivMem(g_pPolygonTable);
+        g_pPolygonTable = null;
+        g_nPolygonCount = 0;
         ccn = 0;
       }
       return 0;
     }
     /// <summary>
-    /// For each slot in ccu it frees the list's buffer, then deletes the list object. After that
+    /// For each slot in g_pDoubleArrayTable it frees the list's buffer, then deletes the list object. After that
     /// the table is released and the counts reset. It always returns 0.
     /// </summary>
-    internal static unsafe int dou() {
+    internal static unsafe int FreeDoubleArrayTable() {
 
-      if (ccu != null) {
+      if (g_pDoubleArrayTable != null) {
         DoubleArray* list, owned;
         int index = 0;
-        if (0 < ccg) {
+        if (0 < g_nDoubleArrayCount) {
           do {
             uint ownedData, data;
             DoubleArray** slot;
             var offset = index * 4;
-            slot = (DoubleArray**)((byte*)ccu + offset);
+            slot = (DoubleArray**)((byte*)g_pDoubleArrayTable + offset);
             list = *slot;
             *(int*)list = 0;
             *(int*)((byte*)list + 4) = 0;
@@ -952,13 +952,13 @@ internal partial class Module1
               }
               delete(owned);
             }
-            *(int*)((byte*)ccu + offset) = 0;
+            *(int*)((byte*)g_pDoubleArrayTable + offset) = 0;
             index = index + 1;
-          } while (index < ccg);
+          } while (index < g_nDoubleArrayCount);
         }
-        VB_FreePrivMem(ccu);
-        ccu = null;
-        ccg = 0;
+        VB_FreePrivMem(g_pDoubleArrayTable);
+        g_pDoubleArrayTable = null;
+        g_nDoubleArrayCount = 0;
         ccm = 0;
       }
       return 0;
@@ -975,7 +975,7 @@ internal partial class Module1
       }
       return result;
     }
-    internal static unsafe void dpd(DoubleArray* list) {
+    internal static unsafe void ClearDoubleArray(DoubleArray* list) {
 
       *(int*)list = 0;
       *(int*)((byte*)list + 4) = 0;
@@ -1076,7 +1076,7 @@ internal partial class Module1
 
       _atexit_m((delegate*<void>)(&drj));
     }
-    internal static unsafe int drm(sbyte* pLog, int* pVal) {
+    internal static unsafe int LogCallBack2(sbyte* pLog, int* pVal) {
 
       return VenusViewer.VVL_Log_CallBack.CallBack(pLog, pVal);
     }
@@ -1088,7 +1088,7 @@ internal partial class Module1
 
       return dsg(bEndTag, pTag);
     }
-    internal static unsafe DVECT3* dle(Vect3Array* list, int idx) {
+    internal static unsafe DVECT3* Vect3ArrayAt(Vect3Array* list, int idx) {
 
       int required;
 
@@ -1126,11 +1126,11 @@ internal partial class Module1
 
       _atexit_m((delegate*<void>)(&dui));
     }
-    internal static unsafe int dur(sbyte* pLog, int* pVal) {
+    internal static unsafe int LogCallBack3(sbyte* pLog, int* pVal) {
 
       return VenusViewer.VVL_Log_CallBack.CallBack(pLog, pVal);
     }
-    internal static unsafe int duu(sbyte* pLog, int* pVal) {
+    internal static unsafe int LogCallBack4(sbyte* pLog, int* pVal) {
 
       return VenusViewer.VVL_Log_CallBack.CallBack(pLog, pVal);
     }

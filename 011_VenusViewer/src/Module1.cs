@@ -668,12 +668,12 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static int SetEntityColMatTex(int nEntyId, int* pCol, int* pMat, int* pTex) {
         if (nEntyId == -1) {
-            bqx = pCol;
-            bqw = pMat;
-            bqz = pTex;
+            g_pEntityCol = pCol;
+            g_pEntityMat = pMat;
+            g_pEntityTex = pTex;
             return 0;
         }
-        return VenusViewer.VVL_Entity.SetColMatTex(nEntyId, bqx, bqw, bqz);
+        return VenusViewer.VVL_Entity.SetColMatTex(nEntyId, g_pEntityCol, g_pEntityMat, g_pEntityTex);
     }
     /// <summary>
     /// An id of -1 clears the pending pointers. Other ids apply whatever is currently stored.
@@ -681,12 +681,12 @@ internal partial class Module1 {
     internal unsafe static int ResetEntityColMatTex(int nEntyId) {
         int result;
         if (nEntyId == -1) {
-            bqx = null;
-            bqw = null;
-            bqz = null;
+            g_pEntityCol = null;
+            g_pEntityMat = null;
+            g_pEntityTex = null;
             result = 0;
         } else {
-            result = VenusViewer.VVL_Entity.SetColMatTex(nEntyId, bqx, bqw, bqz);
+            result = VenusViewer.VVL_Entity.SetColMatTex(nEntyId, g_pEntityCol, g_pEntityMat, g_pEntityTex);
         }
         return result;
     }
@@ -702,18 +702,18 @@ internal partial class Module1 {
     /// </summary>
     internal unsafe static int SetEntitySelect(int nEntyId, sbyte cSelect) {
         if (nEntyId == -1) {
-            bqv = cSelect;
+            g_cEntitySelect = cSelect;
             return 0;
         }
-        return VI_UpdDspLstFlag(nEntyId, bqv);
+        return VI_UpdDspLstFlag(nEntyId, g_cEntitySelect);
     }
     internal unsafe static int ResetEntitySelect(int nEntyId) {
         int result;
         if (nEntyId == -1) {
-            bqv = 0;
+            g_cEntitySelect = 0;
             result = 0;
         } else {
-            result = VI_UpdDspLstFlag(nEntyId, bqv);
+            result = VI_UpdDspLstFlag(nEntyId, g_cEntitySelect);
         }
         return result;
     }

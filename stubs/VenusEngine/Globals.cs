@@ -29,9 +29,9 @@ internal partial class Module1
     internal static int g_nPlanId;
     internal static int g_nPlanEditState;
     internal static int g_nReadDxfAxisXY;
-    internal static int ccc;
+    internal static int g_nPolygonCount;
     internal static int g_nReadDxfAxisZX;
-    internal static int ccg;
+    internal static int g_nDoubleArrayCount;
     internal static int g_nReadDxfAxisYZ;
     internal static int ccm;
     internal static int ccn;
@@ -114,19 +114,19 @@ internal partial class Module1
     internal static double g_dViewUnitAngle;
     internal static double g_dViewUnitAngleRate = 1;  // 視点操作の速さ：等倍
     internal static double g_dViewUnitRate = 1;
-    internal static uint bws;
+    internal static uint g_nOctreeLevel;
     internal static uint g_nPlanInfoSize;
-    internal static sbyte bqv;
-    internal static unsafe int* bqw;
-    internal static unsafe int* bqx;
-    internal static unsafe int* bqz;
+    internal static sbyte g_cEntitySelect;
+    internal static unsafe int* g_pEntityMat;
+    internal static unsafe int* g_pEntityCol;
+    internal static unsafe int* g_pEntityTex;
     internal static unsafe byte* g_pImageBuffer;
     internal static unsafe void* g_hMainWnd;
-    internal static unsafe void* ccu;
-    internal static unsafe void* cda;
+    internal static unsafe void* g_pDoubleArrayTable;
+    internal static unsafe void* g_pPolygonTable;
     internal static unsafe HWND__* g_hMessageBoxOwner;
     internal static unsafe HWND__* g_hViewWnd;
     internal static DBOX3 g_tModelBox;
-    /// <summary>The engine's pointer to the log callback thunk (dnl).</summary>
-    internal static unsafe delegate*<sbyte*, int*, int> g_pLogCallBack = &dnl;
+    /// <summary>The engine's pointer to the log callback thunk (LogCallBack).</summary>
+    internal static unsafe delegate*<sbyte*, int*, int> g_pLogCallBack = &LogCallBack;
 }

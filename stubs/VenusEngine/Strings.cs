@@ -515,7 +515,7 @@ internal partial class Module1
         AnsiString* tmp = (AnsiString*)malloc(64);
         StrInitEmpty(tmp, 1);
         SetAnsiText(tmp, text);
-        dmb((std.AnsiStringVector*)list, tmp);
+        StringVectorAdd((std.AnsiStringVector*)list, tmp);
         DestroyAnsiString(tmp);
         free(tmp);
     }

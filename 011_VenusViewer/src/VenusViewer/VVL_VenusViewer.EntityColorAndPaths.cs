@@ -20,7 +20,7 @@ namespace VenusViewer
     }
     partial class VVL_Entity
     {
-        public static unsafe int SetColMatTex(int nEntyId, int* bqx, int* bqw, int* bqz)
+        public static unsafe int SetColMatTex(int nEntyId, int* g_pEntityCol, int* g_pEntityMat, int* g_pEntityTex)
         {
             return 0;
         }
