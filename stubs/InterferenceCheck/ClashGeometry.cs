@@ -1,5 +1,5 @@
 // Stand-in for the geometry of the outside clash checkers InterferenceCheck.exe and MeshHit.exe
-// (run by 015 M3InterferenceControl / M3PcInterferenceControl). Own code: members become parts
+// (run by OBDENOR.MM3D.Control M3InterferenceControl / M3PcInterferenceControl). Own code: members become parts
 // (face polygons of meshes, or axis segments of pipes, bars and cables with their radius), and
 // every pair of parts is measured with segment-segment and segment-polygon distances.
 using System;
@@ -382,7 +382,7 @@ namespace InterferenceCheck
         }
     }
 
-    /// <summary>The result file: one line per pair, comma separated, Shift_JIS (code page 932), no header, as 015 reads it.</summary>
+    /// <summary>The result file: one line per pair, comma separated, Shift_JIS (code page 932), no header, as OBDENOR.MM3D.Control reads it.</summary>
     internal static class ResultFile
     {
         public const string ClashText = "衝突";

@@ -1,10 +1,10 @@
-// Stand-in for InterferenceCheck.exe, the outside clash checker that 015 M3InterferenceControl
+// Stand-in for InterferenceCheck.exe, the outside clash checker that OBDENOR.MM3D.Control M3InterferenceControl
 // (and M3VenusOutputControl) run as
 //     InterferenceCheck.exe "<work>\interference.xml" "<work>\interferenceResult.csv"
 // from beside the program, with the work folder as current directory. It reads the InModel that
-// 015 wrote (XmlSerializer, Shift_JIS), checks every pair of members of the kinds the input
+// OBDENOR.MM3D.Control wrote (XmlSerializer, Shift_JIS), checks every pair of members of the kinds the input
 // setting asks for, and writes one CSV row per clashing or near pair. Anything written to
-// standard error tells 015 that the check failed.
+// standard error tells OBDENOR.MM3D.Control that the check failed.
 using System;
 using System.Collections.Generic;
 using System.IO;

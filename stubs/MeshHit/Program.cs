@@ -1,11 +1,11 @@
-// Stand-in for MeshHit.exe, the outside clash checker that 015 M3PcInterferenceControl (and
+// Stand-in for MeshHit.exe, the outside clash checker that OBDENOR.MM3D.Control M3PcInterferenceControl (and
 // M3VenusOutputControl) run for PC bridges as
 //     MeshHit.exe "<work>\interference.xml" "<work>\interferenceResult.csv"
 // from beside the program, with the work folder as current directory. It reads the InPcModel
-// that 015 wrote (XmlSerializer, Shift_JIS), checks rebars against concrete faces (cover), PC
+// that OBDENOR.MM3D.Control wrote (XmlSerializer, Shift_JIS), checks rebars against concrete faces (cover), PC
 // cables, main and free members, and the bar/bar and cable/cable type pairs of the input
 // settings, and writes one CSV row per clashing or near pair. The geometry is shared with the
-// InterferenceCheck stand-in (ClashGeometry.cs). Anything written to standard error tells 015
+// InterferenceCheck stand-in (ClashGeometry.cs). Anything written to standard error tells OBDENOR.MM3D.Control
 // that the check failed.
 using System;
 using System.Collections.Generic;
@@ -45,7 +45,7 @@ namespace MeshHit
                 List<Shape> main = Shapes(model.MainMembers, null);
                 List<Shape> free = Shapes(model.FreeMembers, null);
 
-                // Rows name the self side first in the order 015 sorts them by: concrete, PC,
+                // Rows name the self side first in the order OBDENOR.MM3D.Control sorts them by: concrete, PC,
                 // main and free members before bars; PC before PC; bar before bar.
                 List<string> rows = new List<string>();
                 if ((types & InterferencePcCheckTypes.ConcAndBar) != 0) CheckPairs(rows, conc, bar, value.ConcBar);

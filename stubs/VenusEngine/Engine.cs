@@ -1,4 +1,4 @@
-// Stand-in for the rest of the native Venus engine that 011 calls: drawing, Direct3D, display
+// Stand-in for the rest of the native Venus engine that VenusViewer calls: drawing, Direct3D, display
 // lists, images, messages, search modes, maps and the geometry routines not done in VMath.cs.
 // The stand-in draws nothing: setters and drawing calls are accepted (0); queries it cannot answer
 // (it has no device, no image and no display lists) return the engine's error -1 and write nothing.

@@ -1,5 +1,5 @@
 // Stand-in for the native Venus engine's plan (document) beyond its data files and checked hits:
-// what 011 hands the engine for the plan (the main view's eye, the placed models, the copies and
+// what VenusViewer hands the engine for the plan (the main view's eye, the placed models, the copies and
 // the logs, i.e. bookmarks, as Bridge_Library keeps them in VenusStore) is written into the
 // stand-in's .pln, one tab-separated line each ("#view", "#model", "#copy", "#log"), and made again
 // when the plan is read. A plan or data file read anew starts without the last plan's placed
@@ -78,7 +78,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Makes again what the plan's lines keep (the data files already read): copies and logs as 011
+    /// Makes again what the plan's lines keep (the data files already read): copies and logs as VenusViewer
     /// makes them (a copy whose source member is not in the data is left out).
     /// </summary>
     internal static unsafe void ReadPlanLines(List<string> lines)

@@ -1,4 +1,4 @@
-// Stand-in for the native Venus engine's global variables that 011 reads and writes (engine
+// Stand-in for the native Venus engine's global variables that VenusViewer reads and writes (engine
 // settings, the current render area g_nCurRendAreaId, reader and writer parameters, the application globals
 // g_*). Plain static fields: what is written is what is read back. Ids that name no entity yet
 // start at -1, the engine's "none".

@@ -1,4 +1,4 @@
-// Stand-in for the native Venus engine's growable arrays (the list routines that 011's list
+// Stand-in for the native Venus engine's growable arrays (the list routines that VenusViewer's list
 // wrappers and ViVtx3/ViPolygon3 code call): {capacity@0, count@4, 32-bit data pointer@8},
 // elements stored back to back. Growth keeps the count; adding appends a copy and counts it.
 internal partial class Module1

@@ -1,6 +1,6 @@
 // Stand-in for the native Venus engine's C runtime heap (new, delete, malloc, free, the engine's
 // private memory VB_FreePrivMem) and memory routines (memmove, memchr).
-// 011 keeps native pointers in 32-bit integers, so every block handed out lies below 2 GiB: one
+// VenusViewer keeps native pointers in 32-bit integers, so every block handed out lies below 2 GiB: one
 // arena is reserved with mmap at a low fixed address, and blocks are carved from it in size
 // classes of powers of two (an 8-byte header before each block holds its class).
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the native Venus engine's list types: the growable arrays (VBsafeVC16<T> in the
-// engine's headers, named here as 011's code names them) with the 32-bit layout 011 reads:
+// engine's headers, named here as VenusViewer's code names them) with the 32-bit layout VenusViewer reads:
 // capacity (elements) at +0, count at +4, data pointer at +8, 12 bytes in all. The pointer is kept
 // in 32 bits; the engine stand-in's memory lies below 2 GiB (see Memory.cs).
 // The engine's typedef names of the same lists.

@@ -1,5 +1,5 @@
 // Stand-in for the native Venus engine's structures (the engine's C headers), with the members and
-// the 32-bit layouts that 011's code reads and writes. Pointer members are kept in 32 bits, as the
+// the 32-bit layouts that VenusViewer's code reads and writes. Pointer members are kept in 32 bits, as the
 // engine kept them; the memory the stand-in hands out lies below 2 GiB (see Memory.cs).
 using System.Runtime.InteropServices;
 
@@ -151,5 +151,5 @@ namespace std
     public struct _Nonscalar_ptr_iterator_tag { }
 }
 
-// Empty: 011's Bridge_Library files name it in a using directive.
+// Empty: VenusViewer's Bridge_Library files name it in a using directive.
 namespace Framework { }

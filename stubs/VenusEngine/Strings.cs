@@ -2,7 +2,7 @@
 // std::string (std.StdString), std::wstring (std.StdWideString), AnsiString (a std::string first, 64 bytes in all),
 // std::vector<AnsiString> (std.AnsiStringVector) and TStringList (a vector of AnsiString), in their 32-bit
 // layouts: text inline while the capacity at +20 is below the inline size (16 bytes), else a
-// 32-bit pointer at +0 to a heap buffer; length at +16. Names are those 011's code calls.
+// 32-bit pointer at +0 to a heap buffer; length at +16. Names are those VenusViewer's code calls.
 using System;
 using System.Text;
 
@@ -422,7 +422,7 @@ internal partial class Module1
         }
     }
 
-    // ---- conversions used by the stand-in to hand text to 011 and read text from it ----
+    // ---- conversions used by the stand-in to hand text to VenusViewer and read text from it ----
 
     private static Encoding ansiEncoding;
 

@@ -1,5 +1,5 @@
 // Stand-in for the native Venus engine's teardown routines: the destructors of its global objects
-// (registered at exit by 011's Module1) and of the vertex/polygon/parts structures. The stand-in's
+// (registered at exit by VenusViewer's Module1) and of the vertex/polygon/parts structures. The stand-in's
 // globals hold no native objects, so the global teardowns have nothing to do; the structure
 // teardowns free the lists the structures hold.
 internal partial class Module1

@@ -1,5 +1,5 @@
 // Stand-in for the native Venus engine's geometry library (VM_*): the plain functions whose meaning
-// is clear from their names and 011's callers (distance, dot and cross products, normalising,
+// is clear from their names and VenusViewer's callers (distance, dot and cross products, normalising,
 // angles, comparisons, rotations, line/plane intersections, UCS/WCS transforms) compute the real
 // result and return 0, or -1 for degenerate input. The remaining VM_* functions (loops,
 // triangulation, clipping ...) are in Engine.cs and return -1.

@@ -1,5 +1,5 @@
 // Stand-in for the native Venus engine's global state structures (namespace VenusV in the engine's
-// headers) that 011's Bridge_Library reads and writes. Plain static fields: what is written is
+// headers) that VenusViewer's Bridge_Library reads and writes. Plain static fields: what is written is
 // what is read back.
 namespace VenusV
 {

@@ -1,4 +1,4 @@
-// Stand-in for the Win32 API and C runtime functions that 011 and the native engine called
+// Stand-in for the Win32 API and C runtime functions that VenusViewer and the native engine called
 // (P/Invoke declarations and CRT imports in the original build), written over .NET: files and
 // folders, text conversion, time, process exit. Window messages go to no native window here.
 using System;

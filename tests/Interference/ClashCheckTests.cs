@@ -83,7 +83,7 @@ namespace Tests.Interference
             Assert.Equal("衝突,M4,1,PC鋼材,M2,1,D16,23.000,500.000,200.000,20.000", rows[1]);
         }
 
-        /// <summary>Writes the model as 015 does, runs the stand-in as 015 does and reads its rows (code page 932).</summary>
+        /// <summary>Writes the model as OBDENOR.MM3D.Control does, runs the stand-in as OBDENOR.MM3D.Control does and reads its rows (code page 932).</summary>
         private static string[] RunChecker(string exeName, string dataName, Type modelType)
         {
             string workDir = NewWorkDir();

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests.VenusViewer
 {
-    /// <summary>011's own code run through the engine stand-in.</summary>
+    /// <summary>VenusViewer's own code run through the engine stand-in.</summary>
     public unsafe class VenusViewerTests
     {
         private static void Insert(VVL_AnsiString s, uint offset, string text)

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.VenusViewer
 {
-    /// <summary>The 011 members the Viewer (006) calls, run through the engine stand-in.</summary>
+    /// <summary>The VenusViewer members the Viewer (BridgeViewer) calls, run through the engine stand-in.</summary>
     public unsafe class ViewerApiTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "vv-api-" + Guid.NewGuid().ToString("N"));

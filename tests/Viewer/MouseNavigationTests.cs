@@ -10,8 +10,8 @@ using Xunit;
 namespace Tests.Viewer
 {
     /// <summary>
-    /// The view turns, slides and zooms with the mouse (006 FormControl_MainView.MouseMove and MouseWheel
-    /// to 011 Apli_MainView.ModViewpoint_Mouse and ModViewpoint_MouseWheel), on Bridge.vns (Panels) from
+    /// The view turns, slides and zooms with the mouse (BridgeViewer FormControl_MainView.MouseMove and MouseWheel
+    /// to VenusViewer Apli_MainView.ModViewpoint_Mouse and ModViewpoint_MouseWheel), on Bridge.vns (Panels) from
     /// 初期視点.
     /// </summary>
     public class MouseNavigationTests : PanelTest
@@ -21,7 +21,7 @@ namespace Tests.Viewer
             return new Point(ViewerApp.MainView.ClientSize.Width / 2, ViewerApp.MainView.ClientSize.Height / 2);
         }
 
-        /// <summary>A drag from the view's middle in five moves (006 skips the first move after the press).</summary>
+        /// <summary>A drag from the view's middle in five moves (the Viewer skips the first move after the press).</summary>
         static void Drag(MouseButtons eButton, int iDx, int iDy)
         {
             Point c = Middle();
@@ -94,7 +94,7 @@ namespace Tests.Viewer
             User.Mouse("OnMouseWheel", MouseButtons.None, p.X, p.Y, 0, -120);
             Assert.Equal(Sub(new Eyes().Eye, clInit.Eye).Select(x => Math.Round(x, 9)), new double[3]);
 
-            // 平行投影のホイール（006 は前を WHEEL_B で渡す）も前で近づく
+            // 平行投影のホイール（ビューワは前を WHEEL_B で渡す）も前で近づく
             User.Click("Ribbon_View_Show_ViewMode_Para");
             User.Mouse("OnMouseWheel", MouseButtons.None, p.X, p.Y, 0, 120);
             User.Click("Ribbon_View_Show_ViewMode_Pers");

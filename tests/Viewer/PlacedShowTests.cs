@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Viewer
 {
-    /// <summary>Placed models and copies (011 Apli_Data.ShowControl2) shown and hidden with the members.</summary>
+    /// <summary>Placed models and copies (VenusViewer Apli_Data.ShowControl2) shown and hidden with the members.</summary>
     public class PlacedShowTests : PanelTest
     {
         private static unsafe int[] Shown(params int[] iEntyIds)

@@ -10,14 +10,14 @@ using Xunit;
 namespace Tests.Viewer
 {
     /// <summary>
-    /// What the Viewer keeps of the user from one start to the next (011 Apli_Reference_Env's user
+    /// What the Viewer keeps of the user from one start to the next (VenusViewer Apli_Reference_Env's user
     /// settings file, written at the end and read at the start) and what its start shows.
     /// </summary>
     public class UserSettingsTests : PanelTest
     {
         /// <summary>
         /// Ends the Viewer as Program.Main ends it (Term2 after the run) and runs the start steps again
-        /// on the same forms, as ViewerApp did (InitRun7 reads the reserved plan). In between, 011 is
+        /// on the same forms, as ViewerApp did (InitRun7 reads the reserved plan). In between, VenusViewer is
         /// set back to what a new process starts with: its user settings, and what the first 設定
         /// shows of the view's background (colour index) and of the selection (texture and colour flags).
         /// </summary>

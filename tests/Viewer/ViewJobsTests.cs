@@ -99,7 +99,7 @@ namespace Tests.Viewer
         }
     }
 
-    /// <summary>The main view's eye as the engine keeps it (011 Apli_MainView.GetViewpoint).</summary>
+    /// <summary>The main view's eye as the engine keeps it (VenusViewer Apli_MainView.GetViewpoint).</summary>
     internal sealed class Eyes
     {
         internal readonly VVL_DPOINT3 Eye = new VVL_DPOINT3(), Ref = new VVL_DPOINT3();

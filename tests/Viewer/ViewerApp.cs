@@ -8,7 +8,7 @@ using Viewer;
 namespace Tests.Viewer
 {
     /// <summary>
-    /// The Viewer as 006 Program.Main starts it, behind the engine's key check: InitRun1 hands the
+    /// The Viewer as BridgeViewer Program.Main starts it, behind the engine's key check: InitRun1 hands the
     /// engine its key, which the engine stand-in refuses, so this begins with what InitRun1 does
     /// after a passed check. The Viewer's control classes keep their forms in static fields, so one
     /// start serves every test of the process.

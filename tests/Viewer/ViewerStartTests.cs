@@ -5,7 +5,7 @@ using Xunit;
 namespace Tests.Viewer
 {
     /// <summary>
-    /// The Viewer's start-up (006 Program.Main) behind the engine's key check (see ViewerApp).
+    /// The Viewer's start-up (BridgeViewer Program.Main) behind the engine's key check (see ViewerApp).
     /// </summary>
     public class ViewerStartTests
     {

@@ -1,6 +1,6 @@
 // Stand-in for Infragistics.Win.UltraWinEditors (UltraComboEditor, UltraNumericEditor, UltraOptionSet,
 // UltraPictureBox, UltraTextEditor): the matching Windows Forms controls over value lists. Own code,
-// written from the Viewer's (006) calls.
+// written from the Viewer's (BridgeViewer) calls.
 using System;
 using System.ComponentModel;
 using System.Drawing;

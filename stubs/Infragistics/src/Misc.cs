@@ -1,5 +1,5 @@
 // Stand-in for Infragistics.Win.Misc (UltraButton, UltraGroupBox, UltraLabel, UltraPanel, UltraSplitter):
-// the matching Windows Forms controls. Own code, written from the Viewer's (006) calls.
+// the matching Windows Forms controls. Own code, written from the Viewer's (BridgeViewer) calls.
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -1,6 +1,6 @@
 // Stand-in for Infragistics.Win.Printing (UltraPrintDocument, UltraPrintPreviewDialog): the Windows Forms
 // PrintDocument and PrintPreviewDialog, whose print and page-setup buttons first ask the owner through the
-// Printing and PageSetupDialogDisplaying events. Own code, written from the Viewer's (006) calls.
+// Printing and PageSetupDialogDisplaying events. Own code, written from the Viewer's (BridgeViewer) calls.
 using System.ComponentModel;
 using System.Drawing.Printing;
 using System.Windows.Forms;

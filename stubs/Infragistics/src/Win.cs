@@ -1,5 +1,5 @@
 // Stand-in for Infragistics.Win (appearances, value lists and the shared enums of the Infragistics
-// Windows Forms controls). Own code, written from the Viewer's (006) calls: only the members it uses.
+// Windows Forms controls). Own code, written from the Viewer's (BridgeViewer) calls: only the members it uses.
 using System;
 using System.Collections;
 using System.Collections.Generic;

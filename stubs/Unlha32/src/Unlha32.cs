@@ -1,5 +1,5 @@
 // Stand-in for UNLHA32.DLL (a Windows-only native LHA archiver library): its one entry point, Unlha(hwnd,
-// command line, output, output size), in managed code, for the command lines the Viewer (006 Apli_Lzh)
+// command line, output, output size), in managed code, for the command lines the Viewer (BridgeViewer Apli_Lzh)
 // passes:
 //   a [switches] "archive" ["base folder\"] "file" ...   add files (replacing entries of the same name);
 //                                                         written with level-0 headers, stored (-lh0-)

@@ -1,5 +1,5 @@
 // Stand-in for the ribbon and toolbar model of Infragistics.Win.UltraWinToolbars (ribbon, application menu,
-// tabs, groups, toolbars and their collections). Own code, written from the Viewer's (006) calls. Changes
+// tabs, groups, toolbars and their collections). Own code, written from the Viewer's (BridgeViewer) calls. Changes
 // made after the manager has built its bars (a tab or group hidden, a tool removed) redraw them.
 using System;
 using System.Collections;

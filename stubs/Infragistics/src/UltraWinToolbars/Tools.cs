@@ -1,6 +1,6 @@
 // Stand-in for the tools of Infragistics.Win.UltraWinToolbars (buttons, state buttons, popup menus, text and
 // combo boxes, galleries, control containers, their shared and instance properties and the tool
-// collections). Own code, written from the Viewer's (006) calls. A tool placed on a ribbon group, menu or
+// collections). Own code, written from the Viewer's (BridgeViewer) calls. A tool placed on a ribbon group, menu or
 // toolbar is an instance of the root tool of the same key in the manager's Tools: the manager shows the
 // root's state and hands the root to the events.
 using System;

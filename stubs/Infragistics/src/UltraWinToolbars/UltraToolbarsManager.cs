@@ -1,7 +1,7 @@
 // Stand-in for Infragistics.Win.UltraWinToolbars.UltraToolbarsManager and its dock areas: the ribbon
 // (application menu, tabs, groups) and the toolbars are shown as Windows Forms menus and tool strips in the
 // top dock area of the form they are docked within, and the user's acts raise the manager's events. Own
-// code, written from the Viewer's (006) calls.
+// code, written from the Viewer's (BridgeViewer) calls.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
