@@ -77,6 +77,13 @@ namespace Tests.Viewer
             forms.Add(new Form_Debug());
             forms.Add(new Form_SecurityKey());
             forms.Add(new Form_OutputLightViewer());
+            // MM3D's tests end MM3D with Application.Exit, which in this process, shared by both
+            // programs, would close the Viewer's forms too; the Viewer in its own process never
+            // meets another program's exit, so the forms refuse it here.
+            foreach (Form form in forms)
+            {
+                form.FormClosing += (sender, e) => e.Cancel |= e.CloseReason == CloseReason.ApplicationExitCall;
+            }
 
             Apli_Manager.InitRun3(mainView.ClientSize.Width, mainView.ClientSize.Height, mainView.Handle);
             if (Apli_Manager.InitRun4() == VVL_RC.ERROR)
