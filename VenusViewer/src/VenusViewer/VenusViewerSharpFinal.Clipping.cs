@@ -68,7 +68,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int ModClipPolygonNote(int nEntyId, AnsiString* localPtr0, int* pOriginId, int* pParam1)
+        public static unsafe int ModClipPolygonNote(int nEntyId, AnsiString* pName, int* pOriginId, int* pParam1)
         {
             return 0;
         }

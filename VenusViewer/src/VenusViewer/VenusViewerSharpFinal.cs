@@ -26,30 +26,24 @@ namespace VenusViewer
         unsafe private void deletedA()
         {
             // 이 코드는 삭제하지 마십시오.
-            ViVtx3* localPtr0;
-            ViVtx3* localPtr1 = pVtx;
+            ViVtx3* pDelVtx = pVtx;
 
-            if (localPtr1 != null)
+            if (pDelVtx != null)
             {
-                localPtr0 = localPtr1;
-
-                Module1.DestroyViVtx3(localPtr0);
-                Module1.delete(localPtr0);
+                Module1.DestroyViVtx3(pDelVtx);
+                Module1.delete(pDelVtx);
                 pVtx = (ViVtx3*)0;
             }
         }
         unsafe private void deletedB()
         {
             // 이 코드는 삭제하지 마십시오.
-            ViVtx3* localPtr0;
-            ViVtx3* localPtr1 = pVtx;
+            ViVtx3* pDelVtx = pVtx;
 
-            if (localPtr1 != null)
+            if (pDelVtx != null)
             {
-                localPtr0 = localPtr1;
-
-                Module1.DestroyViVtx3(localPtr0);
-                Module1.delete(localPtr0);
+                Module1.DestroyViVtx3(pDelVtx);
+                Module1.delete(pDelVtx);
                 pVtx = (ViVtx3*)0;
             }
         }
@@ -60,13 +54,13 @@ namespace VenusViewer
         /// </summary>
         unsafe public int Add(VVL_DPOINT3 vPnt)
         {
-            ViVtx3* localPtr0 = pVtx;
+            ViVtx3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
                 // The array header at byte 168 holds a capacity int, a count int at +4 and a data
                 // pointer at +8. This is the layout that ClearVs and the count getters read.
-                Module1.Point3ArrayAdd((Point3Array*)(((uint)localPtr0)+168), vPnt.pPnt);
+                Module1.Point3ArrayAdd((Point3Array*)(((uint)pLocalVtx)+168), vPnt.pPnt);
             }
 
             return 0;
@@ -76,22 +70,22 @@ namespace VenusViewer
         /// </summary>
         unsafe public int Get(uint nIdx, VVL_DPOINT3 vOut)
         {
-            ViVtx3* localPtr0 = pVtx;
+            ViVtx3* pLocalVtx = pVtx;
 
-            if (localPtr0 == null || vOut == null || nIdx >= localPtr0->vs.nCount)
+            if (pLocalVtx == null || vOut == null || nIdx >= pLocalVtx->vs.nCount)
             {
                 return -1;
             }
-            *vOut.pPnt = localPtr0->vs.pData[nIdx];
+            *vOut.pPnt = pLocalVtx->vs.pData[nIdx];
             return 0;
         }
         unsafe public int DelVtx(uint nIdx)
         {
-            ViVtx3* localPtr0 = pVtx;
+            ViVtx3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                Module1.Point3ArrayRemoveAt((Point3Array*)(((uint)localPtr0)+168), nIdx);
+                Module1.Point3ArrayRemoveAt((Point3Array*)(((uint)pLocalVtx)+168), nIdx);
             }
 
             return 0;
@@ -102,43 +96,43 @@ namespace VenusViewer
         /// </summary>
         unsafe public int ClearVs()
         {
-            ViVtx3* localPtr0 = pVtx;
+            ViVtx3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                *(int*)(((uint)localPtr0)+168) = 0;
-                *(int*)(((uint)localPtr0)+168 + 4) = 0;
-                uint localVar0 = (uint)*(int*)(((uint)localPtr0)+168 + 8);
+                *(int*)(((uint)pLocalVtx)+168) = 0;
+                *(int*)(((uint)pLocalVtx)+168 + 4) = 0;
+                uint nVtxData = (uint)*(int*)(((uint)pLocalVtx)+168 + 8);
                 // Skip the free when no buffer was ever allocated.
-                if (localVar0 != 0 & localVar0 != 0)
+                if (nVtxData != 0 & nVtxData != 0)
                 {
-                    Module1.free(localVar0);
-                    *(int*)(((uint)localPtr0)+168 + 8) = 0;
+                    Module1.free(nVtxData);
+                    *(int*)(((uint)pLocalVtx)+168 + 8) = 0;
                 }
-                *(int*)(((uint)localPtr0)+168 + 0) = 0;
-                *(int*)(((uint)localPtr0)+168 + 4) = 0;
-                *(int*)(((uint)localPtr0)+168 + 8) = 0;
+                *(int*)(((uint)pLocalVtx)+168 + 0) = 0;
+                *(int*)(((uint)pLocalVtx)+168 + 4) = 0;
+                *(int*)(((uint)pLocalVtx)+168 + 8) = 0;
             }
 
             return 0;
         }
         unsafe public int ClearPlgVs()
         {
-            ViVtx3* localPtr0 = pVtx;
+            ViVtx3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                *(int*)(((uint)localPtr0)+204) = 0;
-                *(int*)(((uint)localPtr0)+204 + 4) = 0;
-                uint localVar0 = (uint)*(int*)(((uint)localPtr0)+204 + 8);
-                if (localVar0 != 0 & localVar0 != 0)
+                *(int*)(((uint)pLocalVtx)+204) = 0;
+                *(int*)(((uint)pLocalVtx)+204 + 4) = 0;
+                uint nVtxIdxData = (uint)*(int*)(((uint)pLocalVtx)+204 + 8);
+                if (nVtxIdxData != 0 & nVtxIdxData != 0)
                 {
-                    Module1.free(localVar0);
-                    *(int*)(((uint)localPtr0)+204 + 8) = 0;
+                    Module1.free(nVtxIdxData);
+                    *(int*)(((uint)pLocalVtx)+204 + 8) = 0;
                 }
-                *(int*)(((uint)localPtr0)+204 + 0) = 0;
-                *(int*)(((uint)localPtr0)+204 + 4) = 0;
-                *(int*)(((uint)localPtr0)+204 + 8) = 0;
+                *(int*)(((uint)pLocalVtx)+204 + 0) = 0;
+                *(int*)(((uint)pLocalVtx)+204 + 4) = 0;
+                *(int*)(((uint)pLocalVtx)+204 + 8) = 0;
             }
 
             return 0;
@@ -149,11 +143,11 @@ namespace VenusViewer
         /// </summary>
         unsafe public int GetBox(VVL_DBOX3 vBox)
         {
-            ViVtx3* localPtr0 = pVtx;
+            ViVtx3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                VVL_GeometryData.GetBoundingBox(*(int*)(((uint)localPtr0)+172), (DPOINT3*)*(uint*)(((uint)localPtr0)+176), vBox.pBox);
+                VVL_GeometryData.GetBoundingBox(*(int*)(((uint)pLocalVtx)+172), (DPOINT3*)*(uint*)(((uint)pLocalVtx)+176), vBox.pBox);
             }
 
             return 0;
@@ -166,11 +160,11 @@ namespace VenusViewer
         {
             get
             {
-                ViVtx3* localPtr0 = pVtx;
+                ViVtx3* pLocalVtx = pVtx;
 
-                if (localPtr0 != (ViVtx3*)0)
+                if (pLocalVtx != (ViVtx3*)0)
                 {
-                    return (uint)*(int*)(((uint)localPtr0)+172);
+                    return (uint)*(int*)(((uint)pLocalVtx)+172);
                 }
 
                 return 0;
@@ -183,11 +177,11 @@ namespace VenusViewer
         {
             get
             {
-                ViVtx3* localPtr0 = pVtx;
+                ViVtx3* pLocalVtx = pVtx;
 
-                if (localPtr0 != (ViVtx3*)0)
+                if (pLocalVtx != (ViVtx3*)0)
                 {
-                    return (uint)*(int*)(((uint)localPtr0)+208);
+                    return (uint)*(int*)(((uint)pLocalVtx)+208);
                 }
 
                 return 0;
@@ -200,11 +194,11 @@ namespace VenusViewer
         {
             get
             {
-                ViVtx3* localPtr0 = pVtx;
+                ViVtx3* pLocalVtx = pVtx;
 
-                if (localPtr0 != (ViVtx3*)0)
+                if (pLocalVtx != (ViVtx3*)0)
                 {
-                    return (uint)*(int*)(((uint)localPtr0)+196);
+                    return (uint)*(int*)(((uint)pLocalVtx)+196);
                 }
 
                 return 0;
@@ -251,30 +245,24 @@ namespace VenusViewer
         unsafe private void deletedA()
         {
             // 이 코드는 삭제하지 마십시오.
-            ViPolygon3* localPtr0;
-            ViPolygon3* localPtr1 = pVtx;
+            ViPolygon3* pDelVtx = pVtx;
 
-            if (localPtr1 != null)
+            if (pDelVtx != null)
             {
-                localPtr0 = localPtr1;
-
-                Module1.DestroyViPolygon3(localPtr0);
-                Module1.delete(localPtr0);
+                Module1.DestroyViPolygon3(pDelVtx);
+                Module1.delete(pDelVtx);
                 pVtx = (ViPolygon3*)0;
             }
         }
         unsafe private void deletedB()
         {
             // 이 코드는 삭제하지 마십시오.
-            ViPolygon3* localPtr0;
-            ViPolygon3* localPtr1 = pVtx;
+            ViPolygon3* pDelVtx = pVtx;
 
-            if (localPtr1 != null)
+            if (pDelVtx != null)
             {
-                localPtr0 = localPtr1;
-
-                Module1.DestroyViPolygon3(localPtr0);
-                Module1.delete(localPtr0);
+                Module1.DestroyViPolygon3(pDelVtx);
+                Module1.delete(pDelVtx);
                 pVtx = (ViPolygon3*)0;
             }
         }
@@ -380,22 +368,22 @@ namespace VenusViewer
         }
         unsafe public int Add(VVL_DPOINT3 vPnt)
         {
-            ViPolygon3* localPtr0 = pVtx;
+            ViPolygon3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                Module1.Point3ArrayAdd((Point3Array*)(((uint)localPtr0) + 168), vPnt.pPnt);
+                Module1.Point3ArrayAdd((Point3Array*)(((uint)pLocalVtx) + 168), vPnt.pPnt);
             }
 
             return 0;
         }
         unsafe public int AddTex(VVL_DVECT2 vPnt)
         {
-            ViPolygon3* localPtr0 = pVtx;
+            ViPolygon3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                Module1.Vect2ArrayAdd((Vect2Array*)(((uint)localPtr0) + 192), vPnt.pDir);
+                Module1.Vect2ArrayAdd((Vect2Array*)(((uint)pLocalVtx) + 192), vPnt.pDir);
             }
 
             return 0;
@@ -404,35 +392,35 @@ namespace VenusViewer
         /* 설정된 색상 값을 알려줍니다. */
         unsafe public int GetColor()
         {
-            ViPolygon3* localPtr0 = pVtx;
+            ViPolygon3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                return *(short*)(((uint)localPtr0) + 272);
+                return *(short*)(((uint)pLocalVtx) + 272);
             }
 
             return 0;
         }
         unsafe public int GetMaterial()
         {
-            ViPolygon3* localPtr0 = pVtx;
+            ViPolygon3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                return *(short*)(((uint)localPtr0) + 274);
+                return *(short*)(((uint)pLocalVtx) + 274);
             }
 
             return 0;
         }
         unsafe public int GetTexture()
         {
-            ViPolygon3* localPtr0 = pVtx;
+            ViPolygon3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
                 // A texture of -1 means none. That is also what a freed object reports, unlike
                 // color and material, which report 0.
-                return *(short*)(((uint)localPtr0) + 276);
+                return *(short*)(((uint)pLocalVtx) + 276);
             }
 
             return -1;
@@ -440,11 +428,11 @@ namespace VenusViewer
 
         unsafe public int DelVtx(uint nIdx)
         {
-            ViPolygon3* localPtr0 = pVtx;
+            ViPolygon3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                Module1.Point3ArrayRemoveAt((Point3Array*)(((uint)localPtr0) + 168), nIdx);
+                Module1.Point3ArrayRemoveAt((Point3Array*)(((uint)pLocalVtx) + 168), nIdx);
             }
 
             return 0;
@@ -456,28 +444,28 @@ namespace VenusViewer
         /// </summary>
         unsafe public int Clear()
         {
-            ViPolygon3* localPtr0 = pVtx;
+            ViPolygon3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                *(int*)(((uint)localPtr0) + 168) = 0;
-                *(int*)(((uint)localPtr0) + 168 + 4) = 0;
-                uint localVar0 = (uint)*(int*)(((uint)localPtr0) + 168 + 8);
-                if (localVar0 != 0 && localVar0 != 0)
+                *(int*)(((uint)pLocalVtx) + 168) = 0;
+                *(int*)(((uint)pLocalVtx) + 168 + 4) = 0;
+                uint nVtxData = (uint)*(int*)(((uint)pLocalVtx) + 168 + 8);
+                if (nVtxData != 0 && nVtxData != 0)
                 {
-                    Module1.free(localVar0);
-                    *(int*)(((uint)localPtr0) + 168 + 8) = 0;
+                    Module1.free(nVtxData);
+                    *(int*)(((uint)pLocalVtx) + 168 + 8) = 0;
                 }
-                *(int*)(((uint)localPtr0) + 168) = 0;
-                *(int*)(((uint)localPtr0) + 168 + 4) = 0;
-                *(int*)(((uint)localPtr0) + 168 + 8) = 0;
+                *(int*)(((uint)pLocalVtx) + 168) = 0;
+                *(int*)(((uint)pLocalVtx) + 168 + 4) = 0;
+                *(int*)(((uint)pLocalVtx) + 168 + 8) = 0;
 
                 *(int*)(((uint)pVtx) + 192) = 0;
                 *(int*)(((uint)pVtx) + 192 + 4) = 0;
-                uint localVar1 = (uint)*(int*)(((uint)pVtx) + 192 + 8);
-                if (localVar1 != 0 && localVar1 != 0)
+                uint nTexcoordData = (uint)*(int*)(((uint)pVtx) + 192 + 8);
+                if (nTexcoordData != 0 && nTexcoordData != 0)
                 {
-                    Module1.free(localVar1);
+                    Module1.free(nTexcoordData);
                     *(int*)(((uint)pVtx) + 192 + 8) = 0;
                 }
                 *(int*)(((uint)pVtx) + 192) = 0;
@@ -486,10 +474,10 @@ namespace VenusViewer
 
                 *(int*)(((uint)pVtx) + 204) = 0;
                 *(int*)(((uint)pVtx) + 204 + 4) = 0;
-                uint localVar2 = (uint)*(int*)(((uint)pVtx) + 204 + 8);
-                if (localVar2 != 0 && localVar2 != 0)
+                uint nVtxIdxData = (uint)*(int*)(((uint)pVtx) + 204 + 8);
+                if (nVtxIdxData != 0 && nVtxIdxData != 0)
                 {
-                    Module1.free(localVar2);
+                    Module1.free(nVtxIdxData);
                     *(int*)(((uint)pVtx) + 204 + 8) = 0;
                 }
                 *(int*)(((uint)pVtx) + 204) = 0;
@@ -498,10 +486,10 @@ namespace VenusViewer
 
                 *(int*)(((uint)pVtx) + 228) = 0;
                 *(int*)(((uint)pVtx) + 228 + 4) = 0;
-                uint localVar3 = (uint)*(int*)(((uint)pVtx) + 228 + 8);
-                if (localVar3 != 0 && localVar3 != 0)
+                uint nTexcoordIdxData = (uint)*(int*)(((uint)pVtx) + 228 + 8);
+                if (nTexcoordIdxData != 0 && nTexcoordIdxData != 0)
                 {
-                    Module1.free(localVar3);
+                    Module1.free(nTexcoordIdxData);
                     *(int*)(((uint)pVtx) + 228 + 8) = 0;
                 }
                 *(int*)(((uint)pVtx) + 228) = 0;
@@ -515,32 +503,32 @@ namespace VenusViewer
         /// </summary>
         unsafe public int ClearVs()
         {
-            ViPolygon3* localPtr0 = pVtx;
+            ViPolygon3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                *(int*)(((uint)localPtr0) + 168) = 0;
-                *(int*)(((uint)localPtr0) + 168 + 4) = 0;
-                uint localVar0 = (uint)*(int*)(((uint)localPtr0) + 168 + 8);
-                if (localVar0 != 0 && localVar0 != 0)
+                *(int*)(((uint)pLocalVtx) + 168) = 0;
+                *(int*)(((uint)pLocalVtx) + 168 + 4) = 0;
+                uint nVtxData = (uint)*(int*)(((uint)pLocalVtx) + 168 + 8);
+                if (nVtxData != 0 && nVtxData != 0)
                 {
-                    Module1.free(localVar0);
-                    *(int*)(((uint)localPtr0) + 168 + 8) = 0;
+                    Module1.free(nVtxData);
+                    *(int*)(((uint)pLocalVtx) + 168 + 8) = 0;
                 }
-                *(int*)(((uint)localPtr0) + 168) = 0;
-                *(int*)(((uint)localPtr0) + 168 + 4) = 0;
-                *(int*)(((uint)localPtr0) + 168 + 8) = 0;
+                *(int*)(((uint)pLocalVtx) + 168) = 0;
+                *(int*)(((uint)pLocalVtx) + 168 + 4) = 0;
+                *(int*)(((uint)pLocalVtx) + 168 + 8) = 0;
             }
 
             return 0;
         }
         unsafe public int GetBox(VVL_DBOX3 vBox)
         {
-            ViPolygon3* localPtr0 = pVtx;
+            ViPolygon3* pLocalVtx = pVtx;
 
-            if (localPtr0 != null)
+            if (pLocalVtx != null)
             {
-                VVL_GeometryData.GetBoundingBox(*(int*)(((uint)localPtr0) + 172), (DPOINT3*)*(uint*)(((uint)localPtr0) + 176), vBox.pBox);
+                VVL_GeometryData.GetBoundingBox(*(int*)(((uint)pLocalVtx) + 172), (DPOINT3*)*(uint*)(((uint)pLocalVtx) + 176), vBox.pBox);
             }
 
             return 0;
@@ -549,11 +537,11 @@ namespace VenusViewer
         {
             get
             {
-                ViPolygon3* localPtr0 = pVtx;
+                ViPolygon3* pLocalVtx = pVtx;
 
-                if (localPtr0 != (ViPolygon3*)0)
+                if (pLocalVtx != (ViPolygon3*)0)
                 {
-                    return (uint)*(int*)(((uint)localPtr0) + 172);
+                    return (uint)*(int*)(((uint)pLocalVtx) + 172);
                 }
 
                 return 0;
@@ -563,11 +551,11 @@ namespace VenusViewer
         {
             get
             {
-                ViPolygon3* localPtr0 = pVtx;
+                ViPolygon3* pLocalVtx = pVtx;
 
-                if (localPtr0 != (ViPolygon3*)0)
+                if (pLocalVtx != (ViPolygon3*)0)
                 {
-                    return (uint)*(int*)(((uint)localPtr0) + 208);
+                    return (uint)*(int*)(((uint)pLocalVtx) + 208);
                 }
 
                 return 0;
@@ -577,11 +565,11 @@ namespace VenusViewer
         {
             get
             {
-                ViPolygon3* localPtr0 = pVtx;
+                ViPolygon3* pLocalVtx = pVtx;
 
-                if (localPtr0 != (ViPolygon3*)0)
+                if (pLocalVtx != (ViPolygon3*)0)
                 {
-                    return (uint)*(int*)(((uint)localPtr0) + 196);
+                    return (uint)*(int*)(((uint)pLocalVtx) + 196);
                 }
 
                 return 0;
@@ -628,28 +616,22 @@ namespace VenusViewer
         unsafe private void deletedA()
         {
             // 이 코드는 삭제하지 마십시오.
-            ViPartsMdl* localPtr0;
-            ViPartsMdl* localPtr1 = pPartsMdl;
-            if (localPtr1 != null)
+            ViPartsMdl* pDelPartsMdl = pPartsMdl;
+            if (pDelPartsMdl != null)
             {
-                localPtr0 = localPtr1;
-
-                Module1.DestroyViPartsMdl(localPtr0);
-                Module1.delete(localPtr0);
+                Module1.DestroyViPartsMdl(pDelPartsMdl);
+                Module1.delete(pDelPartsMdl);
                 pPartsMdl = (ViPartsMdl*)0;
             }
         }
         unsafe private void deletedB()
         {
             // 이 코드는 삭제하지 마십시오.
-            ViPartsMdl* localPtr0;
-            ViPartsMdl* localPtr1 = pPartsMdl;
-            if (localPtr1 != null)
+            ViPartsMdl* pDelPartsMdl = pPartsMdl;
+            if (pDelPartsMdl != null)
             {
-                localPtr0 = localPtr1;
-
-                Module1.DestroyViPartsMdl(localPtr0);
-                Module1.delete(localPtr0);
+                Module1.DestroyViPartsMdl(pDelPartsMdl);
+                Module1.delete(pDelPartsMdl);
                 pPartsMdl = (ViPartsMdl*)0;
             }
         }
@@ -1109,32 +1091,32 @@ namespace VenusViewer
         unsafe private void deletedA()
         {
             // 이 코드는 삭제하지 마십시오.
-            byte* localPtr0 = pInfo;
+            byte* pDelInfo = pInfo;
             
-            if (localPtr0 != null)
+            if (pDelInfo != null)
             {
-                Module1.VB_FreePrivMem(localPtr0);
+                Module1.VB_FreePrivMem(pDelInfo);
                 pInfo = (byte*)0;
             }
         }
         unsafe private void deletedB()
         {
             // 이 코드는 삭제하지 마십시오.
-            byte* localPtr0 = pInfo;
+            byte* pDelInfo = pInfo;
             
-            if (localPtr0 != null)
+            if (pDelInfo != null)
             {
-                Module1.VB_FreePrivMem(localPtr0);
+                Module1.VB_FreePrivMem(pDelInfo);
                 pInfo = (byte*)0;
             }
         }
         unsafe public int Term()
         {
-            byte* localPtr0 = pInfo;
+            byte* pDelInfo = pInfo;
 
-            if (localPtr0 != null)
+            if (pDelInfo != null)
             {
-                Module1.VB_FreePrivMem(localPtr0);
+                Module1.VB_FreePrivMem(pDelInfo);
                 pInfo = (byte*)0;
             }
 
@@ -1412,14 +1394,14 @@ namespace VenusViewer
         }
         unsafe public static int ModClipPolygonNote(int nEntyId, VVL_AnsiString vName, int* pOriginId, int* pParam1)
         {
-            AnsiString* localPtr0 = null;
+            AnsiString* pName = null;
             // A null vName is passed on as a null native string rather than being rejected.
             if (vName != null)
             {
-                localPtr0 = vName.pString;
+                pName = vName.pString;
             }
 
-            return ModClipPolygonNote(nEntyId, localPtr0, pOriginId, pParam1);
+            return ModClipPolygonNote(nEntyId, pName, pOriginId, pParam1);
         }
 
         // 다음 코드는 C++/CLI 코드를 사용하자마자 Visual Studio에 의해 생기는 코드입니다.
