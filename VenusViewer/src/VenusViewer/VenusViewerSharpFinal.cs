@@ -945,7 +945,7 @@ namespace VenusViewer
         /// </summary>
         public static int CallBack()
         {
-            if ((VenusViewer.VVL_Delegate_CallBack_Basic)vCallBack != (VenusViewer.VVL_Delegate_CallBack_Basic)null)
+            if (vCallBack != null)
             {
                 vCallBack();
             }
@@ -997,7 +997,7 @@ namespace VenusViewer
         /// </summary>
         unsafe public static int CallBack(sbyte* pLog, int* pVal)
         {
-            if ((VenusViewer.VVL_Delegate_CallBack_Log)vCallBack != (VenusViewer.VVL_Delegate_CallBack_Log)null)
+            if (vCallBack != null)
             {
                 vCallBack(pLog, pVal);
             }
@@ -1049,7 +1049,7 @@ namespace VenusViewer
         /// </summary>
         public static int CallBack(int nIndex, int nCnt)
         {
-            if ((VenusViewer.VVL_Delegate_CallBack_Movie)vCallBack != (VenusViewer.VVL_Delegate_CallBack_Movie)null)
+            if (vCallBack != null)
             {
                 vCallBack(nIndex, nCnt);
             }
