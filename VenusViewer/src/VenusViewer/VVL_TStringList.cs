@@ -24,33 +24,27 @@ namespace VenusViewer
         unsafe private void deletedA()
         {
             // 이 코드는 삭제하지 마십시오.
-            TStringList* localPtr0;
-            TStringList* localPtr1 = pStringList;
+            TStringList* pDelList = pStringList;
 
-            if (localPtr1 != null)
+            if (pDelList != null)
             {
-                localPtr0 = localPtr1;
-
                 // Module1.DestroyStringList runs on the list before Module1.delete releases its memory. Keep
                 // that order.
-                Module1.DestroyStringList(localPtr0);
+                Module1.DestroyStringList(pDelList);
 
-                Module1.delete(localPtr0);
+                Module1.delete(pDelList);
                 pStringList = (TStringList*)0;
             }
         }
         unsafe private void deletedB()
         {
-            TStringList* localPtr0;
-            TStringList* localPtr1 = pStringList;
+            TStringList* pDelList = pStringList;
 
-            if (localPtr1 != null)
+            if (pDelList != null)
             {
-                localPtr0 = localPtr1;
+                Module1.DestroyStringList(pDelList);
 
-                Module1.DestroyStringList(localPtr0);
-
-                Module1.delete(localPtr0);
+                Module1.delete(pDelList);
                 pStringList = (TStringList*)0;
             }
         }
@@ -60,11 +54,11 @@ namespace VenusViewer
         /// </summary>
         unsafe public int Sort()
         {
-            TStringList* localPtr0 = pStringList;
+            TStringList* pLocalList = pStringList;
             
-            if (localPtr0 != null)
+            if (pLocalList != null)
             {
-                Module1.StringListSort(localPtr0);
+                Module1.StringListSort(pLocalList);
             }
 
             return 0;
@@ -75,11 +69,11 @@ namespace VenusViewer
         /// </summary>
         unsafe public int Move(int nFrom, int nTo)
         {
-            TStringList* localPtr0 = pStringList;
+            TStringList* pLocalList = pStringList;
 
-            if (localPtr0 != null)
+            if (pLocalList != null)
             {
-                Module1.StringListMove(localPtr0, nFrom, nTo);
+                Module1.StringListMove(pLocalList, nFrom, nTo);
             }
 
             return 0;
@@ -137,9 +131,9 @@ namespace VenusViewer
         // 즉 Dispose() 오버라이드 기능을 각 클래스가 가지도록 하기 위해 기본적으로
         // 생성하는 코드입니다.
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 deletedA();
             }
