@@ -27,20 +27,17 @@ namespace VenusViewer
         unsafe private void deletedA()
         {
             // 이 코드는 삭제하지 마십시오.
-            AnsiString* localPtr0;
             // Read the field once so that the null test and the release both act on the same
             // pointer.
-            AnsiString* localPtr1 = pString;
+            AnsiString* pDelString = pString;
 
-            if (localPtr1 != null)
+            if (pDelString != null)
             {
-                localPtr0 = localPtr1;
-
                 // Module1.DestroyAnsiString runs before Module1.delete. The object has to be torn down while its
                 // memory is still valid.
-                Module1.DestroyAnsiString(localPtr0);
+                Module1.DestroyAnsiString(pDelString);
 
-                Module1.delete(localPtr0);
+                Module1.delete(pDelString);
                 // Setting the field to null stops later calls from freeing the same block twice.
                 pString = (AnsiString*)0;
             }
@@ -48,16 +45,13 @@ namespace VenusViewer
 
         unsafe private void deletedB()
         {
-            AnsiString* localPtr0;
-            AnsiString* localPtr1 = pString;
+            AnsiString* pDelString = pString;
 
-            if (localPtr1 != null)
+            if (pDelString != null)
             {
-                localPtr0 = localPtr1;
+                Module1.DestroyAnsiString(pDelString);
 
-                Module1.DestroyAnsiString(localPtr0);
-
-                Module1.delete(localPtr0);
+                Module1.delete(pDelString);
                 pString = (AnsiString*)0;
             }
         }
@@ -69,33 +63,33 @@ namespace VenusViewer
         {
             get
             {
-                sbyte* localPtr0;
-                AnsiString* localPtr1 = pString;
+                sbyte* pText;
+                AnsiString* pLocalString = pString;
                 // When the int at byte 20 is 16 or more, the text is on the heap and the first
                 // field holds a pointer to it. Below 16 the characters sit inline at the start of
                 // the object. For example, 15 means inline and 16 means heap.
-                if ((uint)*(int*) ((void*)((int)localPtr1 + 20)) >= (uint)(16))
+                if ((uint)*(int*) ((void*)((int)pLocalString + 20)) >= (uint)(16))
                 {
-                    localPtr0 = (sbyte*)(*(int*) localPtr1);
+                    pText = (sbyte*)(*(int*) pLocalString);
                 }
                 else
                 {
-                    localPtr0 = (sbyte*)localPtr1;
+                    pText = (sbyte*)pLocalString;
                 }
 
-                sbyte* localPtr2 = localPtr0;
+                sbyte* pEnd = pText;
                 // An empty string returns 0 here, since the end pointer equals the start.
-                if (*localPtr0 != '\0')
+                if (*pText != '\0')
                 {
                     do
                     {
-                        localPtr2 = localPtr2 + 1;
+                        pEnd = pEnd + 1;
                     }
-                    while (*localPtr2 != '\0');
-                    return (uint)(int)localPtr2 - (uint)(int)localPtr0;
+                    while (*pEnd != '\0');
+                    return (uint)(int)pEnd - (uint)(int)pText;
                 }
 
-                return (uint)(int)localPtr2 - (uint)(int)localPtr0;
+                return (uint)(int)pEnd - (uint)(int)pText;
             }
         }
 
@@ -123,11 +117,11 @@ namespace VenusViewer
         // 즉 Dispose() 오버라이드 기능을 각 클래스가 가지도록 하기 위해 기본적으로
         // 생성하는 코드입니다.
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both branches release the same way, so a finalizer path and an explicit Dispose free
             // the native string identically.
-            if (A_0)
+            if (disposing)
             {
                 deletedA();
             }
