@@ -197,13 +197,13 @@ namespace VenusViewer
                 DPOINT3* pPnt;
                 pPnt = vIn.pPnt;
                 if (pPnt != null)
-                    pPnt->x = (pBox->dMaxX + pBox->dMinX) * (double)0.5;
+                    pPnt->x = (pBox->dMaxX + pBox->dMinX) * 0.5;
                 pPnt = vIn.pPnt;
                 if (pPnt != null)
-                    pPnt->y = (pBox->dMaxY + pBox->dMinY) * (double)0.5;
+                    pPnt->y = (pBox->dMaxY + pBox->dMinY) * 0.5;
                 pPnt = vIn.pPnt;
                 if (pPnt != null)
-                    pPnt->z = (pBox->dMaxZ + pBox->dMinZ) * (double)0.5;
+                    pPnt->z = (pBox->dMaxZ + pBox->dMinZ) * 0.5;
             }
         }
         // DPOINT3が範囲内か判定
@@ -395,7 +395,7 @@ namespace VenusViewer
 
             if (pLayer != null)
             {
-                *((SByte*)pLayer + ((Int32)(nCateg))) = (SByte)nEntry;
+                *((SByte*)pLayer + nCateg) = (SByte)nEntry;
             }
             // Always returns 0.
             return 0;
@@ -523,7 +523,7 @@ namespace VenusViewer
         {
             if (pAttr != null)
             {
-                *(int*)pAttr = (vSave == VVL_IS._TRUE) ? (int)1 : (int)0;        // 永続化
+                *(int*)pAttr = (vSave == VVL_IS._TRUE) ? 1 : 0;        // 永続化
                 *((SByte*)pAttr + 4) = (SByte)nR;    // 赤
                 *((SByte*)pAttr + 5) = (SByte)nG;    // 緑
                 *((SByte*)pAttr + 6) = (SByte)nB;    // 青
@@ -536,9 +536,9 @@ namespace VenusViewer
         {
             if (pAttr != null)
             {
-                *(UInt32*)pR = *((Byte*)pAttr + 4);
-                *(UInt32*)pG = *((Byte*)pAttr + 5);
-                *(UInt32*)pB = *((Byte*)pAttr + 6);
+                *pR = *((Byte*)pAttr + 4);
+                *pG = *((Byte*)pAttr + 5);
+                *pB = *((Byte*)pAttr + 6);
             }
             return 0;
         }
@@ -548,7 +548,7 @@ namespace VenusViewer
         {
             if (pAttr != null)
             {
-                *(UInt32*)pA = (UInt32)(*((Single*)pAttr + 16) * (Double)255.0);
+                *pA = (UInt32)(*((Single*)pAttr + 16) * 255.0);
             }
             return 0;
         }
@@ -559,7 +559,7 @@ namespace VenusViewer
         {
             if (pAttr != null)
             {
-                *(int*)pAttr = (vSave == VVL_IS._TRUE) ? (int)1 : (int)0;        // 永続化
+                *(int*)pAttr = (vSave == VVL_IS._TRUE) ? 1 : 0;        // 永続化
                 // Each channel is reduced to its low byte and scaled to 0..1, for example 128
                 // gives about 0.502. The same RGB triple fills four consecutive float triples at
                 // bytes 12, 24, 36 and 48, which SetMatAmb, SetMatDif, SetMatSpe and SetMatEmi set
