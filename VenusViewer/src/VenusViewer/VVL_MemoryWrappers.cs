@@ -684,33 +684,33 @@ namespace VenusViewer
 
 
         /// <summary>
-        /// Copies from vDst into this wrapper, despite the parameter name: the flag, the colour
-        /// bytes 4..6 and the floats at bytes 12..67. Bytes 7..11 are not copied. vDst must hold
+        /// Copies from vSrc into this wrapper: the flag, the colour
+        /// bytes 4..6 and the floats at bytes 12..67. Bytes 7..11 are not copied. vSrc must hold
         /// allocated memory.
         /// </summary>
-        public unsafe int CopyFrom(VVL_VI_DIRECT_ATTR vDst)
+        public unsafe int CopyFrom(VVL_VI_DIRECT_ATTR vSrc)
         {
             if (pAttr != null)
             { 
-                *((Int32*)pAttr) = *((Int32*)vDst.pAttr);
-                *((Byte*)pAttr + 4) = *((Byte*)vDst.pAttr + 4);
-                *((Byte*)pAttr + 5) = *((Byte*)vDst.pAttr + 5);
-                *((Byte*)pAttr + 6) = *((Byte*)vDst.pAttr + 6);
-                VI_DIRECT_ATTR* pSrv = vDst.pAttr;
-                *(Single*)((Byte*)pAttr + 12) = *(Single*)((Byte*)pSrv + 12);
-                *(Single*)((Byte*)pAttr + 16) = *(Single*)((Byte*)pSrv + 16);
-                *(Single*)((Byte*)pAttr + 20) = *(Single*)((Byte*)pSrv + 20);
-                *(Single*)((Byte*)pAttr + 24) = *(Single*)((Byte*)pSrv + 24);
-                *(Single*)((Byte*)pAttr + 28) = *(Single*)((Byte*)pSrv + 28);
-                *(Single*)((Byte*)pAttr + 32) = *(Single*)((Byte*)pSrv + 32);
-                *(Single*)((Byte*)pAttr + 36) = *(Single*)((Byte*)pSrv + 36);
-                *(Single*)((Byte*)pAttr + 40) = *(Single*)((Byte*)pSrv + 40);
-                *(Single*)((Byte*)pAttr + 44) = *(Single*)((Byte*)pSrv + 44);
-                *(Single*)((Byte*)pAttr + 48) = *(Single*)((Byte*)pSrv + 48);
-                *(Single*)((Byte*)pAttr + 52) = *(Single*)((Byte*)pSrv + 52);
-                *(Single*)((Byte*)pAttr + 56) = *(Single*)((Byte*)pSrv + 56);
-                *(Single*)((Byte*)pAttr + 60) = *(Single*)((Byte*)pSrv + 60);
-                *(Single*)((Byte*)pAttr + 64) = *(Single*)((Byte*)vDst.pAttr + 64);
+                *((Int32*)pAttr) = *((Int32*)vSrc.pAttr);
+                *((Byte*)pAttr + 4) = *((Byte*)vSrc.pAttr + 4);
+                *((Byte*)pAttr + 5) = *((Byte*)vSrc.pAttr + 5);
+                *((Byte*)pAttr + 6) = *((Byte*)vSrc.pAttr + 6);
+                VI_DIRECT_ATTR* pSrc = vSrc.pAttr;
+                *(Single*)((Byte*)pAttr + 12) = *(Single*)((Byte*)pSrc + 12);
+                *(Single*)((Byte*)pAttr + 16) = *(Single*)((Byte*)pSrc + 16);
+                *(Single*)((Byte*)pAttr + 20) = *(Single*)((Byte*)pSrc + 20);
+                *(Single*)((Byte*)pAttr + 24) = *(Single*)((Byte*)pSrc + 24);
+                *(Single*)((Byte*)pAttr + 28) = *(Single*)((Byte*)pSrc + 28);
+                *(Single*)((Byte*)pAttr + 32) = *(Single*)((Byte*)pSrc + 32);
+                *(Single*)((Byte*)pAttr + 36) = *(Single*)((Byte*)pSrc + 36);
+                *(Single*)((Byte*)pAttr + 40) = *(Single*)((Byte*)pSrc + 40);
+                *(Single*)((Byte*)pAttr + 44) = *(Single*)((Byte*)pSrc + 44);
+                *(Single*)((Byte*)pAttr + 48) = *(Single*)((Byte*)pSrc + 48);
+                *(Single*)((Byte*)pAttr + 52) = *(Single*)((Byte*)pSrc + 52);
+                *(Single*)((Byte*)pAttr + 56) = *(Single*)((Byte*)pSrc + 56);
+                *(Single*)((Byte*)pAttr + 60) = *(Single*)((Byte*)pSrc + 60);
+                *(Single*)((Byte*)pAttr + 64) = *(Single*)((Byte*)vSrc.pAttr + 64);
             }
             return 0;
         }
