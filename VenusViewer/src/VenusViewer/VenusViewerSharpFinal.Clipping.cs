@@ -20,10 +20,10 @@ namespace VenusViewer
         {
         }
 
-        public static unsafe void SetValue(double nBph)
+        public static unsafe void SetValue(double dRate)
         {
             // 透過率（GetSaveVal で読み返す）
-            Module1.g_dClearMaterialRate = nBph;
+            Module1.g_dClearMaterialRate = dRate;
         }
     }
     partial class VVL_Clipping
