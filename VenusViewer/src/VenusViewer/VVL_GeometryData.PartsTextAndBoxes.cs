@@ -27,7 +27,7 @@ namespace VenusViewer
             return 0;
         }
 
-        public static unsafe int ModLinePos_AbsY(int nAxu, float fHeight)
+        public static unsafe int ModLinePos_AbsY(int nLineId, float fHeight)
         {
             return 0;
         }
@@ -42,7 +42,7 @@ namespace VenusViewer
             return 0;
         }
 
-        public static unsafe int SetLineShowFlg(int g_nGridLineId1, int g_nGridShow)
+        public static unsafe int SetLineShowFlg(int nLineId, int nShowFlg)
         {
             return 0;
         }
@@ -127,7 +127,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetSetObjectTrans(int a0, int nEntyId, DPOINT3* pPosR, DVECT3* pScale, double* pRotAngle, DVECT3* pRotAxis1, DVECT3* pRotAxis2, DVECT3* pRotAxis3)
+        public static unsafe int GetSetObjectTrans(int bGet, int nEntyId, DPOINT3* pPosR, DVECT3* pScale, double* pRotAngle, DVECT3* pRotAxis1, DVECT3* pRotAxis2, DVECT3* pRotAxis3)
         {
             return -1;
         }
@@ -171,7 +171,7 @@ namespace VenusViewer
             return 0;
         }
 
-        public static unsafe int ModPointPos_Direct(int nSpaceId, int a1, DPOINT3* pPnts)
+        public static unsafe int ModPointPos_Direct(int nSpaceId, int nNumOfPnt, DPOINT3* pPnts)
         {
             return 0;
         }

@@ -13,7 +13,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetHatchLine(Point3Array* pRegion, double dPitch, double a2, Point3Array* pLines)
+        public static unsafe int GetHatchLine(Point3Array* pRegion, double dPitch, double dAngle, Point3Array* pLines)
         {
             return -1;
         }

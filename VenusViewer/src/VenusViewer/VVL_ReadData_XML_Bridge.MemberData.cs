@@ -8,9 +8,9 @@ namespace VenusViewer
     partial class VVL_ReadData_XML_Bridge
     {
         /// <summary> ボルト径の一覧（読んだ .vns のボルト孔の径、mm の文字列で一つずつ）。モデルが無ければ -1 </summary>
-        public static unsafe int GetBoltLens(int nAxn, TStringList* pBoltList)
+        public static unsafe int GetBoltLens(int nSpaceId, TStringList* pBoltList)
         {
-            if (nAxn != Module1.g_nDataParentSpaceId || Vns.Model == null) return -1;
+            if (nSpaceId != Module1.g_nDataParentSpaceId || Vns.Model == null) return -1;
             List<string> lens = new List<string>();
             foreach (int n in Vns.Bolts(-1))
             {
@@ -26,9 +26,9 @@ namespace VenusViewer
         }
 
         /// <summary> 工事情報と全部材の範囲（読んだ .vns のもの、ModData で書かれたものはそちら。無ければ -1） </summary>
-        internal static unsafe int GetData(int nAxn, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
+        internal static unsafe int GetData(int nSpaceId, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
         {
-            VnsModel model = nAxn == Module1.g_nDataParentSpaceId ? Vns.Model : null;
+            VnsModel model = nSpaceId == Module1.g_nDataParentSpaceId ? Vns.Model : null;
             string[] sNames = model != null ? new[] { model.JobName, model.FabName, model.JobMark } : VenusEngine.VenusStore.Recall("plan-data-names") as string[];
             if (sNames == null) return -1;
             if (pJobName != null) Module1.SetAnsiText(pJobName, sNames[0]);
@@ -67,14 +67,14 @@ namespace VenusViewer
         }
 
         /// <summary> 工事名・会社名・工事符号の変更（null は変えない） </summary>
-        public static unsafe int ModData(int nAxn, AnsiString* a1, AnsiString* a2, AnsiString* a3, DBOX3* pBox)
+        public static unsafe int ModData(int nSpaceId, AnsiString* pJobName, AnsiString* pFabName, AnsiString* pJobMark, DBOX3* pBox)
         {
-            VnsModel model = nAxn == Module1.g_nDataParentSpaceId ? Vns.Model : null;
+            VnsModel model = nSpaceId == Module1.g_nDataParentSpaceId ? Vns.Model : null;
             string[] sNames = model != null ? new[] { model.JobName, model.FabName, model.JobMark }
                 : VenusEngine.VenusStore.Recall("plan-data-names") as string[] ?? new[] { "", "", "" };
-            if (a1 != null) sNames[0] = Module1.AnsiText(a1);
-            if (a2 != null) sNames[1] = Module1.AnsiText(a2);
-            if (a3 != null) sNames[2] = Module1.AnsiText(a3);
+            if (pJobName != null) sNames[0] = Module1.AnsiText(pJobName);
+            if (pFabName != null) sNames[1] = Module1.AnsiText(pFabName);
+            if (pJobMark != null) sNames[2] = Module1.AnsiText(pJobMark);
             if (model != null)
             {
                 model.JobName = sNames[0];

@@ -14,10 +14,10 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int ModDrawMode_AllViewPort(int nRendId, int a1)
+        public static unsafe int ModDrawMode_AllViewPort(int nRendId, int nMode)
         {
             for (int nVport = 1; nVport <= 4; nVport++)
-                Module1.VI_SetDrawMode(nRendId, nVport, a1);
+                Module1.VI_SetDrawMode(nRendId, nVport, nMode);
             return 0;
         }
 

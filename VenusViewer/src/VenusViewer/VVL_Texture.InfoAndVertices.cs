@@ -14,7 +14,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int GetTextureVertex(int nEntyId, int nCntV, DPOINT3* a2, int nCntIdx, uint* vtxIdx, Vect2Array* texVtx)
+        public static unsafe int GetTextureVertex(int nEntyId, int nCntV, DPOINT3* pV, int nCntIdx, uint* vtxIdx, Vect2Array* texVtx)
         {
             return -1;
         }

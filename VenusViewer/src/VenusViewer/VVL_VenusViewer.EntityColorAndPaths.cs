@@ -4,7 +4,7 @@ namespace VenusViewer
 {
     partial class VVL_Color
     {
-        public static unsafe int GetVertexColor(int nType, int nColor1, int nColor2, int a3, DPOINT3* a4, IntArray* pColorRGB)
+        public static unsafe int GetVertexColor(int nType, int nColor1, int nColor2, int nCntVtx, DPOINT3* pVtx, IntArray* pColorRGB)
         {
             return -1;
         }
@@ -20,7 +20,7 @@ namespace VenusViewer
     }
     partial class VVL_Entity
     {
-        public static unsafe int SetColMatTex(int nEntyId, int* g_pEntityCol, int* g_pEntityMat, int* g_pEntityTex)
+        public static unsafe int SetColMatTex(int nEntyId, int* pEntityCol, int* pEntityMat, int* pEntityTex)
         {
             return 0;
         }

@@ -58,7 +58,7 @@ namespace VenusViewer
             return -1;
         }
 
-        public static unsafe int ModBackColor(int nRendId, int a1, int nBackColor)
+        public static unsafe int ModBackColor(int nRendId, int nVport, int nBackColor)
         {
             return 0;
         }
@@ -73,12 +73,12 @@ namespace VenusViewer
             return Module1.VI_SetViewAngle(nRendId, nVport, dAngle);
         }
 
-        public static unsafe int ModViewAxis(int nRendId, int a1, int nShow)
+        public static unsafe int ModViewAxis(int nRendId, int nVport, int nShow)
         {
             return 0;
         }
 
-        public static unsafe int ModViewBorder(int nRendId, int a1, int nShow)
+        public static unsafe int ModViewBorder(int nRendId, int nVport, int nShow)
         {
             return 0;
         }
@@ -103,7 +103,7 @@ namespace VenusViewer
             return 0;
         }
 
-        public static unsafe int AreaZoom(int nRendId, int nVport, int nStartX, int nStartY, int nEndX, int nEndY, DPOINT3* a6)
+        public static unsafe int AreaZoom(int nRendId, int nVport, int nStartX, int nStartY, int nEndX, int nEndY, DPOINT3* pCenter)
         {
             return 0;
         }
