@@ -32,13 +32,13 @@ namespace VenusViewer
 		/// </summary>
 		public static int SetSoftwareVertexProcessing(int bSet)
 		{
-			int num = -1;
+			int result = -1;
 			if (Module1.VI_D3D_SetSoftwareVertexProcessing(bSet) == 0)
 			{
 				// ~(-1) is 0, so success turns the preset -1 into 0.
-				num = ~num;
+				result = ~result;
 			}
-			return num;
+			return result;
 		}
 
 		public static unsafe int ModDisplayMode(int bWindowMode, uint* pHeight, uint* pWidth, uint* pRefreshRate)
@@ -117,12 +117,12 @@ namespace VenusViewer
 				return -1;
 			}
 			Module1.VG_D3D_Shader_ShaderProcPreBefore(nRendId);
-			int num = -1;
+			int result = -1;
 			if (Module1.VI_Redraw(nRendId) == 0)
 			{
-				num = ~num;
+				result = ~result;
 			}
-			return num;
+			return result;
 		}
 
 		public static int Redraw_Ex(int nRendId, int nVportId)
@@ -131,12 +131,12 @@ namespace VenusViewer
 			{
 				return -1;
 			}
-			int num = -1;
+			int result = -1;
 			if (Module1.VI_Redraw_Ex(nRendId, nVportId) == 0)
 			{
-				num = ~num;
+				result = ~result;
 			}
-			return num;
+			return result;
 		}
 
 		/// <summary>
@@ -152,15 +152,15 @@ namespace VenusViewer
 			}
 			Module1.VI_D3D_AntiAlias_Reset();
 			Module1.VI_Redraw(nRendId);
-			int num = 0;
+			int nPass = 0;
 			while (true)
 			{
 				if (Module1.VI_D3D_AntiAlias_Redraw(nRendId, 0) != 0)
 				{
 					return -1;
 				}
-				num++;
-				if (num >= 11)
+				nPass++;
+				if (nPass >= 11)
 				{
 					return 0;
 				}
@@ -194,12 +194,12 @@ namespace VenusViewer
 			{
 				return -1;
 			}
-			int num = -1;
+			int result = -1;
 			if (Module1.VI_RedrawON(nRendId) == 0)
 			{
-				num = ~num;
+				result = ~result;
 			}
-			return num;
+			return result;
 		}
 
 		public static int RedrawOFF(int nRendId)
@@ -208,12 +208,12 @@ namespace VenusViewer
 			{
 				return -1;
 			}
-			int num = -1;
+			int result = -1;
 			if (Module1.VI_RedrawOFF(nRendId) == 0)
 			{
-				num = ~num;
+				result = ~result;
 			}
-			return num;
+			return result;
 		}
 
 		public static unsafe int ChkRedrawFlag(int nRendId, int* pRedrawFlag)
@@ -222,12 +222,12 @@ namespace VenusViewer
 			{
 				return -1;
 			}
-			int num = -1;
+			int result = -1;
 			if (Module1.VI_ChkRedrawFlag(nRendId, pRedrawFlag) == 0)
 			{
-				num = ~num;
+				result = ~result;
 			}
-			return num;
+			return result;
 		}
 
 		public static int FormResize(int nRendId, int nWid, int nHgt)
@@ -236,12 +236,12 @@ namespace VenusViewer
 			{
 				return -1;
 			}
-			int num = -1;
+			int result = -1;
 			if (Module1.VI_ResizeRendArea(nRendId, nWid, nHgt) == 0)
 			{
-				num = ~num;
+				result = ~result;
 			}
-			return num;
+			return result;
 		}
 
 		/// <summary>
@@ -252,12 +252,12 @@ namespace VenusViewer
 		{
 			if ((uint)(nNo - 1) <= 3u)
 			{
-				int num = -1;
+				int result = -1;
 				if (Module1.VI_SetViewLayout(nRendId, nNo, 0) == 0)
 				{
-					num = ~num;
+					result = ~result;
 				}
-				return num;
+				return result;
 			}
 			return -1;
 		}
@@ -288,7 +288,7 @@ namespace VenusViewer
 			{
 				return -1;
 			}
-			// The mode is set through category 4 of the native draw-mode call, and the native
+			// The mode is set for viewport 4 only (ModDrawMode_AllViewPort sets all four), and the native
 			// result is returned unchanged.
 			return Module1.VI_SetDrawMode(nRendId, 4, nMode);
 		}

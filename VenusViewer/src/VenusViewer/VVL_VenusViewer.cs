@@ -183,9 +183,9 @@ namespace VenusViewer
 			}
 			return result;
 		}
-		protected virtual void Dispose(bool v_flg)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (v_flg) {
+			if (disposing) {
 				DisposeManaged();
 			}
 		}
@@ -340,9 +340,9 @@ namespace VenusViewer
 			}
 			return GetInfo(nEntyId, vInfo.pString);
 		}
-		protected virtual void Dispose(bool v_flg)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (v_flg) {
+			if (disposing) {
 				DisposeManaged();
 			}
 		}
@@ -377,9 +377,9 @@ namespace VenusViewer
 			Module1.nUseEnvPath = 1;
 			return 0;
 		}
-		protected virtual void Dispose(bool v_flg)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (v_flg) {
+			if (disposing) {
 				DisposeManaged();
 			}
 		}
@@ -408,9 +408,9 @@ namespace VenusViewer
 		private void Term_a()
 		{
 		}
-		protected virtual void Dispose(bool v_flg)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (v_flg) {
+			if (disposing) {
 				DisposeManaged();
 			}
 		}
@@ -495,9 +495,9 @@ namespace VenusViewer
 		{
 			return 0;
 		}
-		protected virtual void Dispose(bool v_flg)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (v_flg) {
+			if (disposing) {
 				DisposeManaged();
 			}
 		}
@@ -558,9 +558,9 @@ namespace VenusViewer
 			}
 			return GetSystemEnvPath((int)ePathType, vPath.pString);
 		}
-		protected virtual void Dispose(bool v_flg)
+		protected virtual void Dispose(bool disposing)
 		{
-			if (v_flg) {
+			if (disposing) {
 				DisposeManaged();
 			}
 		}

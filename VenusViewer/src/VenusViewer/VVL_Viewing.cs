@@ -28,12 +28,12 @@ namespace VenusViewer
 		/// </summary>
 		public static int MoveViewEyesDummy(int nRendId, int nVport)
 		{
-			int num = -1;
+			int result = -1;
 			if (Module1.VI_Move3DVwCurEyes(nRendId, nVport, 1, 0.0) == 0)
 			{
-				num = ~num;
+				result = ~result;
 			}
-			return num;
+			return result;
 		}
 
 		/// <summary>
