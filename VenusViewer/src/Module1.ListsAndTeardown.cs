@@ -2,19 +2,19 @@ using System;
 
 internal partial class Module1
 {
-    internal static unsafe void dij() {
+    internal static unsafe void RegisterCleanup11() {
 
       _atexit_m((delegate*<void>)(&dik));
     }
-    internal static unsafe void dil() {
+    internal static unsafe void RegisterCleanup12() {
 
       _atexit_m((delegate*<void>)(&dim));
     }
-    internal static unsafe void din() {
+    internal static unsafe void RegisterCleanup13() {
 
       _atexit_m((delegate*<void>)(&dio));
     }
-    internal static unsafe void dip() {
+    internal static unsafe void RegisterCleanup14() {
 
       _atexit_m((delegate*<void>)(&diq));
     }
@@ -96,7 +96,7 @@ internal partial class Module1
 
       return _time64(_Time);
     }
-    internal static unsafe void djr() {
+    internal static unsafe void RegisterCleanup15() {
 
       _atexit_m((delegate*<void>)(&djs));
     }
@@ -792,7 +792,7 @@ internal partial class Module1
 
       return _Arg;
     }
-    internal static unsafe void dmr() {
+    internal static unsafe void RegisterCleanup16() {
 
       _atexit_m((delegate*<void>)(&dms));
     }
@@ -867,11 +867,11 @@ internal partial class Module1
       // The products are summed in double and rounded to float once at the end.
       return (float)((double)*(float*)((byte*)pV1 + 4) * *(float*)((byte*)pV2 + 4) + (double)*(float*)pV1 * *(float*)pV2 + (double)*(float*)((byte*)pV1 + 8) * *(float*)((byte*)pV2 + 8));
     }
-    internal static unsafe void dmz() {
+    internal static unsafe void RegisterCleanup17() {
 
       _atexit_m((delegate*<void>)(&dna));
     }
-    internal static unsafe void dnb() {
+    internal static unsafe void RegisterCleanup18() {
 
       _atexit_m((delegate*<void>)(&dnc));
     }
@@ -988,91 +988,91 @@ internal partial class Module1
       *(int*)((byte*)list + 4) = 0;
       *(int*)((byte*)list + 8) = 0;
     }
-    internal static unsafe void dpu() {
+    internal static unsafe void RegisterCleanup19() {
 
       _atexit_m((delegate*<void>)(&dpz));
     }
-    internal static unsafe void dpv() {
+    internal static unsafe void RegisterCleanup20() {
 
       _atexit_m((delegate*<void>)(&dpy));
     }
-    internal static unsafe void dpw() {
+    internal static unsafe void RegisterCleanup21() {
 
       _atexit_m((delegate*<void>)(&dpx));
     }
-    internal static unsafe void dqa() {
+    internal static unsafe void RegisterCleanup22() {
 
       _atexit_m((delegate*<void>)(&dqd));
     }
-    internal static unsafe void dqb() {
+    internal static unsafe void RegisterCleanup23() {
 
       _atexit_m((delegate*<void>)(&dqc));
     }
-    internal static unsafe void dqe() {
+    internal static unsafe void RegisterCleanup24() {
 
       _atexit_m((delegate*<void>)(&dqf));
     }
-    internal static unsafe void dqg() {
+    internal static unsafe void RegisterCleanup25() {
 
       _atexit_m((delegate*<void>)(&dqh));
     }
-    internal static unsafe void dqi() {
+    internal static unsafe void RegisterCleanup26() {
 
       _atexit_m((delegate*<void>)(&dqj));
     }
-    internal static unsafe void dqk() {
+    internal static unsafe void RegisterCleanup27() {
 
       _atexit_m((delegate*<void>)(&dql));
     }
-    internal static unsafe void dqm() {
+    internal static unsafe void RegisterCleanup28() {
 
       _atexit_m((delegate*<void>)(&dqn));
     }
-    internal static unsafe void dqo() {
+    internal static unsafe void RegisterCleanup29() {
 
       _atexit_m((delegate*<void>)(&dqp));
     }
-    internal static unsafe void dqq() {
+    internal static unsafe void RegisterCleanup30() {
 
       _atexit_m((delegate*<void>)(&dqr));
     }
-    internal static unsafe void dqs() {
+    internal static unsafe void RegisterCleanup31() {
 
       _atexit_m((delegate*<void>)(&dqt));
     }
-    internal static unsafe void dqu() {
+    internal static unsafe void RegisterCleanup32() {
 
       _atexit_m((delegate*<void>)(&dqv));
     }
-    internal static unsafe void dqw() {
+    internal static unsafe void RegisterCleanup33() {
 
       _atexit_m((delegate*<void>)(&dqx));
     }
-    internal static unsafe void dqy() {
+    internal static unsafe void RegisterCleanup34() {
 
       _atexit_m((delegate*<void>)(&dqz));
     }
-    internal static unsafe void dra() {
+    internal static unsafe void RegisterCleanup35() {
 
       _atexit_m((delegate*<void>)(&drb));
     }
-    internal static unsafe void drc() {
+    internal static unsafe void RegisterCleanup36() {
 
       _atexit_m((delegate*<void>)(&drd));
     }
-    internal static unsafe void dre() {
+    internal static unsafe void RegisterCleanup37() {
 
       _atexit_m((delegate*<void>)(&drf));
     }
-    internal static unsafe void drg() {
+    internal static unsafe void RegisterCleanup38() {
 
       _atexit_m((delegate*<void>)(&drl));
     }
-    internal static unsafe void drh() {
+    internal static unsafe void RegisterCleanup39() {
 
       _atexit_m((delegate*<void>)(&drk));
     }
-    internal static unsafe void dri() {
+    internal static unsafe void RegisterCleanup40() {
 
       _atexit_m((delegate*<void>)(&drj));
     }
@@ -1098,31 +1098,31 @@ internal partial class Module1
       }
       return (DVECT3*)(idx * 24 + *(int*)((byte*)list + 8));
     }
-    internal static unsafe void dtm() {
+    internal static unsafe void RegisterCleanup41() {
 
       _atexit_m((delegate*<void>)(&dtn));
     }
-    internal static unsafe void dtv() {
+    internal static unsafe void RegisterCleanup42() {
 
       _atexit_m((delegate*<void>)(&dtw));
     }
-    internal static unsafe void dtz() {
+    internal static unsafe void RegisterCleanup43() {
 
       _atexit_m((delegate*<void>)(&dua));
     }
-    internal static unsafe void dub() {
+    internal static unsafe void RegisterCleanup44() {
 
       _atexit_m((delegate*<void>)(&duc));
     }
-    internal static unsafe void dud() {
+    internal static unsafe void RegisterCleanup45() {
 
       _atexit_m((delegate*<void>)(&due));
     }
-    internal static unsafe void duf() {
+    internal static unsafe void RegisterCleanup46() {
 
       _atexit_m((delegate*<void>)(&dug));
     }
-    internal static unsafe void duh() {
+    internal static unsafe void RegisterCleanup47() {
 
       _atexit_m((delegate*<void>)(&dui));
     }
