@@ -55,9 +55,9 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
+        /// <param name="disposing">(i  ) 解放指示</param>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -117,9 +117,9 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
+        /// <param name="disposing">(i  ) 解放指示</param>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -180,9 +180,9 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
+        /// <param name="disposing">(i  ) 解放指示</param>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -243,9 +243,9 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
+        /// <param name="disposing">(i  ) 解放指示</param>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -306,9 +306,9 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
+        /// <param name="disposing">(i  ) 解放指示</param>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -368,9 +368,9 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
+        /// <param name="disposing">(i  ) 解放指示</param>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -402,8 +402,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -435,8 +435,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -468,8 +468,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -501,8 +501,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -534,8 +534,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -567,8 +567,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -600,8 +600,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -645,8 +645,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -699,8 +699,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -732,8 +732,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -886,8 +886,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -919,8 +919,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -952,8 +952,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -985,8 +985,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -1018,8 +1018,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -1084,8 +1084,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -1163,11 +1163,11 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // Destruct runs only on an explicit Dispose call, never from a finalizer path.
-            if( a )
+            if( disposing )
                 {
                 Destruct( );
                 }
@@ -1307,8 +1307,8 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
             // 解放するリソースはありません
             }
@@ -1376,10 +1376,10 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
-            if( a )
+            if( disposing )
                 {
                 Destruct( );
                 }
@@ -1688,7 +1688,7 @@ namespace Bridge_Library
         public static unsafe int ResetClearMaterial( )
             {
             // 保存した情報を開放する。
-            Module1.EntityParamControl( -1, 3, -1, 0, 0, null , null , null );
+            Module1.EntityParamControl( -1, (int)BL_PARAMCONTROL.RESET_CLEARMAT, -1, 0, 0, null , null , null );
 
             // 対象をハイライト表示する。
             if( Module1.g_nHighlightEntyId != -1 )
@@ -1751,7 +1751,7 @@ namespace Bridge_Library
             {
             // This is the same engine call with the same arguments as the wrapper overload below,
             // so both overloads must stay in step.
-            return Module1.EntityParamControl( -1, 10, -1, 0, 0, null , pList , null );
+            return Module1.EntityParamControl( -1, (int)BL_PARAMCONTROL.PROPERTY, -1, 0, 0, null , pList , null );
             }
 
         /// <summary>
@@ -1765,7 +1765,7 @@ namespace Bridge_Library
             if( vList == null ) return -1;
             TStringList* pList = vList.pStringList;
 
-            return Module1.EntityParamControl( -1, 10, -1, 0, 0, null , pList , null );
+            return Module1.EntityParamControl( -1, (int)BL_PARAMCONTROL.PROPERTY, -1, 0, 0, null , pList , null );
             }
 
         /// <summary>
@@ -1782,10 +1782,10 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
-            if( a )
+            if( disposing )
                 {
                 Destruct( );
                 }
@@ -1856,10 +1856,10 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
-            if( a )
+            if( disposing )
                 {
                 Destruct( );
                 }
@@ -1987,10 +1987,10 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
-            if( a )
+            if( disposing )
                 {
                 Destruct( );
                 }
@@ -2053,7 +2053,7 @@ namespace Bridge_Library
                 flag = -1;
 
             // ハイライト処理
-            Apli_Data.ParamControl( nEntyId , 13 , flag , null , (IntArray*)null , null , null , null );	// 色状態設定
+            Apli_Data.ParamControl( nEntyId , (int)BL_PARAMCONTROL.RESET_COL_H , flag , null , (IntArray*)null , null , null , null );	// 色状態設定
 
             // 強調表示アニメーションのON/OFF状態を設定
             Apli_Data.ParamControl( nEntyId , 14 , -1 , null , (IntArray*)null , null , null , null );
@@ -2108,10 +2108,10 @@ namespace Bridge_Library
         /// <summary>
         /// <para>Dispose メソッドの実装 (解放部分)</para>
         /// </summary>
-        /// <param name="a">(i  ) 解放指示</param>
-        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool a )
+        /// <param name="disposing">(i  ) 解放指示</param>
+        protected virtual void Dispose( [ MarshalAs( UnmanagedType . U1 ) ] bool disposing )
             {
-            if( a )
+            if( disposing )
                 {
                 Destruct( );
                 }
