@@ -810,7 +810,7 @@ namespace Bridge_Library
         public static unsafe int SetStatusBarText( AnsiString* sText )
             {
             Module1.DestroyAnsiString( sText );
-            // Always returns -1 after passing the text on, which by the documented contract tells
+            // Always returns -1 after releasing the text, which by the documented contract tells
             // the caller not to continue processing.
             return -1;
             }
