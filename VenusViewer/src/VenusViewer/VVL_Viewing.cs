@@ -415,7 +415,7 @@ namespace VenusViewer
 		{
 			switch (nKey)
 			{
-			case 0:
+			case (int)VVL_KEY.UP:
 				if (bShift == 1)
 				{
 					*pItem = Module1.g_nShiftUpKeyMoveItem;
@@ -433,7 +433,7 @@ namespace VenusViewer
 					*pItem = Module1.g_nUpKeyMoveItem;
 				}
 				break;
-			case 1:
+			case (int)VVL_KEY.DOWN:
 				if (bShift == 1)
 				{
 					*pItem = Module1.g_nShiftDownKeyMoveItem;
@@ -451,7 +451,7 @@ namespace VenusViewer
 					*pItem = Module1.g_nDownKeyMoveItem;
 				}
 				break;
-			case 2:
+			case (int)VVL_KEY.LEFT:
 				if (bShift == 1)
 				{
 					*pItem = Module1.g_nShiftLeftKeyMoveItem;
@@ -469,7 +469,7 @@ namespace VenusViewer
 					*pItem = Module1.g_nLeftKeyMoveItem;
 				}
 				break;
-			case 3:
+			case (int)VVL_KEY.RIGHT:
 				if (bShift == 1)
 				{
 					*pItem = Module1.g_nShiftRightKeyMoveItem;
@@ -517,15 +517,15 @@ namespace VenusViewer
 			switch (nMouse)
 			{
 			case 0:
-				if (nButton == 0)
+				if (nButton == (int)VVL_BUTTON.LEFT)
 				{
 					*pItem = Module1.g_nLeftDragUpMoveItem;
 				}
-				else if (nButton == 1)
+				else if (nButton == (int)VVL_BUTTON.RIGHT)
 				{
 					*pItem = Module1.g_nRightDragUpMoveItem;
 				}
-				else if (nButton == 2)
+				else if (nButton == (int)VVL_BUTTON.CENTER)
 				{
 					*pItem = Module1.g_nCenterDragUpMoveItem;
 				}
@@ -535,15 +535,15 @@ namespace VenusViewer
 				}
 				break;
 			case 1:
-				if (nButton == 0)
+				if (nButton == (int)VVL_BUTTON.LEFT)
 				{
 					*pItem = Module1.g_nLeftDragDownMoveItem;
 				}
-				else if (nButton == 1)
+				else if (nButton == (int)VVL_BUTTON.RIGHT)
 				{
 					*pItem = Module1.g_nRightDragDownMoveItem;
 				}
-				else if (nButton == 2)
+				else if (nButton == (int)VVL_BUTTON.CENTER)
 				{
 					*pItem = Module1.g_nCenterDragDownMoveItem;
 				}
@@ -555,15 +555,15 @@ namespace VenusViewer
 			// Mouse values 2 and 3 have no entry for an unknown button and give -1, while 0 and 1
 			// fall back to a stored item.
 			case 2:
-				if (nButton == 0)
+				if (nButton == (int)VVL_BUTTON.LEFT)
 				{
 					*pItem = Module1.g_nLeftDragLeftMoveItem;
 				}
-				else if (nButton == 1)
+				else if (nButton == (int)VVL_BUTTON.RIGHT)
 				{
 					*pItem = Module1.g_nRightDragLeftMoveItem;
 				}
-				else if (nButton == 2)
+				else if (nButton == (int)VVL_BUTTON.CENTER)
 				{
 					*pItem = Module1.g_nCenterDragLeftMoveItem;
 				}
@@ -573,15 +573,15 @@ namespace VenusViewer
 				}
 				break;
 			case 3:
-				if (nButton == 0)
+				if (nButton == (int)VVL_BUTTON.LEFT)
 				{
 					*pItem = Module1.g_nLeftDragRightMoveItem;
 				}
-				else if (nButton == 1)
+				else if (nButton == (int)VVL_BUTTON.RIGHT)
 				{
 					*pItem = Module1.g_nRightDragRightMoveItem;
 				}
-				else if (nButton == 2)
+				else if (nButton == (int)VVL_BUTTON.CENTER)
 				{
 					*pItem = Module1.g_nCenterDragRightMoveItem;
 				}
