@@ -56,7 +56,7 @@ namespace VenusViewer
             return 0;
         }
 
-        public static unsafe int SetRendInfo(HWND__* hHandle, int* pWid, int* pHgt, int nVport, int* pBackColor, AnsiString* aPtr)
+        public static unsafe int SetRendInfo(HWND__* hHandle, int* pWid, int* pHgt, int nVport, int* pBackColor, AnsiString* pViewName)
         {
             return 0;
         }

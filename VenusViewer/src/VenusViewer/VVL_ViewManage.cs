@@ -95,11 +95,11 @@ public partial class VVL_ViewManage : IDisposable {
         int* pBackColor,
         VVL_AnsiString vViewName
     ) {
-        AnsiString* aPtr = null;
+        AnsiString* pViewName = null;
         if (vViewName != null) {
-            aPtr = vViewName.pString;
+            pViewName = vViewName.pString;
         }
-        return SetRendInfo((HWND__*)hHandle, pWid, pHgt, nVport, pBackColor, aPtr);
+        return SetRendInfo((HWND__*)hHandle, pWid, pHgt, nVport, pBackColor, pViewName);
     }
 
     /// <summary>
@@ -606,16 +606,14 @@ public partial class VVL_ViewManage : IDisposable {
         // refitted to the stored model bounds and the fullscreen correction is applied. Skipping
         // either step can clip the model.
         VVL_Viewing.ModViewProject(Module1.g_nCurRendAreaId, nVport, nMode);
-        DBOX3 minMax = Module1.g_tModelBox;
-        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, Module1.g_tModelBox);
         CorrectView_Fullscreen();
         return 0;
     }
 
     public static int ModViewProject(int nVport, VVL_VIEWPROJECT vMode) {
         VVL_Viewing.ModViewProject(Module1.g_nCurRendAreaId, nVport, (int)vMode);
-        DBOX3 minMax = Module1.g_tModelBox;
-        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, Module1.g_tModelBox);
         CorrectView_Fullscreen();
         return 0;
     }
@@ -627,8 +625,7 @@ public partial class VVL_ViewManage : IDisposable {
 
     public static int SetViewpoint(int nVport, DPOINT3 tV, DPOINT3 tRef, DVECT3 tUp) {
         VVL_Viewing.SetViewEyes(Module1.g_nCurRendAreaId, nVport, tV, tRef, tUp);
-        DBOX3 minMax = Module1.g_tModelBox;
-        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, Module1.g_tModelBox);
         CorrectView_Fullscreen();
         return 0;
     }
@@ -688,8 +685,7 @@ public partial class VVL_ViewManage : IDisposable {
 
     public static int ModViewAngle(int nVport, double dAngle) {
         VVL_Viewing.ModViewAngle(Module1.g_nCurRendAreaId, nVport, dAngle);
-        DBOX3 minMax = Module1.g_tModelBox;
-        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, Module1.g_tModelBox);
         CorrectView_Fullscreen();
         return 0;
     }
@@ -729,8 +725,7 @@ public partial class VVL_ViewManage : IDisposable {
     /// vMinMax is dereferenced with no null check, unlike the other wrapper overloads.
     /// </summary>
     public static unsafe int CorrectViewDepth(int nVport, VVL_DBOX3 vMinMax) {
-        DBOX3 minMax = vMinMax.pBox[0];
-        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, vMinMax.pBox[0]);
         CorrectView_Fullscreen();
         return 0;
     }
@@ -806,18 +801,18 @@ public partial class VVL_ViewManage : IDisposable {
     }
 
     /// <summary>
-    /// 4 and 5 are the two mouse codes handled: one grows the ortho size by cqh*cqe and the other
-    /// shrinks it by the same step. For example, 2.0*50.0 gives +100 or -100. Any other code
-    /// returns -1 before the view is changed.
+    /// WHEEL_F (4) and WHEEL_B (5) are the two mouse codes handled: the first grows the ortho size by
+    /// cqh*cqe and the second shrinks it by the same step. For example, 2.0*50.0 gives +100 or
+    /// -100. Any other code returns -1 before the view is changed.
     /// </summary>
     public static int ModOrthoViewSize(int nVport, int nMouse) {
         double dSize;
         switch (nMouse) {
-            case 4:
+            case (int)VVL_MOUSE.WHEEL_F:
                 dSize = Module1.cqh * Module1.cqe;
                 break;
 
-            case 5:
+            case (int)VVL_MOUSE.WHEEL_B:
                 dSize = (Module1.cqh * Module1.cqe) * -1.0;
                 break;
 
@@ -825,8 +820,7 @@ public partial class VVL_ViewManage : IDisposable {
                 return -1;
         }
         VVL_Viewing.ModOrthoViewSize(Module1.g_nCurRendAreaId, nVport, dSize);
-        DBOX3 minMax = Module1.g_tModelBox;
-        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, Module1.g_tModelBox);
         CorrectView_Fullscreen();
         return 0;
     }
@@ -853,8 +847,7 @@ public partial class VVL_ViewManage : IDisposable {
         if (VVL_Viewing.SetOrthoViewSize(Module1.g_nCurRendAreaId, nVport, dWid, dHgt) != 0) {
             return -1;
         }
-        DBOX3 minMax = Module1.g_tModelBox;
-        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, minMax);
+        VVL_Viewing.CorrectViewDepth(Module1.g_nCurRendAreaId, nVport, Module1.g_tModelBox);
         CorrectView_Fullscreen();
         return 0;
     }
