@@ -238,18 +238,18 @@ namespace VenusViewer
             // used.
             pV = vV.pList->pList;
 
-            AnsiString* tmpAry = vName.pString;
+            AnsiString* pNameStr = vName.pString;
             // This reads a 32-bit value at byte offset 20 of the string block. When it is 16 or
             // more, the text lives elsewhere and the first field is a pointer to it. Otherwise the
             // characters sit inline at the start of the block. If the string layout changes, this
             // offset and limit must change with it.
-            if (16u <= *(uint*)((byte*)tmpAry + 20))
+            if (16u <= *(uint*)((byte*)pNameStr + 20))
             {
-                pName = *(sbyte**)tmpAry;
+                pName = *(sbyte**)pNameStr;
             }
             else
             {
-                pName = (sbyte*)tmpAry;
+                pName = (sbyte*)pNameStr;
             }
 
             return CreateLine_FromData(nSpaceId, nNumOfVtx, pName, pV, pLineId);
@@ -273,14 +273,14 @@ namespace VenusViewer
             // vertex block's point array.
             pV = vV.pVtx->pPnt;
 
-            AnsiString* tmpAry = vName.pString;
-            if (16u <= *(uint*)((byte*)tmpAry + 20))
+            AnsiString* pNameStr = vName.pString;
+            if (16u <= *(uint*)((byte*)pNameStr + 20))
             {
-                pName = *(sbyte**)tmpAry;
+                pName = *(sbyte**)pNameStr;
             }
             else
             {
-                pName = (sbyte*)tmpAry;
+                pName = (sbyte*)pNameStr;
             }
 
             return CreateLine_FromData(nSpaceId, nNumOfVtx, pName, pV, pLineId);
@@ -383,16 +383,16 @@ namespace VenusViewer
             }
             pV = vV.pList->pList;
 
-            AnsiString* tmpAry = vName.pString;
+            AnsiString* pNameStr = vName.pString;
             // The name is extracted the same way as in CreateLine_FromData, with the same 20-byte
             // offset and inline limit of 16.
-            if (16u <= *(uint*)((byte*)tmpAry + 20))
+            if (16u <= *(uint*)((byte*)pNameStr + 20))
             {
-                pName = *(sbyte**)tmpAry;
+                pName = *(sbyte**)pNameStr;
             }
             else
             {
-                pName = (sbyte*)tmpAry;
+                pName = (sbyte*)pNameStr;
             }
 
             return CreateWindowLine(nSpaceId, (int)vWidth, nNumOfVtx, pName, pV, pLineId);
@@ -476,15 +476,15 @@ namespace VenusViewer
             }
 
             //入力構造体の変換
-            AnsiString* tmpAry = vText.pString;
+            AnsiString* pTextStr = vText.pString;
             // The text pointer is extracted the same way as for line names.
-            if (16u <= *(uint*)((byte*)tmpAry + 20))
+            if (16u <= *(uint*)((byte*)pTextStr + 20))
             {
-                pText = *(sbyte**)tmpAry;
+                pText = *(sbyte**)pTextStr;
             }
             else
             {
-                pText = (sbyte*)tmpAry;
+                pText = (sbyte*)pTextStr;
             }
 
             // Positions are copied by value, so later changes to the wrappers do not affect the
