@@ -386,7 +386,7 @@ namespace Bridge_Library
         /// <returns>int (=0: OK; =-1: NG) </returns>
         public static int ModDrawMode(int nMode) //必須
         {
-            // The comments say this must always be called with 1.
+            // Callers pass a VVL_MODE draw mode (SOLID or WIREFRAME); it is set on all four viewports.
             VVL_Rendering.ModDrawMode_AllViewPort(Module1.g_nRendId, nMode);
             return 0;
         }
@@ -600,7 +600,7 @@ namespace Bridge_Library
         public unsafe static int Pick_GetPos_Ex(int nX, int nY, int* pEntyId, DPOINT3* pPos, DPOINT3* p1st, DPOINT3* p2nd, DPOINT3* p3rd)
         {
             int nResult = -1;
-            // Pick mode 4 is fixed here and in GetPixelPos.
+            // Viewport 4 is fixed here and in GetPixelPos.
             if (VVL_Pick.GetPixelInfo(Module1.g_nRendId, 4, nX, nY, pEntyId, pPos, p1st, p2nd, p3rd) == 0)
                 nResult = ~nResult;
 

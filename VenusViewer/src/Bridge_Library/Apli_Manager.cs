@@ -1015,7 +1015,7 @@ namespace Bridge_Library
 
             if (Apli_MainView.PlanViewCreate(nPlanId) != 0) return -1;
 
-            // Clipping mode 4 is turned off and the background object set on every successful
+            // Clipping on viewport 4 is turned off and the background object set on every successful
             // creation, the same as in ResetView.
             Apli_MainView.ClippingOff(4);
 
