@@ -15,7 +15,7 @@ namespace Bridge_Library
         {
         }
 
-        public static unsafe int ReCreate(int nParentId, DPOINT3 tV1st, DPOINT3 tV2nd, DPOINT3 tV3rd, DLINE3 tV1srLine, DLINE3 tV2ndLine, int nPick1st, int nPick2nd, int nSnapMode_1st, int nSnapMode_2nd, double dRadius1, double dRadius2)
+        public static unsafe int ReCreate(int nParentId, DPOINT3 tV1st, DPOINT3 tV2nd, DPOINT3 tV3rd, DLINE3 tV1stLine, DLINE3 tV2ndLine, int nPick1st, int nPick2nd, int nSnapMode_1st, int nSnapMode_2nd, double dRadius1, double dRadius2)
         {
             return 0;
         }

@@ -141,7 +141,7 @@ namespace Bridge_Library
             VVL_DPOINT3    v1st, 
             VVL_DPOINT3    v2nd, 
             VVL_DPOINT3    v3rd, 
-            VVL_DLINE3     v1srLine, 
+            VVL_DLINE3     v1stLine, 
             VVL_DLINE3     v2ndLine, 
             Int32 nPick1st, 
             Int32 nPick2nd, 
@@ -155,7 +155,7 @@ namespace Bridge_Library
             if (v1st == null) return -1;
             if (v2nd == null) return -1;
             if (v3rd == null) return -1;
-            if (v1srLine == null) return -1;
+            if (v1stLine == null) return -1;
             if (v2ndLine == null) return -1;
 
             // The managed wrappers are unpacked to their underlying structs and handed to the
@@ -165,7 +165,7 @@ namespace Bridge_Library
                 *v1st.pPnt, 
                 *v2nd.pPnt, 
                 *v3rd.pPnt, 
-                *v1srLine.pLine, 
+                *v1stLine.pLine, 
                 *v2ndLine.pLine, 
                 nPick1st, nPick2nd, 
                 nSnapMode_1st, nSnapMode_2nd, 
@@ -284,11 +284,11 @@ namespace Bridge_Library
             if (vLine == null) return -1;
             if (vIntVec == null) return -1;
 
-            if (vIntPos1 != null) pIntPos1 = (DPOINT3*)vIntPos1.pPnt;
-            if (vFaceVtx1 != null) pFaceVtx1 = (DPOINT3*)vFaceVtx1.pPnt;
-            if (vFaceVtx2 != null) pFaceVtx2 = (DPOINT3*)vFaceVtx2.pPnt;
-            if (vFaceVtx3 != null) pFaceVtx3 = (DPOINT3*)vFaceVtx3.pPnt;
-            if (vpLine != null) pLinePos = (DLINE3*)vpLine.pLine;
+            if (vIntPos1 != null) pIntPos1 = vIntPos1.pPnt;
+            if (vFaceVtx1 != null) pFaceVtx1 = vFaceVtx1.pPnt;
+            if (vFaceVtx2 != null) pFaceVtx2 = vFaceVtx2.pPnt;
+            if (vFaceVtx3 != null) pFaceVtx3 = vFaceVtx3.pPnt;
+            if (vpLine != null) pLinePos = vpLine.pLine;
 
             return ReCreate(
                 nParentId, 
@@ -581,8 +581,8 @@ namespace Bridge_Library
             AnsiString *pImagePath = null;
             AnsiString *pFilePath  = null; 
 
-            if (vFilePath  != null) pFilePath  = (AnsiString*)vFilePath.pString;
-            if (vImagePath != null) pImagePath = (AnsiString*)vImagePath.pString;
+            if (vFilePath  != null) pFilePath  = vFilePath.pString;
+            if (vImagePath != null) pImagePath = vImagePath.pString;
 
             // The integer pointers are passed through without checks, so their validity is left to
             // the overload receiving them.
@@ -597,7 +597,7 @@ namespace Bridge_Library
             // returns -1.
             if (vFolderPath  == null) return -1;
 
-            return GetFolderPath((AnsiString*)vFolderPath.pString);
+            return GetFolderPath(vFolderPath.pString);
         }
         #endregion
         #region Dispose(dispose 機能) パターン
@@ -830,7 +830,7 @@ namespace Bridge_Library
         {
             // A null name wrapper returns -1 before the lookup runs.
             if (vName == null) return -1;
-            return SerchNameFromMemberId(nMemberId, (AnsiString*)vName.pString);
+            return SerchNameFromMemberId(nMemberId, vName.pString);
         }
         #endregion
         #region Dispose(dispose 機能) パターン
