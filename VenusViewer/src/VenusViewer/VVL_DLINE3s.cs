@@ -95,7 +95,7 @@ namespace VenusViewer
         }
 
         /// <summary>
-        /// Copies element nIndex into vvl_dline3Out; -1 (nothing copied) when the list is freed or the
+        /// Copies element nIndex into vOut; -1 (nothing copied) when the list is freed or the
         /// index is past the end.
         /// </summary>
         unsafe public int Get(uint nIndex, VVL_DLINE3 vOut)

@@ -93,7 +93,7 @@ namespace VenusViewer
         }
 
         /// <summary>
-        /// Copies element nIndex into vvl_dvect3Out; -1 (nothing copied) when the list is freed or the
+        /// Copies element nIndex into vOut; -1 (nothing copied) when the list is freed or the
         /// index is past the end.
         /// </summary>
         unsafe public int Get(uint nIndex, VVL_DVECT3 vOut)
