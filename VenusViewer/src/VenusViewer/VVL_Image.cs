@@ -227,26 +227,24 @@ namespace VenusViewer
 		public static unsafe int CalcFitSize(int bSizeKeep, double dSrcWid, double dSrcHgt, double dDstWid, double dDstHgt, double* pFitWid, double* pFitHgt)
 		{
 			double dSrcRatio = dSrcWid / dSrcHgt;
-			double dSrcAspect = dSrcRatio;
 			double dDstRatio = dDstWid / dDstHgt;
-			double dDstAspect = dDstRatio;
 			double dMax;
-			if (dSrcAspect > dDstAspect)
+			if (dSrcRatio > dDstRatio)
 			{
-				dMax = dSrcAspect;
+				dMax = dSrcRatio;
 			}
 			else
 			{
-				dMax = dDstAspect;
+				dMax = dDstRatio;
 			}
 			double dMin;
-			if (dSrcAspect < dDstAspect)
+			if (dSrcRatio < dDstRatio)
 			{
-				dMin = dSrcAspect;
+				dMin = dSrcRatio;
 			}
 			else
 			{
-				dMin = dDstAspect;
+				dMin = dDstRatio;
 			}
 			double dFitWid;
 			double dFitHgt;
@@ -258,28 +256,28 @@ namespace VenusViewer
 			else
 			{
 				double dMax2;
-				if (dSrcAspect > dDstAspect)
+				if (dSrcRatio > dDstRatio)
 				{
-					dMax2 = dSrcAspect;
+					dMax2 = dSrcRatio;
 				}
 				else
 				{
-					dMax2 = dDstAspect;
+					dMax2 = dDstRatio;
 				}
 				double dMin2;
-				if (dSrcAspect < dDstAspect)
+				if (dSrcRatio < dDstRatio)
 				{
-					dMin2 = dSrcAspect;
+					dMin2 = dSrcRatio;
 				}
 				else
 				{
-					dMin2 = dDstAspect;
+					dMin2 = dDstRatio;
 				}
 				// Example: source 400x200 (ratio 2) and destination 300x300 (ratio 1). With
 				// bSizeKeep 0 the result is 300x150 and fits inside the destination. With
 				// bSizeKeep nonzero it is 600x300, which matches the destination height and
 				// overflows the width.
-				if (dMax2 - dMin2 < 1e-07 || !(dSrcAspect > dDstAspect))
+				if (dMax2 - dMin2 < 1e-07 || !(dSrcRatio > dDstRatio))
 				{
 					// The source is no wider than the destination. With bSizeKeep 0 the heights
 					// are matched, so the width fits; otherwise the widths are matched.

@@ -92,8 +92,7 @@ namespace VenusViewer
 			// Reads the element-array pointer stored 8 bytes into the native list header; this
 			// relies on that header layout.
 			uint* vtxIdx = *(uint**)((byte*)vVtxIdx.pList + 8);
-			var texVtx = vTexVtx.pList;
-			return GetTextureVertex(nEntyId, nCntV, *(DPOINT3**)((byte*)vV.pList + 8), nCntIdx, vtxIdx, texVtx);
+			return GetTextureVertex(nEntyId, nCntV, *(DPOINT3**)((byte*)vV.pList + 8), nCntIdx, vtxIdx, vTexVtx.pList);
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
