@@ -116,7 +116,6 @@ namespace VenusViewer
 		public static unsafe int GetReverseColor(uint nR, uint nG, uint nB, uint* pR, uint* pG, uint* pB)
 		{
 			if (pR != null && pG != null && pB != null) {
-				uint* pDstR = pR;
 				int nValR;
 				if (nR >= 128) {
 					nValR = 0;
@@ -124,8 +123,7 @@ namespace VenusViewer
 				else {
 					nValR = 255;
 				}
-				*(int*)pDstR = nValR;
-				uint* pDstG = pG;
+				*(int*)pR = nValR;
 				int nValG;
 				if (nG >= 128) {
 					nValG = 0;
@@ -133,8 +131,7 @@ namespace VenusViewer
 				else {
 					nValG = 255;
 				}
-				*(int*)pDstG = nValG;
-				uint* pDstB = pB;
+				*(int*)pG = nValG;
 				int nValB;
 				if (nB >= 128) {
 					nValB = 0;
@@ -142,7 +139,7 @@ namespace VenusViewer
 				else {
 					nValB = 255;
 				}
-				*(int*)pDstB = nValB;
+				*(int*)pB = nValB;
 				return 0;
 			}
 			return -1;
@@ -273,7 +270,7 @@ namespace VenusViewer
 			// Presets -1 so the caller sees "no child" even if the native call leaves the value
 			// untouched.
 			if (pFirstChildId != null) {
-				*(int*)pFirstChildId = -1;
+				*pFirstChildId = -1;
 			}
 			return Module1.VI_GetFirstChild(nEntyId, pFirstChildId);
 		}
@@ -329,7 +326,7 @@ namespace VenusViewer
 		{
 			// Reports a fixed limit of 65535 bytes and always returns 0.
 			if (pApplSizeMax != null) {
-				*(int*)pApplSizeMax = 65535;
+				*pApplSizeMax = 65535;
 			}
 			return 0;
 		}
