@@ -182,17 +182,17 @@ internal partial class Module1
         StrErase(target, 1, _Off, _Count);
     }
 
-    /// <summary>compare(_Off, _N0, _Ptr, _Count): negative, 0 or positive</summary>
-    internal static unsafe int CompareChars(std.StdString* target, uint _Off, uint _N0, sbyte* _Ptr, uint _Count)
+    /// <summary>compare(_Off, _Length, _Ptr, _Count): negative, 0 or positive</summary>
+    internal static unsafe int CompareChars(std.StdString* target, uint _Off, uint _Length, sbyte* _Ptr, uint _Count)
     {
         uint len = StrLen(target);
         if (_Off > len)
         {
             throw new ArgumentOutOfRangeException("_Off");
         }
-        _N0 = Math.Min(_N0, len - _Off);
+        _Length = Math.Min(_Length, len - _Off);
         byte* a = StrBuf(target, 1) + _Off;
-        uint n = Math.Min(_N0, _Count);
+        uint n = Math.Min(_Length, _Count);
         for (uint i = 0; i < n; i++)
         {
             if (a[i] != ((byte*)_Ptr)[i])
@@ -200,7 +200,7 @@ internal partial class Module1
                 return a[i] < ((byte*)_Ptr)[i] ? -1 : 1;
             }
         }
-        return _N0 < _Count ? -1 : (_N0 == _Count ? 0 : 1);
+        return _Length < _Count ? -1 : (_Length == _Count ? 0 : 1);
     }
 
     /// <summary>find(_Ptr, _Off, _Count): position or npos</summary>
@@ -411,7 +411,6 @@ internal partial class Module1
         {
             return;
         }
-        AnsiString* first = StringListAt(list, 0);
         if (nFrom < nTo)
         {
             RotateStrings(StringListAt(list, (uint)nFrom), StringListAt(list, (uint)nFrom + 1), StringListAt(list, (uint)nTo + 1), 0, 0);
