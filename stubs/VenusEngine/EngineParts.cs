@@ -18,7 +18,7 @@ internal partial class Module1
     /// <summary>Makes a parts object of the model under the parent entry; its entry id.</summary>
     internal static int VI_CreatePartsObj(int nParentId, string sModel, double dWidth, double dHeight, double dDepth, DPOINT3 tPos)
     {
-        int nEntyId = VenusStore.Create(nParentId, 2, 0, 0, sModel);
+        int nEntyId = VenusStore.Create(nParentId, (int)VenusViewer.VVL_ENTYTYPE.GEOM, 0, 0, sModel);
         VenusStore.Keep("parts/" + nEntyId, new PartsObject { Model = sModel, Width = dWidth, Height = dHeight, Depth = dDepth, Pos = tPos });
         return nEntyId;
     }

@@ -57,7 +57,7 @@ internal partial class Module1
         string name = AnsiText(pName);
         foreach (Entity e in VenusStore.All)
         {
-            if (e.Type == 3 && e.Name == name)
+            if (e.Type == (int)VenusViewer.VVL_ENTYTYPE.GROUP && e.Name == name)
             {
                 *pGrpId = e.Id;
                 return 0;
@@ -302,7 +302,7 @@ internal partial class Module1
         System.Collections.Generic.List<string> files = PlanDataFiles();
         System.Collections.Generic.List<string> checks = new System.Collections.Generic.List<string>();
         System.Collections.Generic.List<string> plan = new System.Collections.Generic.List<string>();
-        if (nMode == 3)
+        if (nMode == (int)VenusViewer.VVL_FILEOPEN.NEWPLAN)
         {
             string pln = System.IO.Path.ChangeExtension(path, ".pln");
             if (!System.IO.File.Exists(pln))
@@ -328,18 +328,18 @@ internal partial class Module1
         }
         else
         {
-            if (nMode != 2)
+            if (nMode != (int)VenusViewer.VVL_FILEOPEN.ADDDATA)
             {
                 files.Clear();
             }
             files.Add(System.IO.Path.GetFullPath(path));
         }
-        if (nMode != 2)
+        if (nMode != (int)VenusViewer.VVL_FILEOPEN.ADDDATA)
         {
             Vns.Clear();
             NewPlan();
         }
-        for (int i = nMode == 2 ? files.Count - 1 : 0; i < files.Count; i++)
+        for (int i = nMode == (int)VenusViewer.VVL_FILEOPEN.ADDDATA ? files.Count - 1 : 0; i < files.Count; i++)
         {
             if (files[i].EndsWith(".vns", System.StringComparison.OrdinalIgnoreCase))
             {

@@ -151,20 +151,20 @@ internal partial class Module1
         DPOINT3 tEye, tRef;
         switch (nMode)
         {
-            case 0: tDir = Vec(1, 0, 0); break;                     // 側面
-            case 1: tDir = Vec(0, 0, 1); break;                     // 正面
-            case 2: tDir = Vec(0, 1, 0); tUp = Vec(0, 0, -1); break; // 平面（上から）
-            case 4: tDir = Vec(-1, 0, 0); break;                    // 側面（反対側）
-            case 5: tDir = Vec(0, 0, -1); break;                    // 背面
-            case 6: tDir = Unit(Vec(1, 1, 1)); break;               // 斜め
-            case 7: tDir = Vec(0, -1, 0); tUp = Vec(0, 0, 1); break; // 下から
-            case 3:
+            case (int)VenusViewer.VVL_VIEWMODE.SIDE: tDir = Vec(1, 0, 0); break;                        // 側面
+            case (int)VenusViewer.VVL_VIEWMODE.FRONT: tDir = Vec(0, 0, 1); break;                       // 正面
+            case (int)VenusViewer.VVL_VIEWMODE.TOP: tDir = Vec(0, 1, 0); tUp = Vec(0, 0, -1); break;    // 平面（上から）
+            case (int)VenusViewer.VVL_VIEWMODE.SIDER: tDir = Vec(-1, 0, 0); break;                      // 側面（反対側）
+            case (int)VenusViewer.VVL_VIEWMODE.BACK: tDir = Vec(0, 0, -1); break;                       // 背面
+            case (int)VenusViewer.VVL_VIEWMODE.DIAGONAL: tDir = Unit(Vec(1, 1, 1)); break;              // 斜め
+            case (int)VenusViewer.VVL_VIEWMODE.BOTTOM: tDir = Vec(0, -1, 0); tUp = Vec(0, 0, 1); break; // 下から
+            case (int)VenusViewer.VVL_VIEWMODE.VIEW:
                 if (!GetEyes(nRendId, nVport, out tEye, out tRef, out tUp)) return -1;
                 tDir = Unit(Dir(tRef, tEye));
                 break;
             default: return -1;
         }
-        if (nMode == 6)
+        if (nMode == (int)VenusViewer.VVL_VIEWMODE.DIAGONAL)
         {
             // 斜め視点の上方向：Y 軸を視線に垂直にしたもの
             tUp = Unit(Vec(-tDir.u * tDir.v, 1 - tDir.v * tDir.v, -tDir.n * tDir.v));

@@ -82,7 +82,7 @@ namespace VenusEngine
         {
             if (Get(nSpaceId) == null)
             {
-                nSpaceId = Create(-1, 3, 9, 0, sName);
+                nSpaceId = Create(-1, (int)VenusViewer.VVL_ENTYTYPE.GROUP, (int)VenusViewer.VVL_ENTYTYPE_MJR.GROUP, 0, sName);
             }
             return nSpaceId;
         }

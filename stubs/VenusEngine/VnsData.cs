@@ -283,9 +283,9 @@ namespace VenusEngine
 
             if (Model == null)
             {
-                Module1.g_nDataParentSpaceId = VenusStore.Create(-1, 3, 9, 0, "Model");
+                Module1.g_nDataParentSpaceId = VenusStore.Create(-1, (int)VenusViewer.VVL_ENTYTYPE.GROUP, (int)VenusViewer.VVL_ENTYTYPE_MJR.GROUP, 0, "Model");
                 VenusStore.Get(Module1.g_nDataParentSpaceId).Props["vns-model"] = new VnsModel();
-                VenusV.VI_RouteLine.vaSpaceId = VenusStore.Create(-1, 3, 9, 0, "RouteLine");
+                VenusV.VI_RouteLine.vaSpaceId = VenusStore.Create(-1, (int)VenusViewer.VVL_ENTYTYPE.GROUP, (int)VenusViewer.VVL_ENTYTYPE_MJR.GROUP, 0, "RouteLine");
             }
             VnsModel model = Model;
 
@@ -317,7 +317,7 @@ namespace VenusEngine
                                 double[] pnt = Point(p);
                                 if (pnt != null) route.Points.Add(pnt);
                             }
-                            VenusStore.Get(VenusStore.Create(VenusV.VI_RouteLine.vaSpaceId, 3, 9, 0, route.Name)).Props["vns-route"] = route;
+                            VenusStore.Get(VenusStore.Create(VenusV.VI_RouteLine.vaSpaceId, (int)VenusViewer.VVL_ENTYTYPE.GROUP, (int)VenusViewer.VVL_ENTYTYPE_MJR.GROUP, 0, route.Name)).Props["vns-route"] = route;
                         }
                         break;
                 }
@@ -369,13 +369,13 @@ namespace VenusEngine
                 m.Triangles += Math.Max(0, mesh.GetElementsByTagName("Point").Count - 2);
                 if (int.TryParse(mesh.GetAttribute("ID"), out nId) && PointBox(mesh) != null) m.MeshBoxes[nId] = PointBox(mesh);
             }
-            int nMember = VenusStore.Create(Module1.g_nDataParentSpaceId, 3, 9, 0, m.Name);
+            int nMember = VenusStore.Create(Module1.g_nDataParentSpaceId, (int)VenusViewer.VVL_ENTYTYPE.GROUP, (int)VenusViewer.VVL_ENTYTYPE_MJR.GROUP, 0, m.Name);
             VenusStore.Get(nMember).Props["vns-member"] = m;
             // The shapes a pick finds (EnginePick.cs): a geometry entity under the member for each
             // mesh's box, or for the member's box when it has no mesh.
             foreach (double[] box in m.MeshBoxes.Count > 0 ? new List<double[]>(m.MeshBoxes.Values) : new List<double[]> { m.Box })
-                if (box != null) VenusStore.Get(VenusStore.Create(nMember, 2, 5, 0, "Mesh")).Props["vns-shape"] = box;
-            if (bolts.Count > 0) VenusStore.Get(VenusStore.Create(nMember, 2, 8, 0, "BoltHole")).Props["vns-bolts"] = bolts;
+                if (box != null) VenusStore.Get(VenusStore.Create(nMember, (int)VenusViewer.VVL_ENTYTYPE.GEOM, (int)VenusViewer.VVL_ENTYTYPE_MJR.POLYGON, 0, "Mesh")).Props["vns-shape"] = box;
+            if (bolts.Count > 0) VenusStore.Get(VenusStore.Create(nMember, (int)VenusViewer.VVL_ENTYTYPE.GEOM, (int)VenusViewer.VVL_ENTYTYPE_MJR.EDIT, 0, "BoltHole")).Props["vns-bolts"] = bolts;
         }
 
         /// <summary>The box of the points under an element (interference positions left out).</summary>
