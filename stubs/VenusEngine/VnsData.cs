@@ -7,7 +7,7 @@
 // holes one bolt entity under it (each hole round as read); each route line an entity under the
 // route-line space. The file's lengths are millimetres, kept in the engine's metres (an
 // interference's length stays in millimetres). No other shape is built and nothing is drawn. A file
-// that holds no VnModel is kept as the plan's data file with no members, as before.
+// that holds no VnModel is kept as the plan's data file with no members.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
