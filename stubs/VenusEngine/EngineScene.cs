@@ -224,7 +224,7 @@ internal partial class Module1
         return 0;
     }
 
-    /// <summary>Clipping plane nNo of a viewport (a, b, c, d) as set with VI_SetClippingMode's plane.</summary>
+    /// <summary>Clipping plane nNo of a viewport (a, b, c, d) as VVL_Clipping.Set keeps it.</summary>
     internal static unsafe int VI_GetClipping(int nRendId, int nVport, int nNo, double* pPlane)
     {
         double[] v = VenusStore.Recall("clip-plane/" + nRendId + "/" + nVport + "/" + nNo) as double[];
