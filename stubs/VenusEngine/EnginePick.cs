@@ -124,14 +124,14 @@ internal partial class Module1
     {
         DPOINT3 tEye;
         DVECT3 tView, tRight, tTop;
-        double t;
+        double dTan;
         dX = dY = 0;
-        if (!ViewAxes(nRendId, nVport, out tEye, out tView, out tRight, out tTop, out t) || nWidth <= 0 || nHeight <= 0) return false;
+        if (!ViewAxes(nRendId, nVport, out tEye, out tView, out tRight, out tTop, out dTan) || nWidth <= 0 || nHeight <= 0) return false;
         DVECT3 d = Dir(tEye, tPos);
         double dDepth = d.u * tView.u + d.v * tView.v + d.n * tView.n;
         if (dDepth <= 0) return false;
-        dX = ((d.u * tRight.u + d.v * tRight.v + d.n * tRight.n) / dDepth / t * nHeight / nWidth + 1) * nWidth / 2;
-        dY = (1 - (d.u * tTop.u + d.v * tTop.v + d.n * tTop.n) / dDepth / t) * nHeight / 2;
+        dX = ((d.u * tRight.u + d.v * tRight.v + d.n * tRight.n) / dDepth / dTan * nHeight / nWidth + 1) * nWidth / 2;
+        dY = (1 - (d.u * tTop.u + d.v * tTop.v + d.n * tTop.n) / dDepth / dTan) * nHeight / 2;
         return true;
     }
 }

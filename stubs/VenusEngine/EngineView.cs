@@ -255,11 +255,11 @@ internal partial class Module1
     private static bool EyeRay(int nRendId, int nVport, int nX, int nY, int nWidth, int nHeight, out DPOINT3 tEye, out DVECT3 tRay)
     {
         DVECT3 tView, tRight, tTop;
-        double t;
+        double dTan;
         tRay = default(DVECT3);
-        if (!ViewAxes(nRendId, nVport, out tEye, out tView, out tRight, out tTop, out t) || nWidth <= 0 || nHeight <= 0) return false;
-        double dX = (2.0 * nX / nWidth - 1) * t * nWidth / nHeight;
-        double dY = (1 - 2.0 * nY / nHeight) * t;
+        if (!ViewAxes(nRendId, nVport, out tEye, out tView, out tRight, out tTop, out dTan) || nWidth <= 0 || nHeight <= 0) return false;
+        double dX = (2.0 * nX / nWidth - 1) * dTan * nWidth / nHeight;
+        double dY = (1 - 2.0 * nY / nHeight) * dTan;
         tRay = Vec(tView.u + tRight.u * dX + tTop.u * dY, tView.v + tRight.v * dX + tTop.v * dY, tView.n + tRight.n * dX + tTop.n * dY);
         return true;
     }
