@@ -178,16 +178,16 @@ internal partial class Module1
     /// <summary>1 when the two lines join the same two points (either way round), else 0.</summary>
     internal static int VM_CompareLine(DLINE2 a, DLINE2 b)
     {
-        DPOINT2 a1 = new DPOINT2 { x = a.x1, y = a.y1 }, a2 = new DPOINT2 { x = a.x2, y = a.y2 };
-        DPOINT2 b1 = new DPOINT2 { x = b.x1, y = b.y1 }, b2 = new DPOINT2 { x = b.x2, y = b.y2 };
-        return (VM_ComparePoint(a1, b1) == 1 && VM_ComparePoint(a2, b2) == 1) || (VM_ComparePoint(a1, b2) == 1 && VM_ComparePoint(a2, b1) == 1) ? 1 : 0;
+        DPOINT2 aStart = new DPOINT2 { x = a.x1, y = a.y1 }, aEnd = new DPOINT2 { x = a.x2, y = a.y2 };
+        DPOINT2 bStart = new DPOINT2 { x = b.x1, y = b.y1 }, bEnd = new DPOINT2 { x = b.x2, y = b.y2 };
+        return (VM_ComparePoint(aStart, bStart) == 1 && VM_ComparePoint(aEnd, bEnd) == 1) || (VM_ComparePoint(aStart, bEnd) == 1 && VM_ComparePoint(aEnd, bStart) == 1) ? 1 : 0;
     }
 
     internal static int VM_CompareLine3D(DLINE3 a, DLINE3 b)
     {
-        DPOINT3 a1 = new DPOINT3 { x = a.x1, y = a.y1, z = a.z1 }, a2 = new DPOINT3 { x = a.x2, y = a.y2, z = a.z2 };
-        DPOINT3 b1 = new DPOINT3 { x = b.x1, y = b.y1, z = b.z1 }, b2 = new DPOINT3 { x = b.x2, y = b.y2, z = b.z2 };
-        return (VM_ComparePoint3D(a1, b1) == 1 && VM_ComparePoint3D(a2, b2) == 1) || (VM_ComparePoint3D(a1, b2) == 1 && VM_ComparePoint3D(a2, b1) == 1) ? 1 : 0;
+        DPOINT3 aStart = new DPOINT3 { x = a.x1, y = a.y1, z = a.z1 }, aEnd = new DPOINT3 { x = a.x2, y = a.y2, z = a.z2 };
+        DPOINT3 bStart = new DPOINT3 { x = b.x1, y = b.y1, z = b.z1 }, bEnd = new DPOINT3 { x = b.x2, y = b.y2, z = b.z2 };
+        return (VM_ComparePoint3D(aStart, bStart) == 1 && VM_ComparePoint3D(aEnd, bEnd) == 1) || (VM_ComparePoint3D(aStart, bEnd) == 1 && VM_ComparePoint3D(aEnd, bStart) == 1) ? 1 : 0;
     }
 
     /// <summary>Distance from a point to a segment, with the nearest point on it.</summary>
