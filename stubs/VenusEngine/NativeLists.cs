@@ -19,7 +19,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct IntArray
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public int* pData { get { return (int*)_pData; } set { _pData = (uint)value; } }
@@ -29,7 +29,7 @@ public unsafe struct IntArray
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct UIntArray
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public uint* pData { get { return (uint*)_pData; } set { _pData = (uint)value; } }
@@ -39,7 +39,7 @@ public unsafe struct UIntArray
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct DoubleArray
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public double* pData { get { return (double*)_pData; } set { _pData = (uint)value; } }
@@ -49,7 +49,7 @@ public unsafe struct DoubleArray
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct Point3Array
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public DPOINT3* pData { get { return (DPOINT3*)_pData; } set { _pData = (uint)value; } }
@@ -61,7 +61,7 @@ public unsafe struct Point3Array
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct Vect3Array
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public DVECT3* pData { get { return (DVECT3*)_pData; } set { _pData = (uint)value; } }
@@ -71,7 +71,7 @@ public unsafe struct Vect3Array
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct Vect2Array
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public DVECT2* pData { get { return (DVECT2*)_pData; } set { _pData = (uint)value; } }
@@ -81,7 +81,7 @@ public unsafe struct Vect2Array
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct Line2Array
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public DLINE2* pData { get { return (DLINE2*)_pData; } set { _pData = (uint)value; } }
@@ -91,7 +91,7 @@ public unsafe struct Line2Array
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct Line3Array
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public DLINE3* pData { get { return (DLINE3*)_pData; } set { _pData = (uint)value; } }
@@ -101,7 +101,7 @@ public unsafe struct Line3Array
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct Point2Array
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public DPOINT2* pData { get { return (DPOINT2*)_pData; } set { _pData = (uint)value; } }
@@ -112,7 +112,7 @@ public unsafe struct Point2Array
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct CharArray
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public int* pData { get { return (int*)_pData; } set { _pData = (uint)value; } }
@@ -122,7 +122,7 @@ public unsafe struct CharArray
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct eg
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public int* pData { get { return (int*)_pData; } set { _pData = (uint)value; } }
@@ -132,7 +132,7 @@ public unsafe struct eg
 [StructLayout(LayoutKind.Explicit, Size = 12)]
 public unsafe struct PartsFigureArray
 {
-    [FieldOffset(0)] public int cb;
+    [FieldOffset(0)] public int nCapacity;
     [FieldOffset(4)] public uint nCount;
     [FieldOffset(8)] internal uint _pData;
     public ViPartsFigure* pData { get { return (ViPartsFigure*)_pData; } set { _pData = (uint)value; } }

@@ -27,7 +27,7 @@ namespace VenusViewer
                 DPOINT2s* pL = pList;
 
                 // Zeroed first so the header never describes freed memory.
-                pL->cb = 0;
+                pL->nCapacity = 0;
                 pL->nCount = 0;
 
                 if (pL->pData != null)
@@ -46,7 +46,7 @@ namespace VenusViewer
             {
                 DPOINT2s* pL = pList;
 
-                pL->cb = 0;
+                pL->nCapacity = 0;
                 pL->nCount = 0;
 
                 if (pL->pData != null)
@@ -80,7 +80,7 @@ namespace VenusViewer
             {
                 DPOINT2s* pL = pList;
 
-                pL->cb = 0;
+                pL->nCapacity = 0;
                 pL->nCount = 0;
 
                 if (pL->pData != null)

@@ -27,9 +27,9 @@ namespace VenusViewer
             {
                 LONGs* pL = pList;
 
-                // Count and byte size are zeroed first so the header never describes a freed
+                // Capacity and count are zeroed first so the header never describes a freed
                 // buffer.
-                pL->cb = 0;
+                pL->nCapacity = 0;
                 pL->nCount = 0;
 
                 if (pL->pData != null)
@@ -51,7 +51,7 @@ namespace VenusViewer
             {
                 LONGs* pL = pList;
 
-                pL->cb = 0;
+                pL->nCapacity = 0;
                 pL->nCount = 0;
 
                 if (pL->pData != null)
@@ -73,7 +73,7 @@ namespace VenusViewer
             {
                 LONGs* pL = pList;
 
-                pL->cb = 0;
+                pL->nCapacity = 0;
                 pL->nCount = 0;
 
                 if (pL->pData != null)

@@ -29,7 +29,7 @@ namespace VenusViewer
                 ULONGs* pL = pList;
 
                 // Zeroed first so the header never describes freed memory.
-                pL->cb = 0;
+                pL->nCapacity = 0;
                 pL->nCount = 0;
 
                 if (pL->pData != null)
@@ -48,7 +48,7 @@ namespace VenusViewer
             {
                 ULONGs* pL = pList;
 
-                pL->cb = 0;
+                pL->nCapacity = 0;
                 pL->nCount = 0;
 
                 if (pL->pData != null)
@@ -70,7 +70,7 @@ namespace VenusViewer
             {
                 ULONGs* pL = pList;
 
-                pL->cb = 0;
+                pL->nCapacity = 0;
                 pL->nCount = 0;
 
                 if (pL->pData != null)
