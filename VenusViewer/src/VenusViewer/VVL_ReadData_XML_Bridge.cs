@@ -188,7 +188,7 @@ namespace VenusViewer
 		}
 
 		/// <summary>
-		/// The list stores four ints per element: id, start, mid and end. A byte size at offset 4
+		/// The list stores four ints per element: id, start, mid and end. An int count at offset 4
 		/// that is not a multiple of 4 is rejected with -1.
 		/// </summary>
 		public unsafe static int GetElementsInfo(IntArray* pPipeInfo, int* pElementCnt, int nIndex, int* pId, int* pStartId, int* pMidId, int* pEndId)
