@@ -80,7 +80,7 @@ internal partial class Module1
     internal static int cqi;
     internal static int g_bWindowMode;
     internal static int g_nCurRendAreaId = -1;
-    internal static int gx_CC;
+    internal static int g_nConditionCode;
     internal static int nUseEnvPath;
     internal static int VI_Center_ID = -1;
     internal static int VI_Eye_ID = -1;

@@ -132,7 +132,7 @@ namespace VenusViewer
 		{
 			if (pCC != null)
 			{
-				*pCC = Module1.gx_CC;
+				*pCC = Module1.g_nConditionCode;
 			}
 			return 0;
 		}
@@ -143,7 +143,7 @@ namespace VenusViewer
 		{
 			if (vCC != null)
 			{
-				*(int*)vCC = Module1.gx_CC;
+				*(int*)vCC = Module1.g_nConditionCode;
 			}
 			return 0;
 		}
