@@ -287,7 +287,7 @@ internal partial class Module1 {
         if (_Newsize <= length) {
             EraseChars(target, _Newsize, uint.MaxValue);
         } else {
-            cxf(target, _Newsize - length, (sbyte)0);
+            AppendChars(target, _Newsize - length, (sbyte)0);
         }
     }
     internal unsafe static uint FindInString(std.StdString* target, sbyte* _Ptr, uint _Off) {
@@ -335,7 +335,7 @@ internal partial class Module1 {
         if (_Newsize <= length) {
             EraseChars(target, _Newsize, uint.MaxValue);
         } else {
-            cxf(target, _Newsize - length, _Ch);
+            AppendChars(target, _Newsize - length, _Ch);
         }
     }
     internal unsafe static std.CharAllocator* GetAllocator(std.StdString* target, std.CharAllocator* allocator) {
@@ -541,7 +541,7 @@ internal partial class Module1 {
         return *text > *right ? 1 : -1;
     }
     internal unsafe static std.StdString* AssignString(std.StdString* target, std.StdString* _Right) {
-        return cxf(target, _Right, 0u, uint.MaxValue);
+        return AssignSubstring(target, _Right, 0u, uint.MaxValue);
     }
     internal unsafe static void RegisterCleanup8() {
         _atexit_m((delegate*<void>)(&dfs));

@@ -155,11 +155,11 @@ internal partial class Module1
     /// <summary>assign(_Right, _Roff, _Count)</summary>
     internal static unsafe void AssignChars(std.StdString* target, std.StdString* _Right, uint _Roff, uint _Count)
     {
-        cxf(target, _Right, _Roff, _Count);
+        AssignSubstring(target, _Right, _Roff, _Count);
     }
 
     /// <summary>assign(_Right, _Roff, _Count), returning the target</summary>
-    internal static unsafe std.StdString* cxf(std.StdString* target, std.StdString* _Right, uint _Roff, uint _Count)
+    internal static unsafe std.StdString* AssignSubstring(std.StdString* target, std.StdString* _Right, uint _Roff, uint _Count)
     {
         uint len = StrLen(_Right);
         if (_Roff > len)
@@ -171,7 +171,7 @@ internal partial class Module1
     }
 
     /// <summary>append(_Count, _Ch)</summary>
-    internal static unsafe void cxf(std.StdString* target, uint _Count, sbyte _Ch)
+    internal static unsafe void AppendChars(std.StdString* target, uint _Count, sbyte _Ch)
     {
         StrAppendFill(target, 1, _Count, _Ch);
     }
