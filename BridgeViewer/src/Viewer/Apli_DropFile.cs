@@ -54,7 +54,7 @@ namespace Viewer
 			//===============================
 			if ( clBuf.sString.EndsWith(".vns") || clBuf.sString.EndsWith(".VNS") ) {
 				// 読込み
-				Bridge_Library.Apli_Plan.FileOpen( 1, clBuf );
+				Bridge_Library.Apli_Plan.FileOpen( (int)VVL_FILEOPEN.NEWDATA, clBuf );
 				
 				FileOpen_PostProc();
 			}
@@ -80,7 +80,7 @@ namespace Viewer
 			//===============================
 			else if ( clBuf.sString.EndsWith(".dxf") || clBuf.sString.EndsWith(".DXF") ) {
 				// 格納
-				int res = Bridge_Library.Apli_Plan.FileOpen( 1, clBuf );
+				int res = Bridge_Library.Apli_Plan.FileOpen( (int)VVL_FILEOPEN.NEWDATA, clBuf );
 
 				FileOpen_PostProc();
 			}
@@ -92,7 +92,7 @@ namespace Viewer
 				FormControl_MainFrame.ReadFile_UnZip( clBuf.sString );
 
 				// 読込み
-				Bridge_Library.Apli_Plan.FileOpen( 3, clBuf );
+				Bridge_Library.Apli_Plan.FileOpen( (int)VVL_FILEOPEN.NEWPLAN, clBuf );
 				
 				FileOpen_PostProc();
 			}

@@ -1053,11 +1053,11 @@ namespace Viewer
 
             if ( iPickEntyId != -1 )
             {
-                Bridge_Library.Apli_Data.ParamControl( iPickEntyId, 7, -1, null, null, null, null, null );
+                Bridge_Library.Apli_Data.ParamControl( iPickEntyId, (int)BL_PARAMCONTROL.NOSHOW, -1, null, null, null, null, null );
             }
             if ( iGrpId != -1 )
             {
-                Bridge_Library.Apli_Data.ParamControl( iGrpId, 7, -1, null, null, null, null, null );
+                Bridge_Library.Apli_Data.ParamControl( iGrpId, (int)BL_PARAMCONTROL.NOSHOW, -1, null, null, null, null, null );
             }
             
             if (0 < iCount)
@@ -1093,12 +1093,12 @@ namespace Viewer
                         {
                             if (bShow)
                             {
-                                Bridge_Library.Apli_Data.ParamControl( iTag, 6, -1, null, null, null, null, null );
+                                Bridge_Library.Apli_Data.ParamControl( iTag, (int)BL_PARAMCONTROL.SHOW, -1, null, null, null, null, null );
                                 ModTreeImage_Model( del, 1, -1 );
                             }
                             else
                             {
-                                Bridge_Library.Apli_Data.ParamControl( iTag, 7, -1, null, null, null, null, null ); // hide
+                                Bridge_Library.Apli_Data.ParamControl( iTag, (int)BL_PARAMCONTROL.NOSHOW, -1, null, null, null, null, null ); // hide
                                 ModTreeImage_Model( del, 0, -1 );
                             }
                         }
@@ -1142,24 +1142,24 @@ namespace Viewer
                         if (int.TryParse( del.Tag.ToString(), out iTag ))
                         {
                             // The highlight is removed before transparency is changed, with
-                            // command 6, which is also the show command in Edit_ShowControl. So
+                            // SHOW, which is also the show command in Edit_ShowControl. So
                             // clearing or restoring transparency also shows the target, matching
                             // iShow=1 in the icon update.
                             if (bClear)
                             {
                                 //ハイライト解除
-                                Bridge_Library.Apli_Data.ParamControl( iTag, 6, -1, null, null, null, null, null );
+                                Bridge_Library.Apli_Data.ParamControl( iTag, (int)BL_PARAMCONTROL.SHOW, -1, null, null, null, null, null );
                                 //クリア：クリア
-                                Bridge_Library.Apli_Data.ParamControl( iTag, 1, iNo, null, null, null, null, null );
+                                Bridge_Library.Apli_Data.ParamControl( iTag, (int)BL_PARAMCONTROL.BL_PARAMCONTROL_SETCLEAR_MODE, iNo, null, null, null, null, null );
 
                                 ModTreeImage_Model( del, 1, 1 );
                             }
                             else
                             {
                                 //ハイライト解除
-                                Bridge_Library.Apli_Data.ParamControl( iTag, 6, -1, null, null, null, null, null );
+                                Bridge_Library.Apli_Data.ParamControl( iTag, (int)BL_PARAMCONTROL.SHOW, -1, null, null, null, null, null );
                                 //クリア：クリア解除
-                                Bridge_Library.Apli_Data.ParamControl( iTag, 2, -1, null, null, null, null, null );
+                                Bridge_Library.Apli_Data.ParamControl( iTag, (int)BL_PARAMCONTROL.RESET_MAT, -1, null, null, null, null, null );
 
                                 ModTreeImage_Model( del, 1, 0 );
                             }

@@ -140,14 +140,14 @@ namespace Viewer
             Apli_MainView.GetFormSize(&iWidthWork, &iHeightWork);	// サイズ退避
             // The capture is rendered at a fixed 1656 x 1024, so the overview has the same
             // resolution whatever the window size is; the real size is restored right after.
-            Apli_MainView.SetFormSize((int)1656, (int)1024);					// フルスクリーンサイズ設定
+            Apli_MainView.SetFormSize(1656, 1024);					// フルスクリーンサイズ設定
             FormControl_MainView.Mod_View_ViewProject(false);
             FormControl_MainView.Mod_View_SetViewPoint(VVL_VIEWMODE.VVD_VIEWMODE_BOTTOM, 0);
             FormControl_MainView.Mod_View_SetViewPoint(VVL_VIEWMODE.VVD_VIEWMODE_BOTTOM, 0);
             // The view volume is read while the capture camera is active, so sx_vMin/sx_vMax match
             // exactly the area shown in the saved image.
             VVL_ViewManage.GetViewVolumeVtx((uint)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vViewBox);
-            Apli_MainView.OutputThumbnailImage((int)1, vsFileName);
+            Apli_MainView.OutputThumbnailImage((int)VVL_IMAGE_TYPE.Jpeg, vsFileName);
             Apli_MainView.SetFormSize(iWidthWork, iHeightWork);		// サイズ戻し
             //------------------------
             FormControl_MainView.Mod_View_ViewProject(true);

@@ -846,8 +846,8 @@ namespace Viewer
 
                 //視点指定
                 case "MOVEVIEW_1":
-                    Bridge_Library.Apli_MainView.GetViewpoint( 4, vTo, vRef, null);
-                    Bridge_Library.Apli_MainView.GetCenterRef( 4, vRef );
+                    Bridge_Library.Apli_MainView.GetViewpoint( (int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vTo, vRef, null);
+                    Bridge_Library.Apli_MainView.GetCenterRef( (int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vRef );
                     FormControl_Batch_Form_CutOffDecimal(vTo, 3, ref vTo);      //有効数字調整
                     FormControl_Batch_Form_CutOffDecimal(vRef, 3, ref vRef);    //有効数字調整
 
@@ -860,7 +860,7 @@ namespace Viewer
                 // existing command, so sTmpCommand must contain "TO" or Substring throws on index
                 // -1.
                 case "MOVEVIEW_1 ":
-                    Bridge_Library.Apli_MainView.GetViewpoint( 4, vTo, vRef, null);
+                    Bridge_Library.Apli_MainView.GetViewpoint( (int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vTo, vRef, null);
                     FormControl_Batch_Form_CutOffDecimal(vTo, 3, ref vTo);      //有効数字調整
 
                     sData=string.Format("FROM,{0},{1},{2},",vTo.x,vTo.y,vTo.z);
@@ -870,7 +870,7 @@ namespace Viewer
                 // Replaces only the TO point. FROM is copied up to "TO" and REF onward is kept, so
                 // the existing command must contain FROM, TO and REF in that order.
                 case "MOVEVIEW_1  ":
-                    Bridge_Library.Apli_MainView.GetViewpoint( 4, vTo, vRef, null);
+                    Bridge_Library.Apli_MainView.GetViewpoint( (int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vTo, vRef, null);
                     FormControl_Batch_Form_CutOffDecimal(vTo, 3, ref vTo);      //有効数字調整
 
                     sData = sTmpCommand.Substring( sTmpCommand.IndexOf("FROM"), sTmpCommand.IndexOf("TO")-sTmpCommand.IndexOf("FROM") );
@@ -880,7 +880,7 @@ namespace Viewer
 
                 // Replaces only the REF point. The text from FROM up to REF is kept unchanged.
                 case "MOVEVIEW_1   ":
-                    Bridge_Library.Apli_MainView.GetCenterRef( 4, vRef );
+                    Bridge_Library.Apli_MainView.GetCenterRef( (int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vRef );
                     FormControl_Batch_Form_CutOffDecimal(vRef, 3, ref vRef);    //有効数字調整
 
                     sData = sTmpCommand.Substring(sTmpCommand.IndexOf("FROM"), sTmpCommand.IndexOf("REF") - sTmpCommand.IndexOf("FROM"));
@@ -890,7 +890,7 @@ namespace Viewer
                 // A new MOVEVIEW_2 uses the current view for both ends. The second end is offset
                 // by +3.0 in x for the view and +1 in x for the reference.
                 case "MOVEVIEW_2":
-                    Bridge_Library.Apli_MainView.GetViewpoint( 4, vTo, vRef, null);
+                    Bridge_Library.Apli_MainView.GetViewpoint( (int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vTo, vRef, null);
                     FormControl_Batch_Form_CutOffDecimal(vTo, 3, ref vTo);      //有効数字調整
                     FormControl_Batch_Form_CutOffDecimal(vRef, 3, ref vRef);    //有効数字調整
 
@@ -902,7 +902,7 @@ namespace Viewer
                 // Replaces VIEW1 and REF1 and keeps the existing VIEW2/REF2 text, so the command
                 // must contain "VIEW2".
                 case "MOVEVIEW_2 ":
-                    Bridge_Library.Apli_MainView.GetViewpoint( 4, vTo, vRef, null);
+                    Bridge_Library.Apli_MainView.GetViewpoint( (int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vTo, vRef, null);
                     FormControl_Batch_Form_CutOffDecimal(vTo, 3, ref vTo);      //有効数字調整
                     FormControl_Batch_Form_CutOffDecimal(vRef, 3, ref vRef);    //有効数字調整
 
@@ -913,7 +913,7 @@ namespace Viewer
                 // Replaces VIEW2 and REF2 and keeps the existing VIEW1/REF1 block. It needs both
                 // "VIEW1" and "VIEW2" in the existing command.
                 case "MOVEVIEW_2  ":
-                    Bridge_Library.Apli_MainView.GetViewpoint( 4, vTo, vRef, null);
+                    Bridge_Library.Apli_MainView.GetViewpoint( (int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vTo, vRef, null);
                     FormControl_Batch_Form_CutOffDecimal(vTo, 3, ref vTo);      //有効数字調整
                     FormControl_Batch_Form_CutOffDecimal(vRef, 3, ref vRef);    //有効数字調整
 
@@ -926,7 +926,7 @@ namespace Viewer
                 //設定視点
                 case "SETVIEW":     
 
-                    Bridge_Library.Apli_MainView.GetViewpoint( 4, vTo, vRef, null);
+                    Bridge_Library.Apli_MainView.GetViewpoint( (int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vTo, vRef, null);
                     FormControl_Batch_Form_CutOffDecimal(vTo, 3, ref vTo);      //有効数字調整
                     FormControl_Batch_Form_CutOffDecimal(vRef, 3, ref vRef);    //有効数字調整
 
@@ -1309,7 +1309,7 @@ namespace Viewer
         }
         public static void BitBtn_AbortClick()
         {
-            Bridge_Library.Apli_Read_Batch.SetStopFlg( 1);
+            Bridge_Library.Apli_Read_Batch.SetStopFlg( (int)STOP_FLAG.ON);
         }
 
         public static bool GetWindowMode(){return sx_bWindowMode;}

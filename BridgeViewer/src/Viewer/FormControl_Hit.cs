@@ -1862,7 +1862,7 @@ namespace Viewer
             {
                 GetCurHitPoint(0, ref vPnt);
                 FormControl_Hit_Form_ViewJump(ref vPnt);
-                Apli_MainView.ModCenterRef(4, vPnt);
+                Apli_MainView.ModCenterRef((int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vPnt);
             }
             else
             {
@@ -2441,7 +2441,7 @@ namespace Viewer
             vpCenter.x = vIn.x;
             vpCenter.y = vIn.y;
             vpCenter.z = vIn.z;
-            Apli_MainView.GetViewpoint(4, pEye, pRef, up);
+            Apli_MainView.GetViewpoint((int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, pEye, pRef, up);
             // The move is a translation. Eye and reference point both shift by the vector from the
             // current reference to the target, so the viewing direction stays the same.
             vAxis.u = vpCenter.x - pRef.x;
@@ -2474,7 +2474,7 @@ namespace Viewer
                 {
                     break;
                 }
-                Apli_MainView.SetViewpoint(4, eyeMiddle, refMiddle, up);
+                Apli_MainView.SetViewpoint((int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, eyeMiddle, refMiddle, up);
                 Apli_View.Redraw();
             }
             // The final position is always set, including when the distance is shorter than one
@@ -2486,7 +2486,7 @@ namespace Viewer
             refMiddle.y = pRef.y + vAxis.v ;
             refMiddle.z = pRef.z + vAxis.n ;
             VVL_Viewing.GetUpDir(eyeMiddle, refMiddle, up);
-            Apli_MainView.SetViewpoint(4, eyeMiddle, refMiddle, up);
+            Apli_MainView.SetViewpoint((int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, eyeMiddle, refMiddle, up);
             Apli_View.Redraw();
         }
 
@@ -2533,7 +2533,7 @@ namespace Viewer
             // the cast to int.
             iLength = (int)(double)sx_clLengths[sx_iCnt];
             Apli_Sprite.Create(iHitType, vPnt, iShowSprite, iShowText, iLength);
-            Apli_MainView.ModCenterRef(4, vPnt);
+            Apli_MainView.ModCenterRef((int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, vPnt);
             // The counter moves past the point just shown. The export loop relies on this to step
             // through every point in order.
             sx_iCnt++;
@@ -2749,9 +2749,9 @@ namespace Viewer
                                 // contains just the clashing pair.
                                 Apli_Data.PickControl(0, sColumnName, sCondition, -1, null);
 
-                                Apli_Data.ParamControl(iSpaceId, 1, iNoOut, null, null, null, null, null);	// 親空間　表示なし
-                                Apli_Data.ParamControl(sx_vEntyIds1.Get(n), 2, -1, null, null, null, null, null );	// 当部材　表示
-                                Apli_Data.ParamControl(sx_vEntyIds2.Get(n), 2, -1, null, null, null, null, null );	// 当部材　表示
+                                Apli_Data.ParamControl(iSpaceId, (int)BL_PARAMCONTROL.BL_PARAMCONTROL_SETCLEAR_MODE, iNoOut, null, null, null, null, null);	// 親空間　表示なし
+                                Apli_Data.ParamControl(sx_vEntyIds1.Get(n), (int)BL_PARAMCONTROL.RESET_MAT, -1, null, null, null, null, null );	// 当部材　表示
+                                Apli_Data.ParamControl(sx_vEntyIds2.Get(n), (int)BL_PARAMCONTROL.RESET_MAT, -1, null, null, null, null, null );	// 当部材　表示
 
                                 // The running number ic2 keeps file names unique when the same
                                 // pair clashes at several points.
@@ -2762,12 +2762,12 @@ namespace Viewer
                                 if (iAAImage == 1)
                                 {
                                     sMemName.sString = sPath;
-                                    Apli_MainView.OutputImage(1, sMemName);      // 現在ビュー
+                                    Apli_MainView.OutputImage((int)VVL_IMAGE_TYPE.Jpeg, sMemName);      // 現在ビュー
                                 }
                                 else
                                 {
                                     sMemName.sString = sPath;
-                                    Apli_MainView.OutputThumbnailImage(1,sMemName);  // サムネイル
+                                    Apli_MainView.OutputThumbnailImage((int)VVL_IMAGE_TYPE.Jpeg,sMemName);  // サムネイル
                                 }
                             }
                         }

@@ -74,7 +74,7 @@ namespace Viewer {
 
 			// Entries have the form "name=value". Only names from entries with exactly one '=' are
 			// added, and each name is added once. A "重量" entry enables the weight menu.
-			Apli_Data.ParamControl( -1, 10, -1, null, null, null, clKindList, null ); clKindList.Sort();
+			Apli_Data.ParamControl( -1, (int)BL_PARAMCONTROL.PROPERTY, -1, null, null, null, clKindList, null ); clKindList.Sort();
 			for( i = 0; i < clKindList.nCount; i++ ) {
 				sWork = clKindList.Get( i );
 				sWorkSubList = sWork.Split( '=' );

@@ -597,7 +597,7 @@ namespace Viewer
 			uint plgn;
 			// The count is written through a pointer to this local, which is why the method is
 			// unsafe.
-			VVL_ViewManage.GetTotalPlgnCnt(4, &plgn);
+			VVL_ViewManage.GetTotalPlgnCnt((int)VVL_LISTDATA.VVC_VIEWLIST_7VIEW, &plgn);
 
 			//  ポリゴン数
 			FormControl_MainFrame.SetStatusSubText(3, string.Format("ポリゴン数：{0}", plgn));
@@ -851,24 +851,24 @@ namespace Viewer
 			{	/// vns
 				// The post-processing runs whether or not the open succeeded. Only the status
 				// message and the title update depend on rc being 0.
-				rc = Apli_Plan.FileOpen(1, cl);
+				rc = Apli_Plan.FileOpen((int)VVL_FILEOPEN.NEWDATA, cl);
 
 				//  update
 				FileOpen_PostProc();
 			}
 			else if (sPath.EndsWith(".dxf") || sPath.EndsWith(".DXF"))
 			{	/// dxf
-				rc = Apli_Plan.FileOpen(1, cl);
+				rc = Apli_Plan.FileOpen((int)VVL_FILEOPEN.NEWDATA, cl);
 
 				//  update of File Open
 				FileOpen_PostProc();
 			}
 			else if(sPath.EndsWith(".vnp") || sPath.EndsWith(".VNP"))
 			{	// vnp
-				// The archive is unpacked next to itself before mode 3 reads the plan path, and
+				// The archive is unpacked next to itself before NEWPLAN reads the plan path, and
 				// the unpack result is not checked.
 				ReadFile_UnZip(sPath);
-				rc = Apli_Plan.FileOpen(3, cl);
+				rc = Apli_Plan.FileOpen((int)VVL_FILEOPEN.NEWPLAN, cl);
 				
 				//  update of File Open
 				FileOpen_PostProc();
@@ -1157,12 +1157,12 @@ namespace Viewer
 			Apli_Data.GetData(null,null ,null, clBox);
 
 			/// 平行投影かどうか（平行投影なら解除してから切り替え）
-			Apli_MainView.GetViewProject(4, &iProj);
+			Apli_MainView.GetViewProject((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, &iProj);
 			// Parallel projection is switched off during the layout change and restored
 			// afterwards, so the refit is done in perspective.
-			if (iProj == 1)
+			if (iProj == (int)VVL_VIEWPROJECT.ORTHO)
 			{
-				Apli_MainView.ModViewProject(4, 0);
+				Apli_MainView.ModViewProject((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, (int)VVL_VIEWPROJECT.PERSPECTIVE);
 			}
 
 			Apli_MainView.GetViewLayout(&iRow);
@@ -1186,9 +1186,9 @@ namespace Viewer
 			}
 
 			/// 平行投影かどうか（平行投影なら解除してから切り替え）
-			if (iProj == 1)
+			if (iProj == (int)VVL_VIEWPROJECT.ORTHO)
 			{
-				Apli_MainView.ModViewProject(4, 1);
+				Apli_MainView.ModViewProject((int)VVL_PERSPECTIVE.PERSPECTIVE_ON, (int)VVL_VIEWPROJECT.ORTHO);
 			}
 		}
 

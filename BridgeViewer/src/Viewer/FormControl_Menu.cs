@@ -601,7 +601,7 @@ namespace Viewer
             double.TryParse(split[1], out dDiameter);
 
             //----- ボルト番号 リスト化 -----
-            Apli_Data.ParamControl(-1, 21, iFigNum, null, List, null, null, null);
+            Apli_Data.ParamControl(-1, (int)BL_PARAMCONTROL.GET_BOLT_ENTY, iFigNum, null, List, null, null, null);
 
             //----- 形状変更 -----
             for (i = 0; i < List.nCount; i++)
@@ -1002,7 +1002,7 @@ namespace Viewer
             }
 
             //----- ボルト番号 リスト化 -----
-            Apli_Data.ParamControl(-1, 21, -1, null, List, null, null, null);
+            Apli_Data.ParamControl(-1, (int)BL_PARAMCONTROL.GET_BOLT_ENTY, -1, null, List, null, null, null);
             for (i = 0; i < List.nCount; i++)
             {
                 //----- ボルトの直径読み込み -----

@@ -62,9 +62,9 @@ namespace Viewer
 				return false;
 			}
 
-			// Index 4 is sx_MOVEANDCUTVIEW; this relies on Init having added the five mode items
-			// in that order.
-			if (sx_clForm.comboBox1.SelectedIndex == 4)
+			// This relies on Init having added the five mode items in the order of the sx_ mode
+			// constants.
+			if (sx_clForm.comboBox1.SelectedIndex == sx_MOVEANDCUTVIEW)
 			{
 				// 「視点移動と断面カット」なら
 				return true;
@@ -239,7 +239,7 @@ namespace Viewer
 			// assignment is out of range.
 			ClearList();
 			// スクロールモードを「視点移動」に変更
-			sx_clForm.comboBox1.SelectedIndex=0;
+			sx_clForm.comboBox1.SelectedIndex=sx_MOVEVIEW;
 
 			sx_clForm.Popup_ShowLine.Checked = true;
 			sx_clForm.Popup_NoShowLine.Checked = false;
@@ -422,10 +422,10 @@ namespace Viewer
 
 			// 画像保存を行う
 			// カメラ方向の設定値取得
-			Bridge_Library.Apli_MainView.GetViewpoint(4, dvPosOld, dvPntOld, dvVectOld);
+			Bridge_Library.Apli_MainView.GetViewpoint((int)VenusViewer.VVL_LISTDATA.VVC_VIEWLIST_7VIEW, dvPosOld, dvPntOld, dvVectOld);
 
 			// カメラ方向設定
-			Bridge_Library.Apli_MainView.SetViewpoint(4, dvPosition, dvViewPoint, dvUpVector);
+			Bridge_Library.Apli_MainView.SetViewpoint((int)VenusViewer.VVL_LISTDATA.VVC_VIEWLIST_7VIEW, dvPosition, dvViewPoint, dvUpVector);
 
 			// アプリケーション画面サイズを変更するパターン
 
@@ -436,13 +436,13 @@ namespace Viewer
 			Bridge_Library.Apli_MainView.SetFormSize(80, 60);
 
 			// 外部出力
-			Bridge_Library.Apli_MainView.OutputThumbnailImage(1, clFilePath);
+			Bridge_Library.Apli_MainView.OutputThumbnailImage((int)VenusViewer.VVL_IMAGE_TYPE.Jpeg, clFilePath);
 
 			// フォームサイズ設定値に戻す
 			Bridge_Library.Apli_MainView.SetFormSize(iWidth, iHeight);
 
 			// カメラ方向を元に戻す
-			Bridge_Library.Apli_MainView.SetViewpoint(4, dvPosOld, dvPntOld, dvVectOld);
+			Bridge_Library.Apli_MainView.SetViewpoint((int)VenusViewer.VVL_LISTDATA.VVC_VIEWLIST_7VIEW, dvPosOld, dvPntOld, dvVectOld);
 
 			//リスト画像登録
 			if (!System.IO.File.Exists(sFilePath))
