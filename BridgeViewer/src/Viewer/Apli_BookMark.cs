@@ -1196,7 +1196,7 @@ namespace Viewer
             VVL_DVECT3s clSnapVectors = new VVL_DVECT3s();
             VVL_DOUBLEs clDists = new VVL_DOUBLEs();
             VVL_DLINE3 clLine3 = new VVL_DLINE3();
-            VVL_DPOINT3 clPioint3 = new VVL_DPOINT3();
+            VVL_DPOINT3 clPoint3 = new VVL_DPOINT3();
             VVL_DVECT3 clVect3 = new VVL_DVECT3();
 
             // One presence flag is created per member of KeyDataMeasureParam.
@@ -1302,10 +1302,10 @@ namespace Viewer
                                     {
                                         continue;
                                     }
-                                    clPioint3.x = Double.Parse(values[0]);
-                                    clPioint3.y = Double.Parse(values[1]);
-                                    clPioint3.z = Double.Parse(values[2]);
-                                    clSnapPoints.Add(clPioint3);
+                                    clPoint3.x = Double.Parse(values[0]);
+                                    clPoint3.y = Double.Parse(values[1]);
+                                    clPoint3.z = Double.Parse(values[2]);
+                                    clSnapPoints.Add(clPoint3);
                                 }
                             }
                             break;

@@ -1185,7 +1185,7 @@ namespace Viewer
             FormControl_Batch_Form_ResetList(ref clCommndList);
         }
         /// <summary>
-        /// Runs only the selected command as step 1. The stop and error flags it returns are
+        /// Runs only the selected command as line 1. The error and stop flags it returns are
         /// ignored here.
         /// </summary>
         public static unsafe void Check_One()
@@ -1193,8 +1193,8 @@ namespace Viewer
             if (sx_clForm == null) return;
 
             int i;
-            VVL_IS hoge1;
-            VVL_IS hoge2;
+            VVL_IS eError;
+            VVL_IS eStop;
             VVL_AnsiString cmd = new VVL_AnsiString();
             VVL_AnsiString path = new VVL_AnsiString();
             if (sx_clForm.listView1.SelectedIndices.Count != 1)
@@ -1204,7 +1204,7 @@ namespace Viewer
             i = 1;
             cmd.sString = (string)sx_clForm.listView1.SelectedItems[0].Tag;
             FormControl_MainView.SetFocus();
-            Bridge_Library.Apli_Read_Batch.Load2(cmd, i, &hoge1, &hoge2, path);
+            Bridge_Library.Apli_Read_Batch.Load2(cmd, i, &eError, &eStop, path);
         }
 
         //テスト実行（FrmBatchメニューから）

@@ -64,37 +64,37 @@ namespace Viewer
                 Apli_Manager.InitRun2();
 
                 // All forms are created before the later stages. Constructors such as Form_Guid's
-                // register their form with its control class, and reading p.Handle below creates
-                // the main view's window handle. The forms are disposed in reverse order after Run
-                // returns.
-                using (Form_Hit p1 = new Form_Hit())
-                using (Form_MainView p = new Form_MainView())
-                using (Form_Layer p2 = new Form_Layer())
-                using (Form_BookMark p3 = new Form_BookMark())
-                using (Form_View p4 = new Form_View())
-                using (Form_2DView p5 = new Form_2DView())
-                using (Form_BatchFile p6 = new Form_BatchFile())
-                using (Form_BoxClip p7 = new Form_BoxClip())
-                using (Form_Model p8 = new Form_Model())
-                using (Form_Memo p9 = new Form_Memo())
-                using (Form_Inspect p10 = new Form_Inspect())
-                using (Form_InspectImageList p11 = new Form_InspectImageList())
-                using (Form_InspectInfo p12 = new Form_InspectInfo())
-                using (Form_Menu p13 = new Form_Menu())
+                // register their form with its control class, and reading pMainView.Handle below
+                // creates the main view's window handle. The forms are disposed in reverse order
+                // after Run returns.
+                using (Form_Hit pHit = new Form_Hit())
+                using (Form_MainView pMainView = new Form_MainView())
+                using (Form_Layer pLayer = new Form_Layer())
+                using (Form_BookMark pBookMark = new Form_BookMark())
+                using (Form_View pView = new Form_View())
+                using (Form_2DView p2DView = new Form_2DView())
+                using (Form_BatchFile pBatchFile = new Form_BatchFile())
+                using (Form_BoxClip pBoxClip = new Form_BoxClip())
+                using (Form_Model pModel = new Form_Model())
+                using (Form_Memo pMemo = new Form_Memo())
+                using (Form_Inspect pInspect = new Form_Inspect())
+                using (Form_InspectImageList pInspectImageList = new Form_InspectImageList())
+                using (Form_InspectInfo pInspectInfo = new Form_InspectInfo())
+                using (Form_Menu pMenu = new Form_Menu())
                 using (Form_MainFrame pFrm = new Form_MainFrame())
-                using (Form_Splash p15 = new Form_Splash())
-                using (Form_Version p16 = new Form_Version())
-                using (Form_EditText p17 = new Form_EditText())
-                using (Form_Wait p18 = new Form_Wait())
-                using (Form_Guid p20 = new Form_Guid())
-                using (Form_Debug p21 = new Form_Debug())
-                using (Form_SecurityKey p22 = new Form_SecurityKey())
-                using (Form_OutputLightViewer p23 = new Form_OutputLightViewer())
+                using (Form_Splash pSplash = new Form_Splash())
+                using (Form_Version pVersion = new Form_Version())
+                using (Form_EditText pEditText = new Form_EditText())
+                using (Form_Wait pWait = new Form_Wait())
+                using (Form_Guid pGuid = new Form_Guid())
+                using (Form_Debug pDebug = new Form_Debug())
+                using (Form_SecurityKey pSecurityKey = new Form_SecurityKey())
+                using (Form_OutputLightViewer pOutputLightViewer = new Form_OutputLightViewer())
                 {
                     //**************************************************************
                     //初期化関数(ビュー初期化前)
                     //**************************************************************
-                    Apli_Manager.InitRun3( p.ClientSize.Width, p.ClientSize.Height, p.Handle );
+                    Apli_Manager.InitRun3( pMainView.ClientSize.Width, pMainView.ClientSize.Height, pMainView.Handle );
 
                     //**************************************************************
                     //初期化関数(ビュー初期化)
