@@ -753,14 +753,12 @@ namespace Viewer
 
                             for (iii = ii - setbuf; iii <= ii + setbuf; iii++)
                             {
-                                int x1 = iii;
-
-                                if (x1 < 0 || iTargetWidth <= x1)
+                                if (iii < 0 || iTargetWidth <= iii)
                                 {
                                     continue;
                                 }
 
-                                var pf = dbBuff[iv * iTargetWidth + x1];
+                                var pf = dbBuff[iv * iTargetWidth + iii];
                                 if (pf <= dBord)
                                 {
                                     continue;
@@ -787,12 +785,11 @@ namespace Viewer
 
                             for (iii = iv - setbuf; iii <= iv + setbuf; iii++)
                             {
-                                int y1 = iii;
-                                if (y1 < 0 || iTargetHeight <= y1)
+                                if (iii < 0 || iTargetHeight <= iii)
                                 {
                                     continue;
                                 }
-                                var pf = dbBuff2[(y1) * iTargetWidth + ii];
+                                var pf = dbBuff2[iii * iTargetWidth + ii];
                                 if (pf <= dBord)
                                 {
                                     continue;
@@ -973,12 +970,12 @@ namespace Viewer
                                 // integer before the × 1.5.
                                 iBuf = (int)((iBuf * (iTargetHeight - iv)) / (iTargetHeight - iLimitY) * 1.5);
 
-                                if ((int)iBuf < 0)
+                                if (iBuf < 0)
                                 {
                                     iBuf = 0;
                                 }
 
-                                if ((int)iBuf > 255)
+                                if (iBuf > 255)
                                 {
                                     iBuf = 255;
                                 }

@@ -235,9 +235,8 @@ namespace Viewer
                     // converted with GetIndexfromRGB, that index goes to SetBackColor, then the
                     // grid colours are updated and the view redrawn. InitState_View converts the
                     // index back with GetRGBfromIndex.
-                    System.Drawing.Color tmpColor = dlgColor.Color;
                     // C# via Bridge(bridge.dll) -------------------------------------------->
-                    VenusViewer.VVL_Color.GetIndexfromRGB((uint)tmpColor.R, (uint)dlgColor.Color.G, (uint)dlgColor.Color.B, &iBackColor);
+                    VenusViewer.VVL_Color.GetIndexfromRGB((uint)dlgColor.Color.R, (uint)dlgColor.Color.G, (uint)dlgColor.Color.B, &iBackColor);
                     // <-------------------------------------------- C# via Bridge(bridge.dll)
                     // C# via Bridge(bridge.dll) -------------------------------------------->
                     Bridge_Library.Apli_MainView.SetBackColor(iBackColor);

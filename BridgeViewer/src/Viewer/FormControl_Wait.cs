@@ -147,7 +147,7 @@ namespace Viewer
             if (sx_clForm == null) return;
             if (sx_clForm.Visible == false) { return; }
 
-            sx_clForm.Invoke(new D_SetProgress(SetProgress_Proc), new object[] { (int)(iVal) });
+            sx_clForm.Invoke(new D_SetProgress(SetProgress_Proc), new object[] { iVal });
         }
 
         /// <summary>
