@@ -309,9 +309,6 @@ namespace Viewer
                             clNode = pFirst;
                             foreach ( string s in sList )
                             {
-                                // firstNode is never read.
-                                var firstNode = clNode.FirstNode;
-
                                 bFind = false;
                                 foreach ( System.Windows.Forms.TreeNode clNode2 in clNode.Nodes )
                                 {
@@ -666,8 +663,6 @@ namespace Viewer
             bool bFound;
             foreach ( string s_ in sList )
             {
-                var firstNode = clTmp.FirstNode;
-
                 bFound = false;
                 foreach ( System.Windows.Forms.TreeNode clNode3 in clTmp.Nodes )
                 {
