@@ -15,7 +15,8 @@ namespace Viewer
         static readonly object m_oLockObject = new object();
 
         /// <summary>
-        /// UNLHA32.DLL's entry point, served by its managed replacement (stubs/Unlha32).
+        /// UNLHA32's entry point: runs one command line and returns 0 on success; its messages go
+        /// into szOutput.
         /// </summary>
         static int Unlha(IntPtr hwnd, string szCmdLine, StringBuilder szOutput, int dwSize) { return global::Unlha32.Unlha(hwnd, szCmdLine, szOutput, dwSize); }
 
