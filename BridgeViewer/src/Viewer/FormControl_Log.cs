@@ -1211,7 +1211,7 @@ namespace Viewer
             VVL_DVECT3 v3NewX0 = new VVL_DVECT3();
             VVL_DVECT3 v3B = new VVL_DVECT3();
             VVL_DVECT3 v3C = new VVL_DVECT3();
-            VVL_DVECT3 out0 = new VVL_DVECT3();
+            VVL_DVECT3 v3Axis = new VVL_DVECT3();
 
             // ブックマーク登録名称を取得
             iEntyId = GetSelectedItemId();
@@ -1284,9 +1284,9 @@ namespace Viewer
                 v3L.v = pnt1.y - p3eye.y;
                 v3L.n = pnt1.z - p3eye.z;
 
-                double val1;
-                double val2;
-                VVL_Math.CalcScaleVec3(v3L, &val1);
+                double dDist1;
+                double dDist2;
+                VVL_Math.CalcScaleVec3(v3L, &dDist1);
 
                 pnt2.x = p3PropNormalPos.x + v3AB.u;
                 pnt2.y = p3PropNormalPos.y + v3AB.v;
@@ -1295,10 +1295,10 @@ namespace Viewer
                 v3B.u = pnt2.x - p3eye.x;
                 v3B.v = pnt2.y - p3eye.y;
                 v3B.n = pnt2.z - p3eye.z;
-                VVL_Math.CalcScaleVec3(v3B, &val2);
+                VVL_Math.CalcScaleVec3(v3B, &dDist2);
 
                 // 視点に近い方を採用
-                if (VVL_VV.LE(val1, val2) == VVL_IS.T_TRUE)
+                if (VVL_VV.LE(dDist1, dDist2) == VVL_IS.T_TRUE)
                 {
                     v3BC.u = v3L.u;
                     v3BC.v = v3L.v;
@@ -1328,10 +1328,10 @@ namespace Viewer
                 v3NewX0.v = p3eye.y - p3PropNormalPos.y;
                 v3NewX0.n = p3eye.z - p3PropNormalPos.z;
 
-                VVL_Math.Perpend2Vec3(v3NewX0, v3CA, out0);
+                VVL_Math.Perpend2Vec3(v3NewX0, v3CA, v3Axis);
                 // The vector saved as the position direction is the chosen normal turned -45
                 // degrees about the axis perpendicular to the view direction and that normal.
-                VVL_Math.RotOnAxisV(out0, p3InterSection, v3CA, -45.0, v3BC);
+                VVL_Math.RotOnAxisV(v3Axis, p3InterSection, v3CA, -45.0, v3BC);
 
                 v3PropNormalVec.u = v3BC.u;
                 v3PropNormalVec.v = v3BC.v;
