@@ -934,8 +934,7 @@ namespace Viewer
             // read. With several models selected, only delete is offered.
             if (clEntyIds.Count == 1)
             {
-                // Goes through a string round trip. The result is the same as clEntyIds[0].
-                iEntyId = int.Parse(clEntyIds[0].ToString());
+                iEntyId = clEntyIds[0];
                 iRc = GetModelSize(iEntyId, out iX, out iY, out iZ);          // モデルのサイズを取得
                 if (iRc == VVL_RC.NORMAL)
                 {
