@@ -526,11 +526,11 @@ namespace Viewer
             iRet = Apli_LogData.GetMeasureData(iEntyId, &iMeasureType);
             if (iRet == 0)
             {
-              if (iMeasureType == 1)
+              if (iMeasureType == (int)BL_MEASURE._2DIST)
               {
                   sMeasure = "２点間距離";
               }
-              else if (iMeasureType == 2)
+              else if (iMeasureType == (int)BL_MEASURE._ANGLE)
               {
                   sMeasure = "角度";
               }
@@ -1048,11 +1048,11 @@ namespace Viewer
             // it is saved as an angle (type 2). Any other mode saves nothing.
             if (FormControl_Measure.GetCurMode() == FormControl_Measure.MEASURE_MODE.Distance)
             {
-                vr = Add_Measure(iEntyId, 1);
+                vr = Add_Measure(iEntyId, (int)BL_MEASURE._2DIST);
             }
             else if (FormControl_Measure.GetCurMode() == FormControl_Measure.MEASURE_MODE.Angle)
             {
-                vr = Add_Measure(iEntyId, 2);
+                vr = Add_Measure(iEntyId, (int)BL_MEASURE._ANGLE);
             }
             else
             {
@@ -1123,13 +1123,13 @@ namespace Viewer
             line11.z2 = line1.z2 = line3.z2 = 0;
 
             // 編集系情報保存
-            if (iType == 1)
+            if (iType == (int)BL_MEASURE._2DIST)
             {
                 // Only iType 1 or 2 sets iRet. Any other value leaves it at -1, so the method
                 // returns ERROR without storing anything.
                 iRet = Apli_Measuring_2Dis.GetData(p3P1, p3P2, p3P3, line11, line1, &dDis3, &dDis4, &dDis5, null, null, &iHit1, &iHit2, &iResult, &iNum, &dDis1, &dDis2);
             }
-            else if (iType == 2)
+            else if (iType == (int)BL_MEASURE._ANGLE)
             {
                 iRet = Apli_Measuring_Angle.GetData(p3P1, p3P2, p3P3, line11, v3LinkNealPnt0, &dAngle, &iHit1, &iHit2, &iResult);
             }
@@ -1543,7 +1543,7 @@ namespace Viewer
                 v3List.Get(0, v3LinkNealPnt);
                 lineList.Get(0, line1);
                 lineList.Get(1, line2);
-                if (iType == 1)
+                if (iType == (int)BL_MEASURE._2DIST)
                 {
                     Apli_Measuring_2Dis.ReCreate(-1, p3P1, p3P2, p3P3, line1, line2, objIdList.Get(0), objIdList.Get(1), on, iResult, dDis1, dDis2);
 
@@ -1551,7 +1551,7 @@ namespace Viewer
                     double d2 = doubleList.Get(1);		// 寸法2
                     double d3 = doubleList.Get(2);		// 角度
                 }
-                else if (iType == 2)
+                else if (iType == (int)BL_MEASURE._ANGLE)
                 {
                     Apli_Measuring_Angle.ReCreate(-1, null, null, null, null, null, p3P1, p3P2, p3P3, line1, v3LinkNealPnt, dAngle, objIdList.Get(0), objIdList.Get(1), (int)vi_on);
 
