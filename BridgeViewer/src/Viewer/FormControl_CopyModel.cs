@@ -769,7 +769,7 @@ namespace Viewer
                     }
 
                     //被判断対象を取得
-                    iRc = VVL_ReadData_XML_Bridge.GetMemberHitData(iEntyId, 0,
+                    iRc = VVL_ReadData_XML_Bridge.GetMemberHitData(iEntyId, (int)BL_HIT_TYPE.HIT_BOTH,
                                                                 null, null, null, null, null, null, null, clHitElement);
                     if (iRc == 0)
                     {

@@ -584,7 +584,7 @@ namespace Viewer
                 vEntyIds2.Clear();
                 sKeys.Clear();
                 iEntyId1 = vEntyIds.Get(i);
-                iRet = VVL_ReadData_XML_Bridge.GetMemberHitData(iEntyId1, 0, null, null, vEntyIds1, vEntyIds2, vHitTypes, vLengths, vHitPnts, sKeys);
+                iRet = VVL_ReadData_XML_Bridge.GetMemberHitData(iEntyId1, (int)BL_HIT_TYPE.HIT_BOTH, null, null, vEntyIds1, vEntyIds2, vHitTypes, vLengths, vHitPnts, sKeys);
                 if (iRet != 0)
                 {
                     continue;
@@ -629,7 +629,7 @@ namespace Viewer
                         // after the run of spaces. ComboBox1Change relies on this layout to
                         // recover the name.
                         sText = String.Format("{0}mm,{1}   　　　　　　　              {2}", vLengths.Get(j), sMemberKey.sString, sMemberName.sString);
-                        if (vHitTypes.Get(j) == 2)
+                        if (vHitTypes.Get(j) == (int)BL_HIT_TYPE.HIT_NEAR)
                         {
                             //  近傍距離は短い順に並べる
                             if (sx_clNearLengthList.Count == 0)
@@ -675,7 +675,7 @@ namespace Viewer
                             }
                             bNear = true;
                         }
-                        else if (vHitTypes.Get(j) == 1)
+                        else if (vHitTypes.Get(j) == (int)BL_HIT_TYPE.HIT_HIT)
                         {
                             //  干渉距離は長い順に並べる
                             if (sx_clHitLengthList.Count == 0)
@@ -1034,7 +1034,7 @@ namespace Viewer
                 // The tag "parent id,hit index,other id" is parsed back by TreeView2DblClick_V2
                 // and HitCheckedProc. It must keep exactly three comma-separated integers.
                 clParentNode.Tag = String.Format("{0},{1},{2}", iParent, iChildIdx, iChild);
-                if (iType == 2)
+                if (iType == (int)BL_HIT_TYPE.HIT_NEAR)
                 {
                     clParentNode.ImageIndex = 3;
                     clParentNode.SelectedImageIndex = 3;
@@ -1044,7 +1044,7 @@ namespace Viewer
                         clParentNode.SelectedImageIndex = 6;
                     }
                 }
-                else if (iType == 1)
+                else if (iType == (int)BL_HIT_TYPE.HIT_HIT)
                 {
                     clParentNode.ImageIndex = 2;
                     clParentNode.SelectedImageIndex = 2;
@@ -1508,7 +1508,7 @@ namespace Viewer
                 {
                     bConcrete = true;
                 }
-                iRet = VVL_ReadData_XML_Bridge.GetMemberHitData(iEntyId, 0, null, null, null, null, vHitTypes, null, null, sKeys);
+                iRet = VVL_ReadData_XML_Bridge.GetMemberHitData(iEntyId, (int)BL_HIT_TYPE.HIT_BOTH, null, null, null, null, vHitTypes, null, null, sKeys);
                 if (iRet != 0)
                 {
                     continue;
@@ -1537,14 +1537,14 @@ namespace Viewer
                     }
                     // Kind 0 is a clash and follows checkBox1. Kind 1 is a near hit, filtered by
                     // the other member's material. Any other kind is never listed.
-                    if (iKind == 0)
+                    if (iKind == (int)BL_HIT_SUBTYPE.HITSUB_HIT)
                     {
                         if (!sx_clForm.checkBox1.Checked)
                         {
                             continue;
                         }
                     }
-                    else if (iKind == 1)
+                    else if (iKind == (int)BL_HIT_SUBTYPE.HITSUB_NEAR)
                     {
                         iRet = VVL_ReadData_XML_Bridge.GetMemberData(iEntyId2, null, null, null, sMemberName, sMemberType, null, null, null);
                         if (iRet != 0)
@@ -2127,7 +2127,7 @@ namespace Viewer
                 // unchanged. Unchecking always reverts the icon.
                 if(sx_clForm.checkBox1.Checked)
                 {
-                    int iRet = VVL_ReadData_XML_Bridge.IsMemberHitChecked(iEntyId, 0);
+                    int iRet = VVL_ReadData_XML_Bridge.IsMemberHitChecked(iEntyId, (int)BL_HIT_SUBTYPE.HITSUB_HIT);
                     if (iRet == 0)
                     {
                         return;
@@ -2135,7 +2135,7 @@ namespace Viewer
                 }
                 if (sx_clForm.checkBox2.Checked)
                 {
-                    int iRet = VVL_ReadData_XML_Bridge.IsMemberHitChecked(iEntyId, 1);
+                    int iRet = VVL_ReadData_XML_Bridge.IsMemberHitChecked(iEntyId, (int)BL_HIT_SUBTYPE.HITSUB_NEAR);
                     if (iRet == 0)
                     {
                         return;
@@ -2143,7 +2143,7 @@ namespace Viewer
                 }
                 if (sx_clForm.checkBox3.Checked)
                 {
-                    int iRet = VVL_ReadData_XML_Bridge.IsMemberHitChecked(iEntyId, 2);
+                    int iRet = VVL_ReadData_XML_Bridge.IsMemberHitChecked(iEntyId, (int)BL_HIT_SUBTYPE.HITSUB_COVERING);
                     if (iRet == 0)
                     {
                         return;
