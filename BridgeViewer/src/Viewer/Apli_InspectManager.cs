@@ -156,7 +156,7 @@ namespace Viewer
 		{
 			// Selects in the drawing view first, then syncs each list and tree, and focuses and
 			// redraws last.
-			Bridge_Library.Apli_Data.PickControl( 1, null, null, iEntyId, null );
+			Bridge_Library.Apli_Data.PickControl( (int)Bridge_Library.PICK_TYPE.NORMAL, null, null, iEntyId, null );
 
 			FormControl_Inspect.SelectItem( iEntyId );
 

@@ -1308,7 +1308,7 @@ namespace Viewer
             clFlgSerch.sString = "";
             clSerch.sString = "";
             // Empty search strings, so that the pick is made by entity id alone.
-            Apli_Data.PickControl(1, clFlgSerch, clSerch, iEntyId, null);
+            Apli_Data.PickControl((int)PICK_TYPE.NORMAL, clFlgSerch, clSerch, iEntyId, null);
 
             iResult = Apli_LocateModel.GetModelInfo_ByEntyId(iEntyId, clPoint3, clVect3, clRev3, clBoxSize);
             if (iResult == 0)
@@ -1629,7 +1629,7 @@ namespace Viewer
             clFlgSerch.sString = "";
             clSerch.sString = "";
             // Id -1 with empty keys clears the pick highlight of the deleted models.
-            Apli_Data.PickControl(0, clFlgSerch, clSerch, -1, null);
+            Apli_Data.PickControl((int)PICK_TYPE.NONE, clFlgSerch, clSerch, -1, null);
 
             Apli_View.Redraw();
         }
@@ -2156,7 +2156,7 @@ namespace Viewer
             //表示解除
             clFlgSerch.sString = "";
             // Clears the pick highlight for all entities.
-            Apli_Data.PickControl(0, clFlgSerch, clSerch, -1, null);
+            Apli_Data.PickControl((int)PICK_TYPE.NONE, clFlgSerch, clSerch, -1, null);
 
             Apli_View.Redraw();
         }

@@ -2747,7 +2747,7 @@ namespace Viewer
                                 // Clears picks, hides the parent space with the hidden material,
                                 // then shows only the two members of this hit, so each image
                                 // contains just the clashing pair.
-                                Apli_Data.PickControl(0, sColumnName, sCondition, -1, null);
+                                Apli_Data.PickControl((int)PICK_TYPE.NONE, sColumnName, sCondition, -1, null);
 
                                 Apli_Data.ParamControl(iSpaceId, (int)BL_PARAMCONTROL.BL_PARAMCONTROL_SETCLEAR_MODE, iNoOut, null, null, null, null, null);	// 親空間　表示なし
                                 Apli_Data.ParamControl(sx_vEntyIds1.Get(n), (int)BL_PARAMCONTROL.RESET_MAT, -1, null, null, null, null, null );	// 当部材　表示

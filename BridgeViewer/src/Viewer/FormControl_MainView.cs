@@ -2010,7 +2010,7 @@ namespace Viewer
 		public static void ToolButton3Click()
 		{
 			// ピック座標を初期化
-			Apli_Data.PickControl(0, null, null, -1, null);
+			Apli_Data.PickControl((int)PICK_TYPE.NONE, null, null, -1, null);
 
 			// 3Dデバイスを更新する
 			Apli_Data.UpdateData();
