@@ -86,8 +86,8 @@ namespace GALDALIA.Lanrorex.fig23
         {
             get
             {
-                if (idx < 0 || idx >= PgnList.Count) return (C3zahyo)new C3zahyo();
-                return (C3zahyo)new C3zahyo((C3zahyo)PgnList[idx]);
+                if (idx < 0 || idx >= PgnList.Count) return new C3zahyo();
+                return new C3zahyo((C3zahyo)PgnList[idx]);
             }
             set
             {
@@ -200,7 +200,7 @@ namespace GALDALIA.Lanrorex.fig23
         /// </summary>
         public void InsertPoint(int idx, C3zahyo p)
         {
-            if (!(idx >= -1 && idx <= (int)PgnList.Count)) return;
+            if (!(idx >= -1 && idx <= PgnList.Count)) return;
             C3zahyo pt = new C3zahyo(p);
 
             PgnList.Insert(idx + 1, pt);
@@ -225,7 +225,7 @@ namespace GALDALIA.Lanrorex.fig23
 
         public void RemovePoint(int idx)
         {
-            if (!(idx >= 0 && idx <= (int)PgnList.Count - 1)) return;
+            if (!(idx >= 0 && idx <= PgnList.Count - 1)) return;
             PgnList.RemoveAt(idx);
         }
 
@@ -234,7 +234,7 @@ namespace GALDALIA.Lanrorex.fig23
         /// </summary>
         public void TrimFirst(int idx)
         {
-            if (!(idx >= 0 && idx <= (int)PgnList.Count - 3)) return;
+            if (!(idx >= 0 && idx <= PgnList.Count - 3)) return;
             PgnList.RemoveRange(0, idx + 1);
         }
 
@@ -243,7 +243,7 @@ namespace GALDALIA.Lanrorex.fig23
         /// </summary>
         public void TrimLast(int idx)
         {
-            if (!(idx >= 2 && idx <= (int)PgnList.Count - 3)) return;
+            if (!(idx >= 2 && idx <= PgnList.Count - 3)) return;
             PgnList.RemoveRange(idx, PgnList.Count - idx);
         }
 
@@ -297,8 +297,8 @@ namespace GALDALIA.Lanrorex.fig23
 
             if (PgnList.Count < 2)
             {
-                minmax[0] = (C3zahyo)new C3zahyo();
-                minmax[1] = (C3zahyo)new C3zahyo();
+                minmax[0] = new C3zahyo();
+                minmax[1] = new C3zahyo();
                 return minmax;
             }
 
@@ -483,7 +483,7 @@ namespace GALDALIA.Lanrorex.fig23
             int i = 1;
             for (int j = 0; j < Count; j++)
             {
-                C3zahyo pt = (C3zahyo)this[i];
+                C3zahyo pt = this[i];
                 len[j + 1] = len[j] + pt.LengXYZ(this[j]);
                 i++;
                 if (i > Count - 1) i = 0;
@@ -498,7 +498,7 @@ namespace GALDALIA.Lanrorex.fig23
         public C3zahyo TcID10(int num, C3zahyo[] p, int flg)
         {
             C3zahyo[] pgn = new C3zahyo[num];
-            for (int i = 0; i < num; i++) pgn[i] = (C3zahyo)p[i];
+            for (int i = 0; i < num; i++) pgn[i] = p[i];
 
             return FormVec(pgn, flg);
         }
@@ -511,7 +511,7 @@ namespace GALDALIA.Lanrorex.fig23
         {
             C3zahyo[] Pout = new C3zahyo[PgnList.Count];
 
-            for (int i = 0; i < Count; i++) Pout[i] = (C3zahyo)new C3zahyo(this[i]);
+            for (int i = 0; i < Count; i++) Pout[i] = new C3zahyo(this[i]);
 
             if (Count < 3) return Pout;
 
@@ -725,7 +725,7 @@ namespace GALDALIA.Lanrorex.fig23
         /// </summary>
         public int DiagonalPoint(int idx)
         {
-            double fulllen = LineLength() / 2.0;
+            double halflen = LineLength() / 2.0;
             double len = 0.0;
             int nxt1 = idx, nxt2 = idx + 1;
             for (int i = 0; i < PgnList.Count; i++)
@@ -734,9 +734,9 @@ namespace GALDALIA.Lanrorex.fig23
                 C3zahyo pt = (C3zahyo)PgnList[nxt1];
                 double ylen = pt.LengXYZ((C3zahyo)PgnList[nxt2]);
                 len += ylen;
-                if (len > fulllen)
+                if (len > halflen)
                 {
-                    if (len - fulllen < fulllen - len + ylen) return nxt2;
+                    if (len - halflen < halflen - len + ylen) return nxt2;
                     return nxt1;
                 }
                 nxt1++;
@@ -856,13 +856,13 @@ namespace GALDALIA.Lanrorex.fig23
             // the tail placed in front, so the run stays in outline order.
             if (dlist.Count >= 2)
             {
-                int num1 = (int)((ArrayList)dlist[0])[0];
-                int num2 = ((ArrayList)dlist[dlist.Count - 1]).Count;
-                int num3 = (int)((ArrayList)dlist[dlist.Count - 1])[num2 - 1];
+                int nFirst = (int)((ArrayList)dlist[0])[0];
+                int nLastCnt = ((ArrayList)dlist[dlist.Count - 1]).Count;
+                int nLast = (int)((ArrayList)dlist[dlist.Count - 1])[nLastCnt - 1];
 
-                if (num1 == 1 && num3 == 0)
+                if (nFirst == 1 && nLast == 0)
                 {
-                    for (i1 = num2 - 1; i1 >= 0; i1--)
+                    for (i1 = nLastCnt - 1; i1 >= 0; i1--)
                         ((ArrayList)dlist[0]).Insert(0, ((ArrayList)dlist[dlist.Count - 1])[i1]);
 
                     dlist.RemoveAt(dlist.Count - 1);
@@ -1000,13 +1000,13 @@ namespace GALDALIA.Lanrorex.fig23
 
             if (dlist.Count >= 2)
             {
-                int num1 = (int)((ArrayList)dlist[0])[0];
-                int num2 = ((ArrayList)dlist[dlist.Count - 1]).Count;
-                int num3 = (int)((ArrayList)dlist[dlist.Count - 1])[num2 - 1];
+                int nFirst = (int)((ArrayList)dlist[0])[0];
+                int nLastCnt = ((ArrayList)dlist[dlist.Count - 1]).Count;
+                int nLast = (int)((ArrayList)dlist[dlist.Count - 1])[nLastCnt - 1];
 
-                if (num1 == 1 && num3 == 0)
+                if (nFirst == 1 && nLast == 0)
                 {
-                    for (i1 = num2 - 1; i1 >= 0; i1--)
+                    for (i1 = nLastCnt - 1; i1 >= 0; i1--)
                         ((ArrayList)dlist[0]).Insert(0, ((ArrayList)dlist[dlist.Count - 1])[i1]);
 
                     dlist.RemoveAt(dlist.Count - 1);
