@@ -838,8 +838,8 @@ namespace GALDALIA.Lanrorex.fig23
 			if(hDp.Length>2){
 				// 結合する多角形の選定
 				for(int i=0;i<hDp.Length;i++){
-					C3zahyo Pe=(C3zahyo)this[hDp[i][hDp[i].Length-1]];
-					C3zahyo Ps=(C3zahyo)this[hDp[j][0]];
+					C3zahyo Pe=this[hDp[i][hDp[i].Length-1]];
+					C3zahyo Ps=this[hDp[j][0]];
 					len=Pe.LengXYZ(Ps);
 					if(len<dL){
 						jS=i;
@@ -857,9 +857,9 @@ namespace GALDALIA.Lanrorex.fig23
 			// Picks the closest pair of vertices, one from each chosen group, as the ends of the
 			// cut.
 			for(int i=0;i<hDp[jS].Length;i++){
-				C3zahyo Ps=(C3zahyo)this[hDp[jS][i]];
+				C3zahyo Ps=this[hDp[jS][i]];
 				for(int k=0;k<hDp[jE].Length;k++){
-					C3zahyo Pe=(C3zahyo)this[hDp[jE][k]];
+					C3zahyo Pe=this[hDp[jE][k]];
 					len=Pe.LengXYZ(Ps);
 					if(len<dL){
 						nSs=hDp[jS][i];
@@ -925,12 +925,12 @@ namespace GALDALIA.Lanrorex.fig23
 			// hand:↓ idx：←
 			// → nNext → nNext+1 → .......
 			//	↑ ノーマルベクトル
-			C3zahyo Ps=(C3zahyo)this[hand];
-			C3zahyo P1=(C3zahyo)this[idx];
+			C3zahyo Ps=this[hand];
+			C3zahyo P1=this[idx];
 			for(int i=0;i<Count;i++){
 				// idx-1:始点 idx：起点 P : 次点 nv：基準ベクトル
 				if(i==hand || i==idx) continue;
-				double Rad=Ps.TcRad3(P1,(C3zahyo)this[nNext],nv);
+				double Rad=Ps.TcRad3(P1,this[nNext],nv);
 				// Only candidates at an angle in [0, pi) are accepted. Among them, the one closest
 				// to a right angle wins.
 				if( Rad<Math.PI && Rad>=0){
@@ -1230,7 +1230,7 @@ namespace GALDALIA.Lanrorex.fig23
 				// form the first bridge.
 				for(int i=0;i<hDp.Length;i++){
 					C3zahyo[] p=new C3zahyo[hDp[i].Length];
-					for(int j=0;j<hDp[i].Length;j++) p[j]=(C3zahyo)this[hDp[i][j]];
+					for(int j=0;j<hDp[i].Length;j++) p[j]=this[hDp[i][j]];
 					int iP1,iP2;
 					rP=hole.MinimumPoint(p,out iP1,out iP2);
 					if(rP<dP){
@@ -1247,20 +1247,20 @@ namespace GALDALIA.Lanrorex.fig23
 				if(s<0) s=hole.Count-1;
 				int e=idB[1]+1;
 				if(e>=hole.Count) e=0;
-				C3zahyo P1=(C3zahyo)hole[idB[1]];
-				C3zahyo P2=(C3zahyo)hole[s];
-				C3zahyo P3=(C3zahyo)hole[e];
+				C3zahyo P1=hole[idB[1]];
+				C3zahyo P2=hole[s];
+				C3zahyo P3=hole[e];
 				dP=1e20;
 				idx[1]=DiagonalPoint(idx[0]);
 				for(int i=0;i<Count;i++){
 					if(i==idx[0]) continue;
-					double rd=P1.TcRad3(P2,(C3zahyo)this[i],Vx);
+					double rd=P1.TcRad3(P2,this[i],Vx);
 					// Keeps only outer vertices that lie between the two hole edges meeting at
 					// idB[1], judged by the sign of the angle. Of those, the nearest one wins.
 					if(rd<0) continue;
-					rd=P1.TcRad3(P3,(C3zahyo)this[i],Vx);
+					rd=P1.TcRad3(P3,this[i],Vx);
 					if(rd>0) continue;
-					rP=P1.LengXYZ((C3zahyo)this[i]);
+					rP=P1.LengXYZ(this[i]);
 					if(rP<dP){
 						idx[1]=i;
 						dP=rP;
@@ -1272,8 +1272,8 @@ namespace GALDALIA.Lanrorex.fig23
 				// to the nearest hole vertices.
 				idx[0]=0;
 				idx[1]=DiagonalPoint(idx[0]);
-				hole.MinimumPoint((C3zahyo)this[idx[0]],out idB[0]);
-				hole.MinimumPoint((C3zahyo)this[idx[1]],out idB[1]);
+				hole.MinimumPoint(this[idx[0]],out idB[0]);
+				hole.MinimumPoint(this[idx[1]],out idB[1]);
 			}
 			// 多角形編集
 			C3Polygon hpg=new C3Polygon(this);
@@ -1327,7 +1327,7 @@ namespace GALDALIA.Lanrorex.fig23
 				// hpl runs along the outer outline from Outidx[0] to Outidx[1], then along the
 				// hole from Inidx[1] to Inidx[0]. hpc takes the opposite arcs. Each bridge edge is
 				// flagged 0.
-				hpl.AddPoint((C3zahyo)this[k],this["flg",k]);
+				hpl.AddPoint(this[k],this["flg",k]);
 				if(k==Outidx[1]) break;
 				k++;
 				if(k>Count-1) k=0;
@@ -1335,7 +1335,7 @@ namespace GALDALIA.Lanrorex.fig23
 			hpl.ChangeFlag(hpl.Count-1,0);
 			k=Inidx[1];
 			for(int i=0;i<hole.Count;i++){
-				hpl.AddPoint((C3zahyo)hole[k],hole["flg",k]);
+				hpl.AddPoint(hole[k],hole["flg",k]);
 				if(k==Inidx[0]) break;
 				k++;
 				if(k>hole.Count-1) k=0;
@@ -1345,7 +1345,7 @@ namespace GALDALIA.Lanrorex.fig23
 			C3Polygon hpc=new C3Polygon();
 			k=Outidx[1];
 			for(int i=0;i<Count;i++){
-				hpc.AddPoint((C3zahyo)this[k],this["flg",k]);
+				hpc.AddPoint(this[k],this["flg",k]);
 				if(k==Outidx[0]) break;
 				k++;
 				if(k>Count-1) k=0;
@@ -1353,7 +1353,7 @@ namespace GALDALIA.Lanrorex.fig23
 			hpc.ChangeFlag(hpc.Count-1,0);
 			k=Inidx[0];
 			for(int i=0;i<hole.Count;i++){
-				hpc.AddPoint((C3zahyo)hole[k],hole["flg",k]);
+				hpc.AddPoint(hole[k],hole["flg",k]);
 				if(k==Inidx[1]) break;
 				k++;
 				if(k>hole.Count-1) k=0;
@@ -1417,7 +1417,7 @@ namespace GALDALIA.Lanrorex.fig23
 			for(int j=0;j<Count;j++){
 				C3zahyo P1=(C3zahyo)PgnList[j];
 				for(int i=0;i<hole.Count;i++){
-					double rd=P1.LengXYZ((C3zahyo)hole[i]);
+					double rd=P1.LengXYZ(hole[i]);
 					if(rd<rad){
 						i0=j;
 						j0=i;
@@ -1428,9 +1428,9 @@ namespace GALDALIA.Lanrorex.fig23
 			// 結合ポイント検索
 			int iP1=0,k1=0,iP2=0,k2=0;
 			int i1p=i0-1;if(i1p<0) i1p=Count-1;
-			TcHo31((C3zahyo)this[i0],(C3zahyo)this[i1p],hole.Count,hole.Points,ref k1,ref k2);
+			TcHo31(this[i0],this[i1p],hole.Count,hole.Points,ref k1,ref k2);
 			int j1p=j0-1;if(j1p<0) j1p=hole.Count-1;
-			TcHo31((C3zahyo)hole[j0],(C3zahyo)hole[j1p],Count,Points,ref iP1,ref iP2);
+			TcHo31(hole[j0],hole[j1p],Count,Points,ref iP1,ref iP2);
 			// 切り開きポリゴン生成
 			int nS=0;
 			C3zahyo[] Gpp=new C3zahyo[Count+hole.Count];
@@ -1527,10 +1527,10 @@ namespace GALDALIA.Lanrorex.fig23
 				s1=s+1;
 				if(s1>=num) s1=0;
 				v_newface.Change(Hp[s],Hp[s1],Gp[s]);
-				C3zahyo v_hatene;
+				C3zahyo v_cross;
 				// Returns the vertex after idx1 (wrapped) on the first edge where TcMenx2 gives 0.
 				// Otherwise it returns the vertex before idx1.
-				int k=v_newface.TcMenx2(Hp[idx0],Taget,out v_hatene);
+				int k=v_newface.TcMenx2(Hp[idx0],Taget,out v_cross);
 				if(k==0){
 					// 引きずり線からピックした点まで
 					idx0=idx1+1;
