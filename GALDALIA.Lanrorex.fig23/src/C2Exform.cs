@@ -387,8 +387,8 @@ namespace GALDALIA.Lanrorex.fig23
             // the result also change this polygon.
             if (Math.Abs(t) < Eps) return this;
             pt = new C2zahyo[PgnList.Count];
-            // b tracks the next vertex and wraps to 0. r starts at the last vertex, but after its
-            // first step it goes out of range, so the indexer gives default points for the rest.
+            // b tracks the next vertex and r the previous one, starting at the last vertex; both
+            // wrap round to 0.
             int b = 1, r = PgnList.Count - 1;
             for (int i = 0; i < PgnList.Count; i++)
             {

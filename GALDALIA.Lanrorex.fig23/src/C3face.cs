@@ -127,7 +127,7 @@ namespace GALDALIA.Lanrorex.fig23
 			// on to the cross product.
 			if(q.Leng()<Eps && w.Leng()<Eps)return(new C3zahyo(0,0,0));
  	        C3zahyo e = q.Vgai(w);
-			// Vect is assumed to normalise the vector and return its former length; a zero result
+			// Vect normalises the vector in place and returns 0 when it is too short for that, which
 			// means the points are collinear.
 			if(e.Vect() == 0)   return new C3zahyo(0,0,0);
 			return e;
