@@ -70,8 +70,7 @@ namespace OBDENOR.Common.WinAPIRapper
             {
                 get
                 {
-                    string tmpPath = path;
-                    return tmpPath;
+                    return path;
                 }
                 set
                 {
@@ -87,16 +86,16 @@ namespace OBDENOR.Common.WinAPIRapper
             {
                 if( uMsg == BFFM_INITIALIZED )
                 {
-                    int tmp1 = 0;
-                    int tmp2 = 0;
+                    int pidl = 0;
+                    int attr = 0;
                     // The path is passed as UTF-16 bytes with an explicit terminator, so the
                     // native side sees a null-terminated wide string.
                     byte[] data = Encoding.Unicode.GetBytes( path + "\0" );
-                    SHGetIDListFromPath( ref data[ 0 ], ref tmp1, ref tmp2 );
-                    SendMessage( hwnd, BFFM_SETSELECTIONA, 0, tmp1 );
+                    SHGetIDListFromPath( ref data[ 0 ], ref pidl, ref attr );
+                    SendMessage( hwnd, BFFM_SETSELECTIONA, 0, pidl );
                     // The ID list from the lookup is released right after the selection message
                     // that uses it.
-                    CoTaskMemFree( tmp1 );
+                    CoTaskMemFree( pidl );
                 }
             }
         }
@@ -134,31 +133,31 @@ namespace OBDENOR.Common.WinAPIRapper
             sub.DefaultPath = defaultPath;
             FARPROC cbk = new FARPROC( sub.BrowseCallbackProc );
 
-            BrowseInfo tmp = new BrowseInfo();
-            tmp.hOwner = hOwner;
-            tmp.pidlRoot = 0;
-            tmp.lpszTitle = prompt;
-            tmp.ulFlags = ( int ) brwFlag;
-            tmp.lpfn = cbk;
-            int bInfo = SHBrowseForFolder( ref tmp );
+            BrowseInfo browseInfo = new BrowseInfo();
+            browseInfo.hOwner = hOwner;
+            browseInfo.pidlRoot = 0;
+            browseInfo.lpszTitle = prompt;
+            browseInfo.ulFlags = ( int ) brwFlag;
+            browseInfo.lpfn = cbk;
+            int pidl = SHBrowseForFolder( ref browseInfo );
 
             // Stays empty unless a path is both returned and converted, so cancel yields
             // string.Empty.
-            string tmpPath = string.Empty;
-            if( bInfo >= 0 )
+            string selectedPath = string.Empty;
+            if( pidl >= 0 )
             {
                 // Buffer sized to MAX_PATH, 260 characters, for the path text the call writes.
                 StringBuilder path = new StringBuilder( MAX_PATH );
-                if( SHGetPathFromIDList( bInfo, path ) >= 0 )
+                if( SHGetPathFromIDList( pidl, path ) >= 0 )
                 {
-                    tmpPath = path.ToString();
+                    selectedPath = path.ToString();
                 }
                 // The ID list returned by the dialog is freed whether or not the path conversion
                 // succeeded.
-                CoTaskMemFree( bInfo );
+                CoTaskMemFree( pidl );
             }
 
-            return tmpPath;
+            return selectedPath;
         }
     }
 }
