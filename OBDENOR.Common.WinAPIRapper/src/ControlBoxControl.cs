@@ -57,7 +57,7 @@ namespace OBDENOR.Common.WinAPIRapper
 			int ret1 = ControlBoxControl.DeleteMenu(hMenu, 5, MF_BYPOSITION);
 			if (ret1 >= 0)
 			{
-				int ret2 = ControlBoxControl.DeleteMenu(hMenu, SC_CLOSE, 0);
+				int ret2 = ControlBoxControl.DeleteMenu(hMenu, SC_CLOSE, MF_BYCOMMAND);
 				if (ret2 >= 0)
 				{
 					// The title bar is redrawn so the close button shows its new state.
