@@ -268,11 +268,11 @@ namespace OBDENOR.Common.Basic
         public static string GetUserApplicationDataDirName()
         {
             //データディレクトリを取得
-            Environment.SpecialFolder commonApplicationSpecialFolder = Environment.SpecialFolder.ApplicationData;
+            Environment.SpecialFolder userApplicationSpecialFolder = Environment.SpecialFolder.ApplicationData;
 
             // This builds the same layout as the shared folder but under the roaming per-user
             // ApplicationData root.
-            string dataPath = Environment.GetFolderPath(commonApplicationSpecialFolder);
+            string dataPath = Environment.GetFolderPath(userApplicationSpecialFolder);
 
             //アプリケーションプロダクト名取得
             string productName = Application.ProductName;
@@ -288,11 +288,11 @@ namespace OBDENOR.Common.Basic
 
 
             //JTSディレクトリフォルダのフルパス
-            StringBuilder commonApplicationDataDirName = new StringBuilder(dataPath);
-            commonApplicationDataDirName.Append(separator).Append(obdenorName);
-            commonApplicationDataDirName.Append(separator).Append(productName);
+            StringBuilder userApplicationDataDirName = new StringBuilder(dataPath);
+            userApplicationDataDirName.Append(separator).Append(obdenorName);
+            userApplicationDataDirName.Append(separator).Append(productName);
 
-            return commonApplicationDataDirName.ToString();
+            return userApplicationDataDirName.ToString();
         }
         #endregion
 
