@@ -113,24 +113,22 @@ namespace OBDENOR.Common.DXF.Model
             lineStringList.Add(this.text);
             lineStringList.Add(" 72");
             lineStringList.Add("    65");	// 一時仕様区切り文字の十進数ASCIIコード値、65 = A
-            int dashLength = this.dashLengths.Length;
+            int dashCount = this.dashLengths.Length;
             lineStringList.Add(" 73");
-            lineStringList.Add(dashLength.ToString().PadLeft(6));
+            lineStringList.Add(dashCount.ToString().PadLeft(6));
 
             // パターン全体の長さを計算する
             double totalLength = 0;
-            foreach (double dashLength_Crr in this.dashLengths)
+            foreach (double dash in this.dashLengths)
             {
-                double dash = (double)dashLength_Crr;
                 totalLength += Math.Abs(dash);
             }
             lineStringList.Add(" 40");
             lineStringList.Add(totalLength.ToString("0.0##############"));
 
             // 各ダッシュ長を登録する
-            foreach (double dashLength_Crr in this.dashLengths)
+            foreach (double dash in this.dashLengths)
             {
-                double dash = (double)dashLength_Crr;
                 lineStringList.Add(" 49");
                 lineStringList.Add(dash.ToString("0.0##############"));
                 lineStringList.Add(" 74");			// 常に0
