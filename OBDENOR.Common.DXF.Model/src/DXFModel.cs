@@ -62,16 +62,13 @@ namespace OBDENOR.Common.DXF.Model
 		/// </summary>
 		public void setDxfVersion(string cVersion)
 		{
-			AutoCadVersions enmVersion;
 			if (cVersion == "AC1018")
 			{
-				enmVersion = AutoCadVersions.AC1018;
-				DXFCommon.SetCurrentVersion(enmVersion);
+				DXFCommon.SetCurrentVersion(AutoCadVersions.AC1018);
 			}
 			else if (cVersion == "AC1009")
 			{
-				enmVersion = AutoCadVersions.AC1009;
-				DXFCommon.SetCurrentVersion(enmVersion);
+				DXFCommon.SetCurrentVersion(AutoCadVersions.AC1009);
 			}
 		}
         public string[] GetLineStrings()
