@@ -713,14 +713,14 @@ namespace OBDENOR.Common.Mathematics {
 		/// <param name="endCoord2X">線分 2 終点座標 X</param>
 		/// <param name="endCoord2Y">線分 2 終点座標 Y</param>
 		/// <param name="isEndless1">線分 1 が無限直線かどうか</param>
-		/// <param name="isEndress2">線分 2 が無限直線かどうか</param>
+		/// <param name="isEndless2">線分 2 が無限直線かどうか</param>
 		/// <returns>線分と線分の交点</returns>
 		public static OBDENORCoord2D GetCrossCoordOfLineAndLine(
 			double startCoord1X, double startCoord1Y,
 			double endCoord1X, double endCoord1Y,
 			double startCoord2X, double startCoord2Y,
 			double endCoord2X, double endCoord2Y,
-			bool isEndless1, bool isEndress2)	{
+			bool isEndless1, bool isEndless2)	{
 			// 交点
 			C2zahyo crsCoord = default(C2zahyo);
 			int condition1 = 0;
@@ -737,9 +737,9 @@ namespace OBDENOR.Common.Mathematics {
 			// Only return code 0 from LineCrss yields a point.
 			if (cond.Equals(0))	{
 				// 交点が線分の範囲外でない場合
-				if (!(!(isEndless1 && isEndress2) &&
+				if (!(!(isEndless1 && isEndless2) &&
 					(!isEndless1 || condition2 == 1 || condition2 == 5) &&
-					(!isEndress2 || condition1 == 1 || condition1 == 5) &&
+					(!isEndless2 || condition1 == 1 || condition1 == 5) &&
 					(condition1 == 1 || condition1 == 5 || condition2 == 1 || condition2 == 5)))	{
 					// 交点をJTSの交点に変換
 					crsOBDENORCoord = ConvertToOBDENORCoord2D(crsCoord);
@@ -2470,9 +2470,9 @@ namespace OBDENOR.Common.Mathematics {
 			int returnDegree = System.Convert.ToInt32(outputDegree); 
 
 			//degreeの小数部を出力
-			double apfterDegree = inputDegreeAbs - outputDegree;
+			double fractionDegree = inputDegreeAbs - outputDegree;
 			//時間を取得
-			double outputMinute = Math.Floor(apfterDegree * 60);
+			double outputMinute = Math.Floor(fractionDegree * 60);
 			//	minuteを2進数の整数に変換
 			int returnMinute = System.Convert.ToInt32(outputMinute);
 
@@ -2480,14 +2480,14 @@ namespace OBDENOR.Common.Mathematics {
 			double nokori = 0.0;
 			switch (fractionType)	{
 				case FractionType.RoundDown:
-					nokori = Math.Floor(3600 * apfterDegree - 60 * outputMinute);
+					nokori = Math.Floor(3600 * fractionDegree - 60 * outputMinute);
 					break;
 				case FractionType.RoundUp:
-					nokori = Math.Ceiling(3600 * apfterDegree - 60 * outputMinute);
+					nokori = Math.Ceiling(3600 * fractionDegree - 60 * outputMinute);
 					break;
 				case FractionType.Round:
 				default:
-					nokori = Math.Round(3600 * apfterDegree - 60 * outputMinute, 0);
+					nokori = Math.Round(3600 * fractionDegree - 60 * outputMinute, 0);
 					break;
 			}
 
@@ -2525,9 +2525,9 @@ namespace OBDENOR.Common.Mathematics {
 			int returnDegree = System.Convert.ToInt32(outputDegree); 
 
 			//degreeの小数部を出力
-			double apfterDegree = inputDegreeAbs - outputDegree;
+			double fractionDegree = inputDegreeAbs - outputDegree;
 			//時間を取得
-			double outputMinute = Math.Floor(apfterDegree * 100);
+			double outputMinute = Math.Floor(fractionDegree * 100);
 			//	minuteを2進数の整数に変換
 			int returnMinute = System.Convert.ToInt32(outputMinute);
 
@@ -2535,14 +2535,14 @@ namespace OBDENOR.Common.Mathematics {
 			double nokori = 0.0;
 			switch (fractionType)	{
 				case FractionType.RoundDown:
-					nokori = Math.Floor(10000 * apfterDegree - 100 * outputMinute);
+					nokori = Math.Floor(10000 * fractionDegree - 100 * outputMinute);
 					break;
 				case FractionType.RoundUp:
-					nokori = Math.Ceiling(10000 * apfterDegree - 100 * outputMinute);
+					nokori = Math.Ceiling(10000 * fractionDegree - 100 * outputMinute);
 					break;
 				case FractionType.Round:
 				default:
-					nokori = Math.Round(10000 * apfterDegree - 100 * outputMinute, 0);
+					nokori = Math.Round(10000 * fractionDegree - 100 * outputMinute, 0);
 					break;
 			}
 
@@ -4044,10 +4044,10 @@ namespace OBDENOR.Common.Mathematics {
 		/// <param name="coords">指定座標配列</param>
 		/// <returns>３次元座標配列</returns>
 		public static OBDENORCoord3D[] ConvertToOBDENORCoord3DArray(OBDENORCoord2D[] coords)	{
-			int corrds = coords.Length;
+			int coordCount = coords.Length;
 
-			OBDENORCoord3D[] ret = new OBDENORCoord3D[corrds];
-			for (int c = 0; c < corrds; c++)	{
+			OBDENORCoord3D[] ret = new OBDENORCoord3D[coordCount];
+			for (int c = 0; c < coordCount; c++)	{
 				OBDENORCoord2D coord = coords[c];
 				ret[c] = ConvertToOBDENORCoord3D(coord);
 			}
