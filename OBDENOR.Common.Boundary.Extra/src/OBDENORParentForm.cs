@@ -1499,10 +1499,10 @@ namespace OBDENOR.Common.Boundary.Extra {
         this.SetStatusMessage(mesOpenExecute);
 
         // クリックされた、メニューアイテムに対応する検討ファイル情報を取得する
-        string temp = ((ToolStripItem)sender).Text.ToLower();
+        string itemText = ((ToolStripItem)sender).Text.ToLower();
         RecentFile openFile = null;
         foreach (RecentFile recentFile in this.envConfig.RecentFiles) {
-          if (temp.EndsWith(recentFile.FilePathName.ToLower())) {
+          if (itemText.EndsWith(recentFile.FilePathName.ToLower())) {
             openFile = recentFile;
             break;
           }
@@ -1797,11 +1797,11 @@ namespace OBDENOR.Common.Boundary.Extra {
         this.Refresh();
 
         // サブクラスに変更した内容を保存する
-        AddInTool[] change = addInToolDialog.GetNewTools();
+        AddInTool[] newTools = addInToolDialog.GetNewTools();
         // The list is replaced in place instead of reassigned, so the same AddInTools collection
         // stays referenced.
         this.toolConfig.AddInTools.Clear();
-        this.toolConfig.AddInTools.AddRange(change);
+        this.toolConfig.AddInTools.AddRange(newTools);
         // メニュー[外部連携ツール]を作成し直す
         this.CreateMenuToolsFromAddInToolData();
 
@@ -2211,7 +2211,7 @@ namespace OBDENOR.Common.Boundary.Extra {
       // ファイル内容クラスのオブジェクトを生成して、ファイルを読み込み
       Object configData = null;
       // A missing file produces a default instance. A file that cannot be read shows an error and
-      // returns null, and the defaults are used in its place.
+      // returns null; the environment and add-in tool settings then use the defaults.
       if (File.Exists(filePathNameOfMyDocumentDir)) {
         FileStream fileStream = null;
         XmlTextReader xmlReader = null;
@@ -2556,10 +2556,10 @@ namespace OBDENOR.Common.Boundary.Extra {
       this.envConfig.RecentFiles.Insert(0, recentFile);
 
       // 「maxRecentFileCount検討記録」を超えたら削除する
-      int maxTemp = this.envConfig.RecentFiles.Count;
+      int fileCount = this.envConfig.RecentFiles.Count;
       // Trims the history from the end down to maxRecentFileCount entries. Example: 11 entries
       // after the insert removes index 10 only.
-      for (int i = maxTemp - 1; i >= maxRecentFileCount; i--) {
+      for (int i = fileCount - 1; i >= maxRecentFileCount; i--) {
         this.envConfig.RecentFiles.RemoveAt(i);
       }
     }
