@@ -227,12 +227,12 @@ namespace OBDENOR.Common.WinControl.Extra
             {
                 // Null is stored as an empty string, so headerText is never null and the Equals
                 // call below cannot throw.
-                String temp = String.Empty;
-                if (value != null) temp = value;
+                String newText = String.Empty;
+                if (value != null) newText = value;
 
-                if (!this.headerText.Equals(temp))
+                if (!this.headerText.Equals(newText))
                 {
-                    this.headerText = temp;
+                    this.headerText = newText;
 
                     // HeaderTextChanged通知
                     if (this.HeaderTextChanged != null)
@@ -687,7 +687,7 @@ namespace OBDENOR.Common.WinControl.Extra
                 Int32 controlHeight = target.ClientSize.Height;
 
                 // コントロールの背景色の暗い色を取得
-                Color light = ControlPaint.Dark(target.BackColor);
+                Color darkColor = ControlPaint.Dark(target.BackColor);
                 if (isPrimarySelect)
                 {
                     // 枠の外側を座標0.0
@@ -697,23 +697,23 @@ namespace OBDENOR.Common.WinControl.Extra
                     ControlPaint.DrawLockedFrame(pe.Graphics, rect1, true);
 
                     // SelectionRules.Locked状態にした選択状態のマーク
-                    Rectangle temp0 = new Rectangle(4, 4,
+                    Rectangle outsideRect = new Rectangle(4, 4,
                                                     controlWidth - 7, controlHeight - 7);
-                    Rectangle temp1 = new Rectangle(8, 8,
+                    Rectangle insideRect = new Rectangle(8, 8,
                                                     controlWidth - 16, controlHeight - 16);
 
-                    Color darkLight = ControlPaint.Light(target.BackColor);
+                    Color lightColor = ControlPaint.Light(target.BackColor);
 
                     // 破線で明るいほうの色で線を引く
-                    ControlPaint.DrawSelectionFrame(pe.Graphics, false, temp0, temp1, darkLight);
+                    ControlPaint.DrawSelectionFrame(pe.Graphics, false, outsideRect, insideRect, lightColor);
 
                     // フォーカス枠を引く
-                    ControlPaint.DrawFocusRectangle(pe.Graphics, temp1, light, darkLight);
+                    ControlPaint.DrawFocusRectangle(pe.Graphics, insideRect, darkColor, lightColor);
                 }
                 else
                 {
                     // 限界線を引く
-                    Pen myPen = new Pen(light);
+                    Pen myPen = new Pen(darkColor);
                     myPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                     // 枠を設定
                     Rectangle rect1 = new Rectangle(0, 0,
