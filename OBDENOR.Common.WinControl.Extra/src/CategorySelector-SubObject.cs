@@ -300,9 +300,8 @@ namespace OBDENOR.Common.WinControl.Extra
 					EdgeMargins margins = (EdgeMargins)value;
 					// Produces the same "L, T, R, B" form that ConvertFrom reads, e.g. "2, 2, 2,
 					// 2".
-					string temp = margins.Left + ", " + margins.Top
+					result = margins.Left + ", " + margins.Top
 						+ ", " + margins.Right + ", " + margins.Bottom;
-					result = temp;
 				}
 				else if(destType != null && destType.Equals(typeof(InstanceDescriptor)) && value is EdgeMargins)
 				{

@@ -143,7 +143,7 @@ namespace OBDENOR.Common.WinControl.Extra
                 if ((number < 1) || (number > 255))
                     number = 7;
 
-                RadioButton radio = (RadioButton)radioList[number - 1];
+                RadioButton radio = radioList[number - 1];
                 ActiveControl = radio.Parent;
                 radio.Select();
                 // Checking the button raises CheckedChanged, which sets colorNumber, color, the

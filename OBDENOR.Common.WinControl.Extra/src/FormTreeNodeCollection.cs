@@ -46,7 +46,7 @@ namespace OBDENOR.Common.WinControl.Extra
             foreach( FormTreeNode node in nodes){
                 // Each node is copied into a TreeNode array because the base AddRange does not
                 // take a FormTreeNode array; a null array throws at the foreach.
-                list.Add( (TreeNode)node);
+                list.Add( node);
             }
             this.nodes.AddRange( list.ToArray());
         }

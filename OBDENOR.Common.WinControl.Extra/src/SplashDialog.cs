@@ -38,8 +38,8 @@ namespace OBDENOR.Common.WinControl.Extra
             int wid = 0;
             foreach (Label label in labels)
             {
-                int tmp = label.Left + label.Width;
-                int diff = groupSplash.Width - tmp;
+                int labelRight = label.Left + label.Width;
+                int diff = groupSplash.Width - labelRight;
                 if (diff < margin)
                 {
                     int widTmp = margin - diff;
