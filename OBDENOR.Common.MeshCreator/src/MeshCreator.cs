@@ -383,10 +383,10 @@ namespace OBDENOR.Common.MeshCreator
             this.SetLineTypes(frontFace);
             this.SetLineTypes(backFace);
 
-            ParameterizedThreadStart threatParams =
+            ParameterizedThreadStart threadParams =
                 new ParameterizedThreadStart(this.CreateFaceOrPlateSideMeshesMulti);
 
-            Thread thread = new Thread(threatParams);
+            Thread thread = new Thread(threadParams);
 
             CreateMeshesArgsData args = new CreateMeshesArgsData(frontFace, backFace, isTriangleOnly,
                 isPointAdjust, 1);
@@ -1514,11 +1514,14 @@ namespace OBDENOR.Common.MeshCreator
                     McLine3D preLine = mesh1.Lines[mesh1.Lines.Count - 1]; // Last Line...
                     foreach (McLine3D line1 in mesh1.Lines)
                     {
-                        // Bit value 1 is tested directly on LineType. Edge start points where
-                        // either the edge or the edge before it carries that bit are the member's
-                        // boundary vertices, and these are the candidates for insertion into other
-                        // members.
-                        if (((byte)line1.LineType & 1) == 1 || ((byte)preLine.LineType & 1) == 1)
+                        // The FaceMemberOutwardLine bit is tested on LineType. Edge start points
+                        // where either the edge or the edge before it carries that bit are the
+                        // member's boundary vertices, and these are the candidates for insertion
+                        // into other members.
+                        if ((((byte)line1.LineType & (byte)McLineTypes.FaceMemberOutwardLine) ==
+                             (byte)McLineTypes.FaceMemberOutwardLine)
+                            || (((byte)preLine.LineType & (byte)McLineTypes.FaceMemberOutwardLine) ==
+                                (byte)McLineTypes.FaceMemberOutwardLine))
                         {
                             points.Add(line1.StartPoint);
                         }
@@ -1538,7 +1541,8 @@ namespace OBDENOR.Common.MeshCreator
 
                     foreach (McLine3D line1 in mesh1.Lines)
                     {
-                        if (((byte)line1.LineType & 1) == 1)
+                        if (((byte)line1.LineType & (byte)McLineTypes.FaceMemberOutwardLine) ==
+                            (byte)McLineTypes.FaceMemberOutwardLine)
                         {
                             isIgnoreMesh = true;
                             break;
@@ -2414,10 +2418,10 @@ namespace OBDENOR.Common.MeshCreator
 
         private OBDENORCoord2D GetCenterOfBalance(OBDENORCoord2D coord1, OBDENORCoord2D coord2, OBDENORCoord2D coord3)
         {
-            double retCoord1 = (coord1.X + coord2.X + coord3.X) / 3;
-            double retCoord2 = (coord1.Y + coord2.Y + coord3.Y) / 3;
+            double centerX = (coord1.X + coord2.X + coord3.X) / 3;
+            double centerY = (coord1.Y + coord2.Y + coord3.Y) / 3;
 
-            return new OBDENORCoord2D(retCoord1, retCoord2);
+            return new OBDENORCoord2D(centerX, centerY);
         }
         #endregion
 
