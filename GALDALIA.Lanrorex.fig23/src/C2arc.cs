@@ -216,7 +216,7 @@ namespace GALDALIA.Lanrorex.fig23
 			// Compares squared distances, so the tolerance is on r^2 - d^2, not on distance.
 			double a = r*r-work*work-chek*chek;
 			if(a > Eps) return 1;
-			else if(a < -0.0001) return -1;
+			else if(a < -Eps) return -1;
 			else return 0;
         }
    

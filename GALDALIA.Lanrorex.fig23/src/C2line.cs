@@ -311,13 +311,13 @@ namespace GALDALIA.Lanrorex.fig23
 
 			// 交点の位置が線分の内外どちらにあるか判定
 			// 第1線分
-			if(r1 < -0.0001) style1 = 1; // OUTSIDE
+			if(r1 < -Eps) style1 = 1; // OUTSIDE
 			else if(r1 < Eps) style1 = 2; // START
 			else if(r1 < A-Eps) style1 = 3; // INSIDE
 			else if(r1 < A+Eps) style1 = 4; // END
 			else style1 = 5; // OUTSIDE
 			// 第2線分
-			if(r2 < -0.0001) style2 = 1; // OUTSIDE
+			if(r2 < -Eps) style2 = 1; // OUTSIDE
 			else if(r2 < Eps) style2 = 2; // START
 			else if(r2 < B-Eps) style2 = 3; // INSIDE
 			else if(r2 < B+Eps) style2 = 4; // END

@@ -186,7 +186,7 @@ namespace GALDALIA.Lanrorex.fig23
             double y1 = y;
             if (Math.Abs(x1) <= Eps)
             {
-                if (y1 >= -0.0001) o = 1.5707963267948966;
+                if (y1 >= -Eps) o = 1.5707963267948966;
                 else o = -1.5707963267948966;
             }
             else
@@ -195,13 +195,13 @@ namespace GALDALIA.Lanrorex.fig23
                 // Adding π for every x below 0.0001 puts left-half vectors in (π/2, 3π/2).
                 if (x1 < Eps)
                 {
-                    o += 3.141592653589793;
+                    o += Math.PI;
                 }
                 else if (Math.Abs(o) <= Eps)
                 {
                     o = 0;
                 }
-                else if (o < -0.0001)
+                else if (o < -Eps)
                 {
                     o += 6.283185307179586;
                 }
@@ -413,7 +413,7 @@ namespace GALDALIA.Lanrorex.fig23
                         {
                             return -1;
                         }
-                        else if (x - L.Sx <= -0.0001)
+                        else if (x - L.Sx <= -Eps)
                         {
                             return 1;
                         }
@@ -428,7 +428,7 @@ namespace GALDALIA.Lanrorex.fig23
                         {
                             return 1;
                         }
-                        else if (x - L.Ex <= -0.0001)
+                        else if (x - L.Ex <= -Eps)
                         {
                             return -1;
                         }
@@ -449,7 +449,7 @@ namespace GALDALIA.Lanrorex.fig23
                         {
                             return 1;
                         }
-                        else if (y - L.Sy <= -0.0001)
+                        else if (y - L.Sy <= -Eps)
                         {
                             return -1;
                         }
@@ -464,7 +464,7 @@ namespace GALDALIA.Lanrorex.fig23
                         {
                             return -1;
                         }
-                        else if (y - L.Ey <= -0.0001)
+                        else if (y - L.Ey <= -Eps)
                         {
                             return 1;
                         }
@@ -485,7 +485,7 @@ namespace GALDALIA.Lanrorex.fig23
                         {
                             return 1;
                         }
-                        else if (x1 <= -0.0001)
+                        else if (x1 <= -Eps)
                         {
                             return -1;
                         }
@@ -500,7 +500,7 @@ namespace GALDALIA.Lanrorex.fig23
                         {
                             return -1;
                         }
-                        else if (x1 <= -0.0001)
+                        else if (x1 <= -Eps)
                         {
                             return 1;
                         }
@@ -611,14 +611,13 @@ namespace GALDALIA.Lanrorex.fig23
             dr -= Ftan2(p1);
             if (Math.Abs(dr) > 3.141591653589793 && Math.Abs(dr) < 3.1415936535897933)
             {
-                double re = Math.PI;
-                return re;
+                return Math.PI;
             }
-            if (dr < -3.141592653589793)
+            if (dr < -Math.PI)
             {
                 dr = 6.283185307179586 + dr;
             }
-            if (dr > 3.141592653589793)
+            if (dr > Math.PI)
             {
                 dr -= 6.283185307179586;
             }

@@ -186,7 +186,7 @@ namespace GALDALIA.Lanrorex.fig23{
 	    dX = p.x - x;
 	    dY = p.y - y;
 	    dZ = p.z - z;
-	    if( dX > -0.0001 && dX < Eps && dY > -0.0001 && dY < Eps && dZ > -0.0001 && dZ < Eps) return 0;
+	    if( dX > -Eps && dX < Eps && dY > -Eps && dY < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
 		if(dX > 0) nRet++;
@@ -204,7 +204,7 @@ namespace GALDALIA.Lanrorex.fig23{
 	    dX = p.x - x;
 	    dY = p.y - y;
 	    dZ = p.z - z;
-	    if( dX > -0.0001 && dX < Eps && dY > -0.0001 && dY < Eps && dZ > -0.0001 && dZ < Eps) return 0;
+	    if( dX > -Eps && dX < Eps && dY > -Eps && dY < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
 		if(dX < 0) nRet++;
@@ -222,7 +222,7 @@ namespace GALDALIA.Lanrorex.fig23{
 	    double dX,dY;
 	    dX = p.x - x;
 	    dY = p.y - y;
-	    if( dX > -0.0001 && dX < Eps && dY > -0.0001 && dY < Eps ) return 0;
+	    if( dX > -Eps && dX < Eps && dY > -Eps && dY < Eps ) return 0;
 	    else{
 		int nRet=0;
 		if(dX > 0) nRet++;
@@ -235,7 +235,7 @@ namespace GALDALIA.Lanrorex.fig23{
 	    double dX,dY;
 	    dX = p.x - x;
 	    dY = p.y - y;
-	    if( dX > -0.0001 && dX < Eps && dY > -0.0001 && dY < Eps ) return 0;
+	    if( dX > -Eps && dX < Eps && dY > -Eps && dY < Eps ) return 0;
 	    else{
 		int nRet=0;
 		if(dX < 0) nRet++;
@@ -248,7 +248,7 @@ namespace GALDALIA.Lanrorex.fig23{
 	    double dX,dZ;
 	    dX = p.x - x;
 	    dZ = p.z - z;
-	    if( dX > -0.0001 && dX < Eps && dZ > -0.0001 && dZ < Eps) return 0;
+	    if( dX > -Eps && dX < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
 		if(dX > 0) nRet++;
@@ -261,7 +261,7 @@ namespace GALDALIA.Lanrorex.fig23{
 	    double dX,dZ;
 	    dX = p.x - x;
 	    dZ = p.z - z;
-	    if( dX > -0.0001 && dX < Eps && dZ > -0.0001 && dZ < Eps) return 0;
+	    if( dX > -Eps && dX < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
 		if(dX < 0) nRet++;
@@ -274,7 +274,7 @@ namespace GALDALIA.Lanrorex.fig23{
 	    double dY,dZ;
 	    dY = p.y - y;
 	    dZ = p.z - z;
-	    if( dY > -0.0001 && dY < Eps && dZ > -0.0001 && dZ < Eps) return 0;
+	    if( dY > -Eps && dY < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
 		if(dY > 0) nRet++;
@@ -287,7 +287,7 @@ namespace GALDALIA.Lanrorex.fig23{
 	    double dY,dZ;
 	    dY = p.y - y;
 	    dZ = p.z - z;
-	    if( dY > -0.0001 && dY < Eps && dZ > -0.0001 && dZ < Eps) return 0;
+	    if( dY > -Eps && dY < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
 		if(dY < 0) nRet++;
@@ -352,7 +352,7 @@ namespace GALDALIA.Lanrorex.fig23{
 	    dX = x - p.x;
 	    dY = y - p.y;
 	    if( Math.Abs(dX) <= Eps){
-		if(dY >= -0.0001){
+		if(dY >= -Eps){
 		    dRad = Math.PI/2.0;
 		}else{
 		    dRad = 1.5 * Math.PI;
@@ -365,7 +365,7 @@ namespace GALDALIA.Lanrorex.fig23{
 		    dRad += Math.PI;
 		}else if( Math.Abs(dRad) <= Eps ){
 		    dRad = 0.0;
-		}else if(dRad < -0.0001){
+		}else if(dRad < -Eps){
 		    dRad += Math.PI * 2.0 ;
 		}
 		
@@ -381,7 +381,7 @@ namespace GALDALIA.Lanrorex.fig23{
 	    dX = x - p.x;
 	    dZ = z - p.z;
 	    if( Math.Abs(dX) <= Eps){
-		if(dZ >= -0.0001){
+		if(dZ >= -Eps){
 		    dRad = Math.PI/2.0;
 		}else{
 		    dRad = 1.5 * Math.PI;
@@ -392,7 +392,7 @@ namespace GALDALIA.Lanrorex.fig23{
 		    dRad += Math.PI;
 		}else if( Math.Abs(dRad) <= Eps ){
 		    dRad = 0.0;
-		}else if(dRad < -0.0001){
+		}else if(dRad < -Eps){
 		    dRad += Math.PI * 2.0 ;
 		}
 		
@@ -408,7 +408,7 @@ namespace GALDALIA.Lanrorex.fig23{
 	    dY = y - p.y;
 	    dZ = z - p.z;
 	    if( Math.Abs(dY) <= Eps){
-		if(dZ >= -0.0001){
+		if(dZ >= -Eps){
 		    dRad = Math.PI/2.0;
 		}else{
 		    dRad = 1.5 * Math.PI;
@@ -419,7 +419,7 @@ namespace GALDALIA.Lanrorex.fig23{
 		    dRad += Math.PI;
 		}else if( Math.Abs(dRad) <= Eps ){
 		    dRad = 0.0;
-		}else if(dRad < -0.0001){
+		}else if(dRad < -Eps){
 		    dRad += Math.PI * 2.0 ;
 		}
 		
