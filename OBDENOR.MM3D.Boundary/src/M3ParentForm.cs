@@ -590,7 +590,7 @@ namespace OBDENOR.MM3D.Boundary
 
 				// For each row, holds the leading key cells joined with a backslash, e.g. "A\B\C",
 				// matched later against member FullName.
-				string[] wordss = new string[arylist.Count];
+				string[] rowKeys = new string[arylist.Count];
 
 				//各属性の開始行と終了行
 				//鉄筋
@@ -615,33 +615,33 @@ namespace OBDENOR.MM3D.Boundary
 				for (int i = 0; i < arylist.Count; i++)
 				{
 					//読込み行の分割を行い列数を数える
-					string mal_ary = arylist[i].ToString();
-					string[] wordsss = mal_ary.Split(',');//文字列分割
-					int wordsssColmnCount = wordsss.Length;
+					string lineText = arylist[i].ToString();
+					string[] lineCells = lineText.Split(',');//文字列分割
+					int lineCellCount = lineCells.Length;
 
-					wordss[i] = "";
+					rowKeys[i] = "";
 					// Key building stops at the first empty or missing cell, so a shorter path
 					// gives a shorter key, e.g. "A,B,,x" gives "A\B".
 					for (int m = 0; m < MaxDelmCount; m++)
 					{
-						if (m >= wordsssColmnCount || wordsss[m] == "")
+						if (m >= lineCellCount || lineCells[m] == "")
 						{
 							break;
 						}
 						else if (m == 0)
 						{
-							wordss[i] = wordsss[0];
+							rowKeys[i] = lineCells[0];
 						}
 						else
 						{
-							wordss[i] = wordss[i] + @"\" + wordsss[m];
+							rowKeys[i] = rowKeys[i] + @"\" + lineCells[m];
 						}
 					}
 
 					// A row whose first cell is a section marker starts that section and closes
 					// every section still open at the row before it; sections may appear in any
 					// order.
-					if (wordsss[0] == "鉄筋属性")
+					if (lineCells[0] == "鉄筋属性")
 					{
 						barStart = i;
 						if (pcStart >= 0 && pcEnd == -1)
@@ -665,7 +665,7 @@ namespace OBDENOR.MM3D.Boundary
 							freeEnd = i - 1;
 						}
 					}
-					if (wordsss[0] == "PC鋼材属性")
+					if (lineCells[0] == "PC鋼材属性")
 					{
 						pcStart = i;
 						if (barStart >= 0 && barEnd == -1)
@@ -690,7 +690,7 @@ namespace OBDENOR.MM3D.Boundary
 						}
 
 					}
-					if (wordsss[0] == "任意形属性")
+					if (lineCells[0] == "任意形属性")
 					{
 						freeStart = i;
 						if (barStart >= 0 && barEnd == -1)
@@ -716,7 +716,7 @@ namespace OBDENOR.MM3D.Boundary
 
 					}
 
-					if (wordsss[0] == "躯体属性")
+					if (lineCells[0] == "躯体属性")
 					{
 						concStart = i;
 						if (barStart >= 0 && barEnd == -1)
@@ -741,7 +741,7 @@ namespace OBDENOR.MM3D.Boundary
 						}
 
 					}
-					if (wordsss[0] == "鋼板属性")
+					if (lineCells[0] == "鋼板属性")
 					{
 						plateStart = i;
 						if (barStart >= 0 && barEnd == -1)
@@ -766,7 +766,7 @@ namespace OBDENOR.MM3D.Boundary
 						}
 
 					}
-					if (wordsss[0] == "ブロック属性")
+					if (lineCells[0] == "ブロック属性")
 					{
 						blockStart = i;
 						if (barStart >= 0 && barEnd == -1)
@@ -861,18 +861,18 @@ namespace OBDENOR.MM3D.Boundary
 				if (concEnd > 0)
 				{
 
-					List<string> nrmkk = new List<string>();
+					List<string> sectionKeys = new List<string>();
 
 					for (int st = concStart + 2; st <= concEnd; st++)
 					{
-						nrmkk.Add(wordss[st]);
+						sectionKeys.Add(rowKeys[st]);
 					}
 
 
 					// Column names are split on plain commas, while data rows go through
 					// getCsvData, so name and value columns line up only when header cells hold no
 					// quoted commas.
-					string[] nrmss = arylist[concSP + 1].ToString().Split(',');
+					string[] columnNames = arylist[concSP + 1].ToString().Split(',');
 
 					foreach (MdMemberBase member in inputData.Members)
 					{
@@ -881,39 +881,39 @@ namespace OBDENOR.MM3D.Boundary
 							MdConcMember concMember = (MdConcMember)member;
 							// Only the first data row with a matching key is used for a member;
 							// later duplicate keys are ignored.
-							int nrmkk2 = nrmkk.IndexOf(member.FullName);
+							int rowIndex = sectionKeys.IndexOf(member.FullName);
 
 							//キーが一致したらセット
-							if (nrmkk2 >= 0)
+							if (rowIndex >= 0)
 							{
-								string[] nrmsss3 = getCsvData(arylist[concSP + nrmkk2 + 2].ToString());
+								string[] rowValues = getCsvData(arylist[concSP + rowIndex + 2].ToString());
 								// The count is taken before the loop, so properties appended
 								// during this row are not searched when later columns are matched.
-								int nrmcount = concMember.Properties.Count;
+								int propertyCount = concMember.Properties.Count;
 								// Key columns are skipped; value columns start at MaxDelmCount.
-								for (int st = MaxDelmCount; st < nrmsss3.Length; st++)
+								for (int st = MaxDelmCount; st < rowValues.Length; st++)
 								{
 									//入ってないデータは上書きしない
-									bool IsAdd = false;
+									bool isMatched = false;
 									// An empty cell leaves the existing value untouched. A filled
 									// cell overwrites a property with the same name, or is
 									// appended as a new property.
-									if (nrmsss3[st] != "")
+									if (rowValues[st] != "")
 									{
-										for (int cc = 0; cc < nrmcount; cc++)
+										for (int cc = 0; cc < propertyCount; cc++)
 										{
-											if (concMember.Properties[cc].Name == nrmss[st])
+											if (concMember.Properties[cc].Name == columnNames[st])
 											{
-												concMember.Properties[cc].Value = nrmsss3[st];
-												IsAdd = true;
+												concMember.Properties[cc].Value = rowValues[st];
+												isMatched = true;
 												break;
 											}
 										}
 										//入ってないときだけ足す
-										if (IsAdd == false)
+										if (isMatched == false)
 										{
-											MdProperty tempkk = new MdProperty(nrmss[st], nrmsss3[st]);
-											concMember.Properties.Add(tempkk);
+											MdProperty newProperty = new MdProperty(columnNames[st], rowValues[st]);
+											concMember.Properties.Add(newProperty);
 										}
 									}
 								}
@@ -926,50 +926,50 @@ namespace OBDENOR.MM3D.Boundary
 				if (barEnd > 0)
 				{
 
-					List<string> nrmkk = new List<string>();
+					List<string> sectionKeys = new List<string>();
 
 					for (int st = barStart + 2; st <= barEnd; st++)
 					{
-						nrmkk.Add(wordss[st]);
+						sectionKeys.Add(rowKeys[st]);
 					}
 
 
 					// The header and data rows are laid out as in the conc section: the names are
 					// at barSP + 1 and data row k is at barSP + k + 2.
-					string[] nrmss = arylist[barSP + 1].ToString().Split(',');
+					string[] columnNames = arylist[barSP + 1].ToString().Split(',');
 
 					foreach (MdMemberBase member in inputData.Members)
 					{
 						if (member is MdBarMember)
 						{
 							MdBarMember BarMember = (MdBarMember)member;
-							int nrmkk2 = nrmkk.IndexOf(member.FullName);
+							int rowIndex = sectionKeys.IndexOf(member.FullName);
 
 							//キーが一致したらセット
-							if (nrmkk2 >= 0)
+							if (rowIndex >= 0)
 							{
-								string[] nrmsss3 = getCsvData(arylist[barSP + nrmkk2 + 2].ToString());
-								int nrmcount = BarMember.Properties.Count;
-								for (int st = MaxDelmCount; st < nrmsss3.Length; st++)
+								string[] rowValues = getCsvData(arylist[barSP + rowIndex + 2].ToString());
+								int propertyCount = BarMember.Properties.Count;
+								for (int st = MaxDelmCount; st < rowValues.Length; st++)
 								{
 									//入ってないデータは上書きしない
-									bool IsAdd = false;
-									if (nrmsss3[st] != "")
+									bool isMatched = false;
+									if (rowValues[st] != "")
 									{
-										for (int cc = 0; cc < nrmcount; cc++)
+										for (int cc = 0; cc < propertyCount; cc++)
 										{
-											if (BarMember.Properties[cc].Name == nrmss[st])
+											if (BarMember.Properties[cc].Name == columnNames[st])
 											{
-												BarMember.Properties[cc].Value = nrmsss3[st];
-												IsAdd = true;
+												BarMember.Properties[cc].Value = rowValues[st];
+												isMatched = true;
 												break;
 											}
 										}
 										//入ってないときだけ足す
-										if (IsAdd == false)
+										if (isMatched == false)
 										{
-											MdProperty tempkk = new MdProperty(nrmss[st], nrmsss3[st]);
-											BarMember.Properties.Add(tempkk);
+											MdProperty newProperty = new MdProperty(columnNames[st], rowValues[st]);
+											BarMember.Properties.Add(newProperty);
 										}
 									}
 								}
@@ -982,48 +982,48 @@ namespace OBDENOR.MM3D.Boundary
 				if (pcEnd > 0)
 				{
 
-					List<string> nrmkk = new List<string>();
+					List<string> sectionKeys = new List<string>();
 
 					for (int st = pcStart + 2; st <= pcEnd; st++)
 					{
-						nrmkk.Add(wordss[st]);
+						sectionKeys.Add(rowKeys[st]);
 					}
 
 
-					string[] nrmss = arylist[pcSP + 1].ToString().Split(',');
+					string[] columnNames = arylist[pcSP + 1].ToString().Split(',');
 
 					foreach (MdMemberBase member in inputData.Members)
 					{
 						if (member is MdPcMember)
 						{
 							MdPcMember PcMember = (MdPcMember)member;
-							int nrmkk2 = nrmkk.IndexOf(member.FullName);
+							int rowIndex = sectionKeys.IndexOf(member.FullName);
 
 							//キーが一致したらセット
-							if (nrmkk2 >= 0)
+							if (rowIndex >= 0)
 							{
-								string[] nrmsss3 = getCsvData(arylist[pcSP + nrmkk2 + 2].ToString());
-								int nrmcount = PcMember.Properties.Count;
-								for (int st = MaxDelmCount; st < nrmsss3.Length; st++)
+								string[] rowValues = getCsvData(arylist[pcSP + rowIndex + 2].ToString());
+								int propertyCount = PcMember.Properties.Count;
+								for (int st = MaxDelmCount; st < rowValues.Length; st++)
 								{
 									//入ってないデータは上書きしない
-									bool IsAdd = false;
-									if (nrmsss3[st] != "")
+									bool isMatched = false;
+									if (rowValues[st] != "")
 									{
-										for (int cc = 0; cc < nrmcount; cc++)
+										for (int cc = 0; cc < propertyCount; cc++)
 										{
-											if (PcMember.Properties[cc].Name == nrmss[st])
+											if (PcMember.Properties[cc].Name == columnNames[st])
 											{
-												PcMember.Properties[cc].Value = nrmsss3[st];
-												IsAdd = true;
+												PcMember.Properties[cc].Value = rowValues[st];
+												isMatched = true;
 												break;
 											}
 										}
 										//入ってないときだけ足す
-										if (IsAdd == false)
+										if (isMatched == false)
 										{
-											MdProperty tempkk = new MdProperty(nrmss[st], nrmsss3[st]);
-											PcMember.Properties.Add(tempkk);
+											MdProperty newProperty = new MdProperty(columnNames[st], rowValues[st]);
+											PcMember.Properties.Add(newProperty);
 										}
 									}
 								}
@@ -1038,48 +1038,48 @@ namespace OBDENOR.MM3D.Boundary
 				if (freeEnd > 0)
 				{
 
-					List<string> nrmkk = new List<string>();
+					List<string> sectionKeys = new List<string>();
 
 					for (int st = freeStart + 2; st <= freeEnd; st++)
 					{
-						nrmkk.Add(wordss[st]);
+						sectionKeys.Add(rowKeys[st]);
 					}
 
 
-					string[] nrmss = arylist[freeSP + 1].ToString().Split(',');
+					string[] columnNames = arylist[freeSP + 1].ToString().Split(',');
 
 					foreach (MdMemberBase member in inputData.Members)
 					{
 						if (member is MdFreeMember)
 						{
 							MdFreeMember FreeMember = (MdFreeMember)member;
-							int nrmkk2 = nrmkk.IndexOf(member.FullName);
+							int rowIndex = sectionKeys.IndexOf(member.FullName);
 
 							//キーが一致したらセット
-							if (nrmkk2 >= 0)
+							if (rowIndex >= 0)
 							{
-								string[] nrmsss3 = getCsvData(arylist[freeSP + nrmkk2 + 2].ToString());
-								int nrmcount = FreeMember.Properties.Count;
-								for (int st = MaxDelmCount; st < nrmsss3.Length; st++)
+								string[] rowValues = getCsvData(arylist[freeSP + rowIndex + 2].ToString());
+								int propertyCount = FreeMember.Properties.Count;
+								for (int st = MaxDelmCount; st < rowValues.Length; st++)
 								{
 									//入ってないデータは上書きしない
-									bool IsAdd = false;
-									if (nrmsss3[st] != "")
+									bool isMatched = false;
+									if (rowValues[st] != "")
 									{
-										for (int cc = 0; cc < nrmcount; cc++)
+										for (int cc = 0; cc < propertyCount; cc++)
 										{
-											if (FreeMember.Properties[cc].Name == nrmss[st])
+											if (FreeMember.Properties[cc].Name == columnNames[st])
 											{
-												FreeMember.Properties[cc].Value = nrmsss3[st];
-												IsAdd = true;
+												FreeMember.Properties[cc].Value = rowValues[st];
+												isMatched = true;
 												break;
 											}
 										}
 										//入ってないときだけ足す
-										if (IsAdd == false)
+										if (isMatched == false)
 										{
-											MdProperty tempkk = new MdProperty(nrmss[st], nrmsss3[st]);
-											FreeMember.Properties.Add(tempkk);
+											MdProperty newProperty = new MdProperty(columnNames[st], rowValues[st]);
+											FreeMember.Properties.Add(newProperty);
 										}
 									}
 								}
@@ -1092,15 +1092,15 @@ namespace OBDENOR.MM3D.Boundary
 				//鋼板属性
 				if (plateEnd > 0)
 				{
-					List<string> nrmkk = new List<string>();
+					List<string> sectionKeys = new List<string>();
 
 					for (int st = plateStart + 2; st <= plateEnd; st++)
 					{
-						nrmkk.Add(wordss[st]);
+						sectionKeys.Add(rowKeys[st]);
 					}
 
 
-					string[] nrmss = arylist[plateSP + 1].ToString().Split(',');
+					string[] columnNames = arylist[plateSP + 1].ToString().Split(',');
 
 					foreach (MdMemberBase member in inputData.Members)
 					{
@@ -1109,42 +1109,42 @@ namespace OBDENOR.MM3D.Boundary
 						if (member is MdMember)
 						{
 							MdMember Mdmember = (MdMember)member;
-							int nrmkk2 = -1;
+							int rowIndex = -1;
 
 							if (Mdmember.ConnectFullName != "")
 							{
-								nrmkk2 = nrmkk.IndexOf(Mdmember.ConnectFullName);
+								rowIndex = sectionKeys.IndexOf(Mdmember.ConnectFullName);
 							}
 							else
 							{
-								nrmkk2 = nrmkk.IndexOf(member.FullName);
+								rowIndex = sectionKeys.IndexOf(member.FullName);
 							}
 
 							//キーが一致したらセット
-							if (nrmkk2 >= 0)
+							if (rowIndex >= 0)
 							{
-								string[] nrmsss3 = getCsvData(arylist[plateSP + nrmkk2 + 2].ToString());
-								int nrmcount = Mdmember.Properties.Count;
-								for (int st = MaxDelmCount; st < nrmsss3.Length; st++)
+								string[] rowValues = getCsvData(arylist[plateSP + rowIndex + 2].ToString());
+								int propertyCount = Mdmember.Properties.Count;
+								for (int st = MaxDelmCount; st < rowValues.Length; st++)
 								{
 									//入ってないデータは上書きしない
-									bool IsAdd = false;
-									if (nrmsss3[st] != "")
+									bool isMatched = false;
+									if (rowValues[st] != "")
 									{
-										for (int cc = 0; cc < nrmcount; cc++)
+										for (int cc = 0; cc < propertyCount; cc++)
 										{
-											if (Mdmember.Properties[cc].Name == nrmss[st])
+											if (Mdmember.Properties[cc].Name == columnNames[st])
 											{
-												Mdmember.Properties[cc].Value = nrmsss3[st];
-												IsAdd = true;
+												Mdmember.Properties[cc].Value = rowValues[st];
+												isMatched = true;
 												break;
 											}
 										}
 										//入ってないときだけ足す
-										if (IsAdd == false)
+										if (isMatched == false)
 										{
-											MdProperty tempkk = new MdProperty(nrmss[st], nrmsss3[st]);
-											Mdmember.Properties.Add(tempkk);
+											MdProperty newProperty = new MdProperty(columnNames[st], rowValues[st]);
+											Mdmember.Properties.Add(newProperty);
 										}
 									}
 								}
@@ -1162,68 +1162,68 @@ namespace OBDENOR.MM3D.Boundary
 					// with no matching block member can create one.
 					for (int st = blockStart + 2; st <= blockEnd; st++)
 					{
-						bool isAdd = false;
-						string[] bbuf = getCsvData(arylist[st].ToString());
+						bool isMemberFound = false;
+						string[] rowValues = getCsvData(arylist[st].ToString());
 
-						string[] bufss = arylist[blockSP + 1].ToString().Split(',');
+						string[] columnNames = arylist[blockSP + 1].ToString().Split(',');
 
 						//ブロック属性メンバリストからキーが一致したらセット
 						foreach (MdMemberBase member in inputData.Members)
 						{
 							// Only the first block member whose FullName equals the row key takes
 							// the row.
-							if (member is MdBlockMember && wordss[st] == member.FullName)
+							if (member is MdBlockMember && rowKeys[st] == member.FullName)
 							{
 								//Mcブロック属性
 								MdBlockMember BlockMember = (MdBlockMember)member;
 
-								int mcount = BlockMember.Properties.Count;
+								int propertyCount = BlockMember.Properties.Count;
 
-								for (int st2 = MaxDelmCount; st2 < bbuf.Length; st2++)
+								for (int st2 = MaxDelmCount; st2 < rowValues.Length; st2++)
 								{
 									//一致のフラグ
-									bool IsAdd = false;
+									bool isMatched = false;
 									//入ってないデータは上書きしない
-									if (bbuf[st2] != "")
+									if (rowValues[st2] != "")
 									{
-										for (int a = 0; a < mcount; a++)
+										for (int a = 0; a < propertyCount; a++)
 										{
-											if (BlockMember.Properties[a].Name == bufss[st2])
+											if (BlockMember.Properties[a].Name == columnNames[st2])
 											{
-												BlockMember.Properties[a].Value = bbuf[st2];
-												IsAdd = true;
+												BlockMember.Properties[a].Value = rowValues[st2];
+												isMatched = true;
 												break;
 											}
 										}
 										//入ってないときだけ足す
-										if (IsAdd == false)
+										if (isMatched == false)
 										{
-											MdProperty tempkk = new MdProperty(bufss[st2], bbuf[st2]);
-											BlockMember.Properties.Add(tempkk);
+											MdProperty newProperty = new MdProperty(columnNames[st2], rowValues[st2]);
+											BlockMember.Properties.Add(newProperty);
 										}
 									}
 								}
-								isAdd = true;
+								isMemberFound = true;
 								break;
 							}
 						}
 
 						//ブロック属性にIDが無かった場合にそのブロックIDでブロック属性を作る
-						if (isAdd == false)
+						if (isMemberFound == false)
 						{
 							//元はBlockID\BlockCountだから間に挟まる-に置き換える
-							string tmpkk = wordss[st].Replace(@"\", "-");
+							string blockKey = rowKeys[st].Replace(@"\", "-");
 							//ブロックの識別キー文字列名 ブロックの名称文字列名 ブロックID文字列名
 							//Mcブロック属性
-							MdBlockMember BlockMember = new MdBlockMember(tmpkk, wordss[st], wordss[st]);
+							MdBlockMember BlockMember = new MdBlockMember(blockKey, rowKeys[st], rowKeys[st]);
 
-							for (int st2 = MaxDelmCount; st2 < bbuf.Length; st2++)
+							for (int st2 = MaxDelmCount; st2 < rowValues.Length; st2++)
 							{
 								//入ってないデータは上書きしない
-								if (bbuf[st2] != "")
+								if (rowValues[st2] != "")
 								{
-									MdProperty tempkk = new MdProperty(bufss[st2], bbuf[st2]);
-									BlockMember.Properties.Add(tempkk);
+									MdProperty newProperty = new MdProperty(columnNames[st2], rowValues[st2]);
+									BlockMember.Properties.Add(newProperty);
 								}
 
 							}
@@ -1268,10 +1268,10 @@ namespace OBDENOR.MM3D.Boundary
 			string[] words = ss.Split(',');
 			editWords.Clear();
 			//クォーテーション無しフラグ
-			bool flag = true;
+			bool isOutsideQuotes = true;
 			foreach (string word in words)
 			{
-				if (flag)
+				if (isOutsideQuotes)
 				{
 					editWords.Add(word);
 					//文字列の先頭が"から始まっていたら"で始まる単語と判断する
@@ -1286,7 +1286,7 @@ namespace OBDENOR.MM3D.Boundary
 						{
 							//ダブルクォーテーションで始まってダブルクォーテーションで終わっていない
 							//なので次の部分もこの単語の一部とする
-							flag = false;
+							isOutsideQuotes = false;
 						}
 					}
 
@@ -1302,7 +1302,7 @@ namespace OBDENOR.MM3D.Boundary
 						//"を削除する
 						editWords[editWords.Count - 1] = editWords[editWords.Count - 1].Replace(@"""", "");
 						//"で終わっているので、Trueに戻して次の単語に 
-						flag = true;
+						isOutsideQuotes = true;
 					}
 				}
 			}
