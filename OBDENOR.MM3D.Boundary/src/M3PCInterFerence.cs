@@ -300,12 +300,11 @@ namespace OBDENOR.MM3D.Boundary
                         // rows built in SetInputDataToWindow.
                         for (int i = 0; i < 10; i++)
                         {
-                            int j = i;
-                            DataGridViewRow dr = Grid.Rows[j];
+                            DataGridViewRow dr = Grid.Rows[i];
                             DataGridViewComboBoxCell cb1 = (DataGridViewComboBoxCell)dr.Cells[0];
                             // EditedFormattedValue is read instead of Value so a combo choice
                             // still being edited is picked up.
-                            string s1 = cb1.EditedFormattedValue.ToString();
+                            string type1Text = cb1.EditedFormattedValue.ToString();
                             {
                                 // A type is stored as its position in htBar, with -1 when the cell
                                 // text matches no entry, e.g. a cleared cell. If a name appeared
@@ -313,7 +312,7 @@ namespace OBDENOR.MM3D.Boundary
                                 pcdata.iBarType1[i] = -1;
                                 for (int j2 = 0; j2 < pcdata.htBar.Count; j2++)
                                 {
-                                    if (s1.Equals(pcdata.htBar[j2]))
+                                    if (type1Text.Equals(pcdata.htBar[j2]))
                                     {
                                         pcdata.iBarType1[i] = j2;
                                     }
@@ -321,22 +320,22 @@ namespace OBDENOR.MM3D.Boundary
                             }
 
                             DataGridViewComboBoxCell cb2 = (DataGridViewComboBoxCell)dr.Cells[1];
-                            string s2 = cb2.EditedFormattedValue.ToString();
+                            string type2Text = cb2.EditedFormattedValue.ToString();
                             {
                                 pcdata.iBarType2[i] = -1;
                                 for (int j2 = 0; j2 < pcdata.htBar.Count; j2++)
                                 {
-                                    if (s2.Equals(pcdata.htBar[j2]))
+                                    if (type2Text.Equals(pcdata.htBar[j2]))
                                     {
                                         pcdata.iBarType2[i] = j2;
                                     }
                                 }
                             }
 
-                            string s3 = dr.Cells[2].Value.ToString();
+                            string limitText = dr.Cells[2].Value.ToString();
                             // If the limit text does not parse, the earlier stored limit for that
                             // row is kept.
-                            if (double.TryParse(s3, out dValue))
+                            if (double.TryParse(limitText, out dValue))
                             {
                                 pcdata.rBarLimit[i] = dValue;
                             }
@@ -349,15 +348,14 @@ namespace OBDENOR.MM3D.Boundary
                 {
                     for (int i = 0; i < 3; i++)
                     {
-                        int j = i;
-                        DataGridViewRow dr = pcGrid.Rows[j];
+                        DataGridViewRow dr = pcGrid.Rows[i];
                         DataGridViewComboBoxCell cb1 = (DataGridViewComboBoxCell)dr.Cells[0];
-                        string s1 = cb1.EditedFormattedValue.ToString();
+                        string type1Text = cb1.EditedFormattedValue.ToString();
                         {
                             pcdata.iPcType1[i] = -1;
                             for (int j2 = 0; j2 < pcdata.htPc.Count; j2++)
                             {
-                                if (s1.Equals(pcdata.htPc[j2]))
+                                if (type1Text.Equals(pcdata.htPc[j2]))
                                 {
                                     pcdata.iPcType1[i] = j2;
                                 }
@@ -365,20 +363,20 @@ namespace OBDENOR.MM3D.Boundary
                         }
 
                         DataGridViewComboBoxCell cb2 = (DataGridViewComboBoxCell)dr.Cells[1];
-                        string s2 = cb2.EditedFormattedValue.ToString();
+                        string type2Text = cb2.EditedFormattedValue.ToString();
                         {
                             pcdata.iPcType2[i] = -1;
                             for (int j2 = 0; j2 < pcdata.htPc.Count; j2++)
                             {
-                                if (s2.Equals(pcdata.htPc[j2]))
+                                if (type2Text.Equals(pcdata.htPc[j2]))
                                 {
                                     pcdata.iPcType2[i] = j2;
                                 }
                             }
                         }
 
-                        string s3 = dr.Cells[2].Value.ToString();
-                        if (double.TryParse(s3, out dValue))
+                        string limitText = dr.Cells[2].Value.ToString();
+                        if (double.TryParse(limitText, out dValue))
                         {
                             pcdata.rPcLimit[i] = dValue;
                         }
@@ -392,8 +390,8 @@ namespace OBDENOR.MM3D.Boundary
                     // The Hashtable removes duplicate "部材種類" values, with a running counter as the
                     // key. Its Values come out in hash order, not in order of discovery, and that
                     // order fixes the indices used above.
-                    System.Collections.Hashtable tt = new System.Collections.Hashtable();
-                    int ii = 0;
+                    System.Collections.Hashtable typeNames = new System.Collections.Hashtable();
+                    int typeCount = 0;
                     foreach (MdMemberBase m in data.Members)
                     {
                         if (m is MdBarMember)
@@ -402,12 +400,12 @@ namespace OBDENOR.MM3D.Boundary
                             {
                                 if (pt.Name == "部材種類")
                                 {
-                                    string _Name = pt.Value;
-                                    string s = ii.ToString();
-                                    if (tt.ContainsValue(_Name) == false)
+                                    string memberTypeName = pt.Value;
+                                    string typeKey = typeCount.ToString();
+                                    if (typeNames.ContainsValue(memberTypeName) == false)
                                     {
-                                        tt[s] = _Name;
-                                        ii++;
+                                        typeNames[typeKey] = memberTypeName;
+                                        typeCount++;
                                     }
                                     
                                 }
@@ -415,9 +413,9 @@ namespace OBDENOR.MM3D.Boundary
                             
                         }
                     }
-                    foreach (string sss in tt.Values)
+                    foreach (string typeName in typeNames.Values)
                     {
-                        pcdata.htBar.Add(sss);
+                        pcdata.htBar.Add(typeName);
                     }
                 }
 
@@ -425,8 +423,8 @@ namespace OBDENOR.MM3D.Boundary
                 // it is empty.
                 if (pcdata.htPc.Count == 0)
                 {
-                    System.Collections.Hashtable tt = new System.Collections.Hashtable();
-                    int ii = 0;
+                    System.Collections.Hashtable typeNames = new System.Collections.Hashtable();
+                    int typeCount = 0;
                     foreach (MdMemberBase m in data.Members)
                     {
                         if (m is MdPcMember)
@@ -435,12 +433,12 @@ namespace OBDENOR.MM3D.Boundary
                             {
                                 if (pt.Name == "部材種類")
                                 {
-                                    string _Name = pt.Value;
-                                    string s = ii.ToString();
-                                    if (tt.ContainsValue(_Name) == false)
+                                    string memberTypeName = pt.Value;
+                                    string typeKey = typeCount.ToString();
+                                    if (typeNames.ContainsValue(memberTypeName) == false)
                                     {
-                                        tt[s] = _Name;
-                                        ii++;
+                                        typeNames[typeKey] = memberTypeName;
+                                        typeCount++;
                                     }
 
                                 }
@@ -448,9 +446,9 @@ namespace OBDENOR.MM3D.Boundary
 
                         }
                     }
-                    foreach (string sss in tt.Values)
+                    foreach (string typeName in typeNames.Values)
                     {
-                        pcdata.htPc.Add(sss);
+                        pcdata.htPc.Add(typeName);
                     }
                 }
                 
