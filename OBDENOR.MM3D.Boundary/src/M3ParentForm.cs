@@ -1638,13 +1638,13 @@ namespace OBDENOR.MM3D.Boundary
 					{
 						if (property.Name == "部材種類")
 						{
-							string s = property.Value;
-							string bs = htMax.ToString();
+							string memberTypeName = property.Value;
+							string typeKey = htMax.ToString();
 
 							//まだ含まれていない場合
-							if (!htBar.ContainsValue(s))
+							if (!htBar.ContainsValue(memberTypeName))
 							{
-								htBar[bs] = s;
+								htBar[typeKey] = memberTypeName;
 								htMax += 1;
 							}
 						}
@@ -1652,9 +1652,9 @@ namespace OBDENOR.MM3D.Boundary
 				}
 			}
 
-			foreach (string sh in htBar.Values)
+			foreach (string typeName in htBar.Values)
 			{
-				data.htBar.Add(sh);
+				data.htBar.Add(typeName);
 			}
 
 
@@ -1670,20 +1670,20 @@ namespace OBDENOR.MM3D.Boundary
 					{
 						if (property.Name == "部材種類")
 						{
-							string s = property.Value;
-							string bs = htMaxPc.ToString();
-							if (!htPc.ContainsValue(s))
+							string memberTypeName = property.Value;
+							string typeKey = htMaxPc.ToString();
+							if (!htPc.ContainsValue(memberTypeName))
 							{
-								htPc[bs] = s;
+								htPc[typeKey] = memberTypeName;
 								htMaxPc += 1;
 							}
 						}
 					}
 				}
 			}
-			foreach (string sh in htPc.Values)
+			foreach (string typeName in htPc.Values)
 			{
-				data.htPc.Add(sh);
+				data.htPc.Add(typeName);
 			}
 
 
