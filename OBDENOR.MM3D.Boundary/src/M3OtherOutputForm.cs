@@ -2371,28 +2371,28 @@ namespace OBDENOR.MM3D.Boundary
                 holdData.StlOutputData = new M3StlOutputData();
             }
             M3StlOutputData stlCondition = holdData.StlOutputData;
-            double dxtmp = 0.0;
+            double dStlScale = 0.0;
             // TryParse uses the current culture. Text that cannot be parsed falls back to the
             // default scale of 1.0, the minimum thickness of 0.5 and the type 0, each on its own.
-            bool ret = Double.TryParse(textStlScale.Text, out dxtmp);
+            bool ret = Double.TryParse(textStlScale.Text, out dStlScale);
             if (!ret) {
-                dxtmp = defStlScale;
+                dStlScale = defStlScale;
             }
-            stlCondition.StlScale = dxtmp;
+            stlCondition.StlScale = dStlScale;
 
-            double dttmp = 0.0;
-            ret = Double.TryParse(textStlThick.Text, out dttmp);
+            double dStlThick = 0.0;
+            ret = Double.TryParse(textStlThick.Text, out dStlThick);
             if (!ret) {
-                dttmp = defStlThick;
+                dStlThick = defStlThick;
             }
-            stlCondition.StlThick = dttmp;
+            stlCondition.StlThick = dStlThick;
 
-            int itmp = 0;
-            ret = Int32.TryParse(textStlType.Text, out itmp);
+            int iStlType = 0;
+            ret = Int32.TryParse(textStlType.Text, out iStlType);
             if (!ret) {
-                itmp = defStlType;
+                iStlType = defStlType;
             }
-            stlCondition.StlType = itmp;
+            stlCondition.StlType = iStlType;
             stlCondition.OutputFilePathName = textStlFile.Text.Trim();
 
 
@@ -2415,14 +2415,14 @@ namespace OBDENOR.MM3D.Boundary
 
             M3IfcOutputData ifcCondition = holdData.IfcFileOutputData;
 
-            int ival = 0;
+            int iIfcSeq = 0;
             // The sequence text box is hidden, so this normally holds whatever
             // SetInputDataToWindow last put there. Text that cannot be parsed gives 1.
-            ret = Int32.TryParse(textIfcSeq.Text, out ival);
+            ret = Int32.TryParse(textIfcSeq.Text, out iIfcSeq);
             if (!ret) {
-                ival = defIfcSeq;
+                iIfcSeq = defIfcSeq;
             }
-            ifcCondition.Sequence = ival;
+            ifcCondition.Sequence = iIfcSeq;
 
             ifcCondition.OutputFilePathName = ifcText.Text.Trim();
 
