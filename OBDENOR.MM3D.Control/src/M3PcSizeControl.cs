@@ -117,17 +117,16 @@ namespace OBDENOR.MM3D.Control
                                     List<string> concTypes = new List<string>();
                                     for (int i = 0; i < mdConcMember.BaseFigure.Meshes.Count; i++)
                                     {
-                                        bool flag = true;
+                                        bool isNewType = true;
                                         for (int k = 0; k < concTypes.Count; k++)
                                         {
-                                            string str = (string)mdConcMember.BaseFigure.Meshes[i].MeshType;
-                                            if (str == concTypes[k])
+                                            if (mdConcMember.BaseFigure.Meshes[i].MeshType == concTypes[k])
                                             {
-                                                flag = false;
+                                                isNewType = false;
                                                 break;
                                             }
                                         }
-                                        if (flag)
+                                        if (isNewType)
                                         {
                                             concTypes.Add(mdConcMember.BaseFigure.Meshes[i].MeshType);
                                         }
@@ -395,17 +394,16 @@ namespace OBDENOR.MM3D.Control
                                     List<string> concTypes = new List<string>();
                                     for (int i = 0; i < mdConcMember.BaseFigure.Meshes.Count; i++)
                                     {
-                                        bool flag = true;
+                                        bool isNewType = true;
                                         for (int k = 0; k < concTypes.Count; k++)
                                         {
-                                            string str = (string)mdConcMember.BaseFigure.Meshes[i].MeshType;
-                                            if (str == concTypes[k])
+                                            if (mdConcMember.BaseFigure.Meshes[i].MeshType == concTypes[k])
                                             {
-                                                flag = false;
+                                                isNewType = false;
                                                 break;
                                             }
                                         }
-                                        if (flag)
+                                        if (isNewType)
                                         {
                                             concTypes.Add(mdConcMember.BaseFigure.Meshes[i].MeshType);
                                         }
