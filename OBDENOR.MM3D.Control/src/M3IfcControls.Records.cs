@@ -570,8 +570,7 @@ namespace OBDENOR.MM3D.Control
         {
             string cPostalSeq;
             // This uses one number. The address fields are fixed placeholder labels.
-            int iPostalSeq = iCount;
-            cPostalSeq = "#" + iPostalSeq.ToString();
+            cPostalSeq = "#" + iCount.ToString();
             iCount = iCount + 1;
             writer.WriteLine(cPostalSeq + " = IFCPOSTALADDRESS($,'Description','UserDefinePurpose','InternalLocation',('AddressLines'),'PostalBox','Town','Region','PostalCode','Country');");
         }

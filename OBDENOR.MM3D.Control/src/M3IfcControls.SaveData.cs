@@ -20,7 +20,7 @@ namespace OBDENOR.MM3D.Control
             string projectName = "Project";
             string siteName = "Site";
             string buildingName = "Build";
-            string text;
+            string memberName;
             int topNode = 0;
 
             // localset is the running record number. Each output step below takes numbers from it
@@ -104,7 +104,7 @@ namespace OBDENOR.MM3D.Control
                     }
 
 
-                    text = mBase.Name;
+                    memberName = mBase.Name;
 
                     if (mBase is VnMember)          // 四角形要素
                     {
@@ -112,7 +112,7 @@ namespace OBDENOR.MM3D.Control
 
                         if (type == "Conc")
                         {
-                            int partSeq = tree.getID(text);
+                            int partSeq = tree.getID(memberName);
 
                             // An ID of 0 means the tree has no entry for this name, so the member
                             // is skipped and writes nothing.
@@ -169,7 +169,7 @@ namespace OBDENOR.MM3D.Control
                         }
                         else if (type == "Plate")
                         {
-                            int partSeq = tree.getID(text);
+                            int partSeq = tree.getID(memberName);
 
                             if (partSeq != 0)
                             {
@@ -322,7 +322,7 @@ namespace OBDENOR.MM3D.Control
                         VnPipeMember pipe = (VnPipeMember)mBase;
 
                         // 構造体
-                        int partSeq = tree.getID(text);
+                        int partSeq = tree.getID(memberName);
 
                         if (partSeq != 0)
                         {
@@ -386,7 +386,7 @@ namespace OBDENOR.MM3D.Control
                         if (type == "Bar")          // 丸鋼バー（普通丸鋼バー）
                         {
                             // 構造体
-                            int fPartSeq = tree.getID(text);
+                            int fPartSeq = tree.getID(memberName);
 
                             if (fPartSeq != 0)
                             {
@@ -459,7 +459,7 @@ namespace OBDENOR.MM3D.Control
                         }
                         else if (type == "Pc")        // PC鋼材（PC鋼より線Ｂ種Ｂ形）
                         {
-                            int partSeq = tree.getID(text);
+                            int partSeq = tree.getID(memberName);
 
                             if (partSeq != 0)
                             {
@@ -735,12 +735,11 @@ namespace OBDENOR.MM3D.Control
             string cv_2 = sJisToUnicode(cv2);
             string cv_3 = sJisToUnicode(cv3);
             string _iLocalSeq = "#" + iLocalSeq.ToString();
-            string _cPostalSeq = cPostalSeq;
 
             string _iBuilding1Seq = "#" + iBuilding1Seq.ToString();
             string element = ".ELEMENT.";
             writer.WriteLine(_iBuilding1Seq + " = IFCBUILDING('" + _gid + "'," + cOwner + ",'" + cv_2 + "','" + cv_3 + "',$," + _iLocalSeq + ",$, $," +
-                element + ",$,$," + _cPostalSeq + ");");
+                element + ",$,$," + cPostalSeq + ");");
         }
         /// <summary>
         /// BUIDLING出力（第二建物モデル）
@@ -752,12 +751,11 @@ namespace OBDENOR.MM3D.Control
             string cv_2 = sJisToUnicode(cv2);
             string cv_3 = sJisToUnicode(cv3);
             string _iLocalSeq = "#" + iLocalSeq.ToString();
-            string _cPostalSeq = cPostalSeq;
 
             string _iBuilding2Seq = "#" + iBuilding2Seq.ToString();
             string element = ".ELEMENT.";
             writer.WriteLine(_iBuilding2Seq + " = IFCBUILDING('" + _gid + "'," + cOwner + ",'" + cv_2 + "','" + cv_3 + "',$," + _iLocalSeq + ",$, $," +
-                element + ",$,$," + _cPostalSeq + ");");
+                element + ",$,$," + cPostalSeq + ");");
         }
         /// <summary>
         /// SITE配置の出力
@@ -833,10 +831,9 @@ namespace OBDENOR.MM3D.Control
             string cv_2 = sJisToUnicode(cv2);
             string cv_3 = sJisToUnicode(cv3);
             string _iLocalSeq = "#" + iLocalSeq.ToString();
-            string _cPostalSeq = cPostalSeq;
 
             node.setData(iBuildingSeq, "IFCBUILDING('" + _gid + "'," + cOwner + ",'" + cv_2 + "','" + cv_3 + "',$," + _iLocalSeq + ",$, $," +
-                cElement + ",$,$," + _cPostalSeq + ");");
+                cElement + ",$,$," + cPostalSeq + ");");
         }
         /// <summary>
         /// ディレクトリ出力処理（また、共用建築物コード）
@@ -854,10 +851,9 @@ namespace OBDENOR.MM3D.Control
             string cv_2 = sJisToUnicode(cv2);
             string cv_3 = sJisToUnicode(cv3);
             string _iLocalSeq = "#" + iLocalSeq.ToString();
-            string _cPostalSeq = cPostalSeq;
 
             tree.setData(iBuildingSeq, "IFCBUILDING('" + _gid + "'," + cOwner + ",'" + cv_2 + "','" + cv_3 + "',$," + _iLocalSeq + ",$, $," +
-                cElement + ",$,$," + _cPostalSeq + ");");
+                cElement + ",$,$," + cPostalSeq + ");");
         }
         /// <summary>
         /// 建築物出力処理（IFCBUILDINGSTOREY）
@@ -934,10 +930,8 @@ namespace OBDENOR.MM3D.Control
             string cd_3 = sJisToUnicode(cv3);
             string _iLocalSeq = "#" + iLocalSeq.ToString();
 
-            string cGID = gid;
-
             // The caller supplies the ID here, so it is written as given and not converted.
-            node.setData(iBuildingSeq, "IFCBUILDINGELEMENTPROXY('" + cGID + "'," + cOwner + ",'" + cd_2 + "','" + cd_3 + "',$," + _iLocalSeq + ",$,$,$);");
+            node.setData(iBuildingSeq, "IFCBUILDINGELEMENTPROXY('" + gid + "'," + cOwner + ",'" + cd_2 + "','" + cd_3 + "',$," + _iLocalSeq + ",$,$,$);");
         }
         /// <summary>
         /// 建築物出力処理（IFCBUILDINGSTOREY）
