@@ -358,7 +358,7 @@ namespace OBDENOR.MM3D.Control {
       //　Angle:方向線Ｚ軸座標変換後の水平角を求める。
       double rp = azm(pp.X, pp.Y);
       double rd = rp2.R;
-      if ((int)iWireType == 0) {
+      if (iWireType == 0) {
         // For a brace the stored R is treated as a diameter, so half of it plus the brace radius
         // srb becomes the bend radius.
         rd = rd / 2 + srb; // ブレース用
@@ -566,7 +566,7 @@ namespace OBDENOR.MM3D.Control {
       iSeq = ivSeq;
       tList.Add(new tnode(iTopNode, cName, nodeType, iSeq, cvFullPath));
       // Node types 2 and 12 reserve 7 sequence numbers after the top node, any other type 5.
-      if ((int)nodeType == 2 || (int)nodeType == 12) {
+      if (nodeType == 2 || nodeType == 12) {
         // Pipe
         iSeq = iSeq + 7;
       }
@@ -671,7 +671,7 @@ namespace OBDENOR.MM3D.Control {
         it = tList.Count;
         tList[id].childList.Add(it);
         string cw = tList[id].cFullPath + "-" + cv;
-        tList.Add(new tnode(id, cv, 1, iSeq, cw));
+        tList.Add(new tnode(id, cv, tnode.IFCDATA, iSeq, cw));
         return iSeq;
       }
       else {
@@ -687,7 +687,7 @@ namespace OBDENOR.MM3D.Control {
         it = tList.Count;
         tList[id].childList.Add(it);
         string cw = tList[id].cFullPath + "-" + c1;
-        tList.Add(new tnode(id, c1, 0, iSeq, cw));
+        tList.Add(new tnode(id, c1, tnode.IFCLOCAL, iSeq, cw));
         iSeq = iSeq + 7;
         return getID(c2, it);
       }
@@ -709,7 +709,7 @@ namespace OBDENOR.MM3D.Control {
         it = tList.Count;
         tList[id].childList.Add(it);
         string cw = tList[id].cFullPath + "-" + cv;
-        tList.Add(new tnode(id, cv, 1, iSeq, cw));
+        tList.Add(new tnode(id, cv, tnode.IFCDATA, iSeq, cw));
         // Only a leaf created directly under id marks that parent as type 3; deeper parts go
         // through getID and do not.
         tList[id].nodeType = 3;
@@ -728,7 +728,7 @@ namespace OBDENOR.MM3D.Control {
         it = tList.Count;
         tList[id].childList.Add(it);
         string cw = tList[id].cFullPath + "-" + c1;
-        tList.Add(new tnode(id, c1, 0, iSeq, cw));
+        tList.Add(new tnode(id, c1, tnode.IFCLOCAL, iSeq, cw));
         iSeq = iSeq + 7;
         return getID(c2, it);
       }
