@@ -496,7 +496,7 @@ namespace OBDENOR.MM3D.Control
         internal InInputSetting GetInterferenceInputSetting(M3InterferenceData interData)
         {
             //干渉チェックタイプ
-            InterferenceCheckTypes checkType = (InterferenceCheckTypes)0;          
+            InterferenceCheckTypes checkType = InterferenceCheckTypes.Empty;          
             if (interData.IsCheckMainAndMain) checkType |= InterferenceCheckTypes.MainAndMain;
             if (interData.IsCheckDrainAndMain) checkType |= InterferenceCheckTypes.DrainAndMain;
             if (interData.IsCheckWayAndMain) checkType |= InterferenceCheckTypes.WayAndMain;
