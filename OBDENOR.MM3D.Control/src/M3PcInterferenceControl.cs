@@ -1159,11 +1159,9 @@ namespace OBDENOR.MM3D.Control
             {
                 resultModel = new InRtModel();
                 // 読み込みデータ構造体生成
-                string str;
                 foreach (string firstInfo in firstInfos)
                 {
-                    str = firstInfo;
-                    string[] infos = str.Split(',');
+                    string[] infos = firstInfo.Split(',');
                     int index = -1;
                     string interType = infos[++index].Trim();
                     string selfKey = infos[++index].Trim();
