@@ -835,8 +835,7 @@ namespace OBDENOR.MM3D.Boundary
 				bool isUpdate = false;
 				if (outputType.Equals(OutputType.On))
 				{
-					int imageIndex = ImageIndex;
-					if (!imageIndex.Equals(onImageIndex))
+					if (!ImageIndex.Equals(onImageIndex))
 					{
 						ImageIndex = onImageIndex;
 						isUpdate = true;
@@ -1373,8 +1372,7 @@ namespace OBDENOR.MM3D.Boundary
 				bool isUpdate = false;
 				if (outputType.Equals(OutputType.On))
 				{
-					int imageIndex = ImageIndex;
-					if (!imageIndex.Equals(onImageIndex))
+					if (!ImageIndex.Equals(onImageIndex))
 					{
 						ImageIndex = onImageIndex;
 						SelectedImageIndex = onImageIndex;
