@@ -116,7 +116,7 @@ namespace OBDENOR.MM3D.Control
 
                 List<MdMember> members = membersDic[item];
 
-                double sw = 0.0;
+                double totalWeight = 0.0;
                 double ctrX = 0.0;
                 double ctrY = 0.0;
                 double ctrZ = 0.0;
@@ -134,7 +134,7 @@ namespace OBDENOR.MM3D.Control
                         McMesh3D[] meshes = mc3d.CreateMeshes(faces[2], true, false);
 
                         // 有効メッシュのみ許可！
-                        double tm = 0.0;
+                        double totalArea = 0.0;
                         List<OBDENORCoord3D[]> trCrdsList = new List<OBDENORCoord3D[]>();
                         foreach (var mesh in meshes)
                         {
@@ -183,7 +183,7 @@ namespace OBDENOR.MM3D.Control
                             // duplicates in it. Degenerate meshes appear only once, from the
                             // earlier add.
                             trCrdsList.Add(trCrds);
-                            tm += this.GetTriangleArea(
+                            totalArea += this.GetTriangleArea(
                                 trCrds[0], trCrds[1], trCrds[2]);
                         }
 
@@ -203,7 +203,7 @@ namespace OBDENOR.MM3D.Control
                                 }
                             }
                         }
-                        double vol = 0.0D;
+                        double weight = 0.0D;
                         if (thicknesses[0] + thicknesses[1] > 0.001)
                         {
                             // The total thickness is scaled by 0.001 as well, so area times
@@ -211,8 +211,8 @@ namespace OBDENOR.MM3D.Control
                             // example, 2 m² of 12 mm plate gives 2 × 0.012 × 7850 = 188.4.
                             double d = (thicknesses[0] + thicknesses[1]) * 0.001D;
                             // ある部材の鋼重を計算する
-                            vol = tm * d * 7850D;
-                            sw += vol;
+                            weight = totalArea * d * 7850D;
+                            totalWeight += weight;
                         }
                         else
                         {
@@ -242,17 +242,17 @@ namespace OBDENOR.MM3D.Control
                             M3PcSizeControl ConcreteControl = new M3PcSizeControl();
                             // Abs is taken because the sign of the returned volume can depend on
                             // mesh orientation.
-                            vol = Math.Abs(ConcreteControl.getConcVolume(memberVenus)) * 7850D;
-                            sw += vol;
+                            weight = Math.Abs(ConcreteControl.getConcVolume(memberVenus)) * 7850D;
+                            totalWeight += weight;
                         }
 
                         OBDENORCoord3D tr_crd_gc = IxvaBexBase.GetTrianglesCenterOfGravity(trCrdsList.ToArray());
 
                         // Centroids are weighted by member weight, so the group centre is
                         // Σ(c·w)/Σw, which is computed below.
-                        ctrX += tr_crd_gc.X * vol;
-                        ctrY += tr_crd_gc.Y * vol;
-                        ctrZ += tr_crd_gc.Z * vol;
+                        ctrX += tr_crd_gc.X * weight;
+                        ctrY += tr_crd_gc.Y * weight;
+                        ctrZ += tr_crd_gc.Z * weight;
                     }
                     catch
                     {
@@ -270,21 +270,21 @@ namespace OBDENOR.MM3D.Control
                     continue;
                 // Groups with total weight under 0.001 are skipped, which avoids dividing by zero
                 // or near zero below.
-                if (sw < 0.001)
+                if (totalWeight < 0.001)
                     continue;
-                OBDENORCoord3D crdCenter = new OBDENORCoord3D(ctrX / sw, ctrY / sw, ctrZ / sw);
-                MemberCenterOfGravityInfo info = new MemberCenterOfGravityInfo(item, sw, crdCenter);
+                OBDENORCoord3D crdCenter = new OBDENORCoord3D(ctrX / totalWeight, ctrY / totalWeight, ctrZ / totalWeight);
+                MemberCenterOfGravityInfo info = new MemberCenterOfGravityInfo(item, totalWeight, crdCenter);
                 infos.Add(info);
             }
 
             string path = inputData.CenterOfGravityOutputData.OutputFilePathName;
-            StreamWriter sw2 = null;
+            StreamWriter writer = null;
             try
             {
                 // FileMode.Create overwrites any existing file.
                 FileStream fs = new FileStream(path, FileMode.Create);
                 // Code page 932 is used for the output file.
-                sw2 = new StreamWriter(fs, Encoding.GetEncoding(932));
+                writer = new StreamWriter(fs, Encoding.GetEncoding(932));
 
                 // The first line is the stage number from the table. It is -1 for Empty or when
                 // there is no model info or stage mapping.
@@ -295,10 +295,10 @@ namespace OBDENOR.MM3D.Control
                     i = this.stageNumberTable[inputData.ModelInfo.StageType];
                 }
 
-                sw2.WriteLine(i.ToString());
+                writer.WriteLine(i.ToString());
                 foreach (MemberCenterOfGravityInfo item in infos)
                 {
-                    sw2.WriteLine(item.GetLineString());
+                    writer.WriteLine(item.GetLineString());
                 }
             }
             catch (Exception e)
@@ -307,10 +307,10 @@ namespace OBDENOR.MM3D.Control
             }
             finally
             {
-                if (sw2 != null)
+                if (writer != null)
                 {
-                    sw2.Close();
-                    sw2 = null;
+                    writer.Close();
+                    writer = null;
                     GC.Collect();
                 }
             }
