@@ -295,14 +295,14 @@ namespace OBDENOR.MM3D.Control
                     // The front offset is taken as signed and the back offset as an absolute
                     // value. The point with the largest sum sets both parts, so the split always
                     // comes from one single point.
-                    double fCol = frontCoord.Z;
-                    double bCol = Math.Abs(backCoord.Z);
-                    double col = fCol + bCol;
-                    if (col > thickMaxTmp)
+                    double pointFrontThick = frontCoord.Z;
+                    double pointBackThick = Math.Abs(backCoord.Z);
+                    double pointThick = pointFrontThick + pointBackThick;
+                    if (pointThick > thickMaxTmp)
                     {
-                        thickMaxTmp = col;
-                        frontThickTmp = fCol;
-                        backThickTmp = bCol;
+                        thickMaxTmp = pointThick;
+                        frontThickTmp = pointFrontThick;
+                        backThickTmp = pointBackThick;
                     }
                 }
                 // Only the mesh with the greatest total thickness sets the result. If no mesh
@@ -317,10 +317,10 @@ namespace OBDENOR.MM3D.Control
             // Rounds down to 0.1 after adding 0.01 of slack, so float noise just below a step
             // still lands on it, e.g. 11.9999 becomes 12.0 and 12.34 becomes 12.3. A value more
             // than 0.01 below a step is cut, e.g. 12.08 becomes 12.0.
-            int iCol = (int)(frontThick * 10.0 + 0.1d);
-            frontThick = iCol * 0.1d;
-            int iBack = (int)(backThick * 10.0 + 0.1d);
-            backThick = iBack * 0.1;
+            int frontTenths = (int)(frontThick * 10.0 + 0.1d);
+            frontThick = frontTenths * 0.1d;
+            int backTenths = (int)(backThick * 10.0 + 0.1d);
+            backThick = backTenths * 0.1;
             return new double[] { frontThick, backThick };
         }
         /// <summary>
