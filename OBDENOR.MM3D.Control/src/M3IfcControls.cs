@@ -36,8 +36,8 @@ namespace OBDENOR.MM3D.Control
 			rModel.JobInfo = rJob;
 			List<string> errorMembers = new List<string>();
 			Dictionary<string, VnMember> tWs = new Dictionary<string, VnMember>();
-			int jl = 0;
-			int inu = 0;
+			int keyNumber = 0;
+			int iStlType = 0;
 			// Progress advances once per member, including members that are not in the output
 			// list. This keeps the count in step with allCnt.
 			foreach (MdMemberBase member in ((MdModel)inputData).Members)
@@ -66,7 +66,7 @@ namespace OBDENOR.MM3D.Control
 								Color color = DXFCommon.ConvertColor(colorNumber);
 								// The counter advances even when an existing merged member is
 								// reused. Keys stay unique but can have gaps, such as M1 and M3.
-								string key = "M" + (++jl).ToString();
+								string key = "M" + (++keyNumber).ToString();
 								// Members with the same ConnectFullName are merged into one
 								// VnMember through tWs. The key and colour of the first member in
 								// the group are kept, and later members add their meshes, bolt
@@ -95,7 +95,7 @@ namespace OBDENOR.MM3D.Control
 								tmpMem.Properties.Add(property1);
 								AddProperties(member1, tmpMem.Properties.ToArray());
 								#endregion プロパティ対応
-								McMesh3D[][] meshes = this.CreateMeshesOfMember(tmpMem, inu);
+								McMesh3D[][] meshes = this.CreateMeshesOfMember(tmpMem, iStlType);
 								// Numbering starts after the meshes the member already has. A
 								// merged member whose first part added 4 meshes continues with
 								// mesh 5.
@@ -174,7 +174,7 @@ namespace OBDENOR.MM3D.Control
 								}
 								Color color = DXFCommon.ConvertColor(colorNumber);
 
-								string key = "M" + (++jl).ToString();
+								string key = "M" + (++keyNumber).ToString();
 								VnPipeMember rPipeMember = new VnPipeMember(key, pipeMem.FullName, color);
 								#region プロパティ対応
 								MdProperty property1 = new MdProperty("memberType", "Pipe");
@@ -305,7 +305,7 @@ namespace OBDENOR.MM3D.Control
 								}
 								Color color = DXFCommon.ConvertColor(colorNumber);
 
-								string key = "M" + (++jl).ToString();
+								string key = "M" + (++keyNumber).ToString();
 								VnWireMember rMember = new VnWireMember(key, tmpMem.FullName, color);
 								VnInWireMember rInMember = new VnInWireMember(key, tmpMem.FullName, color);
 								#region プロパティ対応
@@ -343,7 +343,7 @@ namespace OBDENOR.MM3D.Control
 								}
 								Color color = DXFCommon.ConvertColor(colorNumber);
 
-								string key = "M" + (++jl).ToString();
+								string key = "M" + (++keyNumber).ToString();
 								VnWireMember rMember = new VnWireMember(key, tmpMem.FullName, color);
 								#region プロパティ対応
 								MdProperty property1 = new MdProperty("memberType", "Pc");
