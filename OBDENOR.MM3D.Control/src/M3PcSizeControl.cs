@@ -846,7 +846,7 @@ namespace OBDENOR.MM3D.Control
         }
 
         /// <summary>
-        /// Heron's formula. rVolume here holds the half perimeter. For example, sides 3, 4 and 5
+        /// Heron's formula, with rHalfPerimeter as s. For example, sides 3, 4 and 5
         /// give s = 6 and an area of √(6·3·2·1) = 6.
         /// </summary>
         private double getConcMeshArea(OBDENORPoint3D p1, OBDENORPoint3D p2, OBDENORPoint3D p3)
@@ -854,10 +854,10 @@ namespace OBDENOR.MM3D.Control
             double l1 = M3Basic.slg3d(p1, p2);
             double l2 = M3Basic.slg3d(p2, p3);
             double l3 = M3Basic.slg3d(p3, p1);
-            double rVolume = (l1 + l2 + l3) / 2;
+            double rHalfPerimeter = (l1 + l2 + l3) / 2;
             // A degenerate triangle gives 0. Rounding can make the product slightly negative, in
             // which case Math.Sqrt returns NaN.
-            double rArea = Math.Sqrt(rVolume * (rVolume - l1) * (rVolume - l2) * (rVolume - l3));
+            double rArea = Math.Sqrt(rHalfPerimeter * (rHalfPerimeter - l1) * (rHalfPerimeter - l2) * (rHalfPerimeter - l3));
             return rArea;
         }
 
