@@ -121,7 +121,7 @@ namespace OBDENOR.MM3D.Control{
 
             // ・レイヤー名0の禁止
             // ・同一レイヤー名で色が異なる場合の禁止
-            Dictionary<string, int> pair = new Dictionary<string, int>();
+            Dictionary<string, int> layerColors = new Dictionary<string, int>();
             List<string> layerNameFors0 = new List<string>();
             List<string> errLayerNames = new List<string>();
             Dictionary<string, List<string>> layerValues = new Dictionary<string, List<string>>();
@@ -137,10 +137,10 @@ namespace OBDENOR.MM3D.Control{
                 }
 
                 // キャッシュディクショナリに同じレイヤー名は存在するか
-                if ( pair.ContainsKey( layer.LayerName ) ) {
+                if ( layerColors.ContainsKey( layer.LayerName ) ) {
 
                     // 存在するレイヤーの色は的を得ているか
-                    color = pair[ layer.LayerName ];
+                    color = layerColors[ layer.LayerName ];
                     // The colour is always compared against the first colour registered for this
                     // name. Each conflicting name is listed only once.
                     if ( !color.Equals( layer.ColorNumber ) && !errLayerNames.Contains( layer.LayerName ) ) {
@@ -149,8 +149,8 @@ namespace OBDENOR.MM3D.Control{
                 }
 
                 // キャッシュディクショナリにレイヤー名を登録
-                if ( !pair.ContainsKey( layer.LayerName ) ) {
-                    pair.Add( layer.LayerName, layer.ColorNumber );
+                if ( !layerColors.ContainsKey( layer.LayerName ) ) {
+                    layerColors.Add( layer.LayerName, layer.ColorNumber );
                 }
             }
 
@@ -166,24 +166,23 @@ namespace OBDENOR.MM3D.Control{
             }
 
             // エラーレイヤーをエラーメッセージに変換出力
-            StringBuilder str = new StringBuilder();
-            // str holds the short summary and str2 the detailed message; they are built in
-            // parallel.
-            StringBuilder str2 = new StringBuilder();
+            StringBuilder summary = new StringBuilder();
+            // The short summary and the detailed message are built in parallel.
+            StringBuilder detail = new StringBuilder();
             List< string > values;
 
             // レイヤー名0
             if ( !layerNameFors0.Count.Equals( 0 ) ) {
-                str.Append( "・使用できないレイヤー名 0 が設定されています。" );
-                str2.Append( "■以下の箇所で使用できないレイヤー名 0 が設定されています。" );
-                str2.Append( Environment.NewLine ).Append( "　　" );
+                summary.Append( "・使用できないレイヤー名 0 が設定されています。" );
+                detail.Append( "■以下の箇所で使用できないレイヤー名 0 が設定されています。" );
+                detail.Append( Environment.NewLine ).Append( "　　" );
                 foreach ( string lyaerLName0 in layerNameFors0 ) {
                     // IndexOf finds the first match, so a repeated value gets no separator before
                     // it after its first appearance.
                     if ( !layerNameFors0.IndexOf(lyaerLName0).Equals(0) ) {
-                        str2.Append( ", " );
+                        detail.Append( ", " );
                     }
-                    str2.Append( lyaerLName0 );
+                    detail.Append( lyaerLName0 );
                 }
             }
             
@@ -191,27 +190,27 @@ namespace OBDENOR.MM3D.Control{
             if ( !layerValues.Count.Equals( 0 ) ) {
                 // A line break separates the two sections only when both are present.
                 if ( !layerNameFors0.Count.Equals( 0 ) ) {
-                    str.Append( Environment.NewLine ); 
-                    str2.Append( Environment.NewLine );
+                    summary.Append( Environment.NewLine ); 
+                    detail.Append( Environment.NewLine );
                 }
-                str.Append( "・同一レイヤー名に対して複数の色が設定されています。" ).Append( Environment.NewLine ).Append( "　同一レイヤー名の色は1つに統一してください。" );
-                str2.Append( "■以下の箇所で、同一レイヤー名に対して複数の色が設定されています。" ).Append( Environment.NewLine ).Append( "　同一レイヤー名の色は1つに統一してください。" );
+                summary.Append( "・同一レイヤー名に対して複数の色が設定されています。" ).Append( Environment.NewLine ).Append( "　同一レイヤー名の色は1つに統一してください。" );
+                detail.Append( "■以下の箇所で、同一レイヤー名に対して複数の色が設定されています。" ).Append( Environment.NewLine ).Append( "　同一レイヤー名の色は1つに統一してください。" );
                 foreach ( KeyValuePair<string, List< string >> pair3 in layerValues ) {
                     values = pair3.Value;
 
-                    str2.Append( Environment.NewLine ).Append( "　・レイヤー名 " ).Append( pair3.Key ).Append( " ： " );
+                    detail.Append( Environment.NewLine ).Append( "　・レイヤー名 " ).Append( pair3.Key ).Append( " ： " );
                     foreach ( string value in values ) {
                         if ( !values.IndexOf(value).Equals(0) ) {
-                            str2.Append( ", " );
+                            detail.Append( ", " );
                         }
-                        str2.Append( value );
+                        detail.Append( value );
                     }
                 }
             }
 
             // [0] is the short summary and [1] is the detailed list. Both are empty when no
             // problem was found.
-            return new string[] { str.ToString(), str2.ToString() };
+            return new string[] { summary.ToString(), detail.ToString() };
         }
 
         //*********************************************************************
