@@ -15,7 +15,7 @@ namespace OBDENOR.MM3D.Entity
         /// </summary>
         private List<string> errorMemberNameList;
 
-        private List<string> interferenceCheckErrorDalsarioList;
+        private List<string> interferenceCheckErrorMessageList;
 
         private List<M3InterferenceResult> mainAndMainInterferenceList;
 
@@ -62,7 +62,7 @@ namespace OBDENOR.MM3D.Entity
         {
             // 各リストの生成
             errorMemberNameList = new List<string>();
-            interferenceCheckErrorDalsarioList = new List<string>();
+            interferenceCheckErrorMessageList = new List<string>();
             mainAndMainInterferenceList = new List<M3InterferenceResult>();
             drainAndMainInterferenceList = new List<M3InterferenceResult>();
             wayAndMainInterferenceList = new List<M3InterferenceResult>();
@@ -95,7 +95,7 @@ namespace OBDENOR.MM3D.Entity
         /// Messages from the clash check are kept separately from the member names in
         /// ErrorMemberFullNames.
         /// </summary>
-        public List<string> InterferenceCheckErrorMessages { get { return interferenceCheckErrorDalsarioList; } }
+        public List<string> InterferenceCheckErrorMessages { get { return interferenceCheckErrorMessageList; } }
 
 
         /// <summary>
