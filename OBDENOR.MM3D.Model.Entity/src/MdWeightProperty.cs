@@ -56,11 +56,11 @@ namespace OBDENOR.MM3D.Model.Entity
         {
             get
             {
-                // If the text cannot be parsed, TryParse leaves temp at 0, so a malformed value
+                // If the text cannot be parsed, TryParse leaves weight at 0, so a malformed value
                 // reads as a weight of 0.
-                double temp = 0;
-                double.TryParse(Value, out temp);
-                return temp;
+                double weight = 0;
+                double.TryParse(Value, out weight);
+                return weight;
             }
             set
             {
