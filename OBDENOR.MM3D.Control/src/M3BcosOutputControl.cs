@@ -946,12 +946,12 @@ namespace OBDENOR.MM3D.Control
 
             List<string> lines = new List<string>();
 
-            foreach (MdBoltGroup mdTaptainGroup in member.BoltGroups)
+            foreach (MdBoltGroup mdBoltGroup in member.BoltGroups)
             {
-                MdBoltHole[][] mdBoltHoles = GetDivideBoltHoles(mdTaptainGroup);
+                MdBoltHole[][] mdBoltHoles = GetDivideBoltHoles(mdBoltGroup);
 
                 Dictionary<int, MdPoint> mpDic = new Dictionary<int, MdPoint>();
-                foreach (MdPoint mp in mdTaptainGroup.MoldPoints)
+                foreach (MdPoint mp in mdBoltGroup.MoldPoints)
                 {
                     mpDic.Add(mp.PointID, mp);
                 }
