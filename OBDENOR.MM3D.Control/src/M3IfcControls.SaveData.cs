@@ -120,7 +120,7 @@ namespace OBDENOR.MM3D.Control
                             {
                                 int subConcSeq = 0;
 
-                                int toellSeq = tree.getTopSeq(tnode.IFCPROJECT);
+                                int topSeq = tree.getTopSeq(tnode.IFCPROJECT);
 
                                 // Numbering for a member restarts at the ID the tree holds for it,
                                 // not at the running count.
@@ -148,7 +148,7 @@ namespace OBDENOR.MM3D.Control
 
                                 // 構造体の枠
                                 setBuildingElementProxyTree(tree, partSeq, owner, ref topNode, fuFullCode, fuCode, "", framelocalSeq);
-                                setlocalAxisMember(tree, framelocalSeq, toellSeq);
+                                setlocalAxisMember(tree, framelocalSeq, topSeq);
                                 setRelagTree(tree, fstructProductLocalSeq, owner, ref topNode, fuFullCode, fuCode, "", partSeq, fStructProductRelocalSeq);
 
                                 // コンクリートブロック
@@ -174,7 +174,7 @@ namespace OBDENOR.MM3D.Control
                             if (partSeq != 0)
                             {
 
-                                int toellSeq = tree.getTopSeq(tnode.IFCPROJECT);
+                                int topSeq = tree.getTopSeq(tnode.IFCPROJECT);
 
                                 int baseSeq = partSeq;
                                 int subPlateSeq = 0;
@@ -200,7 +200,7 @@ namespace OBDENOR.MM3D.Control
 
                                 // 構造体の枠
                                 setBuildingElementProxyTree(tree, partSeq, owner, ref topNode, fuFullCode, fuCode, "", framelocalSeq);
-                                setlocalAxisMember(tree, framelocalSeq, toellSeq);
+                                setlocalAxisMember(tree, framelocalSeq, topSeq);
                                 setBuildingElementProxy(tree, -1, fstructProductLocalSeq, owner, ref topNode, fuFullCode,
                                     "鋼板", "", fstructMemberLocalSeq, fObjectlocalSeq);
                                 setlocalAxisMember(tree, fstructMemberLocalSeq, partSeq);
@@ -326,7 +326,7 @@ namespace OBDENOR.MM3D.Control
 
                         if (partSeq != 0)
                         {
-                            int toellSeq = tree.getTopSeq(tnode.IFCPROJECT);
+                            int topSeq = tree.getTopSeq(tnode.IFCPROJECT);
 
                             int baseSeq = partSeq;
 
@@ -362,7 +362,7 @@ namespace OBDENOR.MM3D.Control
 
                             // 構造体の枠
                             setBuildingElementProxyTree(tree, partSeq, owner, ref topNode, fullpath, code, "", framelocalSeq);
-                            setlocalAxisMember(tree, framelocalSeq, toellSeq);
+                            setlocalAxisMember(tree, framelocalSeq, topSeq);
                             setRelagTree(tree, fRelagSeq, owner, ref topNode, fullpath, code, "", partSeq, fBarProductLocalSeq);
 
                             // 構造体本体
@@ -390,7 +390,7 @@ namespace OBDENOR.MM3D.Control
 
                             if (fPartSeq != 0)
                             {
-                                int fToellSeq = tree.getTopSeq(tnode.IFCPROJECT);
+                                int fTopSeq = tree.getTopSeq(tnode.IFCPROJECT);
 
                                 int fBaseSeq = fPartSeq;
 
@@ -436,7 +436,7 @@ namespace OBDENOR.MM3D.Control
 
                                 // 構造体の枠
                                 setBuildingElementProxyTree(tree, fPartSeq, owner, ref topNode, fuFullCode, code, "", fFramelocalSeq);
-                                setlocalAxisMember(tree, fFramelocalSeq, fToellSeq);
+                                setlocalAxisMember(tree, fFramelocalSeq, fTopSeq);
                                 setRelagTree(tree, fRelagSeq, owner, ref topNode, fuFullCode, code, "", fPartSeq, fBarProductLocalSeq);
 
                                 // 構造体本体
@@ -465,7 +465,7 @@ namespace OBDENOR.MM3D.Control
                             {
                                 int baseSeq = partSeq;
 
-                                int toellSeq = tree.getTopSeq(tnode.IFCPROJECT);
+                                int topSeq = tree.getTopSeq(tnode.IFCPROJECT);
 
                                 localset = partSeq;
 
@@ -504,7 +504,7 @@ namespace OBDENOR.MM3D.Control
 
                                 // 構造体の枠
                                 setBuildingElementProxyTree(tree, partSeq, owner, ref topNode, fuFullCode, code, "", framelocalSeq);
-                                setlocalAxisMember(tree, framelocalSeq, toellSeq);
+                                setlocalAxisMember(tree, framelocalSeq, topSeq);
                                 setRelagTree(tree, fRelagSeq, owner, ref topNode, fuFullCode, code, "", partSeq, fKanProductLocalSeq);
 
                                 // 構造体本体
