@@ -534,7 +534,7 @@ namespace OBDENOR.MM3D.Boundary
 					// never recorded and gets an item of its own.
 					if (member1.ConnectFullName.Equals(String.Empty) || !memberNameList.Contains(member1.ConnectFullName))
 					{
-						MdMember[] mums = { member1 };
+						MdMember[] itemMembers = { member1 };
 						if (!member1.ConnectFullName.Equals(String.Empty) && memberTable.ContainsKey(member1.ConnectFullName))
 						{
 							List<MdMember> list = memberTable[member1.ConnectFullName];
@@ -542,11 +542,11 @@ namespace OBDENOR.MM3D.Boundary
 							// from FullName and not from ConnectFullName.
 							if (list.Count > 1)
 							{
-								mums = list.ToArray();
+								itemMembers = list.ToArray();
 								memberNameList.Add(member1.ConnectFullName);
 							}
 						}
-						MemberListViewItem item = new MemberListViewItem(mums, allPropertyNames);
+						MemberListViewItem item = new MemberListViewItem(itemMembers, allPropertyNames);
 						items.Add(item);
 					}
 				}
