@@ -686,6 +686,14 @@ namespace Tests.Viewer
             double dZ = Placed.Info(iId, clScale, clRot).z;
             Ui.Key(Keys.Up);
             Assert.Equal(dZ - 0.01, Placed.Info(iId, clScale, clRot).z, 9);
+            // 押し続けると加速するが、一回の移動量は 1m 以下
+            for (int i = 0; i < 20; i++)
+            {
+                dZ = Placed.Info(iId, clScale, clRot).z;
+                Ui.Key(Keys.Up);
+                Assert.InRange(dZ - Placed.Info(iId, clScale, clRot).z, 0, 1 + 1e-9);
+            }
+            User.Raise(ViewerApp.MainView, "OnKeyUp", new KeyEventArgs(Keys.Up));
             Ui.Key(Keys.Right | Keys.Control);
             Placed.Info(iId, clScale, clRot);
             Assert.Equal(-5, clRot.v);

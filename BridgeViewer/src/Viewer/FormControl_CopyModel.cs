@@ -1340,11 +1340,13 @@ namespace Viewer
             {
                 // The first three presses move by the base step. After that, the step grows with
                 // the square of the press count beyond 3. For example, the fifth press gives
-                // interval 2, so 0.01 m × 4 = 0.04 m.
+                // interval 2, so 0.01 m × 4 = 0.04 m. Once a step would exceed 1 m, the interval
+                // steps back to the last one whose step fits (1 m at the default 10 mm) and stops growing.
                 iKeyDownInterval = iKeyDownState - 3;
                 // 4回目以降は加速度的に移動量を拡大していく
-                if (VVL_VV.GT(fMove * iKeyDownInterval, 1) == VVL_IS.YES) {              // 一回の移動量は1m以下とする
+                if (VVL_VV.GT(fMove * iKeyDownInterval * iKeyDownInterval, 1) == VVL_IS.YES && iKeyDownInterval > 1) {  // 一回の移動量は1m以下とする
                     iKeyDownState--;                                                   // 加速度はインクリメントさせない
+                    iKeyDownInterval--;
                 }
                 fMove *= iKeyDownInterval * iKeyDownInterval;
             }
