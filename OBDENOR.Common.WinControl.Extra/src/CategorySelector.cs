@@ -171,9 +171,11 @@ namespace OBDENOR.Common.WinControl.Extra
 						if(page.Panel.Equals(value))
 						{
 							// Runs the normal header click, including the cancelable event and the
-							// animation; activePage is then set even when that event cancels.
+							// animation, which opens the page unless that event cancels. The click
+							// does nothing while the page cannot be selected (e.g. before the
+							// selector is shown), so activePage is then set here directly.
 							page.PerformHeaderClick();
-							activePage = page;
+							if(!page.CanSelect) activePage = page;
 							break;
 						}
 					}
@@ -205,7 +207,7 @@ namespace OBDENOR.Common.WinControl.Extra
 						if(page.Panel.Equals(panel))
 						{
 							page.PerformHeaderClick();
-							activePage = page;
+							if(!page.CanSelect) activePage = page;
 							break;
 						}
 					}

@@ -52,6 +52,28 @@ namespace Tests.WinControls
         }
 
         [Fact]
+        public void CategorySelectorKeepsThePanelWhenTheChangeIsCancelled()
+        {
+            using (Form form = new Form())
+            {
+                CategorySelector selector = new CategorySelector { Dock = DockStyle.Fill };
+                CategoryPanel first = new CategoryPanel(), second = new CategoryPanel();
+                selector.Panels.Add(first);
+                selector.Panels.Add(second);
+                selector.BeforeSelectPanelChange += (sender, e) => e.Cancel = true;
+                form.Controls.Add(selector);
+                form.Show();
+                Application.DoEvents();
+
+                selector.SelectedIndex = 1;
+                Assert.Equal(0, selector.SelectedIndex);
+                selector.SelectedPanel = second;
+                Assert.Same(first, selector.SelectedPanel);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void AddInToolSettingsRebuildTheToolMenu()
         {
             using (ParentForm parent = new ParentForm())
