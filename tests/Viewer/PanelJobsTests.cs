@@ -361,6 +361,12 @@ namespace Tests.Viewer
             Panels.Tool("Ribbon_Hit_Menu").PerformClick();
             Assert.Equal(7, Panels.Node(layer.treeView_Hit.Nodes[0].Nodes, "主桁", "G1", "ウェブ(1：1)").ImageIndex);
             Assert.Equal(4, Panels.Node(layer.treeView_Hit.Nodes[0].Nodes, "床版", "床版1(1：1)").ImageIndex);
+
+            // Leaving the hit tree rebuilds the depth lists, which a later choice of list still shows.
+            layer.comboBox_Type.SelectedIndex = 0;
+            frame.comboBox1.SelectedItem = "被り";
+            Assert.Equal(new[] { "25mm,M3" }, frame.listBox1.Items.Cast<string>().Select(s => s.Substring(0, 7)).ToArray());
+            frame.comboBox1.SelectedItem = "干渉";
         }
 
         [Fact]

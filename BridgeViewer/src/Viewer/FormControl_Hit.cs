@@ -467,17 +467,17 @@ namespace Viewer
             SetSelectedItem1("");
             SetSelectedItem2("");
 
-            FormControl_Hit_Reset_Tree_Member1();
-            FormControl_Hit_Form_SetHitInfo();
-
-            sx_clComboBox.SelectedIndex = 0;
-            SelectListSortItem();
-
             //  近傍距離リストをクリア
             sx_clHitLengthList.Clear();
             sx_clNearLengthList.Clear();
             sx_clNearLengthNearList.Clear();
             sx_clNearLengthOverList.Clear();
+
+            FormControl_Hit_Reset_Tree_Member1();
+            FormControl_Hit_Form_SetHitInfo();
+
+            sx_clComboBox.SelectedIndex = 0;
+            SelectListSortItem();
         }
 
         /// <summary>
