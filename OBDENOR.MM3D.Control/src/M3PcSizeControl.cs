@@ -646,6 +646,16 @@ namespace OBDENOR.MM3D.Control
             SetProcessProgress("", "", 0, Iall, ProcessProgressType.End);
 
             messages = new string[] { string.Empty, string.Empty };
+            if (!UnableOutputMbrs.Count.Equals(0))
+            {
+                messages[0] = "数量計算時にエラーが発生した部材があります。" + Environment.NewLine +
+                    "エラー部材箇所は、詳細ボタンで確認してください。";
+                messages[1] = "エラーが発生した部材は、以下の通りです。";
+                foreach (string name in UnableOutputMbrs)
+                {
+                    messages[1] += Environment.NewLine + "　" + name;
+                }
+            }
             return messages;
         }
 

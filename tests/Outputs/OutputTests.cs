@@ -52,10 +52,10 @@ namespace Tests.Outputs
         /// Opens the model in the main window as Program.Main does after a passed check, lets
         /// <paramref name="act"/> work on その他出力 and returns the titles of the windows that came up.
         /// </summary>
-        private static List<string> Run(ModelCopy model, Action<M3OtherOutputForm> act)
+        private static List<string> Run(ModelCopy model, Action<M3OtherOutputForm> act, Func<Form, bool> answer = null)
         {
             MainWindowTests.SetPassedCheck();
-            return MainWindowTests.RunMainWindow(model.Path, parent => act(MainWindowTests.ShowChildForm<M3OtherOutputForm>(parent)));
+            return MainWindowTests.RunMainWindow(model.Path, parent => act(MainWindowTests.ShowChildForm<M3OtherOutputForm>(parent)), answer);
         }
 
         private static T Find<T>(M3OtherOutputForm form, string name) where T : System.Windows.Forms.Control
@@ -78,17 +78,21 @@ namespace Tests.Outputs
             }
         }
 
-        /// <summary>■PC橋数量計算 with bars １部材毎: lengths, weights, volumes and formwork areas.</summary>
+        /// <summary>
+        /// ■PC橋数量計算 with bars １部材毎: lengths, weights, volumes and formwork areas. A bar whose
+        /// 単位重量 is not a number is left out and named in the detail of the completion box.
+        /// </summary>
         [Fact]
         public void PcQuantitiesListBarPipeCableAndConcreteWithTheFormwork()
         {
             using (ModelCopy model = new ModelCopy())
             {
-                List<string> windows = Run(model, form =>
+                Action<M3OtherOutputForm> output = form =>
                 {
                     Find<RadioButton>(form, "radioSizeBarType1").Checked = true;
                     Find<Button>(form, "buttonOutputSize").PerformClick();
-                });
+                };
+                List<string> windows = Run(model, output);
 
                 Assert.Equal(new[] { "出力完了" }, windows);
                 // Rows under each section's header: bar (one row per bar), pipe, PC cable, each
@@ -104,6 +108,19 @@ namespace Tests.Outputs
                     "Bridge,Wall,,,,,,W1,0.600,2.498,1.499,4.600",
                     "7.800",
                 }, lines.Where((line, i) => !line.StartsWith("階層") && i != lines.Length - 2));
+
+                File.Delete(System.IO.Path.ChangeExtension(model.Path, ".csv"));
+                File.WriteAllText(model.Path, File.ReadAllText(model.Path).Replace(">0.995<", ">x<"));
+                string detail = null;
+                windows = Run(model, output, top =>
+                {
+                    detail = top.Controls.Find("textDetail", true).FirstOrDefault()?.Text;
+                    return false;
+                });
+
+                Assert.Equal(new[] { "出力完了" }, windows);
+                Assert.Equal("エラーが発生した部材は、以下の通りです。" + Environment.NewLine + @"　Bridge\Rebar\D13-1", detail);
+                Assert.DoesNotContain(model.Lines(".csv"), line => line.Contains("Rebar,D13"));
             }
         }
 
