@@ -177,9 +177,9 @@ namespace GALDALIA.Lanrorex.fig23{
 
     	/// <summary>
     	/// Compares p with this point as an upper bound. The result is 0 when p lies within Eps on
-    	/// every axis. Otherwise add 1 if p.x is greater, 2 if p.y is greater, 4 if p.z is greater.
+    	/// every axis. Otherwise add 1 if p.x is greater by more than Eps, 2 if p.y is, 4 if p.z is.
     	/// For example, p greater in x and z gives 5. The result is 8 when p is off by more than
-    	/// Eps but greater on no axis.
+    	/// Eps but greater by more than Eps on no axis.
     	/// </summary>
     	public int ChkXYZ(C3zahyo p){
 	    double dX,dY,dZ;
@@ -189,15 +189,16 @@ namespace GALDALIA.Lanrorex.fig23{
 	    if( dX > -Eps && dX < Eps && dY > -Eps && dY < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
-		if(dX > 0) nRet++;
-		if(dY > 0) nRet+=2;
-		if(dZ > 0) nRet+=4;
+		if(dX > Eps) nRet++;
+		if(dY > Eps) nRet+=2;
+		if(dZ > Eps) nRet+=4;
 		if(nRet == 0) nRet = 8;
 		return nRet;
 	    }
 	}
 	/// <summary>
-	/// Mirror of ChkXYZ for a lower bound. The bits mark axes where p is smaller than this point.
+	/// Mirror of ChkXYZ for a lower bound. The bits mark axes where p is smaller than this point
+	/// by more than Eps.
 	/// </summary>
 	public int ChkXYZmin(C3zahyo p){
 	    double dX,dY,dZ;
@@ -207,16 +208,16 @@ namespace GALDALIA.Lanrorex.fig23{
 	    if( dX > -Eps && dX < Eps && dY > -Eps && dY < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
-		if(dX < 0) nRet++;
-		if(dY < 0) nRet+=2;
-		if(dZ < 0) nRet+=4;
+		if(dX < -Eps) nRet++;
+		if(dY < -Eps) nRet+=2;
+		if(dZ < -Eps) nRet+=4;
 		if(nRet == 0) nRet = 8;
 		return nRet;
 	    }
 	}
 	/// <summary>
-	/// Two-axis form. The bits are 1 and 2, and 4 stands for "different but greater on neither
-	/// axis".
+	/// Two-axis form. The bits are 1 and 2, and 4 stands for "different but greater by more than
+	/// Eps on neither axis".
 	/// </summary>
 	public int ChkXY(C3zahyo p){
 	    double dX,dY;
@@ -225,8 +226,8 @@ namespace GALDALIA.Lanrorex.fig23{
 	    if( dX > -Eps && dX < Eps && dY > -Eps && dY < Eps ) return 0;
 	    else{
 		int nRet=0;
-		if(dX > 0) nRet++;
-		if(dY > 0) nRet+=2;
+		if(dX > Eps) nRet++;
+		if(dY > Eps) nRet+=2;
 		if(nRet == 0) nRet = 4;
 		return nRet;
 	    }
@@ -238,8 +239,8 @@ namespace GALDALIA.Lanrorex.fig23{
 	    if( dX > -Eps && dX < Eps && dY > -Eps && dY < Eps ) return 0;
 	    else{
 		int nRet=0;
-		if(dX < 0) nRet++;
-		if(dY < 0) nRet+=2;
+		if(dX < -Eps) nRet++;
+		if(dY < -Eps) nRet+=2;
 		if(nRet == 0) nRet = 4;
 		return nRet;
 	    }
@@ -251,8 +252,8 @@ namespace GALDALIA.Lanrorex.fig23{
 	    if( dX > -Eps && dX < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
-		if(dX > 0) nRet++;
-		if(dZ > 0) nRet+=2;
+		if(dX > Eps) nRet++;
+		if(dZ > Eps) nRet+=2;
 		if(nRet == 0) nRet = 4;
 		return nRet;
 	    }
@@ -264,8 +265,8 @@ namespace GALDALIA.Lanrorex.fig23{
 	    if( dX > -Eps && dX < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
-		if(dX < 0) nRet++;
-		if(dZ < 0) nRet+=2;
+		if(dX < -Eps) nRet++;
+		if(dZ < -Eps) nRet+=2;
 		if(nRet == 0) nRet = 4;
 		return nRet;
 	    }
@@ -277,8 +278,8 @@ namespace GALDALIA.Lanrorex.fig23{
 	    if( dY > -Eps && dY < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
-		if(dY > 0) nRet++;
-		if(dZ > 0) nRet+=2;
+		if(dY > Eps) nRet++;
+		if(dZ > Eps) nRet+=2;
 		if(nRet == 0) nRet = 4;
 		return nRet;
 	    }
@@ -290,8 +291,8 @@ namespace GALDALIA.Lanrorex.fig23{
 	    if( dY > -Eps && dY < Eps && dZ > -Eps && dZ < Eps) return 0;
 	    else{
 		int nRet=0;
-		if(dY < 0) nRet++;
-		if(dZ < 0) nRet+=2;
+		if(dY < -Eps) nRet++;
+		if(dZ < -Eps) nRet+=2;
 		if(nRet == 0) nRet = 4;
 		return nRet;
 	    }
