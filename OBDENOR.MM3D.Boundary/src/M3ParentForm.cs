@@ -547,7 +547,7 @@ namespace OBDENOR.MM3D.Boundary
 			this.dialogDataOpen.DefaultExt = "csv";
 			this.dialogDataOpen.Filter = "Data Files (*.csv)|*.csv";
 			this.dialogDataOpen.FilterIndex = 1;
-			this.dialogDataOpen.Multiselect = true;
+			this.dialogDataOpen.Multiselect = false;
 
 			//OKが押されていたら
 			if (this.dialogDataOpen.ShowDialog(this).Equals(DialogResult.OK))

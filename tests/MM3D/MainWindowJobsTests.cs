@@ -271,20 +271,29 @@ namespace Tests.MM3D
         /// <summary>
         /// ファイル「プロパティファイル読込み」: the Shift_JIS CSV's 鋼板属性 and 鉄筋属性 rows set the
         /// properties of the members named in their 階層 columns (an empty cell keeps the value), a
-        /// ブロック属性 row with no block adds one.
+        /// ブロック属性 row with no block adds one. The open dialog takes one file, the one read.
         /// </summary>
         [Fact]
         public void PropertyFileSetsThePropertiesOfTheNamedMembers()
         {
             MainWindowTests.SetPassedCheck();
             string[] properties = null;
+            M3ParentForm main = null;
+            bool multiselect = true;
             List<string> windows = MainWindowTests.RunMainWindow(JobData("members.m3d"), parent =>
             {
+                main = parent;
                 Click(parent, "プロパティファイル読込み");
                 properties = Model(parent).Members.Select(m => m.GetType().Name + " " + m.FullName + " " + Properties(m)).ToArray();
-            }, form => Answer(form, "確認", "Yes") || Answer(form, "開く", JobData("properties.csv")));
+            }, form =>
+            {
+                if (form.Text == "開く") multiselect = ((OpenFileDialog)typeof(OBDENORParentForm)
+                    .GetField("dialogDataOpen", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main)).Multiselect;
+                return Answer(form, "確認", "Yes") || Answer(form, "開く", JobData("properties.csv"));
+            });
 
             Assert.Equal(new[] { "確認", "開く", "完了" }, windows);
+            Assert.False(multiselect);
             Assert.Equal(new[]
             {
                 @"MdMember Bridge\Girder\Web 部材種類=Web,材質=SM490",
