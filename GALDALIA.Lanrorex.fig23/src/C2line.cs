@@ -406,10 +406,11 @@ namespace GALDALIA.Lanrorex.fig23
 			double	scalar = l1.Xp*l2.Xp+l1.Yp*l2.Yp;
 			// A zero-length segment makes this divide by zero.
 			double cos = scalar/(this.Leng()*L.Leng());
-			// At or beyond ±1 the result is 0, so opposite-direction segments also give 0 rather
-			// than π. For example, (1,0) and (0,1) give a cosine of 0, so the angle is π/2 in
-			// radians.
-			if(cos <= -1f || cos >= 1f) return 0f;
+			// At or beyond ±1 (rounding can overshoot) the result is π or 0, so opposite-direction
+			// segments give π. For example, (1,0) and (0,1) give a cosine of 0, so the angle is π/2
+			// in radians.
+			if(cos <= -1f) return Math.PI;
+			if(cos >= 1f) return 0f;
 			return Math.Acos(cos);
 		}
 	}

@@ -34,5 +34,14 @@ namespace Tests.Libs
             Assert.Equal(-1, new C3zahyo(10.1, 5, 5).RangeXYZ(min, max));
             Assert.Equal(-1, new C3zahyo(10.1, 5, 5).RangeXY(min, max));
         }
+
+        [Fact]
+        public void AngleBetweenSegmentsRunsFromZeroToPi()
+        {
+            C2line line = new C2line(0, 0, 10, 0);
+            Assert.Equal(Math.PI, line.LineRadCal(new C2line(5, 1, 2, 1)), 9);
+            Assert.Equal(0.0, line.LineRadCal(new C2line(0, 1, 3, 1)), 9);
+            Assert.Equal(Math.PI / 2, line.LineRadCal(new C2line(0, 0, 0, 4)), 9);
+        }
     }
 }
