@@ -566,20 +566,29 @@ namespace OBDENOR.MM3D.Boundary
 
 				// The file is read as Shift_JIS, and every line is kept so that later row indexes
 				// line up with line numbers in the file.
-				using (StreamReader sr = new StreamReader(csvfileName, Encoding.GetEncoding("Shift_JIS")))
+				try
 				{
-					while ((line = sr.ReadLine()) != null)
+					using (StreamReader sr = new StreamReader(csvfileName, Encoding.GetEncoding("Shift_JIS")))
 					{
-						arylist.Add(line);
-						// A line whose first two characters are "階層" is a column header line; if
-						// there are several, the last one sets the key column count.
-						string ss = line.Length >= 2 ? line.Substring(0, 2) : line;
-						if (ss == "階層")
+						while ((line = sr.ReadLine()) != null)
 						{
-							PropertyName = line;
-						}
+							arylist.Add(line);
+							// A line whose first two characters are "階層" is a column header line; if
+							// there are several, the last one sets the key column count.
+							string ss = line.Length >= 2 ? line.Substring(0, 2) : line;
+							if (ss == "階層")
+							{
+								PropertyName = line;
+							}
 
+						}
 					}
+				}
+				catch (IOException ex)
+				{
+					base.ShowErrorMessageBox(ex.Message, "エラー");
+					this.SetStatusMessage("プロパティ読み込み" + " エラー", true);
+					return;
 				}
 
 
@@ -891,7 +900,7 @@ namespace OBDENOR.MM3D.Boundary
 								// during this row are not searched when later columns are matched.
 								int propertyCount = concMember.Properties.Count;
 								// Key columns are skipped; value columns start at MaxDelmCount.
-								for (int st = MaxDelmCount; st < rowValues.Length; st++)
+								for (int st = MaxDelmCount; st < rowValues.Length && st < columnNames.Length; st++)
 								{
 									//入ってないデータは上書きしない
 									bool isMatched = false;
@@ -950,7 +959,7 @@ namespace OBDENOR.MM3D.Boundary
 							{
 								string[] rowValues = getCsvData(arylist[barSP + rowIndex + 2].ToString());
 								int propertyCount = BarMember.Properties.Count;
-								for (int st = MaxDelmCount; st < rowValues.Length; st++)
+								for (int st = MaxDelmCount; st < rowValues.Length && st < columnNames.Length; st++)
 								{
 									//入ってないデータは上書きしない
 									bool isMatched = false;
@@ -1004,7 +1013,7 @@ namespace OBDENOR.MM3D.Boundary
 							{
 								string[] rowValues = getCsvData(arylist[pcSP + rowIndex + 2].ToString());
 								int propertyCount = PcMember.Properties.Count;
-								for (int st = MaxDelmCount; st < rowValues.Length; st++)
+								for (int st = MaxDelmCount; st < rowValues.Length && st < columnNames.Length; st++)
 								{
 									//入ってないデータは上書きしない
 									bool isMatched = false;
@@ -1060,7 +1069,7 @@ namespace OBDENOR.MM3D.Boundary
 							{
 								string[] rowValues = getCsvData(arylist[freeSP + rowIndex + 2].ToString());
 								int propertyCount = FreeMember.Properties.Count;
-								for (int st = MaxDelmCount; st < rowValues.Length; st++)
+								for (int st = MaxDelmCount; st < rowValues.Length && st < columnNames.Length; st++)
 								{
 									//入ってないデータは上書きしない
 									bool isMatched = false;
@@ -1125,7 +1134,7 @@ namespace OBDENOR.MM3D.Boundary
 							{
 								string[] rowValues = getCsvData(arylist[plateSP + rowIndex + 2].ToString());
 								int propertyCount = Mdmember.Properties.Count;
-								for (int st = MaxDelmCount; st < rowValues.Length; st++)
+								for (int st = MaxDelmCount; st < rowValues.Length && st < columnNames.Length; st++)
 								{
 									//入ってないデータは上書きしない
 									bool isMatched = false;
@@ -1179,7 +1188,7 @@ namespace OBDENOR.MM3D.Boundary
 
 								int propertyCount = BlockMember.Properties.Count;
 
-								for (int st2 = MaxDelmCount; st2 < rowValues.Length; st2++)
+								for (int st2 = MaxDelmCount; st2 < rowValues.Length && st2 < columnNames.Length; st2++)
 								{
 									//一致のフラグ
 									bool isMatched = false;
@@ -1217,7 +1226,7 @@ namespace OBDENOR.MM3D.Boundary
 							//Mcブロック属性
 							MdBlockMember BlockMember = new MdBlockMember(blockKey, rowKeys[st], rowKeys[st]);
 
-							for (int st2 = MaxDelmCount; st2 < rowValues.Length; st2++)
+							for (int st2 = MaxDelmCount; st2 < rowValues.Length && st2 < columnNames.Length; st2++)
 							{
 								//入ってないデータは上書きしない
 								if (rowValues[st2] != "")

@@ -304,6 +304,49 @@ namespace Tests.MM3D
         }
 
         /// <summary>
+        /// プロパティファイル読込み of a CSV whose row has a cell more than its header: the cell with no
+        /// name is left out, the rest is set. The CSV held open by another program is refused with
+        /// an error box.
+        /// </summary>
+        [Fact]
+        public void PropertyFileWithAnExtraCellIsReadAndALockedOneRefused()
+        {
+            MainWindowTests.SetPassedCheck();
+            string dir = TempDir();
+            string csv = Path.Combine(dir, "properties.csv");
+            System.Text.Encoding sjis = System.Text.Encoding.GetEncoding("Shift_JIS");
+            File.WriteAllLines(csv, File.ReadAllLines(JobData("properties.csv"), sjis)
+                .Select(l => l == "Bridge,Girder,Web,,SM490" ? l + ",X" : l), sjis);
+            string[] properties = null;
+            try
+            {
+                List<string> windows = MainWindowTests.RunMainWindow(JobData("members.m3d"), parent =>
+                {
+                    Click(parent, "プロパティファイル読込み");
+                    properties = Model(parent).Members.Select(m => m.FullName + " " + Properties(m)).ToArray();
+                    using (new FileStream(csv, FileMode.Open, FileAccess.Read, FileShare.None))
+                    {
+                        Click(parent, "プロパティファイル読込み");
+                    }
+                }, form => Answer(form, "確認", "Yes") || Answer(form, "開く", csv));
+
+                // The open dialog is the same window both times: it is noted once.
+                Assert.Equal(new[] { "確認", "開く", "完了", "確認", "エラー" }, windows);
+                Assert.Equal(new[]
+                {
+                    @"Bridge\Girder\Web 部材種類=Web,材質=SM490",
+                    @"Bridge\Girder\Flange 部材種類=FlangeU,材質=SM400",
+                    @"Bridge\Bar\D13 径=D16,長さ=1200",
+                    @"B1\1 重量=120",
+                }, properties);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
         /// A .vns dropped on the window opens in the Viewer: StartupPath/Viewer/BridgeViewer.exe
         /// gets the file, "obdenor" and the version. (A stand-in there notes what it gets.)
         /// </summary>
