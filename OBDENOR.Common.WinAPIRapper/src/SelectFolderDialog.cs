@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -16,8 +17,8 @@ namespace OBDENOR.Common.WinAPIRapper
         /// </summary>
         private struct BrowseInfo
         {
-            public int hOwner;
-            public int pidlRoot;
+            public IntPtr hOwner;
+            public IntPtr pidlRoot;
             public string pszDisplayName;
             public string lpszTitle;
             public int ulFlags;
@@ -26,33 +27,33 @@ namespace OBDENOR.Common.WinAPIRapper
             /// alive until SHBrowseForFolder returns.
             /// </summary>
             public FARPROC lpfn;
-            public int lParam;
+            public IntPtr lParam;
             public int iImage;
         };
 
         [DllImport( "shell32.dll", EntryPoint = "SHBrowseForFolder", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
-        extern static int SHBrowseForFolder( ref BrowseInfo lpBrowseInfo );
+        extern static IntPtr SHBrowseForFolder( ref BrowseInfo lpBrowseInfo );
 
         [DllImport( "shell32.dll", EntryPoint = "SHGetPathFromIDList", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
-        extern static int SHGetPathFromIDList( int pidl, StringBuilder pszPath );
+        extern static int SHGetPathFromIDList( IntPtr pidl, StringBuilder pszPath );
 
         /// <summary>
         /// Imported by ordinal 28, so the export is looked up by number and not by name.
         /// </summary>
         [DllImport( "shell32.dll", EntryPoint = "#28", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
-        extern static int SHGetIDListFromPath( ref byte path, ref int pidl, ref int attr );
+        extern static int SHGetIDListFromPath( ref byte path, ref IntPtr pidl, ref int attr );
 
         [DllImport( "ole32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
-        extern static void CoTaskMemFree( int pv );
+        extern static void CoTaskMemFree( IntPtr pv );
 
         [DllImport( "user32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
-        extern static int SendMessage( int hwnd, int wMsg, int wParam, int lParam );
+        extern static int SendMessage( IntPtr hwnd, int wMsg, IntPtr wParam, IntPtr lParam );
 
         [DllImport( "kernel32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
-        extern static int LocalAlloc( int uFlags, int uBytes );
+        extern static IntPtr LocalAlloc( int uFlags, int uBytes );
 
         [DllImport( "kernel32.dll", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall )]
-        extern static int LocalFree( int hMem );
+        extern static IntPtr LocalFree( IntPtr hMem );
 
         #endregion
 
@@ -61,7 +62,7 @@ namespace OBDENOR.Common.WinAPIRapper
         /// <summary>
         /// Signature of the callback the dialog invokes, with the message in uMsg.
         /// </summary>
-        private delegate void FARPROC( int hwnd, int uMsg, int lParam, int lpData );
+        private delegate void FARPROC( IntPtr hwnd, int uMsg, IntPtr lParam, IntPtr lpData );
 
         private class SelectFolderSub
         {
@@ -82,17 +83,17 @@ namespace OBDENOR.Common.WinAPIRapper
             /// Runs inside the dialog's message loop; only the initialization message is handled,
             /// so the default folder is selected once when the dialog opens.
             /// </summary>
-            public void BrowseCallbackProc( int hwnd, int uMsg, int lParam, int lpData )
+            public void BrowseCallbackProc( IntPtr hwnd, int uMsg, IntPtr lParam, IntPtr lpData )
             {
                 if( uMsg == BFFM_INITIALIZED )
                 {
-                    int pidl = 0;
+                    IntPtr pidl = IntPtr.Zero;
                     int attr = 0;
                     // The path is passed as UTF-16 bytes with an explicit terminator, so the
                     // native side sees a null-terminated wide string.
                     byte[] data = Encoding.Unicode.GetBytes( path + "\0" );
                     SHGetIDListFromPath( ref data[ 0 ], ref pidl, ref attr );
-                    SendMessage( hwnd, BFFM_SETSELECTIONA, 0, pidl );
+                    SendMessage( hwnd, BFFM_SETSELECTIONA, IntPtr.Zero, pidl );
                     // The ID list from the lookup is released right after the selection message
                     // that uses it.
                     CoTaskMemFree( pidl );
@@ -134,17 +135,17 @@ namespace OBDENOR.Common.WinAPIRapper
             FARPROC cbk = new FARPROC( sub.BrowseCallbackProc );
 
             BrowseInfo browseInfo = new BrowseInfo();
-            browseInfo.hOwner = hOwner;
-            browseInfo.pidlRoot = 0;
+            browseInfo.hOwner = new IntPtr( hOwner );
+            browseInfo.pidlRoot = IntPtr.Zero;
             browseInfo.lpszTitle = prompt;
             browseInfo.ulFlags = ( int ) brwFlag;
             browseInfo.lpfn = cbk;
-            int pidl = SHBrowseForFolder( ref browseInfo );
+            IntPtr pidl = SHBrowseForFolder( ref browseInfo );
 
             // Stays empty unless a path is both returned and converted, so cancel yields
             // string.Empty.
             string selectedPath = string.Empty;
-            if( pidl >= 0 )
+            if( pidl != IntPtr.Zero )
             {
                 // Buffer sized to MAX_PATH, 260 characters, for the path text the call writes.
                 StringBuilder path = new StringBuilder( MAX_PATH );
