@@ -1937,7 +1937,7 @@ namespace Viewer
                 {
                     using (EncoderParameters param = new EncoderParameters(1))
                     {
-                        using (EncoderParameter clParam = new EncoderParameter(Encoder.Compression, (long)EncoderValue.CompressionLZW))
+                        using (EncoderParameter clParam = new EncoderParameter(Encoder.Quality, (long)100))
                         {
                             param.Param[0] = clParam;
                             clImage.Save(sPath, clEncoder, param);
